@@ -1,0 +1,12 @@
+using Xamarin.Forms;
+using NorneRix.Framework;
+
+namespace NorneRix.App
+{
+	/// <summary>
+	/// Empty page type.
+	/// </summary>
+	public class RecordVideoPage : ContentPage
+	{
+	}
+}

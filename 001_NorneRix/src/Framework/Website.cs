@@ -1,0 +1,14 @@
+namespace NorneRix.Framework
+{
+	/// <summary>
+	/// One web address of a contact.
+	/// </summary>
+	public class Website
+	{
+		public Website ()
+		{
+		}
+
+		public string Address { get; set; }
+	}
+}

@@ -1,0 +1,7 @@
+namespace NORDEMEX.SDK.Mobile.Shared
+{
+	public interface IResourceNaming
+	{
+		string FormatResourceName(string resourceName);
+	}
+}

@@ -1,0 +1,10 @@
+namespace NorneRix.DataFilters
+{
+    /// <summary>
+    /// Customer list filter with free search text only.
+    /// </summary>
+    public class CustomerListFilter : SuperListFilter
+    {
+        public string Criteria { get; set; }
+    }
+}

@@ -2,14 +2,10 @@ namespace NorneRix.Communication
 {
     public static class ErrorCodes
     {
-        /// <summary>
-        /// These are public static fields rather than constants, so any code can reassign them at
-        /// run time.
-        /// </summary>
-        public static int EmailConfirmationNeededCode = 4001;
+        public const int EmailConfirmationNeededCode = 4001;
 
-        public static int NewerAppVersionCode = 4101;
-        public static int OSVersionUnsupportedCode = 4102;
-        public static int DeviceUnsupportedCode = 4103;
+        public const int NewerAppVersionCode = 4101;
+        public const int OSVersionUnsupportedCode = 4102;
+        public const int DeviceUnsupportedCode = 4103;
     }
 }

@@ -11,5 +11,8 @@ namespace NorneRix.DataFilters
         public IEnumerable<BetType> Types { get; set; }
         public IEnumerable<BetStatus> Statuses { get; set; }
         public MemberFilter WithMember { get; set; }
+        public bool OnlyPosted { get; set; }
+        public bool OnlyAccepted { get; set; }
+        public bool IncludePublic { get; set; }
     }
 }

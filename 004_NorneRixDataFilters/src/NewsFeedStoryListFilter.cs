@@ -7,5 +7,20 @@ namespace NorneRix.DataFilters
     {
         public string CustomerId { get; set; }
         public string Criteria { get; set; }
+        public int PageNumber { get; set; }
+        public int PageSize { get; set; }
+
+        public NewsFeedStoryListFilter()
+        {
+        }
+
+        /// <summary>
+        /// A filter that also names the page to fetch.
+        /// </summary>
+        public NewsFeedStoryListFilter(int pageNumber, int pageSize)
+        {
+            PageNumber = pageNumber;
+            PageSize = pageSize;
+        }
     }
 }

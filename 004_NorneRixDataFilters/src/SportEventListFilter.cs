@@ -14,5 +14,16 @@ namespace NorneRix.DataFilters
         public DateTime? MinGameDate { get; set; }
         public int? HomeRotation { get; set; }
         public int? AwayRotation { get; set; }
+        /// <summary>
+        /// Upper bound on the event start, the counterpart of MinGameDate.
+        /// </summary>
+        public DateTime? MaximumEventStartDateTime { get; set; }
+        public int? Limit { get; set; }
+        public SortType? Sort { get; set; }
+
+        public enum SortType
+        {
+            StartDate
+        }
     }
 }

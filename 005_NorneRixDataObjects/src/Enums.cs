@@ -44,7 +44,31 @@ namespace NorneRix.DataObjects
 		Welched,
 		Expired,
 		Cancelled,
-		Tied
+		Tied,
+		Accepted = 10,
+		AcceptedPayup = 11,
+		Approved = 12,
+		AutoCancel = 13,
+		AutoWin = 14,
+		AwaitingPayup = 15,
+		BettingCompleted = 16,
+		BettingInProgress = 17,
+		Calculated = 18,
+		Completed = 19,
+		Concluded = 20,
+		Created = 21,
+		Deleted = 22,
+		History = 23,
+		Initialising = 24,
+		Open = 25,
+		PendingAccept = 26,
+		Proposed = 27,
+		RefundAccepted = 28,
+		Refunded = 29,
+		Victory = 30,
+		WaitingForAccept = 31,
+		WaitingForOthers = 32,
+		Won = 33
 	}
 
 	public enum BetNotificationStatus
@@ -81,7 +105,12 @@ namespace NorneRix.DataObjects
         Two,
 
         // Participants are split in many teams.
-        Many
+        Many,
+
+        Solo = 4,
+        Team = 5,
+        Group = 6,
+        Runner = 7
     }
 
     /// <summary>
@@ -96,6 +125,11 @@ namespace NorneRix.DataObjects
         /// stored value.
         /// </summary>
         Audience = 255,
+
+        /// <summary>
+        /// Not a side of the bet: given for a customer who is on no team.
+        /// </summary>
+        NotAssigned = -1,
     }
 
     public enum BetTeamStatus
@@ -125,7 +159,20 @@ namespace NorneRix.DataObjects
         Sports = 1,
         Prediction = 2,
         SoloBet = 3,
-        TrueFalse = 4
+        TrueFalse = 4,
+        Contest = 5,
+        CrowdDare = 6,
+        CrowdVote = 7,
+        Experience = 8,
+        FriendVote = 9,
+        Friendly = 10,
+        Guess = 11,
+        NewsfeedBet = 12,
+        Normal = 13,
+        Open = 14,
+        Round = 15,
+        Single = 16,
+        YouDidIt = 17
     }
 
     #endregion
@@ -258,6 +305,40 @@ namespace NorneRix.DataObjects
     
     #endregion
 
+    #region Hits
+
+    /// <summary>
+    /// Kinds of hit counted on a bet; each names a BetHits counter.
+    /// </summary>
+    public enum BetHitType
+    {
+        Viewed,
+        Impression,
+        AutoPlay,
+        PlayedToEnd,
+        Replayed,
+        Shared,
+        Liked,
+        CommentPosted,
+        ResponsePosted
+    }
+
+    /// <summary>
+    /// Kinds of hit counted on a bet response; each names a Hits counter.
+    /// </summary>
+    public enum BetResponseHitType
+    {
+        Impression,
+        AutoPlay,
+        PlayedToEnd,
+        Replayed,
+        Shared,
+        Liked,
+        CommentPosted
+    }
+
+    #endregion
+
     #region EventsAndNodes
 
     public enum NodeStatus
@@ -367,7 +448,8 @@ namespace NorneRix.DataObjects
     {
         Nice,
         Firm,
-        Dick
+        Dick,
+        None = 3
     }
 
     public enum ReminderStatus

@@ -15,6 +15,14 @@ namespace NorneRix.DataObjects
         public List<T> Items { get; set; }
 
         /// <summary>
+        /// A full page suggests that another page follows; a shorter one is the last.
+        /// </summary>
+        public bool NextPageExists
+        {
+            get { return Items != null && PageSize > 0 && Items.Count >= PageSize; }
+        }
+
+        /// <summary>
         /// Items starts empty so an empty page has no null list.
         /// </summary>
         public PagedResult()

@@ -55,7 +55,7 @@ namespace NorneRix.Proxies
         /// Wraps to -2, kept apart from the unreachable code so callers can tell a failed
         /// connection from any other local failure.
         /// </summary>
-        static public HttpStatusCode GenericErrorCode { get { return unchecked((HttpStatusCode)0xfffffffe); } }
+        public const HttpStatusCode GenericErrorCode = unchecked((HttpStatusCode)0xfffffffe);
         #endregion
     }
 }

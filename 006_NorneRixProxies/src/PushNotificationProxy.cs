@@ -1,5 +1,4 @@
 using NorneRix.Communication;
-using NorneRix.Communication.Http;
 using NorneRix.DataObjects;
 using System;
 using System.Threading;

@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using NorneRix.Communication;
-using NorneRix.Communication.Http;
 using NorneRix.DataObjects;
 
 

@@ -133,6 +133,12 @@ namespace NorneRix.Proxies
             // MinGameDate is formatted with the invariant culture so the date text sent to the
             // service does not change with the device's regional settings.
             if (filter.MinGameDate != null) ps.Add(new Tuple<string, string>("minDate", filter.MinGameDate.Value.ToString(CultureInfo.InvariantCulture)));
+            if (filter.MaximumEventStartDateTime != null) ps.Add(new Tuple<string, string>("maxDate", filter.MaximumEventStartDateTime.Value.ToString(CultureInfo.InvariantCulture)));
+
+            if (filter.Limit != null) ps.Add(new Tuple<string, string>("limit", filter.Limit.Value.ToString(CultureInfo.InvariantCulture)));
+
+            // The sort travels as its number, like the enums in request bodies.
+            if (filter.Sort != null) ps.Add(new Tuple<string, string>("sort", ((int)filter.Sort.Value).ToString(CultureInfo.InvariantCulture)));
 
             return HttpHelper.GetQueryString(ps);
         }

@@ -1,0 +1,9 @@
+namespace NorneRix.DataObjects
+{
+	/// <summary>
+	/// A thread of messages between customers.
+	/// </summary>
+	public class MessageThread : IdentityDataObject
+	{
+	}
+}

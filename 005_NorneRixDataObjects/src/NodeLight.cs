@@ -1,0 +1,9 @@
+namespace NorneRix.DataObjects
+{
+	/// <summary>
+	/// The server node that answered.
+	/// </summary>
+	public class NodeLight : IdentityDataObject
+	{
+	}
+}

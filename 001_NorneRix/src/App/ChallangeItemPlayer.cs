@@ -291,11 +291,11 @@ namespace NorneRix.App
 		{
 			switch (e.NewAction)
 			{
-				case HyperMediaStateAction.Initialized:
+				case HyperMediaStateAction.None:
 					
 					break;
 
-				case HyperMediaStateAction.WillStart:
+				case HyperMediaStateAction.PlayerWillStart:
 
 					newsfeedVideoOverlays.FadeTo(0, 333);
 					newsfeedVideoOverlays.IsEnabled = false;
@@ -308,35 +308,35 @@ namespace NorneRix.App
 
 					break;
 
-				case HyperMediaStateAction.DidStart:
+				case HyperMediaStateAction.PlayerDidStart:
 
 					HandleOnPlayerDidStart();
 
 					break;
 
-				case HyperMediaStateAction.Progress:
+				case HyperMediaStateAction.PlayerProgress:
 					HandleOnPlayerProgress();
 
 
 					break;
 
-				case HyperMediaStateAction.Completed:
+				case HyperMediaStateAction.PlayerCompleted:
 					HandleOnPlayerCompleted();
 
 					break;
 					
-				case HyperMediaStateAction.PlayedToEnd:
+				case HyperMediaStateAction.PlayerPlayedToEnd:
 					HandleOnPlayerPlayedToEnd();
 
 					break;
 
-				case HyperMediaStateAction.UpdatedState:
+				case HyperMediaStateAction.PlayStatusChanged:
 
 					// The names are swapped: newPlay holds the old state and oldPlay holds the new
 					// one. HandleOnPlayStatusChange therefore receives whether the player is now
 					// in Play.
-					bool newPlay = e.OldState == HyperMediaPlayerState.Play;
-					bool oldPlay = e.NewState == HyperMediaPlayerState.Play;
+					bool newPlay = e.OldState == HyperMediaPlayerState.Playing;
+					bool oldPlay = e.NewState == HyperMediaPlayerState.Playing;
 
 					if (newPlay != oldPlay)
 						HandleOnPlayStatusChange(oldPlay);
@@ -402,7 +402,7 @@ namespace NorneRix.App
 		
 		void StartStopPlayer()
 		{
-			if (formsVideoPlayer.CurrentPlayerState == HyperMediaPlayerState.Play)
+			if (formsVideoPlayer.CurrentPlayerState == HyperMediaPlayerState.Playing)
 				formsVideoPlayer.Pause();
 			else
 				formsVideoPlayer.Play();

@@ -19,7 +19,7 @@ namespace NorneRix.App
 		{
 			this._customer = customer;
 
-			if (customerKind == CustomerKind.FollowingFriends) {
+			if (customerKind == CustomerKind.Following) {
 				Title = "Following";
 			} else {
 				Title = "Followers";

@@ -257,7 +257,7 @@ namespace NorneRix.App
             if (BackGroundPlayer == null)
             {
                 BackGroundPlayer = new NORDEMEX.SDK.Mobile.Shared.Controls.HyperMediaPlayer();
-                BackGroundPlayer.VideoAspect = NORDEMEX.SDK.Mobile.Shared.Controls.HyperMediaVideoAspect.ScaleToFill;
+                BackGroundPlayer.VideoAspect = NORDEMEX.SDK.Mobile.Shared.Controls.HyperMediaVideoAspect.Fill;
             }
 
             // This has to run after BackGroundPlayer exists, because it places the player in the
@@ -283,7 +283,7 @@ namespace NorneRix.App
         async void BackGroundPlayer_CurrentStateChanged(object sender, NORDEMEX.SDK.Mobile.Shared.Controls.StateChangedEventArgs e)
         {
 
-            if (e.NewAction == NORDEMEX.SDK.Mobile.Shared.Controls.HyperMediaStateAction.ChangingState)
+            if (e.NewAction == NORDEMEX.SDK.Mobile.Shared.Controls.HyperMediaStateAction.PlayerPlayedToEndOfVideo)
             {
                 if (Device.OS == TargetPlatform.Android)
                 {

@@ -322,7 +322,7 @@ namespace NorneRix.App
 				case HyperMediaStateAction.PlayerPlayedToEnd:
 					this.HandleOnPlayerPlayedToEnd();
 					break;
-				case HyperMediaStateAction.PlayerSetPlayState:
+				case HyperMediaStateAction.PlayStatusChanged:
 					{
 						// Only a real change between playing and not playing is passed on, so
 						// repeated state events do not cause extra Play or Pause calls.

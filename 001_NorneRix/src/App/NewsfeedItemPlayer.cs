@@ -257,31 +257,31 @@ namespace NorneRix.App
 		{
 			switch(e.NewAction)
 			{
-			case HyperMediaStateAction.Idle:
+			case HyperMediaStateAction.None:
 				break;
-			case HyperMediaStateAction.WillStart:
+			case HyperMediaStateAction.PlayerWillStart:
 				// Each start hides the overlays again and counts as an autoplay hit.
 				newsfeedVideoOverlays.FadeTo (0, 333);
 				newsfeedVideoOverlays.IsEnabled = false;
 				betVM.RalviBex.LogHit (BetHitType.AutoPlay);
 				HandleOnPlayerWillStart ();
 				break; 
-			case HyperMediaStateAction.DidStart:
+			case HyperMediaStateAction.PlayerDidStart:
 				HandleOnPlayerDidStart ();
 				break;
-			case HyperMediaStateAction.Progress:
+			case HyperMediaStateAction.PlayerProgress:
 				HandleOnPlayerProgress ();
 				break;
-			case HyperMediaStateAction.Completed:
+			case HyperMediaStateAction.PlayerCompleted:
 				HandleOnPlayerCompleted ();
 				break;
-			case HyperMediaStateAction.PlayedToEnd:
+			case HyperMediaStateAction.PlayerPlayedToEnd:
 				betVM.RalviBex.LogHit (BetHitType.PlayedToEnd);
 
 
 				HandleOnPlayerPlayedToEnd ();
 				break;
-			case HyperMediaStateAction.Unknown:
+			case HyperMediaStateAction.PlayStatusChanged:
 				// True only when the state moves into or out of Playing, so other transitions do
 				// not update Play.
 				bool hasChanged = (e.OldState == HyperMediaPlayerState.Playing) != (e.NewState == HyperMediaPlayerState.Playing);

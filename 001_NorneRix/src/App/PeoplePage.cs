@@ -60,13 +60,13 @@ namespace NorneRix.App
                 if(string.IsNullOrWhiteSpace(this.entry.Text)) {
 					var hud = DependencyService.Get<IHudService>(DependencyFetchTarget.GlobalInstance);
 					hud.ShowHud("Loading...");
-				await searchVM.SearchFor (null, CustomerKind.All, string.Empty);
+				await searchVM.SearchFor (null, CustomerKind.Any, string.Empty);
 					hud.HideHud();
 				} else {
                     var hud = DependencyService.Get<IHudService>(DependencyFetchTarget.GlobalInstance);
                     hud.ShowHud("Loading...");
-				// Non-blank text is searched with the default CustomerKind rather than
-				// CustomerKind.All.
+				// Non-blank text is searched with the default CustomerKind, which is
+				// CustomerKind.Any too.
 				await searchVM.SearchFor (null, default(CustomerKind), entry.Text);
                     hud.HideHud();
 				}
@@ -114,7 +114,7 @@ namespace NorneRix.App
 		protected async void RefreshPeople ()
 		{
 			// Called only after layout, when entry exists and its Text is still empty.
-			await searchVM.SearchFor (null, CustomerKind.All, entry.Text);
+			await searchVM.SearchFor (null, CustomerKind.Any, entry.Text);
 		}
 
 		bool isFirst = false;

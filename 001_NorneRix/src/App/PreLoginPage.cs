@@ -62,7 +62,7 @@ namespace NorneRix.App
         /// </summary>
         async  void BackGroundPlayer_CurrentStateChanged(object sender, StateChangedEventArgs e)
         {
-            if (e.NewAction == HyperMediaStateAction.IsReady)
+            if (e.NewAction == HyperMediaStateAction.PlayerPlayedToEndOfVideo)
             {
                 if (Device.OS == TargetPlatform.Android)
                     await Task.Delay(100);

@@ -178,7 +178,7 @@ namespace NorneRix.App
                     WidthRequest = WidthRequest,
                     HeightRequest = HeightRequest,
                     CurrentItem = VideoContent.ToNORDEMEXPlayListItem(false),
-                    VideoAspect = HyperMediaVideoAspect.LETTER_BOX
+                    VideoAspect = HyperMediaVideoAspect.AspectFit
                 };
 
                 if (newsfeedVideoOverlays == null) {
@@ -275,12 +275,12 @@ namespace NorneRix.App
             var action = e.NewAction;
 
             switch (action) {
-                case HyperMediaStateAction.FINISHED:
+                case HyperMediaStateAction.None:
                     Debug.WriteLine("HyperMediaStateAction.FINISHED");
                     break;
                 // Each new item load counts as an AutoPlay hit and hides any end overlay left from
                 // the last video.
-                case HyperMediaStateAction.NEW_ITEM_LOAD:
+                case HyperMediaStateAction.PlayerWillStart:
                     Debug.WriteLine("HyperMediaStateAction.NEW_ITEM_LOAD");
                     newsfeedVideoOverlays.FadeTo (0, 333);
                     newsfeedVideoOverlays.IsEnabled = false;
@@ -290,24 +290,24 @@ namespace NorneRix.App
                     HandleOnPlayerWillStart ();
 
                     break;
-                case HyperMediaStateAction.PLAYER_START:                    
+                case HyperMediaStateAction.PlayerDidStart:                    
                     HandleOnPlayerDidStart();
                     break;
-                case HyperMediaStateAction.PLAYER_PROGRESS:
+                case HyperMediaStateAction.PlayerProgress:
                     HandleOnPlayerProgress();
                     break;
-                case HyperMediaStateAction.PLAYER_COMPLETED:
+                case HyperMediaStateAction.PlayerCompleted:
                     HandleOnPlayerCompleted();
                     break;
-                case HyperMediaStateAction.PLAYER_PLAYED_TO_END:
+                case HyperMediaStateAction.PlayerPlayedToEnd:
                     contentVM.LogHit (BetResponseHitType.PlayedToEnd);
                     HandleOnPlayerPlayedToEnd();
                     break;
-                case HyperMediaStateAction.INTERACTION:
+                case HyperMediaStateAction.PlayStatusChanged:
                     // Only a change into or out of the playing state is acted on. Other
                     // interactions are ignored.
-                    var oldPlaying = e.OldState == HyperMediaPlayerState.HYPERMEDIA_STATE_PLAYING;
-                    var newPlaying = e.NewState == HyperMediaPlayerState.HYPERMEDIA_STATE_PLAYING;
+                    var oldPlaying = e.OldState == HyperMediaPlayerState.Playing;
+                    var newPlaying = e.NewState == HyperMediaPlayerState.Playing;
 
                     if (oldPlaying != newPlaying) {
                         HandleOnPlayStatusChange (newPlaying);
@@ -377,7 +377,7 @@ namespace NorneRix.App
         {
             // A tap toggles playback: any state other than playing, including stopped or finished,
             // starts play.
-            if (formsVideoPlayer.CurrentPlayerState == HyperMediaPlayerState.HYPERMEDIA_STATE_PLAYING) {
+            if (formsVideoPlayer.CurrentPlayerState == HyperMediaPlayerState.Playing) {
                 formsVideoPlayer.Pause ();
             } else {
                 formsVideoPlayer.Play();

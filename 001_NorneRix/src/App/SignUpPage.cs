@@ -25,7 +25,7 @@ namespace NorneRix.App
 		/// </summary>
 		private async void BackGroundPlayer_CurrentStateChanged(object sender, NORDEMEX.SDK.Mobile.Shared.Controls.StateChangedEventArgs e)
 		{
-			if (e.NewAction == NORDEMEX.SDK.Mobile.Shared.Controls.HyperMediaStateAction.ItemPlayCompleted)
+			if (e.NewAction == NORDEMEX.SDK.Mobile.Shared.Controls.HyperMediaStateAction.PlayerPlayedToEndOfVideo)
 			{
 				if (Device.OS == TargetPlatform.Android)
 				{

@@ -59,7 +59,7 @@ namespace NorneRix.App
         public HyperMediaPlayer BackGroundPlayer { get; set; }
         private void BackGroundPlayer_CurrentStateChanged(object sender, StateChangedEventArgs e)
         {
-            if (e.NewAction == HyperMediaStateAction.Playback)
+            if (e.NewAction == HyperMediaStateAction.PlayerPlayedToEndOfVideo)
             {
                 BackGroundPlayer.Play();
             }

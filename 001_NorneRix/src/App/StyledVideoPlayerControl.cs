@@ -101,7 +101,7 @@ namespace NorneRix.App
 					WidthRequest = WidthRequest,
 					HeightRequest = HeightRequest,
 					CurrentItem = VideoContent.ToNORDEMEXPlayListItem(false),
-                    VideoAspect = HyperMediaVideoAspect.HyperMediaAspectFill,
+                    VideoAspect = HyperMediaVideoAspect.AspectFill,
 				};
 				
 				Grid videoLayoutGrid = new Grid() {
@@ -146,36 +146,36 @@ namespace NorneRix.App
         {
             switch (e.NewAction)
             {
-                case HyperMediaStateAction.Idle:
+                case HyperMediaStateAction.None:
                     {
                         break;
                     }
-                case HyperMediaStateAction.WillStartPlay:
+                case HyperMediaStateAction.PlayerWillStart:
                     {
                         HandleOnPlayerWillStart();
                         break;
                     }
-                case HyperMediaStateAction.DidStartPlay:
+                case HyperMediaStateAction.PlayerDidStart:
                     {
                         HandleOnPlayerDidStart();
                         break;
                     }
-                case HyperMediaStateAction.PlayProgress:
+                case HyperMediaStateAction.PlayerProgress:
                     {
                         HandleOnPlayerProgress();
                         break;
                     }
-                case HyperMediaStateAction.PlayCompleted:
+                case HyperMediaStateAction.PlayerCompleted:
                     {
                         HandleOnPlayerCompleted();
                         break;
                     }
-                case HyperMediaStateAction.DidPlayToEnd:
+                case HyperMediaStateAction.PlayerPlayedToEnd:
                     {
                         HandleOnPlayerPlayedToEnd();
                         break;
                     }
-                case HyperMediaStateAction.StateChanged:
+                case HyperMediaStateAction.PlayStatusChanged:
                     {
                         break;
                     }

@@ -325,7 +325,7 @@ namespace NorneRix.App
                     NumberOfTapsRequired = 1,
                     Command = new Command(async(e) => 
                         {
-                            var followersPage = new FollowPage(customerVM.Customer, CustomerKind.Followers);
+                            var followersPage = new FollowPage(customerVM.Customer, CustomerKind.Follower);
                             await NavigationHelper.PushModalAsync (followersPage);
                         })
                 });

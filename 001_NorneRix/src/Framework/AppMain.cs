@@ -368,7 +368,7 @@ namespace NorneRix.Framework
 
 			EventLogHelper.Log (Events.FacebookLoginSubmitted);
 
-			fbLogin.LoginToFacebook (SocialNetworkPermission.Default);
+			fbLogin.LoginToFacebook (SocialNetworkPermission.Read);
 		}
 
 		public static void HandleYBMLoginPickedUp (object sender, EventArgs args)
@@ -1058,7 +1058,7 @@ namespace NorneRix.Framework
 		}
 
 		public static void ConnectToNetwork(SocialNetworkType type, SocialNetworkPermission permission) {
-			if (type == SocialNetworkType.Fb) {
+			if (type == SocialNetworkType.Facebook) {
 				var fbLogin = DependencyService.Get<IFacebookService> ();
 				if (fbLogin != null) {
 					fbLogin.LoginToFacebook (permission);
@@ -1120,7 +1120,7 @@ namespace NorneRix.Framework
 				// *** Update Customer Object
 				Customer.Avatar = new Content {
 					ResourceId = newPhoto.Id,
-					Type = ContentType.Image,
+					Type = ContentType.Photo,
 					Width = newPhoto.Width,
 					Height = newPhoto.Height,
 				};

@@ -411,7 +411,7 @@ namespace NorneRix.Framework
 		/// For more than one pay up, grab them in the bet itself
 		/// </summary>
 		/// <value>The pay ups.</value>
-		List<BetResponse> PayUps { get { return betVM.Bet.Responses.Where(b => b.Label == BetResponseLabel.PayUp).ToList(); } }
+		List<BetResponse> PayUps { get { return betVM.Bet.Responses.Where(b => b.Label == BetResponseLabel.PayUpTestimony).ToList(); } }
 
 		/// <summary>
 		/// Optional - victory response if any is set
@@ -419,7 +419,7 @@ namespace NorneRix.Framework
 		/// For more than one victory, grab them in the bet itself
 		/// </summary>
 		/// <value>The victories.</value>
-		List<BetResponse> Victories { get { return betVM.Bet.Responses.Where(b => b.Label == BetResponseLabel.Victory).ToList(); } }
+		List<BetResponse> Victories { get { return betVM.Bet.Responses.Where(b => b.Label == BetResponseLabel.VictorySpeech).ToList(); } }
 		/// <summary>
 		/// Optional try attempts responses
 		/// The amount of attempts in a bet are set to a maximum of three
@@ -489,7 +489,7 @@ namespace NorneRix.Framework
 		{
 			//sometimes they can actually be the same thing don't you think?
 			if (betVM.Bet.Customer != null && betVM.Bet.Customer.Id.Equals(customerId)) return betVM.Bet.Customer;
-			var teams = betVM.Bet.GetTeamBySide(BetTeamSide.Bet_maker).Members.Concat(betVM.Bet.GetTeamBySide(BetTeamSide.Opponent).Members).ToList();
+			var teams = betVM.Bet.GetTeamBySide(BetTeamSide.BetMaker).Members.Concat(betVM.Bet.GetTeamBySide(BetTeamSide.Opponent).Members).ToList();
 			if (betVM.Bet.GetTeamBySide(BetTeamSide.Audience) != null) teams = teams.Concat(betVM.Bet.GetTeamBySide(BetTeamSide.Audience).Members).ToList();
 			var customer = teams.FirstOrDefault(x => x.CustomerId.Equals(customerId));
 			return customer?.Customer;

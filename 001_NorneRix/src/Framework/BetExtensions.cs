@@ -88,22 +88,22 @@ namespace NorneRix.Framework
 		[Obsolete("use BetVM.CreateBet.VisibilityString")]
 		public static string GetVisibilityString (this Bet bet)
 		{
-			return bet.Privacy == BetPrivacy.Public ? "Public" : "Private";
+			return bet.Privacy == BetPrivacy.All ? "Public" : "Private";
 		}
 
 		[Obsolete("use BetVM.CreateBet.AlternativeVisibilityString")]
 		public static string GetAlternativeVisibilityString (this Bet bet)
 		{
 			// Returns the visibility the bet would switch to.
-			return bet.Privacy != BetPrivacy.Public ? "Public" : "Private";
+			return bet.Privacy != BetPrivacy.All ? "Public" : "Private";
 		}
 
 		[Obsolete("use BetVM.CreateBet..ToggleVisibility")]
 		public static void ChangeVisibility (this Bet bet)
 		{
-			bet.Privacy = (bet.Privacy == BetPrivacy.Public 
+			bet.Privacy = (bet.Privacy == BetPrivacy.All 
 				? BetPrivacy.Private 
-				: BetPrivacy.Public);
+				: BetPrivacy.All);
 		}
 
 		public static BetTeamSide GetMemberTeamSide (this Bet bet, string customerId)
@@ -124,14 +124,14 @@ namespace NorneRix.Framework
 		}
 
 		/// <summary>
-		/// A customer who is on no team counts as Unfinished.
+		/// A customer who is on no team counts as None.
 		/// </summary>
 		public static BetTeamStatus GetCustomerTeamStatus (this Bet bet, string customerId)
 		{
 			var betTeam = bet.GetTeam (customerId);
 
 			if (betTeam == null) {
-				return BetTeamStatus.Unfinished;
+				return BetTeamStatus.None;
 			}
 
 			return betTeam.Status;
@@ -145,8 +145,8 @@ namespace NorneRix.Framework
 		{
 			bet.Status = BetStatus.Closed;
 			var betTeamSideLoser = (winnerSide == BetTeamSide.BetMaker ? BetTeamSide.Opponent : BetTeamSide.BetMaker);
-			bet.GetTeamBySide (winnerSide).Status = BetTeamStatus.Winner;
-			bet.GetTeamBySide (betTeamSideLoser).Status = BetTeamStatus.Loser;
+			bet.GetTeamBySide (winnerSide).Status = BetTeamStatus.Won;
+			bet.GetTeamBySide (betTeamSideLoser).Status = BetTeamStatus.Lost;
 		}
 
 		/// <summary>
@@ -155,13 +155,13 @@ namespace NorneRix.Framework
 		/// </summary>
 		public static List<Content> GetWinnerPrizes (this Bet bet)
 		{
-			var betTeam = bet.GetTeamByStatus (BetTeamStatus.Winner);
+			var betTeam = bet.GetTeamByStatus (BetTeamStatus.Won);
 
 			if (betTeam != null && betTeam.Prizes != null && betTeam.Prizes.Count > 0) {
 				return betTeam.Prizes;
 			}
 
-			betTeam = bet.GetTeamByStatus (BetTeamStatus.Loser);
+			betTeam = bet.GetTeamByStatus (BetTeamStatus.Lost);
 			if (betTeam != null) {
 				return betTeam.Prizes;
 			}
@@ -182,13 +182,13 @@ namespace NorneRix.Framework
 		}
 
 		/// <summary>
-		/// Any status other than Winner reads as "lost", including no team at all.
+		/// Any status other than Won reads as "lost", including no team at all.
 		/// </summary>
 		public static string GetResultCopy (this Bet bet, string customerId)
 		{
 			StringBuilder builder = new StringBuilder ();
 
-			builder.AppendFormat("You {0}", bet.GetCustomerTeamStatus(customerId) == BetTeamStatus.Winner ? "won" : "lost");
+			builder.AppendFormat("You {0}", bet.GetCustomerTeamStatus(customerId) == BetTeamStatus.Won ? "won" : "lost");
 
 			if (bet.Closed.HasValue) {
 				// "d" is the short date pattern of the current culture.

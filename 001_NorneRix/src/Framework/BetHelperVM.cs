@@ -110,7 +110,7 @@ namespace NorneRix.Framework
 		{
 			get
 			{
-				return IsUserOnTeam(BetTeamSide.Bet_maker);
+				return IsUserOnTeam(BetTeamSide.BetMaker);
 			}
 		}
 
@@ -134,7 +134,7 @@ namespace NorneRix.Framework
 		{
 			get
 			{
-				return IsUserOnTeam(BetTeamStatus.Victory);
+				return IsUserOnTeam(BetTeamStatus.Won);
 			}
 		}
 
@@ -142,7 +142,7 @@ namespace NorneRix.Framework
 		{
 			get
 			{
-				return IsUserOnTeam(BetTeamStatus.Defeat);
+				return IsUserOnTeam(BetTeamStatus.Lost);
 			}
 		}
 
@@ -204,12 +204,12 @@ namespace NorneRix.Framework
 		public bool IsUserFollowing { get { return betVM.Bet.EdgeData.HasFollowed; } }
 
 
-		public bool IsUserInInvitededState { get { return betVM.Bet.EdgeData?.Team?.MemberStatus == BetMemberStatus.Invited; } }
+		public bool IsUserInInvitededState { get { return betVM.Bet.EdgeData?.Team?.MemberStatus == BetMemberStatus.Pending; } }
 		public bool IsUserInJoinedState
 		{
 			get
 			{
-				return IsUserOnTeamOpponent && betVM.Bet.EdgeData?.Team?.MemberStatus == BetMemberStatus.Joined;
+				return IsUserOnTeamOpponent && betVM.Bet.EdgeData?.Team?.MemberStatus == BetMemberStatus.Confirmed;
 			}
 		}
 		public bool IsUserInDeniedState { get { return betVM.Bet.EdgeData?.Team?.MemberStatus == BetMemberStatus.Denied; } }

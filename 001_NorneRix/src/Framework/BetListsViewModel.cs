@@ -427,7 +427,7 @@ namespace NorneRix.Framework
                 challengesBadge =
                     UserPendingBets
                .Where(b => b.Bet.Status == BetStatus.Pending && b.Bet.GetMember(AppMain.Customer.Id) != null)
-               .Count(bet => bet.Bet.EdgeData.NotificationStatus == BetNotificationStatus.New);
+               .Count(bet => bet.Bet.EdgeData.NotificationStatus == BetNotificationStatus.Pending);
             }
 
             int activeChallengesBadge;
@@ -436,7 +436,7 @@ namespace NorneRix.Framework
                 activeChallengesBadge =
                   UserActiveBets
                 . Where(b => b.Bet.Status == BetStatus.Active && b.Bet.GetMember(AppMain.Customer.Id) != null)
-                . Count(bet => bet.Bet.EdgeData.NotificationStatus == BetNotificationStatus.New);
+                . Count(bet => bet.Bet.EdgeData.NotificationStatus == BetNotificationStatus.Pending);
             }
 
             int payUpsBadge;
@@ -445,7 +445,7 @@ namespace NorneRix.Framework
                 payUpsBadge =
                     UserPayUpBets
                     .Where(b => b.Bet.Status == BetStatus.Accepted && b.Bet.GetMember(AppMain.Customer.Id) != null)
-                    .Count(bet => bet.Bet.EdgeData.NotificationStatus == BetNotificationStatus.New);
+                    .Count(bet => bet.Bet.EdgeData.NotificationStatus == BetNotificationStatus.Pending);
             }
 
             int historyBadge;
@@ -454,7 +454,7 @@ namespace NorneRix.Framework
                 historyBadge =
                     UserHistoryBets
                     .Where(b => b.Bet.Status == BetStatus.History && b.Bet.GetMember(AppMain.Customer.Id) != null)
-                    .Count(bet => bet.Bet.EdgeData.NotificationStatus == BetNotificationStatus.New);
+                    .Count(bet => bet.Bet.EdgeData.NotificationStatus == BetNotificationStatus.Pending);
             }
 
             // All four values are written together under one lock, so readers never see a mix of

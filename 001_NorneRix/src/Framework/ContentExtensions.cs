@@ -52,11 +52,11 @@ namespace NorneRix.Framework
             int width = (int)DeviceHelper.ApproximateDpToPixels(widthInDp);
             int height = (int)DeviceHelper.ApproximateDpToPixels(heightInDp);
 
-            if (content.Type == ContentType.Facebook)
+            if (content.Type == ContentType.FacebookPhoto)
             {
                 return GenerateFacebookUrl(content.Url, width, height);
             }
-            else if (content.Type == ContentType.YBM)
+            else if (content.Type == ContentType.Photo)
             {
                 return GenerateYBMUrl(content.Url, width, height);
             }

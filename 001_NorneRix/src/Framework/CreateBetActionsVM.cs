@@ -173,9 +173,6 @@ namespace NorneRix.Framework
                 var potentials = betVM.TeamManagement.MembersOfAllTeams.Where(c => c.IsPotentialCustomer && c.PotentialCustomer.PotentialCustomerType == PotentialCustomerType.Contacts).ToList();
                 foreach (var potential in potentials)
                 {
-                    // A new client is built for each contact using the current device access
-                    // token.
-                    var client = new NorneRix.ApiClient(AppMain.DeviceProxy.Connection.AccessToken);
 
                     var invite = new Invitation()
                         {
@@ -183,7 +180,7 @@ namespace NorneRix.Framework
                             PhoneNumber = potential.PotentialCustomer.PhoneNumber,
                             SocialNetworkSource = potential.PotentialCustomer.SourceNetwork,
                         };
-                    var response = await client.Invitations.CreateAsync(invite);
+                    var response = await NorneRix.Proxies.InvitationProxy.SendAsync(invite);
                     if (!response.IsSuccessStatusCode)
                     {
                         EventLogHelper.ProxyFailedWarning("InvitationProxy.CreateAsync", response);
@@ -239,7 +236,6 @@ namespace NorneRix.Framework
                 {
                     foreach (var potential in potentials)
                     {
-                        var client = new NorneRix.ApiClient(AppMain.DeviceProxy.Connection.AccessToken);
 
                         var invite = new Invitation()
                             {
@@ -247,7 +243,7 @@ namespace NorneRix.Framework
                                 PhoneNumber = potential.PotentialCustomer.PhoneNumber,
                                 SocialNetworkSource = potential.PotentialCustomer.SourceNetwork,
                             };
-                        var response = await client.Invitations.CreateAsync(invite);
+                        var response = await NorneRix.Proxies.InvitationProxy.SendAsync(invite);
                         if (!response.IsSuccessStatusCode)
                         {
                             EventLogHelper.ProxyFailedWarning("InvitationProxy.CreateAsync", response);
@@ -353,7 +349,7 @@ namespace NorneRix.Framework
                 }
             }
 
-            team = betVM.Bet.GetTeamBySide(BetTeamSide.Spectator);
+            team = betVM.Bet.GetTeamBySide(BetTeamSide.Audience);
             if (team != null && team.Members != null)
             {
                 var betSpectatorEventName = Events.GetBetSpectatorEvent(betVM.Bet.Type);

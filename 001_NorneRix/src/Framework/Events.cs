@@ -520,7 +520,7 @@ namespace NorneRix.Framework
 			// the result has a leading or trailing space, or is just " ".
 			text.Append (" ");
 
-			if (privacy == BetPrivacy.Public)
+			if (privacy == BetPrivacy.All)
 				text.Append ("Public");		
 
 			if (privacy == BetPrivacy.Friends)

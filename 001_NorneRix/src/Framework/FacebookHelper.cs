@@ -18,37 +18,37 @@ namespace NorneRix.Framework
 		public static readonly int FacebookRequestCode = 273;
 
 		/// <summary>
-		/// Basic permission reports a login error before the user is logged in and a read-connect
-		/// error after. Publish permission reports a write error whatever the login state. Any
+		/// Read permission reports a login error before the user is logged in and a read-connect
+		/// error after. Write permission reports a write error whatever the login state. Any
 		/// other permission gives null.
 		/// </summary>
 		public static string GetFacebookErrorEvent(SocialNetworkPermission permission, bool isLoggedIn)
 		{       
-			if (permission == SocialNetworkPermission.Basic && !isLoggedIn)
+			if (permission == SocialNetworkPermission.Read && !isLoggedIn)
 				return Events.FacebookLoginError;
 
-			if (permission == SocialNetworkPermission.Basic && isLoggedIn)
+			if (permission == SocialNetworkPermission.Read && isLoggedIn)
 				return Events.FacebookConnectReadError;
 
-			if (permission == SocialNetworkPermission.Publish)
+			if (permission == SocialNetworkPermission.Write)
 				return Events.FacebookConnectWriteError;        
 
 			return null;
 		}
 
 		/// <summary>
-		/// Follows the same mapping as the error event: login or read-connect for Basic,
-		/// write-connect for Publish, null otherwise.
+		/// Follows the same mapping as the error event: login or read-connect for Read,
+		/// write-connect for Write, null otherwise.
 		/// </summary>
 		public static string GetFacebookCompletedEvent(SocialNetworkPermission permission, bool isLoggedIn)
 		{    
-			if (permission == SocialNetworkPermission.Basic && !isLoggedIn)
+			if (permission == SocialNetworkPermission.Read && !isLoggedIn)
 				return Events.FacebookLoginCompleted;
 
-			if (permission == SocialNetworkPermission.Basic && isLoggedIn)
+			if (permission == SocialNetworkPermission.Read && isLoggedIn)
 				return Events.FacebookConnectReadCompleted;
 
-			if (permission == SocialNetworkPermission.Publish)
+			if (permission == SocialNetworkPermission.Write)
 				return Events.FacebookConnectWriteCompleted;                       
 
 			return null;

@@ -120,8 +120,8 @@ namespace NorneRix.Framework
                                                     var phone = new PhoneInfo();
 
                                                     // Any phone type other than Mobile is labelled
-                                                    // Landline.
-                                                    phone.Label = p.Type == PhoneType.Mobile ? PhoneLabel.Mobile : PhoneLabel.Landline;
+                                                    // Other.
+                                                    phone.Label = p.Type == PhoneType.Mobile ? PhoneLabel.Mobile : PhoneLabel.Other;
                                                     phone.Value = p.Number;
 
                                                     potentialCustomer.Invitee.Phones.Add(phone); 
@@ -176,7 +176,7 @@ namespace NorneRix.Framework
                 {
                     // Only Followee loads followees. Every other kind, including the default
                     // Friend, loads followers.
-                    if( customerKind == CustomerKind.Followee )
+                    if( customerKind == CustomerKind.Following )
                     {
                         var r = await FollowerProxy.GetFolloweesAsync(pageNum, pageSize);
 

@@ -150,7 +150,7 @@ namespace NorneRix.Framework
         {
             // This sets the type on the existing bound content, so VideoContent must be set before
             // recording starts.
-            VideoContent.Type = ContentType.Vine;
+            VideoContent.Type = ContentType.Video;
             if (OnRecordingWillStart != null)
             {
                 OnRecordingWillStart(this, args);

@@ -309,14 +309,14 @@ namespace NorneRix.Framework
 					var team = new BetTeam()
 					{
 						BetId = betVM.Bet.Id, 
-						Side = BetTeamSide.ChallengeRight,
+						Side = BetTeamSide.Opponent,
 					};
 					
 					team.Members.Add(new BetMember()
 					                 {
 						Customer = AppMain.Customer,
 						CustomerId = AppMain.Customer.Id,
-						Status = BetMemberStatus.Joined
+						Status = BetMemberStatus.Confirmed
 					});
 					var fetchTask = BetTeamProxy.SetTeamAsync (betVM.Bet.Id, team);
 					var response2 = await fetchTask;

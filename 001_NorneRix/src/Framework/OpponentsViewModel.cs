@@ -241,7 +241,7 @@ namespace NorneRix.Framework
 						PhoneInfo item = new PhoneInfo();
 						// Every number is kept on the invitee, labelled mobile or landline, but
 						// only a mobile number makes the contact eligible.
-						item.Label = (phone.Type == PhoneType.Mobile ? PhoneLabel.Mobile : PhoneLabel.Landline);
+						item.Label = (phone.Type == PhoneType.Mobile ? PhoneLabel.Mobile : PhoneLabel.Other);
 						item.Value = phone.Number;
 						potentialCustomer.Invitee.Phones.Add(item);
 
@@ -333,7 +333,7 @@ namespace NorneRix.Framework
 
 					potentialCustomer.Avatar = new CachedContent()
 					{
-						Type = ContentType.Facebook,
+						Type = ContentType.FacebookPhoto,
 						Id = contact.Id,
 						Url = potentialCustomer.FacebookImageUri
 					};

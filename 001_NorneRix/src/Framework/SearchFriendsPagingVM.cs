@@ -63,7 +63,7 @@ namespace NorneRix.Framework
 
             // A null return means the proxy call failed; an empty collection means no more
             // results.
-            if (customersKind == CustomerKind.SuggestedCustomers) {
+            if (customersKind == CustomerKind.SuggestedFriend) {
                 var suggestedResponse = await FollowerProxy.GetSuggestedFolloweesAsync (pageNum, pageSize, null, new List<string> () {
                     "EdgeData"
                 },CancellationToken.None);
@@ -81,7 +81,7 @@ namespace NorneRix.Framework
                     var customer = new CustomerViewModel (customerLight);
                     items.Add (customer);
                 }
-            } else if(customersKind == CustomerKind.CustomerFollowers) {
+            } else if(customersKind == CustomerKind.Follower) {
 
                 // With no customer given, the list is for the signed-in user.
                 var followersResponse = await FollowerProxy.GetFollowersAsync ((_customer != null) ? _customer.Id : AppMain.Customer.Id, pageNum, pageSize, null, null, new List<string> () {
@@ -101,7 +101,7 @@ namespace NorneRix.Framework
                     var customer = new CustomerViewModel (customerLight);
                     items.Add (customer);
                 }
-            } else if (customersKind == CustomerKind.CustomerFollowees) {
+            } else if (customersKind == CustomerKind.Following) {
 
                 var followeesResponse = await FollowerProxy.GetFolloweesAsync ((_customer != null) ? _customer.Id : AppMain.Customer.Id, pageNum, pageSize, null, null, new List<string> () {
                     "EdgeData"

@@ -106,12 +106,12 @@ namespace NorneRix.Framework
             var leagueFilter = new LeagueListFilter
             {};
 
-            Response<List<League>> response = await LeagueProxy.GetAsync(leagueFilter);
+            Response<List<League>> response = await SportProxy.GetLeaguesAsync(leagueFilter);
 
             //server check
             if (!response.IsSuccessStatusCode)
             {
-                EventLogHelper.ProxyFailedWarning(nameof(LeagueProxy.GetAsync), response);
+                EventLogHelper.ProxyFailedWarning(nameof(SportProxy.GetLeaguesAsync), response);
                 return;
             }
 
@@ -131,12 +131,12 @@ namespace NorneRix.Framework
 
                 // Each request covers at most 50 events starting within the next 24 hours, sorted
                 // by start date.
-                Response<List<SportEvent>> gamesresponse = await SportEventProxy.GetAsync(filter);
+                Response<List<SportEvent>> gamesresponse = await SportProxy.GetEventsAsync(filter);
 
                 //server check
                 if (!gamesresponse.IsSuccessStatusCode)
                 {
-                    EventLogHelper.ProxyFailedWarning(nameof(SportEventProxy.GetAsync), gamesresponse);
+                    EventLogHelper.ProxyFailedWarning(nameof(SportProxy.GetEventsAsync), gamesresponse);
                     return;
                 }
 

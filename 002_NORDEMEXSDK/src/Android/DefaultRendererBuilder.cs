@@ -13,11 +13,7 @@ using Xamarin.Exoplayer.Text.Eia608;
 using Xamarin.Exoplayer.Text.Ttml;
 using Xamarin.Exoplayer.Upstream;
 
-using NORDEMEX.Resources;
 using NORDEMEX.SDK.Android.ExoPlayerHls;
-using NORDEMEX.SDK.Core;
-using NORDEMEX.Services;
-using NORDEMEX.Services.Logging;
 using NORDEMEX.SDK.Mobile.Shared;
 
 namespace NORDEMEX.SDK.Android

@@ -10,7 +10,6 @@ using Xamarin.Forms.Platform.Android;
 
 using AE = Android.Content.Res.AssetManager;
 using NORDEMEX.Controls.SL;
-using NORDEMEX.Resources.SL;
 
 namespace NORDEMEX.SDK.Android
 {

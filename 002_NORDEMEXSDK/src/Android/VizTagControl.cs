@@ -14,7 +14,6 @@ using AE = Android.Content.Res.AssetManager;
 using Color = Android.Graphics.Color;
 using PointF = System.Drawing.PointF;
 using NORDEMEX.Controls.SL;
-using NORDEMEX.Resources.SL;
 
 namespace NORDEMEX.SDK.Android
 {

@@ -76,7 +76,7 @@ namespace NorneRix.Framework.Droid
                         App.Droid.MainActivity.CallbackManager, handler);
 
                     // Anything other than read goes to the write branch.
-                    if(_requestedNetworkPermission == DataObjects.SocialNetworkPermission.read) {
+                    if(_requestedNetworkPermission == DataObjects.SocialNetworkPermission.Read) {
                         EventLogHelper.Log (Events.FacebookConnectReadSubmitted);
                         LoginManager.Instance.LogInWithReadPermissions (
                             Xamarin.Forms.Forms.Context as App.Droid.MainActivity,

@@ -1,5 +1,3 @@
-using NORDEMEX.Services;
-using NORDEMEX.Services.Logging;
 
 #if __ANDROID__
 

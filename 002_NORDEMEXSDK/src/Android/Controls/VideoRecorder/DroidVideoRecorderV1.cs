@@ -384,7 +384,7 @@ namespace NORDEMEX.SDK.Android.Controls.VideoRecorder
             // tick, starting at zero.
             recorderEventArgs.VideoLength = TimeSpan.FromSeconds(time);
             time += 0.5;
-            LiveVideoFeed.RecordingProgress(recorderEventArgs, default(string), 0);
+            LiveVideoFeed.RecordingProgress(recorderEventArgs, null, 0);
         }
 
         public void StopRecording()

@@ -565,15 +565,15 @@ namespace NORDEMEX.SDK.Mobile.Shared.Controls
                         this.Playlist.CurrentItem = null;
                     return;
                 }
-                // With no playlist, a new one-item playlist is created holding the value. Its
-                // CurrentItem is not set here.
-                if (this.Playlist == null)
+                // With no playlist, or for an item not in it, a new one-item playlist is created
+                // holding the value. Its CurrentItem is not set here.
+                if (this.Playlist == null || !this.Playlist.Items.Contains(value))
                 {
                     this.Playlist = new Playlist {
 						Items = new PlaylistItem[] {value}
 					};
 				}
-                else if (this.Playlist.Items.Contains(value)) 
+                else
                 {
                     this.Playlist.CurrentItem = value;
                 }

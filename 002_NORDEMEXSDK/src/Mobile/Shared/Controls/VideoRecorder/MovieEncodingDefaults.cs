@@ -1,4 +1,4 @@
-namespace NorneRix.Framework
+namespace NORDEMEX.SDK.Mobile.Shared.Controls.VideoRecorder
 {
     /// <summary>
     /// This class holds the default encoding settings.

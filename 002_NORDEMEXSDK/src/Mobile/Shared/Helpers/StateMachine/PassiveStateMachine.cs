@@ -1,4 +1,4 @@
-namespace NorneRix.Framework
+namespace NORDEMEX.SDK.Mobile.Shared.Helpers.StateMachine
 {
     using System;
     using System.Linq;
@@ -128,6 +128,8 @@ namespace NorneRix.Framework
 				// Replaces the null action that GoTo registered.
 				Machine.Transitions[this] = action;
 			}
+
+			void IStateTransition<ProcessState, C>.Execute(Action action) => Execute(() => { action(); return Task.CompletedTask; });
 		}
 	}
 }

@@ -1,0 +1,6 @@
+namespace NORDEMEX.Controls.SL
+{
+    public class VizDualStateButton : VizElement
+    {
+    }
+}

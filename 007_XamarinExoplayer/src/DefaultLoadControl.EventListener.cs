@@ -99,6 +99,13 @@ namespace Xamarin.Exoplayer
 				global::Xamarin.Exoplayer.DefaultLoadControl.IEventListener __this = global::Java.Lang.Object.GetObject<global::Xamarin.Exoplayer.DefaultLoadControl.IEventListener> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 				__this.OnLoadingChanged (p0);
 			}
+
+			public unsafe void OnLoadingChanged (bool p0)
+			{
+				if (id_onLoadingChanged_Z == IntPtr.Zero)
+					id_onLoadingChanged_Z = JNIEnv.GetMethodID (class_ref, "onLoadingChanged", "(Z)V");
+				JNIEnv.CallVoidMethod (Handle, id_onLoadingChanged_Z, new JValue (p0));
+			}
 		}
 
 		public class EventEventArgs : EventArgs

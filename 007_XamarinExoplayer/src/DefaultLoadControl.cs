@@ -81,5 +81,29 @@ namespace Xamarin.Exoplayer
 			// on the Java side.
 			JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_trimAllocator);
 		}
+
+		[Register ("update", "(Ljava/lang/Object;JJZ)Z", "")]
+		public unsafe bool Update (global::Java.Lang.Object p0, long p1, long p2, bool p3)
+		{
+			if (id_update_Ljava_lang_Object_JJZ == IntPtr.Zero)
+				id_update_Ljava_lang_Object_JJZ = JNIEnv.GetMethodID (class_ref, "update", "(Ljava/lang/Object;JJZ)Z");
+			return JNIEnv.CallBooleanMethod (Handle, id_update_Ljava_lang_Object_JJZ, new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3));
+		}
+
+		[Register ("unregister", "(Ljava/lang/Object;)V", "")]
+		public unsafe void Unregister (global::Java.Lang.Object p0)
+		{
+			if (id_unregister_Ljava_lang_Object_ == IntPtr.Zero)
+				id_unregister_Ljava_lang_Object_ = JNIEnv.GetMethodID (class_ref, "unregister", "(Ljava/lang/Object;)V");
+			JNIEnv.CallVoidMethod (Handle, id_unregister_Ljava_lang_Object_, new JValue (p0));
+		}
+
+		[Register ("register", "(Ljava/lang/Object;I)V", "")]
+		public unsafe void Register (global::Java.Lang.Object p0, int p1)
+		{
+			if (id_register_Ljava_lang_Object_I == IntPtr.Zero)
+				id_register_Ljava_lang_Object_I = JNIEnv.GetMethodID (class_ref, "register", "(Ljava/lang/Object;I)V");
+			JNIEnv.CallVoidMethod (Handle, id_register_Ljava_lang_Object_I, new JValue (p0), new JValue (p1));
+		}
 	}
 }

@@ -154,5 +154,61 @@ namespace Xamarin.Exoplayer
 			[Register ("SAMPLE_READ")]
 			public const int SampleRead = -3;
 		}
+
+		[Register ("seekToUs", "(J)V", "")]
+		public unsafe void SeekToUs (long p0)
+		{
+			if (id_seekToUs_J == IntPtr.Zero)
+				id_seekToUs_J = JNIEnv.GetMethodID (class_ref, "seekToUs", "(J)V");
+			JNIEnv.CallVoidMethod (Handle, id_seekToUs_J, new JValue (p0));
+		}
+
+		[Register ("readData", "(IJLcom/google/android/exoplayer/MediaFormatHolder;Lcom/google/android/exoplayer/SampleHolder;Z)I", "")]
+		public unsafe int ReadData (int p0, long p1, global::Xamarin.Exoplayer.MediaFormatHolder p2, global::Xamarin.Exoplayer.SampleHolder p3, bool p4)
+		{
+			if (id_readData_IJLcom_google_android_exoplayer_MediaFormatHolder_Lcom_google_android_exoplayer_SampleHolder_Z == IntPtr.Zero)
+				id_readData_IJLcom_google_android_exoplayer_MediaFormatHolder_Lcom_google_android_exoplayer_SampleHolder_Z = JNIEnv.GetMethodID (class_ref, "readData", "(IJLcom/google/android/exoplayer/MediaFormatHolder;Lcom/google/android/exoplayer/SampleHolder;Z)I");
+			return JNIEnv.CallIntMethod (Handle, id_readData_IJLcom_google_android_exoplayer_MediaFormatHolder_Lcom_google_android_exoplayer_SampleHolder_Z, new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3), new JValue (p4));
+		}
+
+		[Register ("prepare", "(J)Z", "")]
+		public unsafe bool Prepare (long p0)
+		{
+			if (id_prepare_J == IntPtr.Zero)
+				id_prepare_J = JNIEnv.GetMethodID (class_ref, "prepare", "(J)Z");
+			return JNIEnv.CallBooleanMethod (Handle, id_prepare_J, new JValue (p0));
+		}
+
+		[Register ("getTrackInfo", "(I)Lcom/google/android/exoplayer/TrackInfo;", "")]
+		public unsafe global::Xamarin.Exoplayer.TrackInfo GetTrackInfo (int p0)
+		{
+			if (id_getTrackInfo_I == IntPtr.Zero)
+				id_getTrackInfo_I = JNIEnv.GetMethodID (class_ref, "getTrackInfo", "(I)Lcom/google/android/exoplayer/TrackInfo;");
+			return global::Java.Lang.Object.GetObject<global::Xamarin.Exoplayer.TrackInfo> (JNIEnv.CallObjectMethod (Handle, id_getTrackInfo_I, new JValue (p0)), JniHandleOwnership.TransferLocalRef);
+		}
+
+		[Register ("enable", "(IJ)V", "")]
+		public unsafe void Enable (int p0, long p1)
+		{
+			if (id_enable_IJ == IntPtr.Zero)
+				id_enable_IJ = JNIEnv.GetMethodID (class_ref, "enable", "(IJ)V");
+			JNIEnv.CallVoidMethod (Handle, id_enable_IJ, new JValue (p0), new JValue (p1));
+		}
+
+		[Register ("disable", "(I)V", "")]
+		public unsafe void Disable (int p0)
+		{
+			if (id_disable_I == IntPtr.Zero)
+				id_disable_I = JNIEnv.GetMethodID (class_ref, "disable", "(I)V");
+			JNIEnv.CallVoidMethod (Handle, id_disable_I, new JValue (p0));
+		}
+
+		[Register ("continueBuffering", "(IJ)Z", "")]
+		public unsafe bool ContinueBuffering (int p0, long p1)
+		{
+			if (id_continueBuffering_IJ == IntPtr.Zero)
+				id_continueBuffering_IJ = JNIEnv.GetMethodID (class_ref, "continueBuffering", "(IJ)Z");
+			return JNIEnv.CallBooleanMethod (Handle, id_continueBuffering_IJ, new JValue (p0), new JValue (p1));
+		}
 	}
 }

@@ -246,6 +246,45 @@ namespace Xamarin.Exoplayer
 
 			IntPtr id_onDecoderInitialized_Ljava_lang_String_JJ;
 
+			public unsafe void OnDecoderInitialized (string p0, long p1, long p2)
+			{
+				if (id_onDecoderInitialized_Ljava_lang_String_JJ == IntPtr.Zero)
+					id_onDecoderInitialized_Ljava_lang_String_JJ = JNIEnv.GetMethodID (class_ref, "onDecoderInitialized", "(Ljava/lang/String;JJ)V");
+				IntPtr native_p0 = JNIEnv.NewString (p0);
+				try {
+					JNIEnv.CallVoidMethod (Handle, id_onDecoderInitialized_Ljava_lang_String_JJ, new JValue (native_p0), new JValue (p1), new JValue (p2));
+				} finally {
+					JNIEnv.DeleteLocalRef (native_p0);
+				}
+			}
+
+			public unsafe void OnDecoderInitializationError (global::Xamarin.Exoplayer.MediaCodecTrackRenderer.DecoderInitializationException p0)
+			{
+				if (id_onDecoderInitializationError_Lcom_google_android_exoplayer_MediaCodecTrackRenderer_DecoderInitializationException_ == IntPtr.Zero)
+					id_onDecoderInitializationError_Lcom_google_android_exoplayer_MediaCodecTrackRenderer_DecoderInitializationException_ = JNIEnv.GetMethodID (class_ref, "onDecoderInitializationError", "(Lcom/google/android/exoplayer/MediaCodecTrackRenderer$DecoderInitializationException;)V");
+				JNIEnv.CallVoidMethod (Handle, id_onDecoderInitializationError_Lcom_google_android_exoplayer_MediaCodecTrackRenderer_DecoderInitializationException_, new JValue (p0));
+			}
+
+			public unsafe void OnCryptoError (global::Android.Media.MediaCodec.CryptoException p0)
+			{
+				if (id_onCryptoError_Landroid_media_MediaCodec_CryptoException_ == IntPtr.Zero)
+					id_onCryptoError_Landroid_media_MediaCodec_CryptoException_ = JNIEnv.GetMethodID (class_ref, "onCryptoError", "(Landroid/media/MediaCodec$CryptoException;)V");
+				JNIEnv.CallVoidMethod (Handle, id_onCryptoError_Landroid_media_MediaCodec_CryptoException_, new JValue (p0));
+			}
+
+			public unsafe void OnAudioTrackWriteError (global::Xamarin.Exoplayer.Audio.AudioTrack.WriteException p0)
+			{
+				if (id_onAudioTrackWriteError_Lcom_google_android_exoplayer_audio_AudioTrack_WriteException_ == IntPtr.Zero)
+					id_onAudioTrackWriteError_Lcom_google_android_exoplayer_audio_AudioTrack_WriteException_ = JNIEnv.GetMethodID (class_ref, "onAudioTrackWriteError", "(Lcom/google/android/exoplayer/audio/AudioTrack$WriteException;)V");
+				JNIEnv.CallVoidMethod (Handle, id_onAudioTrackWriteError_Lcom_google_android_exoplayer_audio_AudioTrack_WriteException_, new JValue (p0));
+			}
+
+			public unsafe void OnAudioTrackInitializationError (global::Xamarin.Exoplayer.Audio.AudioTrack.InitializationException p0)
+			{
+				if (id_onAudioTrackInitializationError_Lcom_google_android_exoplayer_audio_AudioTrack_InitializationException_ == IntPtr.Zero)
+					id_onAudioTrackInitializationError_Lcom_google_android_exoplayer_audio_AudioTrack_InitializationException_ = JNIEnv.GetMethodID (class_ref, "onAudioTrackInitializationError", "(Lcom/google/android/exoplayer/audio/AudioTrack$InitializationException;)V");
+				JNIEnv.CallVoidMethod (Handle, id_onAudioTrackInitializationError_Lcom_google_android_exoplayer_audio_AudioTrack_InitializationException_, new JValue (p0));
+			}
 		}
 
 		/// <summary>
@@ -572,5 +611,62 @@ namespace Xamarin.Exoplayer
 		/// </summary>
 		static IntPtr id_processOutputBuffer_JJLandroid_media_MediaCodec_Ljava_nio_ByteBuffer_Landroid_media_MediaCodec_BufferInfo_IZ;
 
+		static IntPtr id_seekTo_J;
+		[Register ("seekTo", "(J)V", "GetSeekTo_JHandler")]
+		protected override unsafe void SeekTo (long p0)
+		{
+			if (id_seekTo_J == IntPtr.Zero)
+				id_seekTo_J = JNIEnv.GetMethodID (class_ref, "seekTo", "(J)V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod (Handle, id_seekTo_J, new JValue (p0));
+			else
+				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "seekTo", "(J)V"), new JValue (p0));
+		}
+
+		static IntPtr id_doSomeWork_JJ;
+		[Register ("doSomeWork", "(JJ)V", "GetDoSomeWork_JJHandler")]
+		protected override unsafe void DoSomeWork (long p0, long p1)
+		{
+			if (id_doSomeWork_JJ == IntPtr.Zero)
+				id_doSomeWork_JJ = JNIEnv.GetMethodID (class_ref, "doSomeWork", "(JJ)V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod (Handle, id_doSomeWork_JJ, new JValue (p0), new JValue (p1));
+			else
+				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "doSomeWork", "(JJ)V"), new JValue (p0), new JValue (p1));
+		}
+
+		static IntPtr id_doPrepare_J;
+		[Register ("doPrepare", "(J)I", "GetDoPrepare_JHandler")]
+		protected override unsafe int DoPrepare (long p0)
+		{
+			if (id_doPrepare_J == IntPtr.Zero)
+				id_doPrepare_J = JNIEnv.GetMethodID (class_ref, "doPrepare", "(J)I");
+			if (GetType () == ThresholdType)
+				return JNIEnv.CallIntMethod (Handle, id_doPrepare_J, new JValue (p0));
+			else
+				return JNIEnv.CallNonvirtualIntMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "doPrepare", "(J)I"), new JValue (p0));
+		}
+
+		[Register ("processOutputBuffer", "(JJLandroid/media/MediaCodec;Ljava/nio/ByteBuffer;Landroid/media/MediaCodec$BufferInfo;IZ)Z", "GetProcessOutputBuffer_JJLandroid_media_MediaCodec_Ljava_nio_ByteBuffer_Landroid_media_MediaCodec_BufferInfo_IZHandler")]
+		protected override unsafe bool ProcessOutputBuffer (long p0, long p1, global::Android.Media.MediaCodec p2, global::Java.Nio.ByteBuffer p3, global::Android.Media.MediaCodec.BufferInfo p4, int p5, bool p6)
+		{
+			if (id_processOutputBuffer_JJLandroid_media_MediaCodec_Ljava_nio_ByteBuffer_Landroid_media_MediaCodec_BufferInfo_IZ == IntPtr.Zero)
+				id_processOutputBuffer_JJLandroid_media_MediaCodec_Ljava_nio_ByteBuffer_Landroid_media_MediaCodec_BufferInfo_IZ = JNIEnv.GetMethodID (class_ref, "processOutputBuffer", "(JJLandroid/media/MediaCodec;Ljava/nio/ByteBuffer;Landroid/media/MediaCodec$BufferInfo;IZ)Z");
+			if (GetType () == ThresholdType)
+				return JNIEnv.CallBooleanMethod (Handle, id_processOutputBuffer_JJLandroid_media_MediaCodec_Ljava_nio_ByteBuffer_Landroid_media_MediaCodec_BufferInfo_IZ, new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3), new JValue (p4), new JValue (p5), new JValue (p6));
+			else
+				return JNIEnv.CallNonvirtualBooleanMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "processOutputBuffer", "(JJLandroid/media/MediaCodec;Ljava/nio/ByteBuffer;Landroid/media/MediaCodec$BufferInfo;IZ)Z"), new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3), new JValue (p4), new JValue (p5), new JValue (p6));
+		}
+
+		[Register ("onAudioSessionId", "(I)V", "GetOnAudioSessionId_IHandler")]
+		protected virtual unsafe void OnAudioSessionId (int p0)
+		{
+			if (id_onAudioSessionId_I == IntPtr.Zero)
+				id_onAudioSessionId_I = JNIEnv.GetMethodID (class_ref, "onAudioSessionId", "(I)V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod (Handle, id_onAudioSessionId_I, new JValue (p0));
+			else
+				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "onAudioSessionId", "(I)V"), new JValue (p0));
+		}
 	}
 }

@@ -325,6 +325,31 @@ namespace Xamarin.Exoplayer {
 
 			IntPtr id_onDecoderInitialized_Ljava_lang_String_JJ;
 
+			public unsafe void OnDecoderInitialized (string p0, long p1, long p2)
+			{
+				if (id_onDecoderInitialized_Ljava_lang_String_JJ == IntPtr.Zero)
+					id_onDecoderInitialized_Ljava_lang_String_JJ = JNIEnv.GetMethodID (class_ref, "onDecoderInitialized", "(Ljava/lang/String;JJ)V");
+				IntPtr native_p0 = JNIEnv.NewString (p0);
+				try {
+					JNIEnv.CallVoidMethod (Handle, id_onDecoderInitialized_Ljava_lang_String_JJ, new JValue (native_p0), new JValue (p1), new JValue (p2));
+				} finally {
+					JNIEnv.DeleteLocalRef (native_p0);
+				}
+			}
+
+			public unsafe void OnDecoderInitializationError (global::Xamarin.Exoplayer.MediaCodecTrackRenderer.DecoderInitializationException p0)
+			{
+				if (id_onDecoderInitializationError_Lcom_google_android_exoplayer_MediaCodecTrackRenderer_DecoderInitializationException_ == IntPtr.Zero)
+					id_onDecoderInitializationError_Lcom_google_android_exoplayer_MediaCodecTrackRenderer_DecoderInitializationException_ = JNIEnv.GetMethodID (class_ref, "onDecoderInitializationError", "(Lcom/google/android/exoplayer/MediaCodecTrackRenderer$DecoderInitializationException;)V");
+				JNIEnv.CallVoidMethod (Handle, id_onDecoderInitializationError_Lcom_google_android_exoplayer_MediaCodecTrackRenderer_DecoderInitializationException_, new JValue (p0));
+			}
+
+			public unsafe void OnCryptoError (global::Android.Media.MediaCodec.CryptoException p0)
+			{
+				if (id_onCryptoError_Landroid_media_MediaCodec_CryptoException_ == IntPtr.Zero)
+					id_onCryptoError_Landroid_media_MediaCodec_CryptoException_ = JNIEnv.GetMethodID (class_ref, "onCryptoError", "(Landroid/media/MediaCodec$CryptoException;)V");
+				JNIEnv.CallVoidMethod (Handle, id_onCryptoError_Landroid_media_MediaCodec_CryptoException_, new JValue (p0));
+			}
 		}
 
 		/// <summary>
@@ -1017,6 +1042,87 @@ namespace Xamarin.Exoplayer {
 					return JNIEnv.CallNonvirtualBooleanMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "shouldInitCodec", "()Z"));
 			} finally {
 			}
+		}
+
+		[Register ("onOutputFormatChanged", "(Lcom/google/android/exoplayer/MediaFormat;Landroid/media/MediaFormat;)V", "GetOnOutputFormatChanged_Lcom_google_android_exoplayer_MediaFormat_Landroid_media_MediaFormat_Handler")]
+		protected virtual unsafe void OnOutputFormatChanged (global::Xamarin.Exoplayer.MediaFormat p0, global::Android.Media.MediaFormat p1)
+		{
+			if (id_onOutputFormatChanged_Lcom_google_android_exoplayer_MediaFormat_Landroid_media_MediaFormat_ == IntPtr.Zero)
+				id_onOutputFormatChanged_Lcom_google_android_exoplayer_MediaFormat_Landroid_media_MediaFormat_ = JNIEnv.GetMethodID (class_ref, "onOutputFormatChanged", "(Lcom/google/android/exoplayer/MediaFormat;Landroid/media/MediaFormat;)V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod (Handle, id_onOutputFormatChanged_Lcom_google_android_exoplayer_MediaFormat_Landroid_media_MediaFormat_, new JValue (p0), new JValue (p1));
+			else
+				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "onOutputFormatChanged", "(Lcom/google/android/exoplayer/MediaFormat;Landroid/media/MediaFormat;)V"), new JValue (p0), new JValue (p1));
+		}
+
+		[Register ("onInputFormatChanged", "(Lcom/google/android/exoplayer/MediaFormatHolder;)V", "GetOnInputFormatChanged_Lcom_google_android_exoplayer_MediaFormatHolder_Handler")]
+		protected virtual unsafe void OnInputFormatChanged (global::Xamarin.Exoplayer.MediaFormatHolder p0)
+		{
+			if (id_onInputFormatChanged_Lcom_google_android_exoplayer_MediaFormatHolder_ == IntPtr.Zero)
+				id_onInputFormatChanged_Lcom_google_android_exoplayer_MediaFormatHolder_ = JNIEnv.GetMethodID (class_ref, "onInputFormatChanged", "(Lcom/google/android/exoplayer/MediaFormatHolder;)V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod (Handle, id_onInputFormatChanged_Lcom_google_android_exoplayer_MediaFormatHolder_, new JValue (p0));
+			else
+				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "onInputFormatChanged", "(Lcom/google/android/exoplayer/MediaFormatHolder;)V"), new JValue (p0));
+		}
+
+		[Register ("handlesMimeType", "(Ljava/lang/String;)Z", "GetHandlesMimeType_Ljava_lang_String_Handler")]
+		protected virtual unsafe bool HandlesMimeType (string p0)
+		{
+			if (id_handlesMimeType_Ljava_lang_String_ == IntPtr.Zero)
+				id_handlesMimeType_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "handlesMimeType", "(Ljava/lang/String;)Z");
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			try {
+				if (GetType () == ThresholdType)
+					return JNIEnv.CallBooleanMethod (Handle, id_handlesMimeType_Ljava_lang_String_, new JValue (native_p0));
+				else
+					return JNIEnv.CallNonvirtualBooleanMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "handlesMimeType", "(Ljava/lang/String;)Z"), new JValue (native_p0));
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+			}
+		}
+
+		[Register ("getDecoderInfo", "(Ljava/lang/String;Z)Lcom/google/android/exoplayer/DecoderInfo;", "GetGetDecoderInfo_Ljava_lang_String_ZHandler")]
+		protected virtual unsafe global::Xamarin.Exoplayer.DecoderInfo GetDecoderInfo (string p0, bool p1)
+		{
+			if (id_getDecoderInfo_Ljava_lang_String_Z == IntPtr.Zero)
+				id_getDecoderInfo_Ljava_lang_String_Z = JNIEnv.GetMethodID (class_ref, "getDecoderInfo", "(Ljava/lang/String;Z)Lcom/google/android/exoplayer/DecoderInfo;");
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			try {
+				if (GetType () == ThresholdType)
+					return global::Java.Lang.Object.GetObject<global::Xamarin.Exoplayer.DecoderInfo> (JNIEnv.CallObjectMethod (Handle, id_getDecoderInfo_Ljava_lang_String_Z, new JValue (native_p0), new JValue (p1)), JniHandleOwnership.TransferLocalRef);
+				else
+					return global::Java.Lang.Object.GetObject<global::Xamarin.Exoplayer.DecoderInfo> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getDecoderInfo", "(Ljava/lang/String;Z)Lcom/google/android/exoplayer/DecoderInfo;"), new JValue (native_p0), new JValue (p1)), JniHandleOwnership.TransferLocalRef);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+			}
+		}
+
+		[Register ("configureCodec", "(Landroid/media/MediaCodec;Ljava/lang/String;Landroid/media/MediaFormat;Landroid/media/MediaCrypto;)V", "GetConfigureCodec_Landroid_media_MediaCodec_Ljava_lang_String_Landroid_media_MediaFormat_Landroid_media_MediaCrypto_Handler")]
+		protected virtual unsafe void ConfigureCodec (global::Android.Media.MediaCodec p0, string p1, global::Android.Media.MediaFormat p2, global::Android.Media.MediaCrypto p3)
+		{
+			if (id_configureCodec_Landroid_media_MediaCodec_Ljava_lang_String_Landroid_media_MediaFormat_Landroid_media_MediaCrypto_ == IntPtr.Zero)
+				id_configureCodec_Landroid_media_MediaCodec_Ljava_lang_String_Landroid_media_MediaFormat_Landroid_media_MediaCrypto_ = JNIEnv.GetMethodID (class_ref, "configureCodec", "(Landroid/media/MediaCodec;Ljava/lang/String;Landroid/media/MediaFormat;Landroid/media/MediaCrypto;)V");
+			IntPtr native_p1 = JNIEnv.NewString (p1);
+			try {
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_configureCodec_Landroid_media_MediaCodec_Ljava_lang_String_Landroid_media_MediaFormat_Landroid_media_MediaCrypto_, new JValue (p0), new JValue (native_p1), new JValue (p2), new JValue (p3));
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "configureCodec", "(Landroid/media/MediaCodec;Ljava/lang/String;Landroid/media/MediaFormat;Landroid/media/MediaCrypto;)V"), new JValue (p0), new JValue (native_p1), new JValue (p2), new JValue (p3));
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p1);
+			}
+		}
+
+		[Register ("canReconfigureCodec", "(Landroid/media/MediaCodec;ZLcom/google/android/exoplayer/MediaFormat;Lcom/google/android/exoplayer/MediaFormat;)Z", "GetCanReconfigureCodec_Landroid_media_MediaCodec_ZLcom_google_android_exoplayer_MediaFormat_Lcom_google_android_exoplayer_MediaFormat_Handler")]
+		protected virtual unsafe bool CanReconfigureCodec (global::Android.Media.MediaCodec p0, bool p1, global::Xamarin.Exoplayer.MediaFormat p2, global::Xamarin.Exoplayer.MediaFormat p3)
+		{
+			if (id_canReconfigureCodec_Landroid_media_MediaCodec_ZLcom_google_android_exoplayer_MediaFormat_Lcom_google_android_exoplayer_MediaFormat_ == IntPtr.Zero)
+				id_canReconfigureCodec_Landroid_media_MediaCodec_ZLcom_google_android_exoplayer_MediaFormat_Lcom_google_android_exoplayer_MediaFormat_ = JNIEnv.GetMethodID (class_ref, "canReconfigureCodec", "(Landroid/media/MediaCodec;ZLcom/google/android/exoplayer/MediaFormat;Lcom/google/android/exoplayer/MediaFormat;)Z");
+			if (GetType () == ThresholdType)
+				return JNIEnv.CallBooleanMethod (Handle, id_canReconfigureCodec_Landroid_media_MediaCodec_ZLcom_google_android_exoplayer_MediaFormat_Lcom_google_android_exoplayer_MediaFormat_, new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3));
+			else
+				return JNIEnv.CallNonvirtualBooleanMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "canReconfigureCodec", "(Landroid/media/MediaCodec;ZLcom/google/android/exoplayer/MediaFormat;Lcom/google/android/exoplayer/MediaFormat;)Z"), new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3));
 		}
 	}
 }

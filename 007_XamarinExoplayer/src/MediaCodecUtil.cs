@@ -316,6 +316,24 @@ namespace Xamarin.Exoplayer {
 				return JNIEnv.CallBooleanMethod  (Handle, id_secureDecodersExplicit);
 			}
 
+			public unsafe bool IsSecurePlaybackSupported (string p0, global::Android.Media.MediaCodecInfo.CodecCapabilities p1)
+			{
+				if (id_isSecurePlaybackSupported_Ljava_lang_String_Landroid_media_MediaCodecInfo_CodecCapabilities_ == IntPtr.Zero)
+					id_isSecurePlaybackSupported_Ljava_lang_String_Landroid_media_MediaCodecInfo_CodecCapabilities_ = JNIEnv.GetMethodID (class_ref, "isSecurePlaybackSupported", "(Ljava/lang/String;Landroid/media/MediaCodecInfo$CodecCapabilities;)Z");
+				IntPtr native_p0 = JNIEnv.NewString (p0);
+				try {
+					return JNIEnv.CallBooleanMethod (Handle, id_isSecurePlaybackSupported_Ljava_lang_String_Landroid_media_MediaCodecInfo_CodecCapabilities_, new JValue (native_p0), new JValue (p1));
+				} finally {
+					JNIEnv.DeleteLocalRef (native_p0);
+				}
+			}
+
+			public unsafe global::Android.Media.MediaCodecInfo GetCodecInfoAt (int p0)
+			{
+				if (id_getCodecInfoAt_I == IntPtr.Zero)
+					id_getCodecInfoAt_I = JNIEnv.GetMethodID (class_ref, "getCodecInfoAt", "(I)Landroid/media/MediaCodecInfo;");
+				return global::Java.Lang.Object.GetObject<global::Android.Media.MediaCodecInfo> (JNIEnv.CallObjectMethod (Handle, id_getCodecInfoAt_I, new JValue (p0)), JniHandleOwnership.TransferLocalRef);
+			}
 		}
 
 		[global::Android.Runtime.Register ("com/google/android/exoplayer/MediaCodecUtil$MediaCodecListCompatV21", DoNotGenerateAcw=true)]
@@ -367,6 +385,26 @@ namespace Xamarin.Exoplayer {
 				return JNIEnv.CallBooleanMethod  (Handle, id_secureDecodersExplicit);
 			}
 
+			[Register ("isSecurePlaybackSupported", "(Ljava/lang/String;Landroid/media/MediaCodecInfo$CodecCapabilities;)Z", "")]
+			public unsafe bool IsSecurePlaybackSupported (string p0, global::Android.Media.MediaCodecInfo.CodecCapabilities p1)
+			{
+				if (id_isSecurePlaybackSupported_Ljava_lang_String_Landroid_media_MediaCodecInfo_CodecCapabilities_ == IntPtr.Zero)
+					id_isSecurePlaybackSupported_Ljava_lang_String_Landroid_media_MediaCodecInfo_CodecCapabilities_ = JNIEnv.GetMethodID (class_ref, "isSecurePlaybackSupported", "(Ljava/lang/String;Landroid/media/MediaCodecInfo$CodecCapabilities;)Z");
+				IntPtr native_p0 = JNIEnv.NewString (p0);
+				try {
+					return JNIEnv.CallBooleanMethod (Handle, id_isSecurePlaybackSupported_Ljava_lang_String_Landroid_media_MediaCodecInfo_CodecCapabilities_, new JValue (native_p0), new JValue (p1));
+				} finally {
+					JNIEnv.DeleteLocalRef (native_p0);
+				}
+			}
+
+			[Register ("getCodecInfoAt", "(I)Landroid/media/MediaCodecInfo;", "")]
+			public unsafe global::Android.Media.MediaCodecInfo GetCodecInfoAt (int p0)
+			{
+				if (id_getCodecInfoAt_I == IntPtr.Zero)
+					id_getCodecInfoAt_I = JNIEnv.GetMethodID (class_ref, "getCodecInfoAt", "(I)Landroid/media/MediaCodecInfo;");
+				return global::Java.Lang.Object.GetObject<global::Android.Media.MediaCodecInfo> (JNIEnv.CallObjectMethod (Handle, id_getCodecInfoAt_I, new JValue (p0)), JniHandleOwnership.TransferLocalRef);
+			}
 		}
 		[global::Android.Runtime.Register ("com/google/android/exoplayer/MediaCodecUtil$MediaCodecListCompatV16", DoNotGenerateAcw=true)]
 		public sealed partial class MediaCodecListCompatV16 : global::Java.Lang.Object, global::Xamarin.Exoplayer.MediaCodecUtil.IMediaCodecListCompat {
@@ -417,6 +455,26 @@ namespace Xamarin.Exoplayer {
 				return JNIEnv.CallBooleanMethod  (Handle, id_secureDecodersExplicit);
 			}
 
+			[Register ("isSecurePlaybackSupported", "(Ljava/lang/String;Landroid/media/MediaCodecInfo$CodecCapabilities;)Z", "")]
+			public unsafe bool IsSecurePlaybackSupported (string p0, global::Android.Media.MediaCodecInfo.CodecCapabilities p1)
+			{
+				if (id_isSecurePlaybackSupported_Ljava_lang_String_Landroid_media_MediaCodecInfo_CodecCapabilities_ == IntPtr.Zero)
+					id_isSecurePlaybackSupported_Ljava_lang_String_Landroid_media_MediaCodecInfo_CodecCapabilities_ = JNIEnv.GetMethodID (class_ref, "isSecurePlaybackSupported", "(Ljava/lang/String;Landroid/media/MediaCodecInfo$CodecCapabilities;)Z");
+				IntPtr native_p0 = JNIEnv.NewString (p0);
+				try {
+					return JNIEnv.CallBooleanMethod (Handle, id_isSecurePlaybackSupported_Ljava_lang_String_Landroid_media_MediaCodecInfo_CodecCapabilities_, new JValue (native_p0), new JValue (p1));
+				} finally {
+					JNIEnv.DeleteLocalRef (native_p0);
+				}
+			}
+
+			[Register ("getCodecInfoAt", "(I)Landroid/media/MediaCodecInfo;", "")]
+			public unsafe global::Android.Media.MediaCodecInfo GetCodecInfoAt (int p0)
+			{
+				if (id_getCodecInfoAt_I == IntPtr.Zero)
+					id_getCodecInfoAt_I = JNIEnv.GetMethodID (class_ref, "getCodecInfoAt", "(I)Landroid/media/MediaCodecInfo;");
+				return global::Java.Lang.Object.GetObject<global::Android.Media.MediaCodecInfo> (JNIEnv.CallObjectMethod (Handle, id_getCodecInfoAt_I, new JValue (p0)), JniHandleOwnership.TransferLocalRef);
+			}
 		}
 
 	}

@@ -57,6 +57,39 @@ namespace Xamarin.Exoplayer
 		{
 		}
 
+		[Register (".ctor", "(Lcom/google/android/exoplayer/SampleSource;Lcom/google/android/exoplayer/drm/DrmSessionManager;ZIJLcom/google/android/exoplayer/MediaCodecVideoTrackRenderer$FrameReleaseTimeHelper;Landroid/os/Handler;Lcom/google/android/exoplayer/MediaCodecVideoTrackRenderer$EventListener;I)V", "")]
+		public unsafe MediaCodecVideoTrackRenderer (global::Xamarin.Exoplayer.ISampleSource p0, global::Xamarin.Exoplayer.Drm.IDrmSessionManager p1, bool p2, int p3, long p4, global::Xamarin.Exoplayer.MediaCodecVideoTrackRenderer.IFrameReleaseTimeHelper p5, global::Android.OS.Handler p6, global::Xamarin.Exoplayer.MediaCodecVideoTrackRenderer.IEventListener p7, int p8)
+			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		{
+			if (Handle != IntPtr.Zero)
+				return;
+
+			JValue* __args = stackalloc JValue [9];
+			__args [0] = new JValue (p0);
+			__args [1] = new JValue (p1);
+			__args [2] = new JValue (p2);
+			__args [3] = new JValue (p3);
+			__args [4] = new JValue (p4);
+			__args [5] = new JValue (p5);
+			__args [6] = new JValue (p6);
+			__args [7] = new JValue (p7);
+			__args [8] = new JValue (p8);
+			if (GetType () != typeof (MediaCodecVideoTrackRenderer)) {
+				SetHandle (
+						global::Android.Runtime.JNIEnv.StartCreateInstance (GetType (), "(Lcom/google/android/exoplayer/SampleSource;Lcom/google/android/exoplayer/drm/DrmSessionManager;ZIJLcom/google/android/exoplayer/MediaCodecVideoTrackRenderer$FrameReleaseTimeHelper;Landroid/os/Handler;Lcom/google/android/exoplayer/MediaCodecVideoTrackRenderer$EventListener;I)V", __args),
+						JniHandleOwnership.TransferLocalRef);
+				global::Android.Runtime.JNIEnv.FinishCreateInstance (Handle, "(Lcom/google/android/exoplayer/SampleSource;Lcom/google/android/exoplayer/drm/DrmSessionManager;ZIJLcom/google/android/exoplayer/MediaCodecVideoTrackRenderer$FrameReleaseTimeHelper;Landroid/os/Handler;Lcom/google/android/exoplayer/MediaCodecVideoTrackRenderer$EventListener;I)V", __args);
+				return;
+			}
+
+			if (id_ctor_Lcom_google_android_exoplayer_SampleSource_Lcom_google_android_exoplayer_drm_DrmSessionManager_ZIJLcom_google_android_exoplayer_MediaCodecVideoTrackRenderer_FrameReleaseTimeHelper_Landroid_os_Handler_Lcom_google_android_exoplayer_MediaCodecVideoTrackRenderer_EventListener_I == IntPtr.Zero)
+				id_ctor_Lcom_google_android_exoplayer_SampleSource_Lcom_google_android_exoplayer_drm_DrmSessionManager_ZIJLcom_google_android_exoplayer_MediaCodecVideoTrackRenderer_FrameReleaseTimeHelper_Landroid_os_Handler_Lcom_google_android_exoplayer_MediaCodecVideoTrackRenderer_EventListener_I = JNIEnv.GetMethodID (class_ref, "<init>", "(Lcom/google/android/exoplayer/SampleSource;Lcom/google/android/exoplayer/drm/DrmSessionManager;ZIJLcom/google/android/exoplayer/MediaCodecVideoTrackRenderer$FrameReleaseTimeHelper;Landroid/os/Handler;Lcom/google/android/exoplayer/MediaCodecVideoTrackRenderer$EventListener;I)V");
+			SetHandle (
+					global::Android.Runtime.JNIEnv.StartCreateInstance (class_ref, id_ctor_Lcom_google_android_exoplayer_SampleSource_Lcom_google_android_exoplayer_drm_DrmSessionManager_ZIJLcom_google_android_exoplayer_MediaCodecVideoTrackRenderer_FrameReleaseTimeHelper_Landroid_os_Handler_Lcom_google_android_exoplayer_MediaCodecVideoTrackRenderer_EventListener_I, __args),
+					JniHandleOwnership.TransferLocalRef);
+			JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor_Lcom_google_android_exoplayer_SampleSource_Lcom_google_android_exoplayer_drm_DrmSessionManager_ZIJLcom_google_android_exoplayer_MediaCodecVideoTrackRenderer_FrameReleaseTimeHelper_Landroid_os_Handler_Lcom_google_android_exoplayer_MediaCodecVideoTrackRenderer_EventListener_I, __args);
+		}
+
 		static Delegate cb_dropOutputBuffer_Landroid_media_MediaCodec_I;
 		static IntPtr id_dropOutputBuffer_Landroid_media_MediaCodec_I;
 		static Delegate GetDropOutputBuffer_Landroid_media_MediaCodec_IHandler ()
@@ -383,6 +416,53 @@ namespace Xamarin.Exoplayer
 			}
 
 			IntPtr id_onDecoderInitialized_Ljava_lang_String_JJ;
+
+			public unsafe void OnVideoSizeChanged (int p0, int p1, float p2)
+			{
+				if (id_onVideoSizeChanged_IIF == IntPtr.Zero)
+					id_onVideoSizeChanged_IIF = JNIEnv.GetMethodID (class_ref, "onVideoSizeChanged", "(IIF)V");
+				JNIEnv.CallVoidMethod (Handle, id_onVideoSizeChanged_IIF, new JValue (p0), new JValue (p1), new JValue (p2));
+			}
+
+			public unsafe void OnDroppedFrames (int p0, long p1)
+			{
+				if (id_onDroppedFrames_IJ == IntPtr.Zero)
+					id_onDroppedFrames_IJ = JNIEnv.GetMethodID (class_ref, "onDroppedFrames", "(IJ)V");
+				JNIEnv.CallVoidMethod (Handle, id_onDroppedFrames_IJ, new JValue (p0), new JValue (p1));
+			}
+
+			public unsafe void OnDrawnToSurface (global::Android.Views.Surface p0)
+			{
+				if (id_onDrawnToSurface_Landroid_view_Surface_ == IntPtr.Zero)
+					id_onDrawnToSurface_Landroid_view_Surface_ = JNIEnv.GetMethodID (class_ref, "onDrawnToSurface", "(Landroid/view/Surface;)V");
+				JNIEnv.CallVoidMethod (Handle, id_onDrawnToSurface_Landroid_view_Surface_, new JValue (p0));
+			}
+
+			public unsafe void OnDecoderInitialized (string p0, long p1, long p2)
+			{
+				if (id_onDecoderInitialized_Ljava_lang_String_JJ == IntPtr.Zero)
+					id_onDecoderInitialized_Ljava_lang_String_JJ = JNIEnv.GetMethodID (class_ref, "onDecoderInitialized", "(Ljava/lang/String;JJ)V");
+				IntPtr native_p0 = JNIEnv.NewString (p0);
+				try {
+					JNIEnv.CallVoidMethod (Handle, id_onDecoderInitialized_Ljava_lang_String_JJ, new JValue (native_p0), new JValue (p1), new JValue (p2));
+				} finally {
+					JNIEnv.DeleteLocalRef (native_p0);
+				}
+			}
+
+			public unsafe void OnDecoderInitializationError (global::Xamarin.Exoplayer.MediaCodecTrackRenderer.DecoderInitializationException p0)
+			{
+				if (id_onDecoderInitializationError_Lcom_google_android_exoplayer_MediaCodecTrackRenderer_DecoderInitializationException_ == IntPtr.Zero)
+					id_onDecoderInitializationError_Lcom_google_android_exoplayer_MediaCodecTrackRenderer_DecoderInitializationException_ = JNIEnv.GetMethodID (class_ref, "onDecoderInitializationError", "(Lcom/google/android/exoplayer/MediaCodecTrackRenderer$DecoderInitializationException;)V");
+				JNIEnv.CallVoidMethod (Handle, id_onDecoderInitializationError_Lcom_google_android_exoplayer_MediaCodecTrackRenderer_DecoderInitializationException_, new JValue (p0));
+			}
+
+			public unsafe void OnCryptoError (global::Android.Media.MediaCodec.CryptoException p0)
+			{
+				if (id_onCryptoError_Landroid_media_MediaCodec_CryptoException_ == IntPtr.Zero)
+					id_onCryptoError_Landroid_media_MediaCodec_CryptoException_ = JNIEnv.GetMethodID (class_ref, "onCryptoError", "(Landroid/media/MediaCodec$CryptoException;)V");
+				JNIEnv.CallVoidMethod (Handle, id_onCryptoError_Landroid_media_MediaCodec_CryptoException_, new JValue (p0));
+			}
 		}
 
 		[global::Android.Runtime.RegisterAttribute ("com/google/android/exoplayer/MediaCodecVideoTrackRenderer$FrameReleaseTimeHelper", DoNotGenerateAcw=true)]
@@ -496,6 +576,13 @@ namespace Xamarin.Exoplayer
 					id_enable = JNIEnv.GetMethodID (class_ref, "enable", "()V");
 				JNIEnv.CallVoidMethod  (Handle, id_enable);
 			}
+
+			public unsafe long AdjustReleaseTime (long p0, long p1)
+			{
+				if (id_adjustReleaseTime_JJ == IntPtr.Zero)
+					id_adjustReleaseTime_JJ = JNIEnv.GetMethodID (class_ref, "adjustReleaseTime", "(JJ)J");
+				return JNIEnv.CallLongMethod (Handle, id_adjustReleaseTime_JJ, new JValue (p0), new JValue (p1));
+			}
 		}
 
 		/// <summary>
@@ -531,6 +618,97 @@ namespace Xamarin.Exoplayer
 
 			[Register ("enable", "()V", "GetEnableHandler:Xamarin.Exoplayer.MediaCodecVideoTrackRenderer/IFrameReleaseTimeHelperInvoker, XamarinExoPlayer")]
 			void Enable ();
+		}
+
+		static IntPtr id_seekTo_J;
+		[Register ("seekTo", "(J)V", "GetSeekTo_JHandler")]
+		protected override unsafe void SeekTo (long p0)
+		{
+			if (id_seekTo_J == IntPtr.Zero)
+				id_seekTo_J = JNIEnv.GetMethodID (class_ref, "seekTo", "(J)V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod (Handle, id_seekTo_J, new JValue (p0));
+			else
+				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "seekTo", "(J)V"), new JValue (p0));
+		}
+
+		static IntPtr id_doSomeWork_JJ;
+		[Register ("doSomeWork", "(JJ)V", "GetDoSomeWork_JJHandler")]
+		protected override unsafe void DoSomeWork (long p0, long p1)
+		{
+			if (id_doSomeWork_JJ == IntPtr.Zero)
+				id_doSomeWork_JJ = JNIEnv.GetMethodID (class_ref, "doSomeWork", "(JJ)V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod (Handle, id_doSomeWork_JJ, new JValue (p0), new JValue (p1));
+			else
+				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "doSomeWork", "(JJ)V"), new JValue (p0), new JValue (p1));
+		}
+
+		static IntPtr id_doPrepare_J;
+		[Register ("doPrepare", "(J)I", "GetDoPrepare_JHandler")]
+		protected override unsafe int DoPrepare (long p0)
+		{
+			if (id_doPrepare_J == IntPtr.Zero)
+				id_doPrepare_J = JNIEnv.GetMethodID (class_ref, "doPrepare", "(J)I");
+			if (GetType () == ThresholdType)
+				return JNIEnv.CallIntMethod (Handle, id_doPrepare_J, new JValue (p0));
+			else
+				return JNIEnv.CallNonvirtualIntMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "doPrepare", "(J)I"), new JValue (p0));
+		}
+
+		[Register ("processOutputBuffer", "(JJLandroid/media/MediaCodec;Ljava/nio/ByteBuffer;Landroid/media/MediaCodec$BufferInfo;IZ)Z", "GetProcessOutputBuffer_JJLandroid_media_MediaCodec_Ljava_nio_ByteBuffer_Landroid_media_MediaCodec_BufferInfo_IZHandler")]
+		protected override unsafe bool ProcessOutputBuffer (long p0, long p1, global::Android.Media.MediaCodec p2, global::Java.Nio.ByteBuffer p3, global::Android.Media.MediaCodec.BufferInfo p4, int p5, bool p6)
+		{
+			if (id_processOutputBuffer_JJLandroid_media_MediaCodec_Ljava_nio_ByteBuffer_Landroid_media_MediaCodec_BufferInfo_IZ == IntPtr.Zero)
+				id_processOutputBuffer_JJLandroid_media_MediaCodec_Ljava_nio_ByteBuffer_Landroid_media_MediaCodec_BufferInfo_IZ = JNIEnv.GetMethodID (class_ref, "processOutputBuffer", "(JJLandroid/media/MediaCodec;Ljava/nio/ByteBuffer;Landroid/media/MediaCodec$BufferInfo;IZ)Z");
+			if (GetType () == ThresholdType)
+				return JNIEnv.CallBooleanMethod (Handle, id_processOutputBuffer_JJLandroid_media_MediaCodec_Ljava_nio_ByteBuffer_Landroid_media_MediaCodec_BufferInfo_IZ, new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3), new JValue (p4), new JValue (p5), new JValue (p6));
+			else
+				return JNIEnv.CallNonvirtualBooleanMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "processOutputBuffer", "(JJLandroid/media/MediaCodec;Ljava/nio/ByteBuffer;Landroid/media/MediaCodec$BufferInfo;IZ)Z"), new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3), new JValue (p4), new JValue (p5), new JValue (p6));
+		}
+
+		[Register ("skipOutputBuffer", "(Landroid/media/MediaCodec;I)V", "GetSkipOutputBuffer_Landroid_media_MediaCodec_IHandler")]
+		protected virtual unsafe void SkipOutputBuffer (global::Android.Media.MediaCodec p0, int p1)
+		{
+			if (id_skipOutputBuffer_Landroid_media_MediaCodec_I == IntPtr.Zero)
+				id_skipOutputBuffer_Landroid_media_MediaCodec_I = JNIEnv.GetMethodID (class_ref, "skipOutputBuffer", "(Landroid/media/MediaCodec;I)V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod (Handle, id_skipOutputBuffer_Landroid_media_MediaCodec_I, new JValue (p0), new JValue (p1));
+			else
+				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "skipOutputBuffer", "(Landroid/media/MediaCodec;I)V"), new JValue (p0), new JValue (p1));
+		}
+
+		[Register ("renderOutputBufferV21", "(Landroid/media/MediaCodec;IJ)V", "GetRenderOutputBufferV21_Landroid_media_MediaCodec_IJHandler")]
+		protected virtual unsafe void RenderOutputBufferV21 (global::Android.Media.MediaCodec p0, int p1, long p2)
+		{
+			if (id_renderOutputBufferV21_Landroid_media_MediaCodec_IJ == IntPtr.Zero)
+				id_renderOutputBufferV21_Landroid_media_MediaCodec_IJ = JNIEnv.GetMethodID (class_ref, "renderOutputBufferV21", "(Landroid/media/MediaCodec;IJ)V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod (Handle, id_renderOutputBufferV21_Landroid_media_MediaCodec_IJ, new JValue (p0), new JValue (p1), new JValue (p2));
+			else
+				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "renderOutputBufferV21", "(Landroid/media/MediaCodec;IJ)V"), new JValue (p0), new JValue (p1), new JValue (p2));
+		}
+
+		[Register ("renderOutputBuffer", "(Landroid/media/MediaCodec;I)V", "GetRenderOutputBuffer_Landroid_media_MediaCodec_IHandler")]
+		protected virtual unsafe void RenderOutputBuffer (global::Android.Media.MediaCodec p0, int p1)
+		{
+			if (id_renderOutputBuffer_Landroid_media_MediaCodec_I == IntPtr.Zero)
+				id_renderOutputBuffer_Landroid_media_MediaCodec_I = JNIEnv.GetMethodID (class_ref, "renderOutputBuffer", "(Landroid/media/MediaCodec;I)V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod (Handle, id_renderOutputBuffer_Landroid_media_MediaCodec_I, new JValue (p0), new JValue (p1));
+			else
+				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "renderOutputBuffer", "(Landroid/media/MediaCodec;I)V"), new JValue (p0), new JValue (p1));
+		}
+
+		[Register ("dropOutputBuffer", "(Landroid/media/MediaCodec;I)V", "GetDropOutputBuffer_Landroid_media_MediaCodec_IHandler")]
+		protected virtual unsafe void DropOutputBuffer (global::Android.Media.MediaCodec p0, int p1)
+		{
+			if (id_dropOutputBuffer_Landroid_media_MediaCodec_I == IntPtr.Zero)
+				id_dropOutputBuffer_Landroid_media_MediaCodec_I = JNIEnv.GetMethodID (class_ref, "dropOutputBuffer", "(Landroid/media/MediaCodec;I)V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod (Handle, id_dropOutputBuffer_Landroid_media_MediaCodec_I, new JValue (p0), new JValue (p1));
+			else
+				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "dropOutputBuffer", "(Landroid/media/MediaCodec;I)V"), new JValue (p0), new JValue (p1));
 		}
 	}
 }

@@ -104,5 +104,20 @@ namespace Xamarin.Exoplayer
 			}
 		}
 
+		[Register ("doFrame", "(J)V", "")]
+		public unsafe void DoFrame (long frameTimeNanos)
+		{
+			if (id_doFrame_J == IntPtr.Zero)
+				id_doFrame_J = JNIEnv.GetMethodID (class_ref, "doFrame", "(J)V");
+			JNIEnv.CallVoidMethod (Handle, id_doFrame_J, new JValue (frameTimeNanos));
+		}
+
+		[Register ("adjustReleaseTime", "(JJ)J", "")]
+		public unsafe long AdjustReleaseTime (long p0, long p1)
+		{
+			if (id_adjustReleaseTime_JJ == IntPtr.Zero)
+				id_adjustReleaseTime_JJ = JNIEnv.GetMethodID (class_ref, "adjustReleaseTime", "(JJ)J");
+			return JNIEnv.CallLongMethod (Handle, id_adjustReleaseTime_JJ, new JValue (p0), new JValue (p1));
+		}
 	}
 }

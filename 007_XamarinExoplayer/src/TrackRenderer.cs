@@ -518,5 +518,27 @@ namespace Xamarin.Exoplayer {
 				}
 			}
 		}
+
+		[Register ("handleMessage", "(ILjava/lang/Object;)V", "GetHandleMessage_ILjava_lang_Object_Handler")]
+		public virtual unsafe void HandleMessage (int p0, global::Java.Lang.Object p1)
+		{
+			if (id_handleMessage_ILjava_lang_Object_ == IntPtr.Zero)
+				id_handleMessage_ILjava_lang_Object_ = JNIEnv.GetMethodID (class_ref, "handleMessage", "(ILjava/lang/Object;)V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod (Handle, id_handleMessage_ILjava_lang_Object_, new JValue (p0), new JValue (p1));
+			else
+				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "handleMessage", "(ILjava/lang/Object;)V"), new JValue (p0), new JValue (p1));
+		}
+
+		[Register ("onEnabled", "(JZ)V", "GetOnEnabled_JZHandler")]
+		protected virtual unsafe void OnEnabled (long p0, bool p1)
+		{
+			if (id_onEnabled_JZ == IntPtr.Zero)
+				id_onEnabled_JZ = JNIEnv.GetMethodID (class_ref, "onEnabled", "(JZ)V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod (Handle, id_onEnabled_JZ, new JValue (p0), new JValue (p1));
+			else
+				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "onEnabled", "(JZ)V"), new JValue (p0), new JValue (p1));
+		}
 	}
 }

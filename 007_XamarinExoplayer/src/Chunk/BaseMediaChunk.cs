@@ -152,6 +152,17 @@ namespace Xamarin.Exoplayer.Chunk
 			[Register ("getMediaFormat", "()Lcom/google/android/exoplayer/MediaFormat;", "GetGetMediaFormatHandler")]
 			get;
 		}
+
+		[Register ("init", "(Lcom/google/android/exoplayer/extractor/DefaultTrackOutput;)V", "GetInit_Lcom_google_android_exoplayer_extractor_DefaultTrackOutput_Handler")]
+		public virtual unsafe void Init (global::Xamarin.Exoplayer.Extractor.DefaultTrackOutput p0)
+		{
+			if (id_init_Lcom_google_android_exoplayer_extractor_DefaultTrackOutput_ == IntPtr.Zero)
+				id_init_Lcom_google_android_exoplayer_extractor_DefaultTrackOutput_ = JNIEnv.GetMethodID (class_ref, "init", "(Lcom/google/android/exoplayer/extractor/DefaultTrackOutput;)V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod (Handle, id_init_Lcom_google_android_exoplayer_extractor_DefaultTrackOutput_, new JValue (p0));
+			else
+				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "init", "(Lcom/google/android/exoplayer/extractor/DefaultTrackOutput;)V"), new JValue (p0));
+		}
 	}
 
 	/// <summary>

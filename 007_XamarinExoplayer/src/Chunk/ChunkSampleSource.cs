@@ -518,6 +518,11 @@ namespace Xamarin.Exoplayer.Chunk
 
 		static IntPtr id_seekToUs_J;
 
+		// Metadata.xml XPath interface reference: path="/api/package[@name='com.google.android.exoplayer.chunk']/class[@name='ChunkSampleSource']/interface[@name='ChunkSampleSource.EventListener']"
+		[Register ("com/google/android/exoplayer/chunk/ChunkSampleSource$EventListener", "", "Xamarin.Exoplayer.Chunk.ChunkSampleSource/IEventListenerInvoker")]
+		public partial interface IEventListener : global::Xamarin.Exoplayer.Chunk.IBaseChunkSampleSourceEventListener {
+		}
+
 		[global::Android.Runtime.Register ("com/google/android/exoplayer/chunk/ChunkSampleSource$EventListener", DoNotGenerateAcw=true)]
 		internal partial class IEventListenerInvoker : global::Java.Lang.Object, global::Xamarin.Exoplayer.Chunk.ChunkSampleSource.IEventListener, global::Xamarin.Exoplayer.Chunk.IBaseChunkSampleSourceEventListener {
 
@@ -741,6 +746,48 @@ namespace Xamarin.Exoplayer.Chunk
 #pragma warning restore 0169
 
 			IntPtr id_onUpstreamDiscarded_III;
+
+			public unsafe void OnUpstreamDiscarded (int type, int mediaStartTimeMs, int mediaEndTimeMs)
+			{
+				if (id_onUpstreamDiscarded_III == IntPtr.Zero)
+					id_onUpstreamDiscarded_III = JNIEnv.GetMethodID (class_ref, "onUpstreamDiscarded", "(III)V");
+				JNIEnv.CallVoidMethod (Handle, id_onUpstreamDiscarded_III, new JValue (type), new JValue (mediaStartTimeMs), new JValue (mediaEndTimeMs));
+			}
+
+			public unsafe void OnLoadStarted (int type, long length, int trigger, int compressionFormat, global::Xamarin.Exoplayer.Chunk.Format format, int mediaStartTimeMs, int mediaEndTimeMs)
+			{
+				if (id_onLoadStarted_IJIILcom_google_android_exoplayer_chunk_Format_II == IntPtr.Zero)
+					id_onLoadStarted_IJIILcom_google_android_exoplayer_chunk_Format_II = JNIEnv.GetMethodID (class_ref, "onLoadStarted", "(IJIILcom/google/android/exoplayer/chunk/Format;II)V");
+				JNIEnv.CallVoidMethod (Handle, id_onLoadStarted_IJIILcom_google_android_exoplayer_chunk_Format_II, new JValue (type), new JValue (length), new JValue (trigger), new JValue (compressionFormat), new JValue (format), new JValue (mediaStartTimeMs), new JValue (mediaEndTimeMs));
+			}
+
+			public unsafe void OnLoadError (int type, global::Java.IO.IOException e)
+			{
+				if (id_onLoadError_ILjava_io_IOException_ == IntPtr.Zero)
+					id_onLoadError_ILjava_io_IOException_ = JNIEnv.GetMethodID (class_ref, "onLoadError", "(ILjava/io/IOException;)V");
+				JNIEnv.CallVoidMethod (Handle, id_onLoadError_ILjava_io_IOException_, new JValue (type), new JValue (e));
+			}
+
+			public unsafe void OnLoadCompleted (int type, long length, int trigger, int compressionFormat, global::Xamarin.Exoplayer.Chunk.Format format, int mediaStartTimeMs, int mediaEndTimeMs, long elapsedSinceStartMs, long elapsedSinceLastFeedMs)
+			{
+				if (id_onLoadCompleted_IJIILcom_google_android_exoplayer_chunk_Format_IIJJ == IntPtr.Zero)
+					id_onLoadCompleted_IJIILcom_google_android_exoplayer_chunk_Format_IIJJ = JNIEnv.GetMethodID (class_ref, "onLoadCompleted", "(IJIILcom/google/android/exoplayer/chunk/Format;IIJJ)V");
+				JNIEnv.CallVoidMethod (Handle, id_onLoadCompleted_IJIILcom_google_android_exoplayer_chunk_Format_IIJJ, new JValue (type), new JValue (length), new JValue (trigger), new JValue (compressionFormat), new JValue (format), new JValue (mediaStartTimeMs), new JValue (mediaEndTimeMs), new JValue (elapsedSinceStartMs), new JValue (elapsedSinceLastFeedMs));
+			}
+
+			public unsafe void OnLoadCanceled (int type, long bytesLoaded)
+			{
+				if (id_onLoadCanceled_IJ == IntPtr.Zero)
+					id_onLoadCanceled_IJ = JNIEnv.GetMethodID (class_ref, "onLoadCanceled", "(IJ)V");
+				JNIEnv.CallVoidMethod (Handle, id_onLoadCanceled_IJ, new JValue (type), new JValue (bytesLoaded));
+			}
+
+			public unsafe void OnDownstreamFormatChanged (int type, global::Xamarin.Exoplayer.Chunk.Format format, int trigger, int mediaTimeMs)
+			{
+				if (id_onDownstreamFormatChanged_ILcom_google_android_exoplayer_chunk_Format_II == IntPtr.Zero)
+					id_onDownstreamFormatChanged_ILcom_google_android_exoplayer_chunk_Format_II = JNIEnv.GetMethodID (class_ref, "onDownstreamFormatChanged", "(ILcom/google/android/exoplayer/chunk/Format;II)V");
+				JNIEnv.CallVoidMethod (Handle, id_onDownstreamFormatChanged_ILcom_google_android_exoplayer_chunk_Format_II, new JValue (type), new JValue (format), new JValue (trigger), new JValue (mediaTimeMs));
+			}
 		}
 		
 
@@ -783,7 +830,7 @@ namespace Xamarin.Exoplayer.Chunk
 
 		[global::Android.Runtime.Register (".ctor", "(Lcom/google/android/exoplayer/chunk/ChunkSource;Lcom/google/android/exoplayer/LoadControl;ILandroid/os/Handler;Lcom/google/android/exoplayer/chunk/ChunkSampleSource$EventListener;II)V", "")]
 		[Obsolete ("This constructor does not allow the caller to specify the minimum load retry count. Will be removed in r1.4.")]
-		public unsafe ChunkSampleSource (global::Xamarin.Exoplayer.Chunk.ChunkSource p0, global::Xamarin.Exoplayer.LoadControl p1, int p2, global::Android.OS.Handler p3, global::Xamarin.Exoplayer.Chunk.ChunkSampleSource.IEventListener p4, int p5, int p6) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		public unsafe ChunkSampleSource (global::Xamarin.Exoplayer.Chunk.IChunkSource p0, global::Xamarin.Exoplayer.ILoadControl p1, int p2, global::Android.OS.Handler p3, global::Xamarin.Exoplayer.Chunk.ChunkSampleSource.IEventListener p4, int p5, int p6) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// For a managed subclass, the Java object must be created as that subclass's own Java
 			// type. StartCreateInstance is given GetType() for that reason, and
@@ -814,7 +861,7 @@ namespace Xamarin.Exoplayer.Chunk
 
 		[global::Android.Runtime.Register (".ctor", "(Lcom/google/android/exoplayer/chunk/ChunkSource;Lcom/google/android/exoplayer/LoadControl;ILandroid/os/Handler;Lcom/google/android/exoplayer/chunk/ChunkSampleSource$EventListener;I)V", "")]
 		[Obsolete ("This constructor does allow the caller to specify the minimum load retry count. Will be removed in r1.4.")]
-		public unsafe ChunkSampleSource (global::Xamarin.Exoplayer.Chunk.ChunkSource p0, global::Xamarin.Exoplayer.LoadControl p1, int p2, global::Android.OS.Handler p3, global::Xamarin.Exoplayer.Chunk.ChunkSampleSource.IEventListener p4, int p5) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		public unsafe ChunkSampleSource (global::Xamarin.Exoplayer.Chunk.IChunkSource p0, global::Xamarin.Exoplayer.ILoadControl p1, int p2, global::Android.OS.Handler p3, global::Xamarin.Exoplayer.Chunk.ChunkSampleSource.IEventListener p4, int p5) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// The signature string here has one trailing int fewer than the constructor above. The
 			// JValue list must match it exactly.
@@ -838,7 +885,7 @@ namespace Xamarin.Exoplayer.Chunk
 		private static IntPtr id_ctor_Lcom_google_android_exoplayer_chunk_ChunkSource_Lcom_google_android_exoplayer_LoadControl_I;
 
 		[global::Android.Runtime.Register (".ctor", "(Lcom/google/android/exoplayer/chunk/ChunkSource;Lcom/google/android/exoplayer/LoadControl;I)V", "")]
-		public unsafe ChunkSampleSource (global::Xamarin.Exoplayer.Chunk.ChunkSource p0, global::Xamarin.Exoplayer.LoadControl p1, int p2) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		public unsafe ChunkSampleSource (global::Xamarin.Exoplayer.Chunk.IChunkSource p0, global::Xamarin.Exoplayer.ILoadControl p1, int p2) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// For a subclass, the Java type comes from GetType(), so the Java peer matches the
 			// managed subclass.
@@ -874,5 +921,125 @@ namespace Xamarin.Exoplayer.Chunk
 			}
 		}
 
+		[Register ("onLoadError", "(Lcom/google/android/exoplayer/upstream/Loader$Loadable;Ljava/io/IOException;)V", "GetOnLoadError_Lcom_google_android_exoplayer_upstream_Loader_Loadable_Ljava_io_IOException_Handler")]
+		public virtual unsafe void OnLoadError (global::Xamarin.Exoplayer.Upstream.Loader.ILoadable p0, global::Java.IO.IOException p1)
+		{
+			if (id_onLoadError_Lcom_google_android_exoplayer_upstream_Loader_Loadable_Ljava_io_IOException_ == IntPtr.Zero)
+				id_onLoadError_Lcom_google_android_exoplayer_upstream_Loader_Loadable_Ljava_io_IOException_ = JNIEnv.GetMethodID (class_ref, "onLoadError", "(Lcom/google/android/exoplayer/upstream/Loader$Loadable;Ljava/io/IOException;)V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod (Handle, id_onLoadError_Lcom_google_android_exoplayer_upstream_Loader_Loadable_Ljava_io_IOException_, new JValue (p0), new JValue (p1));
+			else
+				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "onLoadError", "(Lcom/google/android/exoplayer/upstream/Loader$Loadable;Ljava/io/IOException;)V"), new JValue (p0), new JValue (p1));
+		}
+
+		[Register ("onLoadCompleted", "(Lcom/google/android/exoplayer/upstream/Loader$Loadable;)V", "GetOnLoadCompleted_Lcom_google_android_exoplayer_upstream_Loader_Loadable_Handler")]
+		public virtual unsafe void OnLoadCompleted (global::Xamarin.Exoplayer.Upstream.Loader.ILoadable p0)
+		{
+			if (id_onLoadCompleted_Lcom_google_android_exoplayer_upstream_Loader_Loadable_ == IntPtr.Zero)
+				id_onLoadCompleted_Lcom_google_android_exoplayer_upstream_Loader_Loadable_ = JNIEnv.GetMethodID (class_ref, "onLoadCompleted", "(Lcom/google/android/exoplayer/upstream/Loader$Loadable;)V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod (Handle, id_onLoadCompleted_Lcom_google_android_exoplayer_upstream_Loader_Loadable_, new JValue (p0));
+			else
+				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "onLoadCompleted", "(Lcom/google/android/exoplayer/upstream/Loader$Loadable;)V"), new JValue (p0));
+		}
+
+		[Register ("onLoadCanceled", "(Lcom/google/android/exoplayer/upstream/Loader$Loadable;)V", "GetOnLoadCanceled_Lcom_google_android_exoplayer_upstream_Loader_Loadable_Handler")]
+		public virtual unsafe void OnLoadCanceled (global::Xamarin.Exoplayer.Upstream.Loader.ILoadable p0)
+		{
+			if (id_onLoadCanceled_Lcom_google_android_exoplayer_upstream_Loader_Loadable_ == IntPtr.Zero)
+				id_onLoadCanceled_Lcom_google_android_exoplayer_upstream_Loader_Loadable_ = JNIEnv.GetMethodID (class_ref, "onLoadCanceled", "(Lcom/google/android/exoplayer/upstream/Loader$Loadable;)V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod (Handle, id_onLoadCanceled_Lcom_google_android_exoplayer_upstream_Loader_Loadable_, new JValue (p0));
+			else
+				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "onLoadCanceled", "(Lcom/google/android/exoplayer/upstream/Loader$Loadable;)V"), new JValue (p0));
+		}
+
+		[Register ("seekToUs", "(J)V", "GetSeekToUs_JHandler")]
+		public virtual unsafe void SeekToUs (long p0)
+		{
+			if (id_seekToUs_J == IntPtr.Zero)
+				id_seekToUs_J = JNIEnv.GetMethodID (class_ref, "seekToUs", "(J)V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod (Handle, id_seekToUs_J, new JValue (p0));
+			else
+				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "seekToUs", "(J)V"), new JValue (p0));
+		}
+
+		[Register ("readData", "(IJLcom/google/android/exoplayer/MediaFormatHolder;Lcom/google/android/exoplayer/SampleHolder;Z)I", "GetReadData_IJLcom_google_android_exoplayer_MediaFormatHolder_Lcom_google_android_exoplayer_SampleHolder_ZHandler")]
+		public virtual unsafe int ReadData (int p0, long p1, global::Xamarin.Exoplayer.MediaFormatHolder p2, global::Xamarin.Exoplayer.SampleHolder p3, bool p4)
+		{
+			if (id_readData_IJLcom_google_android_exoplayer_MediaFormatHolder_Lcom_google_android_exoplayer_SampleHolder_Z == IntPtr.Zero)
+				id_readData_IJLcom_google_android_exoplayer_MediaFormatHolder_Lcom_google_android_exoplayer_SampleHolder_Z = JNIEnv.GetMethodID (class_ref, "readData", "(IJLcom/google/android/exoplayer/MediaFormatHolder;Lcom/google/android/exoplayer/SampleHolder;Z)I");
+			if (GetType () == ThresholdType)
+				return JNIEnv.CallIntMethod (Handle, id_readData_IJLcom_google_android_exoplayer_MediaFormatHolder_Lcom_google_android_exoplayer_SampleHolder_Z, new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3), new JValue (p4));
+			else
+				return JNIEnv.CallNonvirtualIntMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "readData", "(IJLcom/google/android/exoplayer/MediaFormatHolder;Lcom/google/android/exoplayer/SampleHolder;Z)I"), new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3), new JValue (p4));
+		}
+
+		[Register ("prepare", "(J)Z", "GetPrepare_JHandler")]
+		public virtual unsafe bool Prepare (long p0)
+		{
+			if (id_prepare_J == IntPtr.Zero)
+				id_prepare_J = JNIEnv.GetMethodID (class_ref, "prepare", "(J)Z");
+			if (GetType () == ThresholdType)
+				return JNIEnv.CallBooleanMethod (Handle, id_prepare_J, new JValue (p0));
+			else
+				return JNIEnv.CallNonvirtualBooleanMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "prepare", "(J)Z"), new JValue (p0));
+		}
+
+		[Register ("getTrackInfo", "(I)Lcom/google/android/exoplayer/TrackInfo;", "GetGetTrackInfo_IHandler")]
+		public virtual unsafe global::Xamarin.Exoplayer.TrackInfo GetTrackInfo (int p0)
+		{
+			if (id_getTrackInfo_I == IntPtr.Zero)
+				id_getTrackInfo_I = JNIEnv.GetMethodID (class_ref, "getTrackInfo", "(I)Lcom/google/android/exoplayer/TrackInfo;");
+			if (GetType () == ThresholdType)
+				return global::Java.Lang.Object.GetObject<global::Xamarin.Exoplayer.TrackInfo> (JNIEnv.CallObjectMethod (Handle, id_getTrackInfo_I, new JValue (p0)), JniHandleOwnership.TransferLocalRef);
+			else
+				return global::Java.Lang.Object.GetObject<global::Xamarin.Exoplayer.TrackInfo> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getTrackInfo", "(I)Lcom/google/android/exoplayer/TrackInfo;"), new JValue (p0)), JniHandleOwnership.TransferLocalRef);
+		}
+
+		[Register ("enable", "(IJ)V", "GetEnable_IJHandler")]
+		public virtual unsafe void Enable (int p0, long p1)
+		{
+			if (id_enable_IJ == IntPtr.Zero)
+				id_enable_IJ = JNIEnv.GetMethodID (class_ref, "enable", "(IJ)V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod (Handle, id_enable_IJ, new JValue (p0), new JValue (p1));
+			else
+				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "enable", "(IJ)V"), new JValue (p0), new JValue (p1));
+		}
+
+		[Register ("disable", "(I)V", "GetDisable_IHandler")]
+		public virtual unsafe void Disable (int p0)
+		{
+			if (id_disable_I == IntPtr.Zero)
+				id_disable_I = JNIEnv.GetMethodID (class_ref, "disable", "(I)V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod (Handle, id_disable_I, new JValue (p0));
+			else
+				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "disable", "(I)V"), new JValue (p0));
+		}
+
+		[Register ("continueBuffering", "(IJ)Z", "GetContinueBuffering_IJHandler")]
+		public virtual unsafe bool ContinueBuffering (int p0, long p1)
+		{
+			if (id_continueBuffering_IJ == IntPtr.Zero)
+				id_continueBuffering_IJ = JNIEnv.GetMethodID (class_ref, "continueBuffering", "(IJ)Z");
+			if (GetType () == ThresholdType)
+				return JNIEnv.CallBooleanMethod (Handle, id_continueBuffering_IJ, new JValue (p0), new JValue (p1));
+			else
+				return JNIEnv.CallNonvirtualBooleanMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "continueBuffering", "(IJ)Z"), new JValue (p0), new JValue (p1));
+		}
+
+		[Register ("onSampleRead", "(Lcom/google/android/exoplayer/chunk/MediaChunk;Lcom/google/android/exoplayer/SampleHolder;)V", "GetOnSampleRead_Lcom_google_android_exoplayer_chunk_MediaChunk_Lcom_google_android_exoplayer_SampleHolder_Handler")]
+		protected virtual unsafe void OnSampleRead (global::Xamarin.Exoplayer.Chunk.MediaChunk p0, global::Xamarin.Exoplayer.SampleHolder p1)
+		{
+			if (id_onSampleRead_Lcom_google_android_exoplayer_chunk_MediaChunk_Lcom_google_android_exoplayer_SampleHolder_ == IntPtr.Zero)
+				id_onSampleRead_Lcom_google_android_exoplayer_chunk_MediaChunk_Lcom_google_android_exoplayer_SampleHolder_ = JNIEnv.GetMethodID (class_ref, "onSampleRead", "(Lcom/google/android/exoplayer/chunk/MediaChunk;Lcom/google/android/exoplayer/SampleHolder;)V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod (Handle, id_onSampleRead_Lcom_google_android_exoplayer_chunk_MediaChunk_Lcom_google_android_exoplayer_SampleHolder_, new JValue (p0), new JValue (p1));
+			else
+				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "onSampleRead", "(Lcom/google/android/exoplayer/chunk/MediaChunk;Lcom/google/android/exoplayer/SampleHolder;)V"), new JValue (p0), new JValue (p1));
+		}
 	}
 }

@@ -204,5 +204,33 @@ namespace Xamarin.Exoplayer.Dash {
 		/// separate from the per-instance class_ref.
 		/// </summary>
 		static readonly IntPtr java_class_ref = JNIEnv.FindClass ("com/google/android/exoplayer/dash/DashSegmentIndex");
+
+		public unsafe long GetTimeUs (int segmentNum)
+		{
+			if (id_getTimeUs_I == IntPtr.Zero)
+				id_getTimeUs_I = JNIEnv.GetMethodID (class_ref, "getTimeUs", "(I)J");
+			return JNIEnv.CallLongMethod (Handle, id_getTimeUs_I, new JValue (segmentNum));
+		}
+
+		public unsafe global::Xamarin.Exoplayer.Dash.Mpd.RangedUri GetSegmentUrl (int segmentNum)
+		{
+			if (id_getSegmentUrl_I == IntPtr.Zero)
+				id_getSegmentUrl_I = JNIEnv.GetMethodID (class_ref, "getSegmentUrl", "(I)Lcom/google/android/exoplayer/dash/mpd/RangedUri;");
+			return global::Java.Lang.Object.GetObject<global::Xamarin.Exoplayer.Dash.Mpd.RangedUri> (JNIEnv.CallObjectMethod (Handle, id_getSegmentUrl_I, new JValue (segmentNum)), JniHandleOwnership.TransferLocalRef);
+		}
+
+		public unsafe int GetSegmentNum (long timeUs)
+		{
+			if (id_getSegmentNum_J == IntPtr.Zero)
+				id_getSegmentNum_J = JNIEnv.GetMethodID (class_ref, "getSegmentNum", "(J)I");
+			return JNIEnv.CallIntMethod (Handle, id_getSegmentNum_J, new JValue (timeUs));
+		}
+
+		public unsafe long GetDurationUs (int segmentNum)
+		{
+			if (id_getDurationUs_I == IntPtr.Zero)
+				id_getDurationUs_I = JNIEnv.GetMethodID (class_ref, "getDurationUs", "(I)J");
+			return JNIEnv.CallLongMethod (Handle, id_getDurationUs_I, new JValue (segmentNum));
+		}
 	}
 }

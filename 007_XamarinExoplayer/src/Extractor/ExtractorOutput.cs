@@ -141,5 +141,26 @@ namespace Xamarin.Exoplayer.Extractor {
 #pragma warning restore 0169
 
 		IntPtr id_track_I;
+
+		public unsafe global::Xamarin.Exoplayer.Extractor.ITrackOutput Track (int p0)
+		{
+			if (id_track_I == IntPtr.Zero)
+				id_track_I = JNIEnv.GetMethodID (class_ref, "track", "(I)Lcom/google/android/exoplayer/extractor/TrackOutput;");
+			return global::Java.Lang.Object.GetObject<global::Xamarin.Exoplayer.Extractor.ITrackOutput> (JNIEnv.CallObjectMethod (Handle, id_track_I, new JValue (p0)), JniHandleOwnership.TransferLocalRef);
+		}
+
+		public unsafe void SeekMap (global::Xamarin.Exoplayer.Extractor.ISeekMap p0)
+		{
+			if (id_seekMap_Lcom_google_android_exoplayer_extractor_SeekMap_ == IntPtr.Zero)
+				id_seekMap_Lcom_google_android_exoplayer_extractor_SeekMap_ = JNIEnv.GetMethodID (class_ref, "seekMap", "(Lcom/google/android/exoplayer/extractor/SeekMap;)V");
+			JNIEnv.CallVoidMethod (Handle, id_seekMap_Lcom_google_android_exoplayer_extractor_SeekMap_, new JValue (p0));
+		}
+
+		public unsafe void DrmInitData (global::Xamarin.Exoplayer.Drm.DrmInitData p0)
+		{
+			if (id_drmInitData_Lcom_google_android_exoplayer_drm_DrmInitData_ == IntPtr.Zero)
+				id_drmInitData_Lcom_google_android_exoplayer_drm_DrmInitData_ = JNIEnv.GetMethodID (class_ref, "drmInitData", "(Lcom/google/android/exoplayer/drm/DrmInitData;)V");
+			JNIEnv.CallVoidMethod (Handle, id_drmInitData_Lcom_google_android_exoplayer_drm_DrmInitData_, new JValue (p0));
+		}
 	}
 }

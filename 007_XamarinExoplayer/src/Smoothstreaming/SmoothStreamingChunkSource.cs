@@ -218,5 +218,81 @@ namespace Xamarin.Exoplayer.Smoothstreaming
 			__this.OnChunkLoadError (p0, p1);
 		}
 #pragma warning restore 0169
+
+		[Register ("onChunkLoadError", "(Lcom/google/android/exoplayer/chunk/Chunk;Ljava/lang/Exception;)V", "GetOnChunkLoadError_Lcom_google_android_exoplayer_chunk_Chunk_Ljava_lang_Exception_Handler")]
+		public virtual unsafe void OnChunkLoadError (global::Xamarin.Exoplayer.Chunk.Chunk chunk, global::Java.Lang.Exception e)
+		{
+			if (id_onChunkLoadError_Lcom_google_android_exoplayer_chunk_Chunk_Ljava_lang_Exception_ == IntPtr.Zero)
+				id_onChunkLoadError_Lcom_google_android_exoplayer_chunk_Chunk_Ljava_lang_Exception_ = JNIEnv.GetMethodID (class_ref, "onChunkLoadError", "(Lcom/google/android/exoplayer/chunk/Chunk;Ljava/lang/Exception;)V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod (Handle, id_onChunkLoadError_Lcom_google_android_exoplayer_chunk_Chunk_Ljava_lang_Exception_, new JValue (chunk), new JValue (e));
+			else
+				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "onChunkLoadError", "(Lcom/google/android/exoplayer/chunk/Chunk;Ljava/lang/Exception;)V"), new JValue (chunk), new JValue (e));
+		}
+
+		[Register ("onChunkLoadCompleted", "(Lcom/google/android/exoplayer/chunk/Chunk;)V", "GetOnChunkLoadCompleted_Lcom_google_android_exoplayer_chunk_Chunk_Handler")]
+		public virtual unsafe void OnChunkLoadCompleted (global::Xamarin.Exoplayer.Chunk.Chunk chunk)
+		{
+			if (id_onChunkLoadCompleted_Lcom_google_android_exoplayer_chunk_Chunk_ == IntPtr.Zero)
+				id_onChunkLoadCompleted_Lcom_google_android_exoplayer_chunk_Chunk_ = JNIEnv.GetMethodID (class_ref, "onChunkLoadCompleted", "(Lcom/google/android/exoplayer/chunk/Chunk;)V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod (Handle, id_onChunkLoadCompleted_Lcom_google_android_exoplayer_chunk_Chunk_, new JValue (chunk));
+			else
+				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "onChunkLoadCompleted", "(Lcom/google/android/exoplayer/chunk/Chunk;)V"), new JValue (chunk));
+		}
+
+		[Register ("getMaxVideoDimensions", "(Lcom/google/android/exoplayer/MediaFormat;)V", "")]
+		public virtual unsafe void GetMaxVideoDimensions (global::Xamarin.Exoplayer.MediaFormat format)
+		{
+			if (id_getMaxVideoDimensions_Lcom_google_android_exoplayer_MediaFormat_ == IntPtr.Zero)
+				id_getMaxVideoDimensions_Lcom_google_android_exoplayer_MediaFormat_ = JNIEnv.GetMethodID (class_ref, "getMaxVideoDimensions", "(Lcom/google/android/exoplayer/MediaFormat;)V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod (Handle, id_getMaxVideoDimensions_Lcom_google_android_exoplayer_MediaFormat_, new JValue (format));
+			else
+				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getMaxVideoDimensions", "(Lcom/google/android/exoplayer/MediaFormat;)V"), new JValue (format));
+		}
+
+		[Register ("getChunkOperation", "(Ljava/util/List;JJLcom/google/android/exoplayer/chunk/ChunkOperationHolder;)V", "")]
+		public virtual unsafe void GetChunkOperation (global::System.Collections.Generic.IList<global::Xamarin.Exoplayer.Chunk.MediaChunk> queue, long playbackPositionUs, long loadPositionUs, global::Xamarin.Exoplayer.Chunk.ChunkOperationHolder @out)
+		{
+			if (id_getChunkOperation_Ljava_util_List_JJLcom_google_android_exoplayer_chunk_ChunkOperationHolder_ == IntPtr.Zero)
+				id_getChunkOperation_Ljava_util_List_JJLcom_google_android_exoplayer_chunk_ChunkOperationHolder_ = JNIEnv.GetMethodID (class_ref, "getChunkOperation", "(Ljava/util/List;JJLcom/google/android/exoplayer/chunk/ChunkOperationHolder;)V");
+			IntPtr native_queue = global::Android.Runtime.JavaList<global::Xamarin.Exoplayer.Chunk.MediaChunk>.ToLocalJniHandle (queue);
+			try {
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_getChunkOperation_Ljava_util_List_JJLcom_google_android_exoplayer_chunk_ChunkOperationHolder_, new JValue (native_queue), new JValue (playbackPositionUs), new JValue (loadPositionUs), new JValue (@out));
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getChunkOperation", "(Ljava/util/List;JJLcom/google/android/exoplayer/chunk/ChunkOperationHolder;)V"), new JValue (native_queue), new JValue (playbackPositionUs), new JValue (loadPositionUs), new JValue (@out));
+			} finally {
+				JNIEnv.DeleteLocalRef (native_queue);
+			}
+		}
+
+		[Register ("disable", "(Ljava/util/List;)V", "GetDisable_Ljava_util_List_Handler")]
+		public virtual unsafe void Disable (global::System.Collections.Generic.IList<global::Xamarin.Exoplayer.Chunk.MediaChunk> p0)
+		{
+			if (id_disable_Ljava_util_List_ == IntPtr.Zero)
+				id_disable_Ljava_util_List_ = JNIEnv.GetMethodID (class_ref, "disable", "(Ljava/util/List;)V");
+			IntPtr native_p0 = global::Android.Runtime.JavaList<global::Xamarin.Exoplayer.Chunk.MediaChunk>.ToLocalJniHandle (p0);
+			try {
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_disable_Ljava_util_List_, new JValue (native_p0));
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "disable", "(Ljava/util/List;)V"), new JValue (native_p0));
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+			}
+		}
+
+		[Register ("continueBuffering", "(J)V", "GetContinueBuffering_JHandler")]
+		public virtual unsafe void ContinueBuffering (long p0)
+		{
+			if (id_continueBuffering_J == IntPtr.Zero)
+				id_continueBuffering_J = JNIEnv.GetMethodID (class_ref, "continueBuffering", "(J)V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod (Handle, id_continueBuffering_J, new JValue (p0));
+			else
+				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "continueBuffering", "(J)V"), new JValue (p0));
+		}
 	}
 }

@@ -116,15 +116,15 @@ namespace Xamarin.Exoplayer.Text {
 #pragma warning restore 0169
 
 		IntPtr id_parse_Ljava_io_InputStream_Ljava_lang_String_J;
-		public global::Java.Lang.Object Parse (global::System.IO.Stream p0, string p1, long p2)
+		public global::Xamarin.Exoplayer.Text.ISubtitle Parse (global::System.IO.Stream p0, string p1, long p2)
 		{
 			if (id_parse_Ljava_io_InputStream_Ljava_lang_String_J == IntPtr.Zero)
-				id_parse_Ljava_io_InputStream_Ljava_lang_String_J = JNIEnv.GetMethodID (class_ref, "parse", "(Ljava/io/InputStream;Ljava/lang/String;J)Ljava/lang/Object;");
+				id_parse_Ljava_io_InputStream_Ljava_lang_String_J = JNIEnv.GetMethodID (class_ref, "parse", "(Ljava/io/InputStream;Ljava/lang/String;J)Lcom/google/android/exoplayer/text/Subtitle;");
 			IntPtr native_p0 = global::Android.Runtime.InputStreamAdapter.ToLocalJniHandle (p0);
 			IntPtr native_p1 = JNIEnv.NewString (p1);
 			// TransferLocalRef hands the result reference to the wrapper; only the two argument
 			// refs still need deleting below.
-			global::Java.Lang.Object __ret = global::Java.Lang.Object.GetObject<global::Java.Lang.Object> (JNIEnv.CallObjectMethod (Handle, id_parse_Ljava_io_InputStream_Ljava_lang_String_J, new JValue (native_p0), new JValue (native_p1), new JValue (p2)), JniHandleOwnership.TransferLocalRef);
+			global::Xamarin.Exoplayer.Text.ISubtitle __ret = global::Java.Lang.Object.GetObject<global::Xamarin.Exoplayer.Text.ISubtitle> (JNIEnv.CallObjectMethod (Handle, id_parse_Ljava_io_InputStream_Ljava_lang_String_J, new JValue (native_p0), new JValue (native_p1), new JValue (p2)), JniHandleOwnership.TransferLocalRef);
 			JNIEnv.DeleteLocalRef (native_p0);
 			JNIEnv.DeleteLocalRef (native_p1);
 			return __ret;

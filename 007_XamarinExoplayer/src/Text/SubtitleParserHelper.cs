@@ -122,5 +122,12 @@ namespace Xamarin.Exoplayer.Text {
 			}
 		}
 
+		[Register ("handleMessage", "(Landroid/os/Message;)Z", "")]
+		public unsafe bool HandleMessage (global::Android.OS.Message msg)
+		{
+			if (id_handleMessage_Landroid_os_Message_ == IntPtr.Zero)
+				id_handleMessage_Landroid_os_Message_ = JNIEnv.GetMethodID (class_ref, "handleMessage", "(Landroid/os/Message;)Z");
+			return JNIEnv.CallBooleanMethod (Handle, id_handleMessage_Landroid_os_Message_, new JValue (msg));
+		}
 	}
 }

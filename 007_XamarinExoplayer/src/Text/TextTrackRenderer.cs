@@ -36,6 +36,30 @@ namespace Xamarin.Exoplayer.Text {
 
 		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.google.android.exoplayer.text']/class[@name='TextTrackRenderer']/constructor[@name='TextTrackRenderer' and count(parameter)=4 and parameter[1][@type='com.google.android.exoplayer.SampleSource'] and parameter[2][@type='com.google.android.exoplayer.text.TextRenderer'] and parameter[3][@type='android.os.Looper'] and parameter[4][@type='com.google.android.exoplayer.text.SubtitleParser...']]"
 		static IntPtr id_ctor_Lcom_google_android_exoplayer_SampleSource_Lcom_google_android_exoplayer_text_TextRenderer_Landroid_os_Looper_arrayLcom_google_android_exoplayer_text_SubtitleParser_;
+		[Register (".ctor", "(Lcom/google/android/exoplayer/SampleSource;Lcom/google/android/exoplayer/text/TextRenderer;Landroid/os/Looper;[Lcom/google/android/exoplayer/text/SubtitleParser;)V", "")]
+		public unsafe TextTrackRenderer (global::Xamarin.Exoplayer.ISampleSource p0, global::Xamarin.Exoplayer.Text.ITextRenderer p1, global::Android.OS.Looper p2, params global::Xamarin.Exoplayer.Text.ISubtitleParser[] p3)
+			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		{
+			if (Handle != IntPtr.Zero)
+				return;
+
+			IntPtr native_p3 = JNIEnv.NewArray (p3);
+			try {
+				JValue* __args = stackalloc JValue [4];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (p1);
+				__args [2] = new JValue (p2);
+				__args [3] = new JValue (native_p3);
+				if (id_ctor_Lcom_google_android_exoplayer_SampleSource_Lcom_google_android_exoplayer_text_TextRenderer_Landroid_os_Looper_arrayLcom_google_android_exoplayer_text_SubtitleParser_ == IntPtr.Zero)
+					id_ctor_Lcom_google_android_exoplayer_SampleSource_Lcom_google_android_exoplayer_text_TextRenderer_Landroid_os_Looper_arrayLcom_google_android_exoplayer_text_SubtitleParser_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Lcom/google/android/exoplayer/SampleSource;Lcom/google/android/exoplayer/text/TextRenderer;Landroid/os/Looper;[Lcom/google/android/exoplayer/text/SubtitleParser;)V");
+				SetHandle (
+						global::Android.Runtime.JNIEnv.StartCreateInstance (class_ref, id_ctor_Lcom_google_android_exoplayer_SampleSource_Lcom_google_android_exoplayer_text_TextRenderer_Landroid_os_Looper_arrayLcom_google_android_exoplayer_text_SubtitleParser_, __args),
+						JniHandleOwnership.TransferLocalRef);
+				JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor_Lcom_google_android_exoplayer_SampleSource_Lcom_google_android_exoplayer_text_TextRenderer_Landroid_os_Looper_arrayLcom_google_android_exoplayer_text_SubtitleParser_, __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p3);
+			}
+		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.google.android.exoplayer.text']/class[@name='TextTrackRenderer']/method[@name='getBufferedPositionUs' and count(parameter)=0]"
 		static IntPtr id_getBufferedPositionUs;
@@ -135,5 +159,37 @@ namespace Xamarin.Exoplayer.Text {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.google.android.exoplayer.text']/class[@name='TextTrackRenderer']/method[@name='seekTo' and count(parameter)=1 and parameter[1][@type='long']]"
 		static IntPtr id_seekTo_J;
+
+		[Register ("handleMessage", "(Landroid/os/Message;)Z", "")]
+		public unsafe bool HandleMessage (global::Android.OS.Message msg)
+		{
+			if (id_handleMessage_Landroid_os_Message_ == IntPtr.Zero)
+				id_handleMessage_Landroid_os_Message_ = JNIEnv.GetMethodID (class_ref, "handleMessage", "(Landroid/os/Message;)Z");
+			return JNIEnv.CallBooleanMethod (Handle, id_handleMessage_Landroid_os_Message_, new JValue (msg));
+		}
+
+		[Register ("seekTo", "(J)V", "GetSeekTo_JHandler")]
+		protected override unsafe void SeekTo (long p0)
+		{
+			if (id_seekTo_J == IntPtr.Zero)
+				id_seekTo_J = JNIEnv.GetMethodID (class_ref, "seekTo", "(J)V");
+			JNIEnv.CallVoidMethod (Handle, id_seekTo_J, new JValue (p0));
+		}
+
+		[Register ("doSomeWork", "(JJ)V", "GetDoSomeWork_JJHandler")]
+		protected override unsafe void DoSomeWork (long p0, long p1)
+		{
+			if (id_doSomeWork_JJ == IntPtr.Zero)
+				id_doSomeWork_JJ = JNIEnv.GetMethodID (class_ref, "doSomeWork", "(JJ)V");
+			JNIEnv.CallVoidMethod (Handle, id_doSomeWork_JJ, new JValue (p0), new JValue (p1));
+		}
+
+		[Register ("doPrepare", "(J)I", "GetDoPrepare_JHandler")]
+		protected override unsafe int DoPrepare (long p0)
+		{
+			if (id_doPrepare_J == IntPtr.Zero)
+				id_doPrepare_J = JNIEnv.GetMethodID (class_ref, "doPrepare", "(J)I");
+			return JNIEnv.CallIntMethod (Handle, id_doPrepare_J, new JValue (p0));
+		}
 	}
 }

@@ -84,5 +84,32 @@ namespace Xamarin.Exoplayer.Upstream {
 
 		static IntPtr id_evaluate_Ljava_lang_Object_;
 		static IntPtr id_evaluate_Ljava_lang_String_;
+
+		[Register ("evaluate", "(Ljava/lang/String;)Z", "GetEvaluate_Ljava_lang_String_Handler")]
+		public virtual unsafe bool Evaluate (string p0)
+		{
+			if (id_evaluate_Ljava_lang_String_ == IntPtr.Zero)
+				id_evaluate_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "evaluate", "(Ljava/lang/String;)Z");
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			try {
+				if (GetType () == ThresholdType)
+					return JNIEnv.CallBooleanMethod (Handle, id_evaluate_Ljava_lang_String_, new JValue (native_p0));
+				else
+					return JNIEnv.CallNonvirtualBooleanMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "evaluate", "(Ljava/lang/String;)Z"), new JValue (native_p0));
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+			}
+		}
+
+		[Register ("evaluate", "(Ljava/lang/Object;)Z", "GetEvaluate_Ljava_lang_Object_Handler")]
+		public virtual unsafe bool Evaluate (global::Java.Lang.Object p0)
+		{
+			if (id_evaluate_Ljava_lang_Object_ == IntPtr.Zero)
+				id_evaluate_Ljava_lang_Object_ = JNIEnv.GetMethodID (class_ref, "evaluate", "(Ljava/lang/Object;)Z");
+			if (GetType () == ThresholdType)
+				return JNIEnv.CallBooleanMethod (Handle, id_evaluate_Ljava_lang_Object_, new JValue (p0));
+			else
+				return JNIEnv.CallNonvirtualBooleanMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "evaluate", "(Ljava/lang/Object;)Z"), new JValue (p0));
+		}
 	}
 }

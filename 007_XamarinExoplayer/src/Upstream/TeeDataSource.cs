@@ -51,5 +51,29 @@ namespace Xamarin.Exoplayer.Upstream
 
 		static IntPtr id_open_Lcom_google_android_exoplayer_upstream_DataSpec_;
 		static IntPtr id_read_arrayBII;
+
+		[Register ("read", "([BII)I", "")]
+		public unsafe int Read (byte[] p0, int p1, int p2)
+		{
+			if (id_read_arrayBII == IntPtr.Zero)
+				id_read_arrayBII = JNIEnv.GetMethodID (class_ref, "read", "([BII)I");
+			IntPtr native_p0 = JNIEnv.NewArray (p0);
+			try {
+				return JNIEnv.CallIntMethod (Handle, id_read_arrayBII, new JValue (native_p0), new JValue (p1), new JValue (p2));
+			} finally {
+				if (p0 != null) {
+					JNIEnv.CopyArray (native_p0, p0);
+					JNIEnv.DeleteLocalRef (native_p0);
+				}
+			}
+		}
+
+		[Register ("open", "(Lcom/google/android/exoplayer/upstream/DataSpec;)J", "")]
+		public unsafe long Open (global::Xamarin.Exoplayer.Upstream.DataSpec p0)
+		{
+			if (id_open_Lcom_google_android_exoplayer_upstream_DataSpec_ == IntPtr.Zero)
+				id_open_Lcom_google_android_exoplayer_upstream_DataSpec_ = JNIEnv.GetMethodID (class_ref, "open", "(Lcom/google/android/exoplayer/upstream/DataSpec;)J");
+			return JNIEnv.CallLongMethod (Handle, id_open_Lcom_google_android_exoplayer_upstream_DataSpec_, new JValue (p0));
+		}
 	}
 }

@@ -536,6 +536,54 @@ namespace Xamarin.Exoplayer.Dash.Mpd
 				[Register ("INDEX_UNBOUNDED")]
 				public const int IndexUnbounded = unchecked ((int) 4294967295);
 			}
+
+			static IntPtr id_getTimeUs_I;
+			[Register ("getTimeUs", "(I)J", "GetGetTimeUs_IHandler")]
+			public virtual unsafe long GetTimeUs (int segmentNum)
+			{
+				if (id_getTimeUs_I == IntPtr.Zero)
+					id_getTimeUs_I = JNIEnv.GetMethodID (class_ref, "getTimeUs", "(I)J");
+				if (GetType () == ThresholdType)
+					return JNIEnv.CallLongMethod (Handle, id_getTimeUs_I, new JValue (segmentNum));
+				else
+					return JNIEnv.CallNonvirtualLongMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getTimeUs", "(I)J"), new JValue (segmentNum));
+			}
+
+			static IntPtr id_getSegmentUrl_I;
+			[Register ("getSegmentUrl", "(I)Lcom/google/android/exoplayer/dash/mpd/RangedUri;", "GetGetSegmentUrl_IHandler")]
+			public virtual unsafe global::Xamarin.Exoplayer.Dash.Mpd.RangedUri GetSegmentUrl (int segmentNum)
+			{
+				if (id_getSegmentUrl_I == IntPtr.Zero)
+					id_getSegmentUrl_I = JNIEnv.GetMethodID (class_ref, "getSegmentUrl", "(I)Lcom/google/android/exoplayer/dash/mpd/RangedUri;");
+				if (GetType () == ThresholdType)
+					return global::Java.Lang.Object.GetObject<global::Xamarin.Exoplayer.Dash.Mpd.RangedUri> (JNIEnv.CallObjectMethod (Handle, id_getSegmentUrl_I, new JValue (segmentNum)), JniHandleOwnership.TransferLocalRef);
+				else
+					return global::Java.Lang.Object.GetObject<global::Xamarin.Exoplayer.Dash.Mpd.RangedUri> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getSegmentUrl", "(I)Lcom/google/android/exoplayer/dash/mpd/RangedUri;"), new JValue (segmentNum)), JniHandleOwnership.TransferLocalRef);
+			}
+
+			static IntPtr id_getSegmentNum_J;
+			[Register ("getSegmentNum", "(J)I", "GetGetSegmentNum_JHandler")]
+			public virtual unsafe int GetSegmentNum (long timeUs)
+			{
+				if (id_getSegmentNum_J == IntPtr.Zero)
+					id_getSegmentNum_J = JNIEnv.GetMethodID (class_ref, "getSegmentNum", "(J)I");
+				if (GetType () == ThresholdType)
+					return JNIEnv.CallIntMethod (Handle, id_getSegmentNum_J, new JValue (timeUs));
+				else
+					return JNIEnv.CallNonvirtualIntMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getSegmentNum", "(J)I"), new JValue (timeUs));
+			}
+
+			static IntPtr id_getDurationUs_I;
+			[Register ("getDurationUs", "(I)J", "GetGetDurationUs_IHandler")]
+			public virtual unsafe long GetDurationUs (int segmentNum)
+			{
+				if (id_getDurationUs_I == IntPtr.Zero)
+					id_getDurationUs_I = JNIEnv.GetMethodID (class_ref, "getDurationUs", "(I)J");
+				if (GetType () == ThresholdType)
+					return JNIEnv.CallLongMethod (Handle, id_getDurationUs_I, new JValue (segmentNum));
+				else
+					return JNIEnv.CallNonvirtualLongMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getDurationUs", "(I)J"), new JValue (segmentNum));
+			}
 		}
 
 		/// <summary>

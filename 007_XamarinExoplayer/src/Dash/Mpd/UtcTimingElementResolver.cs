@@ -159,6 +159,20 @@ namespace Xamarin.Exoplayer.Dash.Mpd {
 #pragma warning restore 0169
 
 			IntPtr id_onTimestampResolved_Lcom_google_android_exoplayer_dash_mpd_UtcTimingElement_J;
+
+			public unsafe void OnTimestampResolved (global::Xamarin.Exoplayer.Dash.Mpd.UtcTimingElement p0, long p1)
+			{
+				if (id_onTimestampResolved_Lcom_google_android_exoplayer_dash_mpd_UtcTimingElement_J == IntPtr.Zero)
+					id_onTimestampResolved_Lcom_google_android_exoplayer_dash_mpd_UtcTimingElement_J = JNIEnv.GetMethodID (class_ref, "onTimestampResolved", "(Lcom/google/android/exoplayer/dash/mpd/UtcTimingElement;J)V");
+				JNIEnv.CallVoidMethod (Handle, id_onTimestampResolved_Lcom_google_android_exoplayer_dash_mpd_UtcTimingElement_J, new JValue (p0), new JValue (p1));
+			}
+
+			public unsafe void OnTimestampError (global::Xamarin.Exoplayer.Dash.Mpd.UtcTimingElement p0, global::Java.IO.IOException p1)
+			{
+				if (id_onTimestampError_Lcom_google_android_exoplayer_dash_mpd_UtcTimingElement_Ljava_io_IOException_ == IntPtr.Zero)
+					id_onTimestampError_Lcom_google_android_exoplayer_dash_mpd_UtcTimingElement_Ljava_io_IOException_ = JNIEnv.GetMethodID (class_ref, "onTimestampError", "(Lcom/google/android/exoplayer/dash/mpd/UtcTimingElement;Ljava/io/IOException;)V");
+				JNIEnv.CallVoidMethod (Handle, id_onTimestampError_Lcom_google_android_exoplayer_dash_mpd_UtcTimingElement_Ljava_io_IOException_, new JValue (p0), new JValue (p1));
+			}
 		}
 		
 		/// <java-name>
@@ -247,6 +261,24 @@ namespace Xamarin.Exoplayer.Dash.Mpd {
 			{
 				return global::Java.Interop.JavaObjectExtensions.JavaCast<Java.Lang.Object> (Parse (p0, p1));
 			}
+
+			[Register ("parse", "(Ljava/lang/String;Ljava/io/InputStream;)Ljava/lang/Long;", "GetParse_Ljava_lang_String_Ljava_io_InputStream_Handler")]
+			public virtual unsafe global::Java.Lang.Long Parse (string p0, global::System.IO.Stream p1)
+			{
+				if (id_parse_Ljava_lang_String_Ljava_io_InputStream_ == IntPtr.Zero)
+					id_parse_Ljava_lang_String_Ljava_io_InputStream_ = JNIEnv.GetMethodID (class_ref, "parse", "(Ljava/lang/String;Ljava/io/InputStream;)Ljava/lang/Long;");
+				IntPtr native_p0 = JNIEnv.NewString (p0);
+				IntPtr native_p1 = global::Android.Runtime.InputStreamAdapter.ToLocalJniHandle (p1);
+				try {
+					if (GetType () == ThresholdType)
+						return global::Java.Lang.Object.GetObject<global::Java.Lang.Long> (JNIEnv.CallObjectMethod (Handle, id_parse_Ljava_lang_String_Ljava_io_InputStream_, new JValue (native_p0), new JValue (native_p1)), JniHandleOwnership.TransferLocalRef);
+					else
+						return global::Java.Lang.Object.GetObject<global::Java.Lang.Long> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "parse", "(Ljava/lang/String;Ljava/io/InputStream;)Ljava/lang/Long;"), new JValue (native_p0), new JValue (native_p1)), JniHandleOwnership.TransferLocalRef);
+				} finally {
+					JNIEnv.DeleteLocalRef (native_p0);
+					JNIEnv.DeleteLocalRef (native_p1);
+				}
+			}
 		}
 
 		/// <java-name>
@@ -302,7 +334,48 @@ namespace Xamarin.Exoplayer.Dash.Mpd {
 			{
 				return global::Java.Interop.JavaObjectExtensions.JavaCast<Java.Lang.Object> (Parse (p0, p1));
 			}
+
+			[Register ("parse", "(Ljava/lang/String;Ljava/io/InputStream;)Ljava/lang/Long;", "GetParse_Ljava_lang_String_Ljava_io_InputStream_Handler")]
+			public virtual unsafe global::Java.Lang.Long Parse (string p0, global::System.IO.Stream p1)
+			{
+				if (id_parse_Ljava_lang_String_Ljava_io_InputStream_ == IntPtr.Zero)
+					id_parse_Ljava_lang_String_Ljava_io_InputStream_ = JNIEnv.GetMethodID (class_ref, "parse", "(Ljava/lang/String;Ljava/io/InputStream;)Ljava/lang/Long;");
+				IntPtr native_p0 = JNIEnv.NewString (p0);
+				IntPtr native_p1 = global::Android.Runtime.InputStreamAdapter.ToLocalJniHandle (p1);
+				try {
+					if (GetType () == ThresholdType)
+						return global::Java.Lang.Object.GetObject<global::Java.Lang.Long> (JNIEnv.CallObjectMethod (Handle, id_parse_Ljava_lang_String_Ljava_io_InputStream_, new JValue (native_p0), new JValue (native_p1)), JniHandleOwnership.TransferLocalRef);
+					else
+						return global::Java.Lang.Object.GetObject<global::Java.Lang.Long> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "parse", "(Ljava/lang/String;Ljava/io/InputStream;)Ljava/lang/Long;"), new JValue (native_p0), new JValue (native_p1)), JniHandleOwnership.TransferLocalRef);
+				} finally {
+					JNIEnv.DeleteLocalRef (native_p0);
+					JNIEnv.DeleteLocalRef (native_p1);
+				}
+			}
 		}
 
+		[Register ("onLoadError", "(Lcom/google/android/exoplayer/upstream/Loader$Loadable;Ljava/io/IOException;)V", "")]
+		public unsafe void OnLoadError (global::Xamarin.Exoplayer.Upstream.Loader.ILoadable p0, global::Java.IO.IOException p1)
+		{
+			if (id_onLoadError_Lcom_google_android_exoplayer_upstream_Loader_Loadable_Ljava_io_IOException_ == IntPtr.Zero)
+				id_onLoadError_Lcom_google_android_exoplayer_upstream_Loader_Loadable_Ljava_io_IOException_ = JNIEnv.GetMethodID (class_ref, "onLoadError", "(Lcom/google/android/exoplayer/upstream/Loader$Loadable;Ljava/io/IOException;)V");
+			JNIEnv.CallVoidMethod (Handle, id_onLoadError_Lcom_google_android_exoplayer_upstream_Loader_Loadable_Ljava_io_IOException_, new JValue (p0), new JValue (p1));
+		}
+
+		[Register ("onLoadCompleted", "(Lcom/google/android/exoplayer/upstream/Loader$Loadable;)V", "")]
+		public unsafe void OnLoadCompleted (global::Xamarin.Exoplayer.Upstream.Loader.ILoadable p0)
+		{
+			if (id_onLoadCompleted_Lcom_google_android_exoplayer_upstream_Loader_Loadable_ == IntPtr.Zero)
+				id_onLoadCompleted_Lcom_google_android_exoplayer_upstream_Loader_Loadable_ = JNIEnv.GetMethodID (class_ref, "onLoadCompleted", "(Lcom/google/android/exoplayer/upstream/Loader$Loadable;)V");
+			JNIEnv.CallVoidMethod (Handle, id_onLoadCompleted_Lcom_google_android_exoplayer_upstream_Loader_Loadable_, new JValue (p0));
+		}
+
+		[Register ("onLoadCanceled", "(Lcom/google/android/exoplayer/upstream/Loader$Loadable;)V", "")]
+		public unsafe void OnLoadCanceled (global::Xamarin.Exoplayer.Upstream.Loader.ILoadable p0)
+		{
+			if (id_onLoadCanceled_Lcom_google_android_exoplayer_upstream_Loader_Loadable_ == IntPtr.Zero)
+				id_onLoadCanceled_Lcom_google_android_exoplayer_upstream_Loader_Loadable_ = JNIEnv.GetMethodID (class_ref, "onLoadCanceled", "(Lcom/google/android/exoplayer/upstream/Loader$Loadable;)V");
+			JNIEnv.CallVoidMethod (Handle, id_onLoadCanceled_Lcom_google_android_exoplayer_upstream_Loader_Loadable_, new JValue (p0));
+		}
 	}
 }

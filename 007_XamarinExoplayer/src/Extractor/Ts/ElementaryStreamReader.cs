@@ -188,6 +188,13 @@ namespace Xamarin.Exoplayer.Extractor.Ts
 			}
 		}
 
+		[Register ("consume", "(Lcom/google/android/exoplayer/util/ParsableByteArray;JZ)V", "GetConsume_Lcom_google_android_exoplayer_util_ParsableByteArray_JZHandler")]
+		public override unsafe void Consume (global::Xamarin.Exoplayer.Util.ParsableByteArray p0, long p1, bool p2)
+		{
+			if (id_consume_Lcom_google_android_exoplayer_util_ParsableByteArray_JZ == IntPtr.Zero)
+				id_consume_Lcom_google_android_exoplayer_util_ParsableByteArray_JZ = JNIEnv.GetMethodID (class_ref, "consume", "(Lcom/google/android/exoplayer/util/ParsableByteArray;JZ)V");
+			JNIEnv.CallVoidMethod (Handle, id_consume_Lcom_google_android_exoplayer_util_ParsableByteArray_JZ, new JValue (p0), new JValue (p1), new JValue (p2));
+		}
 	}
 
 }

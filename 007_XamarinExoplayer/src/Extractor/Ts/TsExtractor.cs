@@ -235,6 +235,19 @@ namespace Xamarin.Exoplayer.Extractor.Ts
                 __this.Seek ();
             }
 
+            [Register ("consume", "(Lcom/google/android/exoplayer/util/ParsableByteArray;ZLcom/google/android/exoplayer/extractor/ExtractorOutput;)V", "GetConsume_Lcom_google_android_exoplayer_util_ParsableByteArray_ZLcom_google_android_exoplayer_extractor_ExtractorOutput_Handler")]
+            public override unsafe void Consume (global::Xamarin.Exoplayer.Util.ParsableByteArray p0, bool p1, global::Xamarin.Exoplayer.Extractor.IExtractorOutput p2)
+            {
+            	if (id_consume_Lcom_google_android_exoplayer_util_ParsableByteArray_ZLcom_google_android_exoplayer_extractor_ExtractorOutput_ == IntPtr.Zero)
+            		id_consume_Lcom_google_android_exoplayer_util_ParsableByteArray_ZLcom_google_android_exoplayer_extractor_ExtractorOutput_ = JNIEnv.GetMethodID (class_ref, "consume", "(Lcom/google/android/exoplayer/util/ParsableByteArray;ZLcom/google/android/exoplayer/extractor/ExtractorOutput;)V");
+            	try {
+            		if (GetType () == ThresholdType)
+            			JNIEnv.CallVoidMethod (Handle, id_consume_Lcom_google_android_exoplayer_util_ParsableByteArray_ZLcom_google_android_exoplayer_extractor_ExtractorOutput_, new JValue (p0), new JValue (p1), new JValue (p2));
+            		else
+            			JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "consume", "(Lcom/google/android/exoplayer/util/ParsableByteArray;ZLcom/google/android/exoplayer/extractor/ExtractorOutput;)V"), new JValue (p0), new JValue (p1), new JValue (p2));
+            	} finally {
+            	}
+            }
         }
 
         [global::Android.Runtime.Register ("com/google/android/exoplayer/extractor/ts/TsExtractor$PesReader", DoNotGenerateAcw=true)]
@@ -317,6 +330,19 @@ namespace Xamarin.Exoplayer.Extractor.Ts
                 __this.Seek ();
             }
 
+            [Register ("consume", "(Lcom/google/android/exoplayer/util/ParsableByteArray;ZLcom/google/android/exoplayer/extractor/ExtractorOutput;)V", "GetConsume_Lcom_google_android_exoplayer_util_ParsableByteArray_ZLcom_google_android_exoplayer_extractor_ExtractorOutput_Handler")]
+            public override unsafe void Consume (global::Xamarin.Exoplayer.Util.ParsableByteArray p0, bool p1, global::Xamarin.Exoplayer.Extractor.IExtractorOutput p2)
+            {
+            	if (id_consume_Lcom_google_android_exoplayer_util_ParsableByteArray_ZLcom_google_android_exoplayer_extractor_ExtractorOutput_ == IntPtr.Zero)
+            		id_consume_Lcom_google_android_exoplayer_util_ParsableByteArray_ZLcom_google_android_exoplayer_extractor_ExtractorOutput_ = JNIEnv.GetMethodID (class_ref, "consume", "(Lcom/google/android/exoplayer/util/ParsableByteArray;ZLcom/google/android/exoplayer/extractor/ExtractorOutput;)V");
+            	try {
+            		if (GetType () == ThresholdType)
+            			JNIEnv.CallVoidMethod (Handle, id_consume_Lcom_google_android_exoplayer_util_ParsableByteArray_ZLcom_google_android_exoplayer_extractor_ExtractorOutput_, new JValue (p0), new JValue (p1), new JValue (p2));
+            		else
+            			JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "consume", "(Lcom/google/android/exoplayer/util/ParsableByteArray;ZLcom/google/android/exoplayer/extractor/ExtractorOutput;)V"), new JValue (p0), new JValue (p1), new JValue (p2));
+            	} finally {
+            	}
+            }
         }
 
         [global::Android.Runtime.Register ("com/google/android/exoplayer/extractor/ts/TsExtractor$PmtReader", DoNotGenerateAcw=true)]
@@ -399,6 +425,19 @@ namespace Xamarin.Exoplayer.Extractor.Ts
                 __this.Seek ();
             }
 
+            [Register ("consume", "(Lcom/google/android/exoplayer/util/ParsableByteArray;ZLcom/google/android/exoplayer/extractor/ExtractorOutput;)V", "GetConsume_Lcom_google_android_exoplayer_util_ParsableByteArray_ZLcom_google_android_exoplayer_extractor_ExtractorOutput_Handler")]
+            public override unsafe void Consume (global::Xamarin.Exoplayer.Util.ParsableByteArray p0, bool p1, global::Xamarin.Exoplayer.Extractor.IExtractorOutput p2)
+            {
+            	if (id_consume_Lcom_google_android_exoplayer_util_ParsableByteArray_ZLcom_google_android_exoplayer_extractor_ExtractorOutput_ == IntPtr.Zero)
+            		id_consume_Lcom_google_android_exoplayer_util_ParsableByteArray_ZLcom_google_android_exoplayer_extractor_ExtractorOutput_ = JNIEnv.GetMethodID (class_ref, "consume", "(Lcom/google/android/exoplayer/util/ParsableByteArray;ZLcom/google/android/exoplayer/extractor/ExtractorOutput;)V");
+            	try {
+            		if (GetType () == ThresholdType)
+            			JNIEnv.CallVoidMethod (Handle, id_consume_Lcom_google_android_exoplayer_util_ParsableByteArray_ZLcom_google_android_exoplayer_extractor_ExtractorOutput_, new JValue (p0), new JValue (p1), new JValue (p2));
+            		else
+            			JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "consume", "(Lcom/google/android/exoplayer/util/ParsableByteArray;ZLcom/google/android/exoplayer/extractor/ExtractorOutput;)V"), new JValue (p0), new JValue (p1), new JValue (p2));
+            	} finally {
+            	}
+            }
         }
 
         [global::Android.Runtime.Register ("com/google/android/exoplayer/extractor/ts/TsExtractor$TsPayloadReader", DoNotGenerateAcw=true)]
@@ -502,8 +541,51 @@ namespace Xamarin.Exoplayer.Extractor.Ts
                 }
             }
 
+            [Register ("consume", "(Lcom/google/android/exoplayer/util/ParsableByteArray;ZLcom/google/android/exoplayer/extractor/ExtractorOutput;)V", "GetConsume_Lcom_google_android_exoplayer_util_ParsableByteArray_ZLcom_google_android_exoplayer_extractor_ExtractorOutput_Handler")]
+            public override unsafe void Consume (global::Xamarin.Exoplayer.Util.ParsableByteArray p0, bool p1, global::Xamarin.Exoplayer.Extractor.IExtractorOutput p2)
+            {
+            	if (id_consume_Lcom_google_android_exoplayer_util_ParsableByteArray_ZLcom_google_android_exoplayer_extractor_ExtractorOutput_ == IntPtr.Zero)
+            		id_consume_Lcom_google_android_exoplayer_util_ParsableByteArray_ZLcom_google_android_exoplayer_extractor_ExtractorOutput_ = JNIEnv.GetMethodID (class_ref, "consume", "(Lcom/google/android/exoplayer/util/ParsableByteArray;ZLcom/google/android/exoplayer/extractor/ExtractorOutput;)V");
+            	try {
+            		JNIEnv.CallVoidMethod (Handle, id_consume_Lcom_google_android_exoplayer_util_ParsableByteArray_ZLcom_google_android_exoplayer_extractor_ExtractorOutput_, new JValue (p0), new JValue (p1), new JValue (p2));
+            	} finally {
+            	}
+            }
         }
 
     #endregion
+
+        [Register ("sniff", "(Lcom/google/android/exoplayer/extractor/ExtractorInput;)Z", "")]
+        public unsafe bool Sniff (global::Xamarin.Exoplayer.Extractor.IExtractorInput p0)
+        {
+        	if (id_sniff_Lcom_google_android_exoplayer_extractor_ExtractorInput_ == IntPtr.Zero)
+        		id_sniff_Lcom_google_android_exoplayer_extractor_ExtractorInput_ = JNIEnv.GetMethodID (class_ref, "sniff", "(Lcom/google/android/exoplayer/extractor/ExtractorInput;)Z");
+        	try {
+        		return JNIEnv.CallBooleanMethod (Handle, id_sniff_Lcom_google_android_exoplayer_extractor_ExtractorInput_, new JValue (p0));
+        	} finally {
+        	}
+        }
+
+        [Register ("read", "(Lcom/google/android/exoplayer/extractor/ExtractorInput;Lcom/google/android/exoplayer/extractor/PositionHolder;)I", "")]
+        public unsafe int Read (global::Xamarin.Exoplayer.Extractor.IExtractorInput p0, global::Xamarin.Exoplayer.Extractor.PositionHolder p1)
+        {
+        	if (id_read_Lcom_google_android_exoplayer_extractor_ExtractorInput_Lcom_google_android_exoplayer_extractor_PositionHolder_ == IntPtr.Zero)
+        		id_read_Lcom_google_android_exoplayer_extractor_ExtractorInput_Lcom_google_android_exoplayer_extractor_PositionHolder_ = JNIEnv.GetMethodID (class_ref, "read", "(Lcom/google/android/exoplayer/extractor/ExtractorInput;Lcom/google/android/exoplayer/extractor/PositionHolder;)I");
+        	try {
+        		return JNIEnv.CallIntMethod (Handle, id_read_Lcom_google_android_exoplayer_extractor_ExtractorInput_Lcom_google_android_exoplayer_extractor_PositionHolder_, new JValue (p0), new JValue (p1));
+        	} finally {
+        	}
+        }
+
+        [Register ("init", "(Lcom/google/android/exoplayer/extractor/ExtractorOutput;)V", "")]
+        public unsafe void Init (global::Xamarin.Exoplayer.Extractor.IExtractorOutput p0)
+        {
+        	if (id_init_Lcom_google_android_exoplayer_extractor_ExtractorOutput_ == IntPtr.Zero)
+        		id_init_Lcom_google_android_exoplayer_extractor_ExtractorOutput_ = JNIEnv.GetMethodID (class_ref, "init", "(Lcom/google/android/exoplayer/extractor/ExtractorOutput;)V");
+        	try {
+        		JNIEnv.CallVoidMethod (Handle, id_init_Lcom_google_android_exoplayer_extractor_ExtractorOutput_, new JValue (p0));
+        	} finally {
+        	}
+        }
     }
 }

@@ -219,5 +219,59 @@ namespace Xamarin.Exoplayer.Extractor.Webm
 #pragma warning restore 0169
 
 		IntPtr id_stringElement_ILjava_lang_String_;
+
+		public unsafe void StringElement (int p0, string p1)
+		{
+			if (id_stringElement_ILjava_lang_String_ == IntPtr.Zero)
+				id_stringElement_ILjava_lang_String_ = JNIEnv.GetMethodID (class_ref, "stringElement", "(ILjava/lang/String;)V");
+			IntPtr native_p1 = JNIEnv.NewString (p1);
+			try {
+				JNIEnv.CallVoidMethod (Handle, id_stringElement_ILjava_lang_String_, new JValue (p0), new JValue (native_p1));
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p1);
+			}
+		}
+
+		public unsafe void StartMasterElement (int p0, long p1, long p2)
+		{
+			if (id_startMasterElement_IJJ == IntPtr.Zero)
+				id_startMasterElement_IJJ = JNIEnv.GetMethodID (class_ref, "startMasterElement", "(IJJ)V");
+			JNIEnv.CallVoidMethod (Handle, id_startMasterElement_IJJ, new JValue (p0), new JValue (p1), new JValue (p2));
+		}
+
+		public unsafe void IntegerElement (int p0, long p1)
+		{
+			if (id_integerElement_IJ == IntPtr.Zero)
+				id_integerElement_IJ = JNIEnv.GetMethodID (class_ref, "integerElement", "(IJ)V");
+			JNIEnv.CallVoidMethod (Handle, id_integerElement_IJ, new JValue (p0), new JValue (p1));
+		}
+
+		public unsafe int GetElementType (int p0)
+		{
+			if (id_getElementType_I == IntPtr.Zero)
+				id_getElementType_I = JNIEnv.GetMethodID (class_ref, "getElementType", "(I)I");
+			return JNIEnv.CallIntMethod (Handle, id_getElementType_I, new JValue (p0));
+		}
+
+		public unsafe void FloatElement (int p0, double p1)
+		{
+			if (id_floatElement_ID == IntPtr.Zero)
+				id_floatElement_ID = JNIEnv.GetMethodID (class_ref, "floatElement", "(ID)V");
+			JNIEnv.CallVoidMethod (Handle, id_floatElement_ID, new JValue (p0), new JValue (p1));
+		}
+
+		public unsafe void EndMasterElement (int p0)
+		{
+			if (id_endMasterElement_I == IntPtr.Zero)
+				id_endMasterElement_I = JNIEnv.GetMethodID (class_ref, "endMasterElement", "(I)V");
+			JNIEnv.CallVoidMethod (Handle, id_endMasterElement_I, new JValue (p0));
+		}
+
+		public unsafe void BinaryElement (int p0, int p1, global::Xamarin.Exoplayer.Extractor.IExtractorInput p2)
+		{
+			if (id_binaryElement_IILcom_google_android_exoplayer_extractor_ExtractorInput_ == IntPtr.Zero)
+				id_binaryElement_IILcom_google_android_exoplayer_extractor_ExtractorInput_ = JNIEnv.GetMethodID (class_ref, "binaryElement", "(IILcom/google/android/exoplayer/extractor/ExtractorInput;)V");
+			JNIEnv.CallVoidMethod (Handle, id_binaryElement_IILcom_google_android_exoplayer_extractor_ExtractorInput_, new JValue (p0), new JValue (p1), new JValue (p2));
+		}
 	}
 }

@@ -149,6 +149,66 @@ namespace Xamarin.Exoplayer.Extractor.Webm
 				get { return typeof (InnerEbmlReaderOutput); }
 			}
 
+			[Register ("stringElement", "(ILjava/lang/String;)V", "")]
+			public unsafe void StringElement (int p0, string p1)
+			{
+				if (id_stringElement_ILjava_lang_String_ == IntPtr.Zero)
+					id_stringElement_ILjava_lang_String_ = JNIEnv.GetMethodID (class_ref, "stringElement", "(ILjava/lang/String;)V");
+				IntPtr native_p1 = JNIEnv.NewString (p1);
+				try {
+					JNIEnv.CallVoidMethod (Handle, id_stringElement_ILjava_lang_String_, new JValue (p0), new JValue (native_p1));
+				} finally {
+					JNIEnv.DeleteLocalRef (native_p1);
+				}
+			}
+
+			[Register ("startMasterElement", "(IJJ)V", "")]
+			public unsafe void StartMasterElement (int p0, long p1, long p2)
+			{
+				if (id_startMasterElement_IJJ == IntPtr.Zero)
+					id_startMasterElement_IJJ = JNIEnv.GetMethodID (class_ref, "startMasterElement", "(IJJ)V");
+				JNIEnv.CallVoidMethod (Handle, id_startMasterElement_IJJ, new JValue (p0), new JValue (p1), new JValue (p2));
+			}
+
+			[Register ("integerElement", "(IJ)V", "")]
+			public unsafe void IntegerElement (int p0, long p1)
+			{
+				if (id_integerElement_IJ == IntPtr.Zero)
+					id_integerElement_IJ = JNIEnv.GetMethodID (class_ref, "integerElement", "(IJ)V");
+				JNIEnv.CallVoidMethod (Handle, id_integerElement_IJ, new JValue (p0), new JValue (p1));
+			}
+
+			[Register ("getElementType", "(I)I", "")]
+			public unsafe int GetElementType (int p0)
+			{
+				if (id_getElementType_I == IntPtr.Zero)
+					id_getElementType_I = JNIEnv.GetMethodID (class_ref, "getElementType", "(I)I");
+				return JNIEnv.CallIntMethod (Handle, id_getElementType_I, new JValue (p0));
+			}
+
+			[Register ("floatElement", "(ID)V", "")]
+			public unsafe void FloatElement (int p0, double p1)
+			{
+				if (id_floatElement_ID == IntPtr.Zero)
+					id_floatElement_ID = JNIEnv.GetMethodID (class_ref, "floatElement", "(ID)V");
+				JNIEnv.CallVoidMethod (Handle, id_floatElement_ID, new JValue (p0), new JValue (p1));
+			}
+
+			[Register ("endMasterElement", "(I)V", "")]
+			public unsafe void EndMasterElement (int p0)
+			{
+				if (id_endMasterElement_I == IntPtr.Zero)
+					id_endMasterElement_I = JNIEnv.GetMethodID (class_ref, "endMasterElement", "(I)V");
+				JNIEnv.CallVoidMethod (Handle, id_endMasterElement_I, new JValue (p0));
+			}
+
+			[Register ("binaryElement", "(IILcom/google/android/exoplayer/extractor/ExtractorInput;)V", "")]
+			public unsafe void BinaryElement (int p0, int p1, global::Xamarin.Exoplayer.Extractor.IExtractorInput p2)
+			{
+				if (id_binaryElement_IILcom_google_android_exoplayer_extractor_ExtractorInput_ == IntPtr.Zero)
+					id_binaryElement_IILcom_google_android_exoplayer_extractor_ExtractorInput_ = JNIEnv.GetMethodID (class_ref, "binaryElement", "(IILcom/google/android/exoplayer/extractor/ExtractorInput;)V");
+				JNIEnv.CallVoidMethod (Handle, id_binaryElement_IILcom_google_android_exoplayer_extractor_ExtractorInput_, new JValue (p0), new JValue (p1), new JValue (p2));
+			}
 		}
 
 		// Metadata.xml XPath class reference: path="/api/package[@name='com.google.android.exoplayer.extractor.webm']/class[@name='WebmExtractor.TrackFormat']"
@@ -561,5 +621,28 @@ namespace Xamarin.Exoplayer.Extractor.Webm
 
 		}
 
+		[Register ("sniff", "(Lcom/google/android/exoplayer/extractor/ExtractorInput;)Z", "")]
+		public unsafe bool Sniff (global::Xamarin.Exoplayer.Extractor.IExtractorInput p0)
+		{
+			if (id_sniff_Lcom_google_android_exoplayer_extractor_ExtractorInput_ == IntPtr.Zero)
+				id_sniff_Lcom_google_android_exoplayer_extractor_ExtractorInput_ = JNIEnv.GetMethodID (class_ref, "sniff", "(Lcom/google/android/exoplayer/extractor/ExtractorInput;)Z");
+			return JNIEnv.CallBooleanMethod (Handle, id_sniff_Lcom_google_android_exoplayer_extractor_ExtractorInput_, new JValue (p0));
+		}
+
+		[Register ("read", "(Lcom/google/android/exoplayer/extractor/ExtractorInput;Lcom/google/android/exoplayer/extractor/PositionHolder;)I", "")]
+		public unsafe int Read (global::Xamarin.Exoplayer.Extractor.IExtractorInput p0, global::Xamarin.Exoplayer.Extractor.PositionHolder p1)
+		{
+			if (id_read_Lcom_google_android_exoplayer_extractor_ExtractorInput_Lcom_google_android_exoplayer_extractor_PositionHolder_ == IntPtr.Zero)
+				id_read_Lcom_google_android_exoplayer_extractor_ExtractorInput_Lcom_google_android_exoplayer_extractor_PositionHolder_ = JNIEnv.GetMethodID (class_ref, "read", "(Lcom/google/android/exoplayer/extractor/ExtractorInput;Lcom/google/android/exoplayer/extractor/PositionHolder;)I");
+			return JNIEnv.CallIntMethod (Handle, id_read_Lcom_google_android_exoplayer_extractor_ExtractorInput_Lcom_google_android_exoplayer_extractor_PositionHolder_, new JValue (p0), new JValue (p1));
+		}
+
+		[Register ("init", "(Lcom/google/android/exoplayer/extractor/ExtractorOutput;)V", "")]
+		public unsafe void Init (global::Xamarin.Exoplayer.Extractor.IExtractorOutput p0)
+		{
+			if (id_init_Lcom_google_android_exoplayer_extractor_ExtractorOutput_ == IntPtr.Zero)
+				id_init_Lcom_google_android_exoplayer_extractor_ExtractorOutput_ = JNIEnv.GetMethodID (class_ref, "init", "(Lcom/google/android/exoplayer/extractor/ExtractorOutput;)V");
+			JNIEnv.CallVoidMethod (Handle, id_init_Lcom_google_android_exoplayer_extractor_ExtractorOutput_, new JValue (p0));
+		}
 	}
 }

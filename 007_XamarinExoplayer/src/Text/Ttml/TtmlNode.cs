@@ -266,5 +266,13 @@ namespace Xamarin.Exoplayer.Text.Ttml {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.google.android.exoplayer.text.ttml']/class[@name='TtmlNode']/method[@name='isActive' and count(parameter)=1 and parameter[1][@type='long']]"
 		static IntPtr id_isActive_J;
+
+		[Register ("getText", "(J)Ljava/lang/CharSequence;", "")]
+		public unsafe global::Java.Lang.ICharSequence GetTextFormatted (long p0)
+		{
+			if (id_getText_J == IntPtr.Zero)
+				id_getText_J = JNIEnv.GetMethodID (class_ref, "getText", "(J)Ljava/lang/CharSequence;");
+			return global::Java.Lang.Object.GetObject<global::Java.Lang.ICharSequence> (JNIEnv.CallObjectMethod (Handle, id_getText_J, new JValue (p0)), JniHandleOwnership.TransferLocalRef);
+		}
 	}
 }

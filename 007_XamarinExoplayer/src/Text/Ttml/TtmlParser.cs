@@ -73,5 +73,33 @@ namespace Xamarin.Exoplayer.Text.Ttml {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.google.android.exoplayer.text.ttml']/class[@name='TtmlParser']/method[@name='parse' and count(parameter)=3 and parameter[1][@type='java.io.InputStream'] and parameter[2][@type='java.lang.String'] and parameter[3][@type='long']]"
 		static IntPtr id_parse_Ljava_io_InputStream_Ljava_lang_String_J;
+
+		[Register ("parse", "(Ljava/io/InputStream;Ljava/lang/String;J)Lcom/google/android/exoplayer/text/Subtitle;", "")]
+		public unsafe global::Xamarin.Exoplayer.Text.ISubtitle Parse (global::System.IO.Stream p0, string p1, long p2)
+		{
+			if (id_parse_Ljava_io_InputStream_Ljava_lang_String_J == IntPtr.Zero)
+				id_parse_Ljava_io_InputStream_Ljava_lang_String_J = JNIEnv.GetMethodID (class_ref, "parse", "(Ljava/io/InputStream;Ljava/lang/String;J)Lcom/google/android/exoplayer/text/Subtitle;");
+			IntPtr native_p0 = global::Android.Runtime.InputStreamAdapter.ToLocalJniHandle (p0);
+			IntPtr native_p1 = JNIEnv.NewString (p1);
+			try {
+				return global::Java.Lang.Object.GetObject<global::Xamarin.Exoplayer.Text.ISubtitle> (JNIEnv.CallObjectMethod (Handle, id_parse_Ljava_io_InputStream_Ljava_lang_String_J, new JValue (native_p0), new JValue (native_p1), new JValue (p2)), JniHandleOwnership.TransferLocalRef);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+				JNIEnv.DeleteLocalRef (native_p1);
+			}
+		}
+
+		[Register ("canParse", "(Ljava/lang/String;)Z", "")]
+		public unsafe bool CanParse (string p0)
+		{
+			if (id_canParse_Ljava_lang_String_ == IntPtr.Zero)
+				id_canParse_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "canParse", "(Ljava/lang/String;)Z");
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			try {
+				return JNIEnv.CallBooleanMethod (Handle, id_canParse_Ljava_lang_String_, new JValue (native_p0));
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+			}
+		}
 	}
 }

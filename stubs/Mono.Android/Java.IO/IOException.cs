@@ -1,0 +1,13 @@
+// Stands in for Mono.Android's Java.IO.IOException (java.io.IOException).
+using System;
+using Android.Runtime;
+
+namespace Java.IO
+{
+	[Register ("java/io/IOException", DoNotGenerateAcw = true)]
+	public class IOException : Java.Lang.Exception
+	{
+		public IOException () { }
+		protected IOException (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+	}
+}

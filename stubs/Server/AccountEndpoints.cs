@@ -1,0 +1,190 @@
+// Stands in for the app's REST backend: sessions and passwords, e-mail confirmation, installations,
+// devices and push registration, client settings, the node, uploads, photos and reports.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.AspNetCore.Routing;
+using NorneRix.DataObjects;
+
+namespace NorneRix.Server
+{
+	public static class AccountEndpoints
+	{
+		public static void Map(IEndpointRouteBuilder api)
+		{
+			// Log in with a password, an installation, a Facebook token or a mailed code; the
+			// answer is the new token as a JSON string.
+			api.Post("session", call =>
+			{
+				var s = call.Store;
+				var body = new Dictionary<string, string>(call.Json<Dictionary<string, string>>(), StringComparer.OrdinalIgnoreCase);
+				body.TryGetValue("usernameOrEmail", out var name);
+				if (body.TryGetValue("facebookToken", out var facebookToken))
+				{
+					var linked = s.Accounts.Values.FirstOrDefault(a => a.Facebook != null && a.Facebook.WriteToken == facebookToken);
+					if (linked == null)
+					{
+						// An unknown Facebook profile signs up a new customer.
+						var now = DateTime.UtcNow;
+						linked = new Account
+						{
+							Customer = new Customer { Id = Store.NewId(), Created = now, LastUpdated = now },
+							Facebook = new SocialNetworkFacebook { Id = Store.NewId(), WriteToken = facebookToken, Created = now, LastUpdated = now },
+						};
+						s.Accounts[linked.Id] = linked;
+					}
+					return s.OpenSession(linked);
+				}
+				var account = name == null ? null : s.FindByName(name);
+				if (body.TryGetValue("password", out var password))
+				{
+					if (account == null || string.IsNullOrEmpty(account.Password) || account.Password != password)
+					{
+						throw new ApiError(401, "Wrong user name or password");
+					}
+					return s.OpenSession(account);
+				}
+				if (body.TryGetValue("installation", out var installation))
+				{
+					if (account == null || account.Customer.InstallationId != installation || !s.Installations.ContainsKey(installation))
+					{
+						throw new ApiError(401, "Unknown installation for this customer");
+					}
+					return s.OpenSession(account);
+				}
+				if (body.TryGetValue("code", out var code))
+				{
+					if (account == null || !s.MailedCodes.TryGetValue(code, out var owner) || owner != account.Id)
+					{
+						throw new ApiError(401, "Wrong or used code");
+					}
+					// The code came by e-mail, so the address is confirmed.
+					s.MailedCodes.Remove(code);
+					account.EMailConfirmed = true;
+					return s.OpenSession(account, true);
+				}
+				throw ApiError.Bad("usernameOrEmail with password, installation or code, or facebookToken, is required");
+			}, open: true);
+
+			api.Put("me/password", call =>
+			{
+				var me = call.Me;
+				var session = call.Store.SessionOf(call.Token);
+				var @new = call.Form();
+				if (string.IsNullOrWhiteSpace(@new)) throw ApiError.Bad("The new password is empty");
+				if (!session.ByCode && !string.IsNullOrEmpty(me.Password) && me.Password != (call.Q("current") ?? ""))
+				{
+					throw ApiError.Forbidden("The current password is wrong");
+				}
+				me.Password = @new;
+				me.Customer.LastUpdated = DateTime.UtcNow;
+				return null;
+			});
+
+			// Mails a code that logs the customer in (POST session with "code") to set a new password.
+			api.Post("password", call =>
+			{
+				var account = call.Store.FindByName(call.Form());
+				if (account == null || string.IsNullOrWhiteSpace(account.Customer.EMail)) throw ApiError.NotFound("Customer");
+				call.Store.MailCode(account);
+				return null;
+			}, open: true);
+
+			api.Post("email/confirmation/send", call =>
+			{
+				var me = call.Me;
+				if (string.IsNullOrWhiteSpace(me.Customer.EMail)) throw ApiError.Bad("There is no e-mail address to confirm");
+				if (me.EMailConfirmed) throw ApiError.Bad("The e-mail address is already confirmed");
+				call.Store.MailCode(me);
+				return null;
+			});
+
+			api.Post("installation", call =>
+			{
+				var installation = call.Json<Installation>();
+				installation.Id = installation.Id ?? Store.NewId();
+				installation.Created = installation.LastUpdated = DateTime.UtcNow;
+				call.Store.Installations[installation.Id] = installation;
+				return installation;
+			}, open: true);
+
+			api.Put("device/android", call => SetDevice(call, call.Json<DeviceAndroid>()));
+			api.Put("device/iOS", call => SetDevice(call, call.Json<DeviceiOS>()));
+			api.Post("pushnotification/android", call => SetPushNotification(call, "android"));
+			api.Post("pushnotification/iOS", call => SetPushNotification(call, "iOS"));
+
+			// The hits service is this same server.
+			api.Get("settings", call => new ClientSettings
+			{
+				HitsServiceBaseUri = call.BaseUri,
+				HitsServiceDirectory = call.Store.HitsDirectory,
+				HitsPushInterval = call.Store.Data.HitsPushInterval,
+				HitsFetchInterval = call.Store.Data.HitsFetchInterval,
+			}, open: true);
+
+			api.Get("node", call => new NodeLight { Id = call.Store.NodeId, Created = call.Store.Started, LastUpdated = DateTime.UtcNow }, open: true);
+
+			api.Post("upload/{uploadId}/{index:int}", call =>
+			{
+				if (call.Bytes.Length == 0) throw ApiError.Bad("The chunk is empty");
+				var uploadId = call.Route("uploadId");
+				if (!call.Store.Uploads.TryGetValue(uploadId, out var chunks))
+				{
+					call.Store.Uploads[uploadId] = chunks = new SortedDictionary<int, byte[]>();
+				}
+				chunks[int.Parse(call.Route("index"))] = call.Bytes;
+				return null;
+			});
+
+			// A photo is made from an upload, which must exist.
+			api.Post("photo", call =>
+			{
+				var photo = call.Json<Photo>();
+				if (photo.UploadId == null || !call.Store.Uploads.ContainsKey(photo.UploadId)) throw ApiError.NotFound("Upload");
+				photo.Id = Store.NewId();
+				photo.Created = photo.LastUpdated = DateTime.UtcNow;
+				call.Store.Photos[photo.Id] = photo;
+				return photo;
+			});
+
+			api.Post("me/report", call =>
+			{
+				var report = call.Json<Report>();
+				report.CustomerId = call.Me.Id;
+				report.Id = Store.NewId();
+				report.Created = report.LastUpdated = DateTime.UtcNow;
+				call.Store.Reports.Add(report);
+				return report;
+			});
+		}
+
+		/// <summary>One record per push token, for the signed-in customer.</summary>
+		static Device SetDevice(Call call, Device device)
+		{
+			var me = call.Me;
+			if (string.IsNullOrWhiteSpace(device.Token)) throw ApiError.Bad("Token is required");
+			var key = device.GetType().Name + "/" + device.Token;
+			call.Store.Devices.TryGetValue(key, out var old);
+			device.Id = old?.Id ?? Store.NewId();
+			device.Created = old?.Created ?? DateTime.UtcNow;
+			device.LastUpdated = DateTime.UtcNow;
+			device.CustomerId = me.Id;
+			call.Store.Devices[key] = device;
+			return device;
+		}
+
+		static object SetPushNotification(Call call, string os)
+		{
+			var me = call.Me;
+			var notification = call.Json<PushNotification>();
+			if (string.IsNullOrWhiteSpace(notification.DeviceToken)) throw ApiError.Bad("DeviceToken is required");
+			call.Store.PushNotifications.RemoveAll(p => p.DeviceToken == notification.DeviceToken && (string)p.Context["os"] == os);
+			notification.Id = Store.NewId();
+			notification.CustomerId = me.Id;
+			notification.Created = notification.LastUpdated = DateTime.UtcNow;
+			notification.Context["os"] = os;
+			call.Store.PushNotifications.Add(notification);
+			return null;
+		}
+	}
+}

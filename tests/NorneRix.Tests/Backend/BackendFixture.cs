@@ -1,0 +1,130 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.Extensions.DependencyInjection;
+using NorneRix.Communication;
+using NorneRix.DataObjects;
+using NorneRix.Proxies;
+using NorneRix.Server;
+using Xunit;
+
+// The proxies' settings (base URI, token) are process-wide, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace NorneRix.Tests.Backend
+{
+	/// <summary>
+	/// The backend replacement (stubs/Server), hosted in-process on 127.0.0.1 at a free port, with
+	/// ProxySettings pointed at it the way the app sets them.
+	/// </summary>
+	public sealed class BackendFixture : IAsyncLifetime
+	{
+		public WebApplication App { get; private set; }
+		public Store Store { get; private set; }
+		public string BaseUri { get; private set; }
+
+		public async Task InitializeAsync()
+		{
+			App = Program.Build(new[] { "--urls", "http://127.0.0.1:0" });
+			await App.StartAsync();
+			Store = App.Services.GetRequiredService<Store>();
+			BaseUri = App.Urls.Single() + "/";
+
+			ProxySettings.BaseUri = BaseUri;
+			// The app's directory ends in '/', which gives paths with "//".
+			ProxySettings.Directory = "2.0.9/api/";
+			ProxySettings.HitsServiceBaseUri = BaseUri;
+			ProxySettings.HitsDirectory = "hits/api";
+			ProxySettings.Timeout = 30;
+			ProxySettings.RetryCount = 2;
+			ProxySettings.BetIncludeOptions = new List<string> { "EdgeData", "BetMaker" };
+			ProxySettings.BetResponseIncludeOptions = new List<string> { "EdgeData", "Customers" };
+			ProxySettings.BetTeamIncludeOptions = new List<string>();
+			ProxySettings.LikeIncludeOptions = new List<string>();
+			ProxySettings.NewsFeedStoryIncludeOptions = new List<string> { "EdgeData" };
+			ProxySettings.PostIncludeOptions = new List<string> { "Customers" };
+			ProxySettings.VoteIncludeOptions = new List<string>();
+		}
+
+		public async Task DisposeAsync()
+		{
+			await App.StopAsync();
+			await App.DisposeAsync();
+		}
+
+		/// <summary>The code the server "mailed" to the customer.</summary>
+		public string MailedCode(string customerId)
+		{
+			lock (Store)
+			{
+				return Store.MailedCodes.Single(c => c.Value == customerId).Key;
+			}
+		}
+	}
+
+	[CollectionDefinition("backend")]
+	public class BackendCollection : ICollectionFixture<BackendFixture>
+	{
+	}
+
+	/// <summary>A signed-up customer and their session token.</summary>
+	public class User
+	{
+		public Customer Customer;
+		public string Token;
+		public string Id { get { return Customer.Id; } }
+		public string Password;
+
+		/// <summary>Signs up through CustomerProxy and logs in with the password, as the app does.</summary>
+		public static async Task<User> SignUpAsync(string firstName, string lastName = "Tester")
+		{
+			ProxySettings.AccessToken = null;
+			var password = "pw-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+			var created = await CustomerProxy.CreateAsync(new Customer
+			{
+				FirstName = firstName,
+				LastName = lastName,
+				EMail = firstName.ToLowerInvariant() + "+" + Guid.NewGuid().ToString("N") + "@mail.test",
+				PasswordHash = password,
+			});
+			Assert.True(created.IsSuccessStatusCode, created.Message);
+			var login = await MembershipProxy.LogInWithPasswordAsync(created.Result.EMail, password);
+			Assert.True(login.IsSuccessStatusCode, login.Message);
+			var user = new User { Customer = created.Result, Token = login.Result, Password = password };
+			user.Use();
+			return user;
+		}
+
+		/// <summary>Makes the proxies act for this customer.</summary>
+		public User Use()
+		{
+			ProxySettings.AccessToken = Token;
+			return this;
+		}
+	}
+
+	public static class Check
+	{
+		public static T Ok<T>(Response<T> response)
+		{
+			Assert.True(response.IsSuccessStatusCode, response.StatusCode + " " + response.Message);
+			return response.Result;
+		}
+
+		public static void Ok(Response response)
+		{
+			Assert.True(response.IsSuccessStatusCode, response.StatusCode + " " + response.Message);
+		}
+
+		/// <summary>Fails with the status, and the reason phrase's JSON carries the code (SDKError reads it).</summary>
+		public static long? Fails(Response response, int status)
+		{
+			Assert.False(response.IsSuccessStatusCode);
+			Assert.Equal(status, (int)response.StatusCode);
+			var error = JsonHelper.ToItem<Dictionary<string, object>>(response.Message);
+			return error["Code"] as long?;
+		}
+	}
+}

@@ -18,7 +18,7 @@ namespace NORDEMEX.SDK.Android
     /// Base recorder that transcodes each recorded clip to a 480x480 video and concatenates several
     /// clips into one upload file through FfmpegController.
     /// </summary>
-    public class AbstractVideoRecorder : IDroidVideoRecorder
+    public abstract class AbstractVideoRecorder : IDroidVideoRecorder
     {
         protected List<String> PathList = new List<String>();
         protected string FfmpegCommand;
@@ -40,6 +40,19 @@ namespace NORDEMEX.SDK.Android
         public bool IsLastVideo { get; set; }
         protected FfmpegController ffmpegc { get; set; }
         protected FormsVideoRecorder LiveVideoFeed { get; set; }
+        public abstract double Percentage { get; set; }
+        public abstract bool ActiveFlash { get; set; }
+        public abstract bool NeedCameraRelease { get; }
+        public abstract void CleanUp();
+        public abstract void StartRecording(string recordingPath);
+        public abstract void StopRecording();
+        public abstract void DisableIdleScreen();
+        public abstract void EnableIdleScreen();
+        public abstract void ComposeVideo();
+        public abstract void SwitchCamera(CameraDevice cameraId);
+        public abstract ViewGroup CreatePreviewSuface();
+        public abstract void ReleaseCamera();
+        public abstract void TransformExistingVideo(string filepath, string videoContent);
 
         /// <summary>
         /// Transcodes the clip at index b of PathList; VideoCounter counts calls and IsLastVideo

@@ -3,13 +3,11 @@ using Android.Media;
 using Android.Net;
 using Java.Lang;
 using Java.Net;
-using Java.Util.Regex;
 using Xamarin.Exoplayer;
 using Xamarin.Exoplayer.Drm;
 using Xamarin.Exoplayer.Extractor;
 using Xamarin.Exoplayer.Hls;
 using Xamarin.Exoplayer.Text;
-using Xamarin.Exoplayer.Text.Eia608;
 using Xamarin.Exoplayer.Text.Ttml;
 using Xamarin.Exoplayer.Upstream;
 

@@ -2,16 +2,16 @@ using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using NORDEMEX.SDK.Mobile.Shared;
-using Android.Support.V4;
-using Android.Support.V4.Widget;
 using static Android.Views.ViewGroup;
 using Android.Content;
 using Android.Views;
 using Android.Graphics;
 using Android.Widget;
-using Android.Support.V4.View;
 using Android.OS;
 using Object = Java.Lang.Object;
+using Rect = Android.Graphics.Rect;
+
+[assembly: ExportRenderer(typeof(MarkerEditor), typeof(NORDEMEX.SDK.Android.MarkerEditorRenderer))]
 
 namespace NORDEMEX.SDK.Android
 {

@@ -4,7 +4,6 @@ using Android.Content;
 using Android.Views;
 using Android.Graphics;
 using Java.Lang;
-using Android.Gestures;
 using NORDEMEX.SDK.Mobile.Shared;
 
 namespace NORDEMEX.SDK.Android

@@ -5,8 +5,9 @@ using NORDEMEX.SDK.Mobile.Shared;
 using System.ComponentModel;
 using Android.Views;
 using Android.Graphics;
-using Android.Gestures;
 using System.Drawing;
+
+[assembly: ExportRenderer(typeof(MarkerView), typeof(NORDEMEX.SDK.Android.MarkerViewRenderer))]
 
 namespace NORDEMEX.SDK.Android
 {

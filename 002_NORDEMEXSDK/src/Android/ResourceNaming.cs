@@ -3,6 +3,8 @@ using NORDEMEX.SDK.Mobile.Shared;
 using Xamarin.Forms;
 using Environment = System.Environment;
 
+[assembly: Dependency(typeof(NORDEMEX.SDK.Android.ResourceNaming))]
+
 namespace NORDEMEX.SDK.Android
 {
 	/// <summary>

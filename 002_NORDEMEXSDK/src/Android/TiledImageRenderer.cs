@@ -6,6 +6,8 @@ using System.ComponentModel;
 using Android.Graphics.Drawables;
 using Android.Graphics;
 
+[assembly: ExportRenderer(typeof(TiledImage), typeof(NORDEMEX.SDK.Android.TiledImageRenderer))]
+
 namespace NORDEMEX.SDK.Android
 {
 	public class TiledImageRenderer : ViewRenderer<TiledImage, ImageView>

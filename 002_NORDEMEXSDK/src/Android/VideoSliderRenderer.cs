@@ -7,6 +7,8 @@ using System;
 using Android.Graphics;
 using Android.Graphics.Drawables;
 
+[assembly: ExportRenderer(typeof(VideoSlider), typeof(NORDEMEX.SDK.Android.VideoSliderRenderer))]
+
 namespace NORDEMEX.SDK.Android
 {
 	public class VideoSliderRenderer : ViewRenderer<Slider, SeekBar>, SeekBar.IOnSeekBarChangeListener

@@ -3,6 +3,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Android.Views;
 
+[assembly: ExportRenderer(typeof(NORDEMEX.SDK.Mobile.Shared.VizList), typeof(NORDEMEX.SDK.Android.VizListRenderer))]
 
 namespace NORDEMEX.SDK.Android
 {

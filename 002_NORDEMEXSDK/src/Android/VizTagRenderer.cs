@@ -6,7 +6,6 @@ using Android.Content;
 using Android.Content.PM;
 using Android.Graphics.Drawables;
 using Android.OS;
-using Android.Provider;
 using Android.Views;
 using Android.Widget;
 using NORDEMEX.Controls.SL;
@@ -16,6 +15,8 @@ using Xamarin.Forms.Platform.Android;
 using Color = Android.Graphics.Color;
 using AbsoluteLayout = Android.Widget.AbsoluteLayout;
 using View = Android.Views.View;
+
+[assembly: ExportRenderer(typeof(VizTag), typeof(NORDEMEX.SDK.Android.VizTagRenderer))]
 
 namespace NORDEMEX.SDK.Android
 {

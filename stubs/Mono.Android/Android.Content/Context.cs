@@ -1,5 +1,9 @@
-// Stands in for Mono.Android's Android.Content.Context (android.content.Context), named in binding signatures.
+// Stands in for Mono.Android's Android.Content.Context (android.content.Context): the app's access
+// to its resources, package and the system services. As on Android, a concrete context (an
+// activity or the application) supplies these.
 using System;
+using Android.Content.PM;
+using Android.Content.Res;
 using Android.Runtime;
 
 namespace Android.Content
@@ -7,6 +11,20 @@ namespace Android.Content
 	[Register ("android/content/Context", DoNotGenerateAcw = true)]
 	public abstract class Context : Java.Lang.Object
 	{
+		public const string PowerService = "power";
+
+		protected Context ()
+		{
+		}
+
 		protected Context (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+
+		public abstract Resources Resources { get; }
+
+		public abstract string PackageName { get; }
+
+		public abstract PackageManager PackageManager { get; }
+
+		public abstract Java.Lang.Object GetSystemService (string name);
 	}
 }

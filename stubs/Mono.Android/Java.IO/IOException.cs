@@ -8,6 +8,7 @@ namespace Java.IO
 	public class IOException : Java.Lang.Exception
 	{
 		public IOException () { }
+		public IOException (string message) : base (message) { }
 		protected IOException (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
 }

@@ -14,6 +14,10 @@ namespace Java.Lang
 		{
 		}
 
+		public Throwable (string message) : base (message)
+		{
+		}
+
 		public Throwable (IntPtr handle, JniHandleOwnership transfer)
 		{
 			SetHandle (handle, transfer);

@@ -12,6 +12,8 @@ using Color = Android.Graphics.Color;
 
 #endregion
 
+[assembly: ExportRenderer(typeof(GesturesFrame), typeof(NORDEMEX.SDK.Android.Controls.GesturesFrameRenderer))]
+
 namespace NORDEMEX.SDK.Android.Controls
 {
     /// <summary>

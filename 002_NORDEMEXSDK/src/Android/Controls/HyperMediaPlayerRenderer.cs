@@ -13,6 +13,8 @@ using Xamarin.Forms.Platform.Android;
 
 #endregion
 
+[assembly: ExportRenderer(typeof(HyperMediaPlayer), typeof(NORDEMEX.SDK.Android.Controls.HyperMediaPlayerRenderer))]
+
 namespace NORDEMEX.SDK.Android.Controls
 {
     #region

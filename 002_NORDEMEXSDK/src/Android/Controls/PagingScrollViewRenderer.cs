@@ -9,6 +9,8 @@ using NORDEMEX.SDK.Mobile.Shared.Controls;
 using Xamarin;
 using Android.Content.Res;
 
+[assembly: ExportRenderer(typeof(PagingScrollView), typeof(NORDEMEX.SDK.Android.Controls.PagingScrollViewRenderer))]
+
 namespace NORDEMEX.SDK.Android.Controls
 {
     /// <summary>

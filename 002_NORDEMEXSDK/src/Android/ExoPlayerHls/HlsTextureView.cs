@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using Android.App;
 using Android.Content;
 using Android.Graphics;
 using Android.Media;
@@ -1070,7 +1069,7 @@ namespace NORDEMEX.SDK.Android.ExoPlayerHls
 
         /// <summary>
         /// Stops polling and playWhenReady before anything else. This happens even when the Forms
-        /// state is None, which returns early without storing the position.
+        /// state is Idle, which returns early without storing the position.
         /// </summary>
         async void StatePause()
 		{   
@@ -1081,7 +1080,7 @@ namespace NORDEMEX.SDK.Android.ExoPlayerHls
                 player.SetPlayWhenReady(false);
 
                 // I mean, we are visible and playing -- stop playing
-                if (FormsPlayer.CurrentPlayerState == PlaybackState.None)
+                if (FormsPlayer.CurrentPlayerState == HyperMediaPlayerState.Idle)
                 {
                     return;
                 }

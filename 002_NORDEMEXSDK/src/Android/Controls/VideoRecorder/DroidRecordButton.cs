@@ -10,6 +10,8 @@ using Xamarin.Forms.Platform.Android;
 using View = Android.Views.View;
 using NORDEMEX.SDK.Android.Controls.VideoRecorder;
 
+[assembly: ExportRenderer(typeof(FormsRecordButton), typeof(NORDEMEX.SDK.Android.Controls.VideoRecorder.DroidRecordButton))]
+
 namespace NORDEMEX.SDK.Android.Controls.VideoRecorder
 {
     /// <summary>

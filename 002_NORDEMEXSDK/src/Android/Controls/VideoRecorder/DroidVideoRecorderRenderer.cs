@@ -9,6 +9,8 @@ using NORDEMEX.SDK.Mobile.Shared.Controls.VideoRecorder;
 using Android.Hardware;
 using View = Android.Views.View;
 
+[assembly: ExportRenderer(typeof(FormsVideoRecorder), typeof(NORDEMEX.SDK.Android.Controls.VideoRecorder.DroidVideoRecorderRenderer))]
+
 namespace NORDEMEX.SDK.Android.Controls.VideoRecorder
 {
     public class DroidVideoRecorderRenderer : ViewRenderer<FormsVideoRecorder, ViewGroup>

@@ -66,7 +66,7 @@ namespace NORDEMEX.SDK.Android.Controls.VideoRecorder
             set;
         }
 
-        public ViewGroup CreatePreviewSuface()
+        public override ViewGroup CreatePreviewSuface()
         {
             this.PreviewSurface = new CameraPreviewV1(Forms.Context);
             this.PreviewSurface.PreviewCamera = this.Camera;
@@ -147,23 +147,23 @@ namespace NORDEMEX.SDK.Android.Controls.VideoRecorder
             System.Console.WriteLine(Path.Combine(System.IO.Path.GetTempPath(),_videoContent_Temp + ".mp4"));
         }
 
-        public void CleanUp()
+        public override void CleanUp()
         {
             this.Recorder.Release();
         }
-        public bool NeedCameraRelease
+        public override bool NeedCameraRelease
         {
             get
             {
                 return Camera != null;
             }
         }
-        public void ReleaseCamera()
+        public override void ReleaseCamera()
         {
             Camera.Release();
         }
 
-        public void SwitchCamera(CameraDevice cameraID)
+        public override void SwitchCamera(CameraDevice cameraID)
         {
             var camera = OpenOptimalCamera(cameraID);
             PreviewSurface.SwitchCamera(camera, this.CameraID);
@@ -288,7 +288,7 @@ namespace NORDEMEX.SDK.Android.Controls.VideoRecorder
             return null;
         }
 
-        public bool ActiveFlash
+        public override bool ActiveFlash
         {
             get
             {
@@ -344,7 +344,7 @@ namespace NORDEMEX.SDK.Android.Controls.VideoRecorder
             }
         }
 
-        public void StartRecording(string videoContent)
+        public override void StartRecording(string videoContent)
         {
             try
             {
@@ -387,7 +387,7 @@ namespace NORDEMEX.SDK.Android.Controls.VideoRecorder
             LiveVideoFeed.RecordingProgress(recorderEventArgs, null, 0);
         }
 
-        public void StopRecording()
+        public override void StopRecording()
         {
             try
             {
@@ -409,7 +409,7 @@ namespace NORDEMEX.SDK.Android.Controls.VideoRecorder
             }
         }
 
-        public void ComposeVideo()
+        public override void ComposeVideo()
         {
             // One clip is transcoded directly; several go through the sequential pass keyed by
             // VideoCounter. PathList must not be empty.
@@ -419,7 +419,7 @@ namespace NORDEMEX.SDK.Android.Controls.VideoRecorder
                 Transcode(PathList[0]);
         }
 
-        public void TransformExistingVideo(string filepath,string videoContent)
+        public override void TransformExistingVideo(string filepath,string videoContent)
         {
             _videoContent_Final = videoContent;
             _videoContent_Temp= "Temp1";
@@ -482,7 +482,7 @@ namespace NORDEMEX.SDK.Android.Controls.VideoRecorder
                     System.Console.WriteLine(videoOut.Path);
         }
 
-        public void EnableIdleScreen()
+        public override void EnableIdleScreen()
         {
             if (WL != null)
             {
@@ -502,7 +502,7 @@ namespace NORDEMEX.SDK.Android.Controls.VideoRecorder
             }
         }
 
-        public void DisableIdleScreen()
+        public override void DisableIdleScreen()
         {
             if (WL != null)
             {
@@ -523,7 +523,7 @@ namespace NORDEMEX.SDK.Android.Controls.VideoRecorder
         }
         PowerManager PM { get; set; }
         PowerManager.WakeLock WL { get; set; }
-        public double Percentage { get; set; }
+        public override double Percentage { get; set; }
         public int CameraID { get; protected set; }
     }
 }

@@ -1,0 +1,30 @@
+// Stands in for Mono.Android's Android.OS.Build (android.os.Build): the system version of the
+// stand-in phone, Android 6.0 (API 23).
+using Android.Runtime;
+
+namespace Android.OS
+{
+	[Register ("android/os/Build", DoNotGenerateAcw = true)]
+	public class Build : Java.Lang.Object
+	{
+		[Register ("android/os/Build$VERSION", DoNotGenerateAcw = true)]
+		public class VERSION : Java.Lang.Object
+		{
+			public static string Release {
+				get { return "6.0"; }
+			}
+
+			public static BuildVersionCodes SdkInt {
+				get { return BuildVersionCodes.M; }
+			}
+		}
+	}
+
+	public enum BuildVersionCodes
+	{
+		JellyBean = 16,
+		JellyBeanMr2 = 18,
+		Lollipop = 21,
+		M = 23,
+	}
+}

@@ -1,0 +1,142 @@
+// Stands in for Mono.Android's Android.Views.ViewGroup (android.view.ViewGroup): a view that holds
+// child views in drawing order (the last on top), with their layout parameters.
+using System;
+using System.Collections.Generic;
+using Android.Animation;
+using Android.Content;
+using Android.Graphics;
+using Android.Runtime;
+
+namespace Android.Views
+{
+	[Register ("android/view/ViewGroup", DoNotGenerateAcw = true)]
+	public abstract partial class ViewGroup : View, IViewParent
+	{
+		readonly List<View> children = new List<View> ();
+
+		protected ViewGroup (Context context) : base (context)
+		{
+		}
+
+		protected ViewGroup (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+
+		IViewParent IViewParent.Parent {
+			get { return Parent; }
+		}
+
+		public int ChildCount {
+			get { return children.Count; }
+		}
+
+		public View GetChildAt (int index)
+		{
+			return index >= 0 && index < children.Count ? children [index] : null;
+		}
+
+		public void AddView (View child)
+		{
+			AddView (child, -1);
+		}
+
+		// A child can have one parent only; index -1 adds it on top.
+		public void AddView (View child, int index)
+		{
+			if (child.Parent != null)
+				throw new Java.Lang.IllegalStateException ("The specified child already has a parent. You must call removeView() on the child's parent first.");
+			if (index < 0)
+				children.Add (child);
+			else
+				children.Insert (index, child);
+			child.Parent = this;
+		}
+
+		public void RemoveView (View view)
+		{
+			RemoveViewAt (children.IndexOf (view));
+		}
+
+		public void RemoveViewAt (int index)
+		{
+			if (index < 0 || index >= children.Count)
+				return;
+			var child = children [index];
+			children.RemoveAt (index);
+			child.Parent = null;
+			child.OnDetachedFromWindow ();
+		}
+
+		public void RemoveAllViews ()
+		{
+			while (children.Count > 0)
+				RemoveViewAt (children.Count - 1);
+		}
+
+		public override View FindViewById (int id)
+		{
+			var found = base.FindViewById (id);
+			for (int i = 0; found == null && i < children.Count; i++)
+				found = children [i].FindViewById (id);
+			return found;
+		}
+
+		protected abstract override void OnLayout (bool changed, int l, int t, int r, int b);
+
+		public LayoutTransition LayoutTransition { get; set; }
+
+		public bool ClipChildren { get; private set; } = true;
+
+		public void SetClipChildren (bool clipChildren)
+		{
+			ClipChildren = clipChildren;
+		}
+
+		protected virtual bool DrawChild (Canvas canvas, View child, long drawingTime)
+		{
+			child.Draw (canvas);
+			return false;
+		}
+
+		// Unless the group intercepts it, a touch goes to the topmost visible child under it (in
+		// that child's coordinates); a touch no child takes is the group's own.
+		public override bool DispatchTouchEvent (MotionEvent e)
+		{
+			if (!OnInterceptTouchEvent (e)) {
+				float ownX = e.GetX (), ownY = e.GetY ();
+				for (int i = children.Count - 1; i >= 0; i--) {
+					var child = children [i];
+					float x = ownX + ScrollX - child.Left, y = ownY + ScrollY - child.Top;
+					if (child.Visibility != ViewStates.Visible || x < 0 || y < 0 || x >= child.Width || y >= child.Height)
+						continue;
+					e.OffsetLocation (x - ownX, y - ownY);
+					bool handled = child.DispatchTouchEvent (e);
+					e.OffsetLocation (ownX - e.GetX (), ownY - e.GetY ());
+					if (handled)
+						return true;
+				}
+			}
+			return base.DispatchTouchEvent (e);
+		}
+
+		public virtual bool OnInterceptTouchEvent (MotionEvent ev)
+		{
+			return false;
+		}
+
+		[Register ("android/view/ViewGroup$LayoutParams", DoNotGenerateAcw = true)]
+		public class LayoutParams : Java.Lang.Object
+		{
+			public const int FillParent = -1;
+			public const int MatchParent = -1;
+			public const int WrapContent = -2;
+
+			public LayoutParams (int width, int height)
+			{
+				Width = width;
+				Height = height;
+			}
+
+			public int Width { get; set; }
+			public int Height { get; set; }
+		}
+	}
+}

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace NorneRix.DataObjects
 {
 	/// <summary>
@@ -5,5 +7,9 @@ namespace NorneRix.DataObjects
 	/// </summary>
 	public class MessageThread : IdentityDataObject
 	{
+		/// <summary>
+		/// The customers taking part, the sender first.
+		/// </summary>
+		public List<string> CustomerIds { get; set; }
 	}
 }

@@ -33,6 +33,25 @@ namespace NorneRix.Proxies
             return await HttpHelper.PostAsync<BetResponsePost>(url, StringContentFactory.Instance, post, token);
         }
 
+        /// <summary>
+        /// Posts a comment on the bet named by post.BetId.
+        /// </summary>
+        public static async Task<Response<BetPost>> CreateAsync(BetPost post, CancellationToken token = default(CancellationToken))
+        {
+            if (null == post)
+            {
+                throw new ArgumentException("post");
+            }
+            if (string.IsNullOrWhiteSpace(post.BetId))
+            {
+                throw new ArgumentException("post.BetId");
+            }
+
+            string url = HttpHelper.GetRequestUri(string.Format("bet/{0}/post", post.BetId));
+
+            return await HttpHelper.PostAsync<BetPost>(url, StringContentFactory.Instance, post, token);
+        }
+
         public static async Task<Response<PagedResult<BetPost>>> GetBetPostsAsync
             (string betId, int pageNumber, int pageSize, CancellationToken token = default(CancellationToken))
         {

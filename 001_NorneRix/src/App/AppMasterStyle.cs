@@ -18,6 +18,8 @@ namespace NorneRix.App
 		public const double TopMargin = 8;
 		public const double BottomMargin = 8;
 
+		public const string NoInternetCheckGreeting = "You are offline.\n\nConnect to the internet to take and watch challenges.";
+
 		// ===========FONT
 		public static string AppFontFamilyRegular;
 

@@ -1,4 +1,5 @@
 using NorneRix.Framework;
+using NorneRix.DataObjects;
 using Xamarin.Forms;
 
 namespace NorneRix.App

@@ -70,9 +70,12 @@ namespace NorneRix.App
             await NavigationHelper.PushAsync(new SignUpPage());
         }
 
-        protected virtual async void GoToSiginPageAction()
+        /// <summary>
+        /// AppMain wires the sign-in page's OnLogIn to the login and pushes it.
+        /// </summary>
+        protected virtual void GoToSiginPageAction()
         {
-            await Navigation.PushAsync(new LoginPage());
+            AppMain.HandleYBMLoginPickedUp(this, System.EventArgs.Empty);
         }
 
         protected virtual async void GoToAgreementPageAction()

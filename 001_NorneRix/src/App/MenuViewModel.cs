@@ -1,6 +1,5 @@
 using NorneRix.Framework;
 using System.Collections.ObjectModel;
-using NorneRix.UIFramework.Cells;
 using NorneRix.DataObjects;
 using Xamarin.Forms;
 

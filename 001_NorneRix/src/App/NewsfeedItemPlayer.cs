@@ -1,7 +1,6 @@
 using System;
 using NorneRix.DataObjects;
 using Xamarin.Forms;
-using NORDEMEX.Playback.BaseLayouts;
 using NORDEMEX.SDK.Mobile.Shared.Controls;
 using NORDEMEX.Infrastructure.HyperMedia;
 using NorneRix.Framework;

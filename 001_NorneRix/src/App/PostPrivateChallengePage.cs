@@ -6,7 +6,6 @@ using NorneRix.Framework;
 
 using ImageCircle.Forms.Plugin.Abstractions;
 
-using XLabs.Forms.Controls;
 
 namespace NorneRix.App
 {

@@ -40,7 +40,7 @@ namespace NorneRix.App
 
 			} else {
 
-				AvatarSource = ImageSource.FromUri (new Uri (CustomerViewModel.Customer.Avatar.GenerateUrl (size: 80)));
+				AvatarSource = ImageSource.FromUri (new Uri (CustomerViewModel.Customer.Avatar.GenerateUrl (sizeInDp: 80)));
 
 			}
 
@@ -305,7 +305,7 @@ namespace NorneRix.App
 					hudService.HideHud ();
 					return;
 				}
-				CustomerViewModel.Customer.EMail = response.Result.EMail;
+				AppMain.Customer.EMail = response.Result.EMail;
 			}
 			else 
 			{
@@ -468,7 +468,7 @@ namespace NorneRix.App
 				}
 				CustomerViewModel.Customer.Avatar = response.Result.Avatar;
 				// Size 80 matches the URL that the constructor builds for an existing avatar.
-				this.AvatarSource = ImageSource.FromUri(new Uri(response.Result.Avatar.GenerateUrl(size: 80)));
+				this.AvatarSource = ImageSource.FromUri(new Uri(response.Result.Avatar.GenerateUrl(sizeInDp: 80)));
 			}
 			hudService.HideHud ();
 		}

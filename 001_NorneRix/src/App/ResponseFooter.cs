@@ -42,20 +42,20 @@ namespace NorneRix.App
 		/// </summary>
 		public ResponseFooter()
 		{
-		    SetBinding(MenuActionProperty, "DisplayActionSheetCommand");
+		    this.SetBinding(MenuActionProperty, "DisplayActionSheetCommand");
 
-			SetBinding(CommentCountProperty, "CommentsString");
-			SetBinding(CommentClickedActionProperty, "TapCommentsCommand");
-			SetBinding(CommentIconPathProperty, "CommentsIcon");
-
-
-			SetBinding(LikesCountProperty, "LikesString");
-			SetBinding(LikesClickedActionProperty, "LikeBetCommand");
-			SetBinding(LikesIconPathProperty, "LikesIcon");
+			this.SetBinding(CommentCountProperty, "CommentsString");
+			this.SetBinding(CommentClickedActionProperty, "TapCommentsCommand");
+			this.SetBinding(CommentIconPathProperty, "CommentsIcon");
 
 
-			SetBinding(WinnerClickedActionProperty, "TapPrizeCommand");
-			SetBinding(WinnerIconPathProperty, "PrizeIcon");
+			this.SetBinding(LikesCountProperty, "LikesString");
+			this.SetBinding(LikesClickedActionProperty, "LikeBetCommand");
+			this.SetBinding(LikesIconPathProperty, "LikesIcon");
+
+
+			this.SetBinding(WinnerClickedActionProperty, "TapPrizeCommand");
+			this.SetBinding(WinnerIconPathProperty, "PrizeIcon");
 		}
 
 		public string ActionButtonText

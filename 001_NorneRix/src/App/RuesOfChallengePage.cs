@@ -1,5 +1,4 @@
 using Xamarin.Forms;
-using XLabs.Forms.Controls;
 
 namespace NorneRix.App
 {

@@ -2,7 +2,6 @@ using Xamarin.Forms;
 
 using NorneRix.Framework;
 using NorneRix.DataObjects;
-using Flurry.Analytics;
 
 namespace NorneRix.App
 {

@@ -3,6 +3,7 @@ namespace NorneRix.App
 	using NorneRix.Framework;
 	using NorneRix.DataObjects;
 	using Xamarin.Forms;
+	using Device = Xamarin.Forms.Device;
 	using System;
 	using NORDEMEX.SDK.Mobile.Shared.Controls;
 	using NORDEMEX.Infrastructure.HyperMedia;

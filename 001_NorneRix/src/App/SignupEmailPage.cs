@@ -7,7 +7,6 @@ using NORDEMEX.SDK.Mobile.Shared;
 using NORDEMEX.Infrastructure.HyperMedia;
 using NORDEMEX.SDK.Mobile.Shared.Controls;
 #if __ANDROID__
-using NORDEMEX.SDK.Android;
 #elif __IOS__
 #endif
 

@@ -4,7 +4,6 @@ using Xamarin.Forms;
 using ImageCircle.Forms.Plugin.Abstractions;
 
 
-using XLabs.Forms.Controls;
 
 
 namespace NorneRix.App

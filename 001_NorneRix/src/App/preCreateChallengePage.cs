@@ -5,9 +5,7 @@ using Xamarin.Forms;
 
 using NorneRix.Communication;
 using NorneRix.Framework;
-using NorneRix.App.RecordControl;
 using NorneRix.App.VideoRecorder;
-using NORDEMEX.SDK.Contracts;
 
 namespace NorneRix.App
 {
@@ -15,7 +13,7 @@ namespace NorneRix.App
 	{
 		private string LocalId;
 		private CachedContent chachedContent;
-		private CreateChallengeViewModel ViewModel;
+		protected CreateChallengeViewModel ViewModel;
 		private StyledVideoRecorderControl videoRecorder;
 
 		#region Constructors
@@ -149,7 +147,7 @@ namespace NorneRix.App
 			Title = remainingDuration.ToString () + " seconds remaining";
 		}
 		
-		protected async void HandleOnRecordCompleted(object sender, NORDEMEX.SDK.Mobile.Shared.Controls.VideoRecorder.VideoRecorderEventArgs e)
+		protected virtual async void HandleOnRecordCompleted(object sender, NORDEMEX.SDK.Mobile.Shared.Controls.VideoRecorder.VideoRecorderEventArgs e)
 		{
 			var challengePage = new CreateChallengePage(ViewModel);
 			await Navigation.PushAsync(challengePage);

@@ -108,9 +108,9 @@ namespace NorneRix.Framework
 
 					if (_customer == null) {
 						_customerViewModel = null;
-						var cb = OnLogOut;
-						if (cb != null)
-							cb();
+						var logOut = OnLogOut;
+						if (logOut != null)
+							logOut();
 								
 						return;
 					}
@@ -438,7 +438,7 @@ namespace NorneRix.Framework
 		{
 			var isHandled = false;
 
-			var sdkError = NORDEMEX.SDK.SDKError.FromResponse (response);
+			var sdkError = SDKError.FromResponse (response);
 			if (sdkError != null) {
 				isHandled = sdkError.ShowError ();
 			}

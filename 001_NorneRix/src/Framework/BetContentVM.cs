@@ -3,7 +3,6 @@ using System;
 using NorneRix.DataObjects;
 using System.Collections.Generic;
 using System.Linq;
-using PCLStorage;
 
 namespace NorneRix.Framework
 {

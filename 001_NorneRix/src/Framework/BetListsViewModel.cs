@@ -7,7 +7,6 @@ using NorneRix.DataFilters;
 using NorneRix.DataObjects;
 using NorneRix.Proxies;
 using NorneRix.Framework;
-using NorneRix.Framework.Extentions;
 using Xamarin;
 using NorneRix.Communication;
 

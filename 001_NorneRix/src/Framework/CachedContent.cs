@@ -167,6 +167,16 @@ namespace NorneRix.Framework
             CachedContentStatus = CachedContentStatus.Recording;
         }
 
+        /// <summary>
+        /// The recorded clip is on the phone: its upload starts at once, and WaitUntilUploadedAsync
+        /// waits for it.
+        /// </summary>
+        public void RecordingDidStop()
+        {
+            PreparedForUploadDataAsync();
+            UploadDataAsync().LogOnFaulted();
+        }
+
         private event EventHandler onUploadFinished;
         private void FireUploadedEndedEvent()
         {

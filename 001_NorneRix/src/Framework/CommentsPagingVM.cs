@@ -27,6 +27,14 @@ namespace NorneRix.Framework
             });
         }
 
+        /// <summary>
+        /// Reloads the posts from the first page.
+        /// </summary>
+        public async void RefreshPosts()
+        {
+            await Refresh();
+        }
+
         protected override async Task<GroupedCollection<ContentViewModel>> LoadPageAsync(int pageNum, int pageSize)
         {
             var response = await PostProxy.GetBetPostsAsync(this.betVM.Bet.Id, pageNum, pageSize);

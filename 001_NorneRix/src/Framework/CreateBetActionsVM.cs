@@ -141,7 +141,7 @@ namespace NorneRix.Framework
 
             // The first SetBet applies the backend bet as returned. The second applies it again
             // with the local teams attached.
-            createResponse.Result.Teams = teams;
+            createResponse.Result.Teams = teams.ToList();
             betVM.SetBet(createResponse.Result);
             if (betVM.Bet.TeamFamily == BetTeamFamily.Runner)
             {

@@ -444,6 +444,46 @@ namespace NorneRix.Framework
             }
         }
 
+
+        public static void Exception(Exception exception)
+        {
+            if (LogToInsights)
+            {
+                Insights.Report(exception);
+            }
+
+            if (flurryService != null)
+            {
+                flurryService.LogEvent("Exception", GetData(exception.Message));
+            }
+        }
+
+
+        /// <summary>
+        /// Logs a warning with the given values on a background task, like ProxyFailedWarning.
+        /// </summary>
+        public static Task WarningEventAsync(string eventName, params KeyValuePair<string, string>[] values)
+        {
+            var dict = new Dictionary<string, string>();
+            foreach (var pair in values)
+            {
+                dict[pair.Key] = pair.Value;
+            }
+
+            return Task.Run(() =>
+            {
+                if (LogToInsights)
+                {
+                    Insights.Report(new ProxyCallFailedException(eventName), dict, Insights.Severity.Warning);
+                }
+
+                if (flurryService != null)
+                {
+                    flurryService.LogEvent(eventName, dict);
+                }
+            });
+        }
+
         #endregion
 
 

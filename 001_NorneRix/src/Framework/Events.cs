@@ -370,6 +370,35 @@ namespace NorneRix.Framework
 		}
 
 		/// <summary>
+		/// Logged when a bet is created to end at its expiry. Same fallback: any type that is not
+		/// Custom or Sports reports as a prediction.
+		/// </summary>
+		public static string GetBetAutoExpiryEvent(BetType type)
+		{
+			if (type == BetType.Custom)
+				return "Custom Bet Auto Expiry";
+
+			if (type == BetType.Sports)
+				return "Sports Bet Auto Expiry";
+
+			return "Prediction Auto Expiry";
+		}
+
+		/// <summary>
+		/// Logged when a bet is created to be ended by hand. Same fallback as the expiry event.
+		/// </summary>
+		public static string GetBetManualyEndEvent(BetType type)
+		{
+			if (type == BetType.Custom)
+				return "Custom Bet Manual End";
+
+			if (type == BetType.Sports)
+				return "Sports Bet Manual End";
+
+			return "Prediction Manual End";
+		}
+
+		/// <summary>
 		/// Returns null for every type except Custom and Sports, since no prediction teammate event
 		/// exists. Callers must check for null before logging.
 		/// </summary>

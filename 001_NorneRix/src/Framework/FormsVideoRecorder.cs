@@ -5,6 +5,7 @@ using NorneRix.DataObjects;
 using Xamarin.Forms;
 
 using XLabs.Platform.Services.Media;
+using NORDEMEX.SDK.Mobile.Shared.Controls.VideoRecorder;
 using Xamarin;
 
 namespace NorneRix.Framework
@@ -100,11 +101,10 @@ namespace NorneRix.Framework
                 var compressResult = await CompressVideo(args.VideoContent);
                 trackHandle.Stop();
 
-                // On failure the clip is dropped: the app-wide video name is cleared and the bound
-                // content is replaced with an empty cached item.
+                // On failure the clip is dropped: the bound content is replaced with an empty cached
+                // item.
                 if (!args.Success)
                 {
-                    App.VideoName = "";
                     VideoContent = new CachedContent();
                 }
 

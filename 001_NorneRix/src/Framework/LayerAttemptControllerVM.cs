@@ -155,7 +155,7 @@ namespace NorneRix.Framework
             // while wee keep our opening batman coloring
             var batmanAnim = AnimSurface.AnimFadeTo(1);
             var resultAnim = resultLabel.FlyInFromRight();
-            var detailAnim = detailLabel.FlyInFromBottom(duration: 1666);
+            var detailAnim = detailLabel.FlyInFromBottom(length: 1666);
 
 
             await Task.WhenAll(

@@ -2,7 +2,6 @@ namespace NorneRix.Framework
 {
     using System;
     using System.Threading.Tasks;
-    using NorneRix.Framework.Commands;
     using NorneRix.DataObjects;
 
     /// <summary>

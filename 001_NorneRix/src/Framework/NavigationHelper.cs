@@ -8,14 +8,10 @@ using NorneRix.DataFilters;
 using NorneRix.DataObjects;
 using NorneRix.Framework;
 using NorneRix.Proxies;
-using NorneRix.Webservice;
 
-using ModernHttpClient;
 using Newtonsoft.Json;
 
-using XLabs.Forms.Controls;
 using NORDEMEX.SDK.Mobile.Shared.Controls;
-using Challenge.User;
 
 namespace NorneRix.Framework
 {
@@ -431,6 +427,28 @@ namespace NorneRix.Framework
             }
 
             AfterTransition();
+        }
+
+        #endregion
+
+        #region Internet
+
+        /// <summary>
+        /// True when the phone is online. Otherwise the hud is hidden and the greeting asks the user
+        /// to connect, until the phone is online (true) or the user gives up (false).
+        /// </summary>
+        public async static Task<bool> CheckForInternet(Page page, string greeting, IHudService hud)
+        {
+            var network = XLabs.Ioc.Resolver.Resolve<XLabs.Platform.Services.INetwork>();
+            while (network.InternetConnectionStatus() == XLabs.Platform.Services.NetworkStatus.NotReachable)
+            {
+                hud?.HideHud();
+                if (!await page.DisplayAlert(StringConstants.AppName, greeting, "Retry", "Cancel"))
+                {
+                    return false;
+                }
+            }
+            return true;
         }
 
         #endregion

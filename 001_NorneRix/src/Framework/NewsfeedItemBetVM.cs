@@ -2,7 +2,7 @@ using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using NorneRix.DataObjects;
-using Xamarin.Insights;
+using Xamarin;
 using NorneRix.App.Extensions.NumericExtensions;
 using System.Collections.Generic;
 

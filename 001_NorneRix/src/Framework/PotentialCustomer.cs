@@ -3,6 +3,7 @@ namespace NorneRix.Framework
 	using DataObjects;
 	using Xamarin.Forms;
     using Newtonsoft.Json;
+    using System.Linq;
 
     public enum PotentialCustomerType
     {
@@ -57,6 +58,37 @@ namespace NorneRix.Framework
 
                 return source;
             }
+        }
+
+        /// <summary>
+        /// The first e-mail of the invitee, which an invitation is sent to.
+        /// </summary>
+        [JsonIgnore]
+        public string Email
+        {
+            get { return this.Invitee?.Emails?.FirstOrDefault(); }
+        }
+
+        /// <summary>
+        /// The invitee's mobile number, else the first number it has.
+        /// </summary>
+        [JsonIgnore]
+        public string PhoneNumber
+        {
+            get
+            {
+                var phones = this.Invitee?.Phones;
+                return (phones?.FirstOrDefault(p => p.Label == PhoneLabel.Mobile) ?? phones?.FirstOrDefault())?.Value;
+            }
+        }
+
+        /// <summary>
+        /// Facebook for a Facebook friend; a phone contact comes from no social network.
+        /// </summary>
+        [JsonIgnore]
+        public SocialNetworkType? SourceNetwork
+        {
+            get { return this.PotentialCustomerType == PotentialCustomerType.Facebook ? SocialNetworkType.Facebook : (SocialNetworkType?)null; }
         }
     }
 }

@@ -2,7 +2,7 @@ using System;
 using System.Net.Http;
 using System.Collections.Generic;
 
-using Xamarin.Insights;
+using Xamarin;
 using NorneRix.Proxies;
 using NorneRix.Communication;
 using Xamarin.Forms;
@@ -98,7 +98,7 @@ namespace NorneRix.Framework
                     break;
 
                 // After that last one, if any provided, it's a generic error. Display it in a prompt and move on.
-                case ProxySettings.GenericErrorCode:
+                case (long)ProxySettings.GenericErrorCode:
                     AppMain.ShowMessage("Error", Message, "OK");
                     displayed = true;
                     break;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using NorneRix.DataObjects;
 
@@ -95,6 +96,14 @@ namespace NorneRix.Framework
 
 				OnPropertyChanged ("AudienceTeam");
 			}
+		}
+
+		/// <summary>
+		/// The customers of all three teams: bet maker, opponent, audience.
+		/// </summary>
+		public IEnumerable<CustomerViewModel> MembersOfAllTeams
+		{
+			get { return BetMakerTeam.Customers.Concat(OpponentTeam.Customers).Concat(AudienceTeam.Customers); }
 		}
 
 		/// <summary>

@@ -2,10 +2,12 @@ using System;
 using System.Threading.Tasks;
 using NORDEMEX.SDK.Mobile.Shared.Controls.VideoRecorder;
 using NorneRix.Framework;
-using NORDEMEX.SDK.Mobile.Shared.Helpers;
+using ResourceHelper = NORDEMEX.SDK.Mobile.Shared.Helpers.ResourceHelper;
 using Xamarin.Forms;
 using Xamarin.Media;
 using CameraDevice = NORDEMEX.SDK.Mobile.Shared.Controls.VideoRecorder.CameraDevice;
+using FormsVideoRecorder = NORDEMEX.SDK.Mobile.Shared.Controls.VideoRecorder.FormsVideoRecorder;
+using VideoRecorderEventArgs = NORDEMEX.SDK.Mobile.Shared.Controls.VideoRecorder.VideoRecorderEventArgs;
 
 namespace NorneRix.App.VideoRecorder
 {

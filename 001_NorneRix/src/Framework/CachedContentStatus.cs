@@ -1,0 +1,12 @@
+namespace NorneRix.Framework
+{
+	public enum CachedContentStatus
+	{
+		Empty,
+		NoLocalData,
+		HasLocalData,
+		Recording,
+		Uploading,
+		UploadFailed
+	}
+}

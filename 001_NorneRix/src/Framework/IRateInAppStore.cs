@@ -1,0 +1,10 @@
+namespace NorneRix.Framework
+{
+	/// <summary>
+	/// Opens the app's page in the store.
+	/// </summary>
+	public interface IRateInAppStore
+	{
+		void RateApp();
+	}
+}

@@ -1,0 +1,9 @@
+using Xamarin.Forms;
+
+namespace NorneRix.Framework
+{
+	public interface IScreenSizeDp
+	{
+		Size GetNativeScreenSizeInDp();
+	}
+}

@@ -1,0 +1,12 @@
+namespace NorneRix.Framework
+{
+	public enum SocialShareFilter
+	{
+		None,
+		Default,
+		Facebook,
+		Twitter,
+		Mail,
+		Sms
+	}
+}

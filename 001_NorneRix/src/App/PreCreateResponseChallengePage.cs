@@ -21,6 +21,7 @@ namespace NorneRix.App
 		protected override async void HandleOnRecordCompleted(object sender, VideoRecorderEventArgs e)
 		{
 			var content = ViewModel.VideoContent;
+			content.RecordingDidStop();
 			content.Text = ViewModel.Title;
 			await ralviBex.UploadResposneAndJoinChallenge(content);
 			await NavigationHelper.PopDetailPageAsync();

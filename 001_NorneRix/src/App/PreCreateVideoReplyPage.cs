@@ -30,6 +30,7 @@ namespace NorneRix.App
 			try
 			{
 				var content = ViewModel.VideoContent;
+				content.RecordingDidStop();
 				content.Text = ViewModel.Title;
 				if (!await content.WaitUntilUploadedAsync())
 					return;

@@ -149,6 +149,7 @@ namespace NorneRix.App
 		
 		protected virtual async void HandleOnRecordCompleted(object sender, NORDEMEX.SDK.Mobile.Shared.Controls.VideoRecorder.VideoRecorderEventArgs e)
 		{
+			chachedContent.RecordingDidStop();
 			var challengePage = new CreateChallengePage(ViewModel);
 			await Navigation.PushAsync(challengePage);
 		}

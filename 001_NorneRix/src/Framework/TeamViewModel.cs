@@ -10,9 +10,17 @@ namespace NorneRix.Framework
 	/// </summary>
 	public class TeamViewModel
 	{
+		/// <summary>
+		/// Starts with the customers of the team's members, one per customer.
+		/// </summary>
 		public TeamViewModel(BetTeam team)
 		{
 			Team = team;
+			foreach (var member in team.Members.Where(m => m.Customer != null))
+			{
+				if (!Customers.Any(c => c.Id == member.Customer.Id))
+					Customers.Add(new CustomerViewModel(member.Customer));
+			}
 		}
 
 		public BetTeam Team { get; private set; }

@@ -1,7 +1,8 @@
-// Stands in for Mono.Android's Android.Content.PM.PackageManager and PackageInfo: what the phone
-// knows of the installed packages, looked up by package name.
+// Stands in for Mono.Android's Android.Content.PM.PackageManager (android.content.pm.PackageManager).
+// The installed packages are the assemblies loaded in this process: a package name is an assembly name,
+// and its version is that assembly's version.
 using System;
-using System.Collections.Generic;
+using System.Linq;
 using Android.Runtime;
 
 namespace Android.Content.PM
@@ -9,41 +10,25 @@ namespace Android.Content.PM
 	[Register ("android/content/pm/PackageManager", DoNotGenerateAcw = true)]
 	public class PackageManager : Java.Lang.Object
 	{
-		readonly Dictionary<string, PackageInfo> installed = new Dictionary<string, PackageInfo> ();
-
-		public PackageManager (params PackageInfo[] installedPackages)
-		{
-			foreach (var package in installedPackages)
-				installed [package.PackageName] = package;
-		}
-
-		public PackageInfo GetPackageInfo (string packageName, PackageInfoFlags flags)
-		{
-			PackageInfo info;
-			if (packageName == null || !installed.TryGetValue (packageName, out info))
-				throw new NameNotFoundException (packageName);
-			return info;
-		}
-
 		[Register ("android/content/pm/PackageManager$NameNotFoundException", DoNotGenerateAcw = true)]
-		public class NameNotFoundException : Android.Util.AndroidException
+		public class NameNotFoundException : Java.Lang.Exception
 		{
-			public NameNotFoundException (string name) : base (name)
-			{
-			}
 		}
-	}
 
-	[Register ("android/content/pm/PackageInfo", DoNotGenerateAcw = true)]
-	public class PackageInfo : Java.Lang.Object
-	{
-		public string PackageName { get; set; }
-		public string VersionName { get; set; }
-	}
-
-	[Flags]
-	public enum PackageInfoFlags
-	{
-		None = 0,
+		/// <summary>
+		/// Version 2.3.0.41 gives VersionName "2.3.0" and VersionCode 41.
+		/// </summary>
+		public virtual PackageInfo GetPackageInfo (string packageName, PackageInfoFlags flags)
+		{
+			var assembly = AppDomain.CurrentDomain.GetAssemblies ().FirstOrDefault (a => a.GetName ().Name == packageName);
+			if (assembly == null)
+				throw new NameNotFoundException ();
+			var version = assembly.GetName ().Version;
+			return new PackageInfo {
+				PackageName = packageName,
+				VersionName = string.Format ("{0}.{1}.{2}", version.Major, version.Minor, Math.Max (version.Build, 0)),
+				VersionCode = Math.Max (version.Revision, 0),
+			};
+		}
 	}
 }

@@ -13,6 +13,8 @@ namespace Android.Content
 	{
 		public const string PowerService = "power";
 
+		static readonly Android.Content.PM.PackageManager packageManager = new Android.Content.PM.PackageManager ();
+
 		protected Context ()
 		{
 		}
@@ -21,10 +23,17 @@ namespace Android.Content
 
 		public abstract Resources Resources { get; }
 
-		public abstract string PackageName { get; }
-
-		public abstract PackageManager PackageManager { get; }
-
 		public abstract Java.Lang.Object GetSystemService (string name);
+
+		/// <summary>
+		/// The package of a context is the assembly that declares its class.
+		/// </summary>
+		public virtual string PackageName {
+			get { return GetType ().Assembly.GetName ().Name; }
+		}
+
+		public virtual Android.Content.PM.PackageManager PackageManager {
+			get { return packageManager; }
+		}
 	}
 }

@@ -188,7 +188,7 @@ namespace NorneRix.App
 				LastName = LastName,
 				EMail = Email,
 				PasswordHash = Password,
-				HasPassword = string.IsNullOrWhiteSpace(Password)
+				HasPassword = !string.IsNullOrWhiteSpace(Password)
 			};
 
 

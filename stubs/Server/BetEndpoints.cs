@@ -286,7 +286,11 @@ namespace NorneRix.Server
 				var responses = s.Responses.Values.Where(r =>
 					(customerId == null || r.CustomerId == customerId) && (betId == null || r.BetId == betId)
 					&& s.CanSee(s.Bets[r.BetId], me) && Call.Matches(criteria, r.Content?.Text));
-				var page = call.Page(responses);
+				// "Hits" sorts by the hit total the response is shown with.
+				var page = call.Page(responses, new Dictionary<string, Func<BetResponse, object>>(StringComparer.OrdinalIgnoreCase)
+				{
+					{ "Hits", r => s.HitsOfResponse(r.Id).Total },
+				});
 				return new PagedResult<BetResponse>
 				{
 					PageNumber = page.PageNumber,

@@ -1,5 +1,5 @@
 // Stands in for the app's REST backend: likes and votes on bets and responses, comments (posts) on
-// responses, message threads and messages, and the signed-in customer's news feed.
+// bets and responses, message threads and messages, and the signed-in customer's news feed.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -84,7 +84,25 @@ namespace NorneRix.Server
 				return s.ShowPost(post, true);
 			});
 
-			// The comments of a bet are those on its responses.
+			// A comment on the bet itself: it has no response.
+			api.Post("bet/{id}/post", call =>
+			{
+				var s = call.Store;
+				var bet = s.BetOf(call.Route("id"));
+				var post = call.Json<BetResponsePost>();
+				var now = DateTime.UtcNow;
+				post.Id = Store.NewId();
+				post.BetResponseId = null;
+				post.BetId = bet.Id;
+				post.CustomerId = call.Me.Id;
+				post.Customer = null;
+				post.Created = post.LastUpdated = now;
+				Store.Stamp(post.Content, now);
+				s.Posts.Add(post);
+				return s.ShowPost(post, true);
+			});
+
+			// The comments of a bet are those on it and on its responses.
 			api.Get("bet/{id}/post", call =>
 			{
 				var s = call.Store;
@@ -102,11 +120,13 @@ namespace NorneRix.Server
 			#endregion
 
 			#region Messages
+			// The creator always takes part, first; a thread is seen by all who take part.
 			api.Post("me/messagethread", call =>
 			{
 				var thread = call.Json<Thread>();
 				thread.Id = Store.NewId();
 				thread.CustomerId = call.Me.Id;
+				thread.CustomerIds = new[] { thread.CustomerId }.Concat(thread.CustomerIds ?? new List<string>()).Distinct().ToList();
 				thread.Created = thread.LastUpdated = DateTime.UtcNow;
 				call.Store.Threads[thread.Id] = thread;
 				return thread;
@@ -132,7 +152,7 @@ namespace NorneRix.Server
 			api.Get("me/messagethread", call =>
 			{
 				var me = call.Me.Id;
-				return call.Page(call.Store.Threads.Values.Where(t => t.CustomerId == me));
+				return call.Page(call.Store.Threads.Values.Where(t => t.CustomerIds.Contains(me)));
 			});
 
 			api.Get("me/messagethread/{threadId}/message", call =>
@@ -182,7 +202,7 @@ namespace NorneRix.Server
 		static Thread ThreadOf(Call call)
 		{
 			var me = call.Me.Id;
-			if (!call.Store.Threads.TryGetValue(call.Route("threadId") ?? "", out var thread) || thread.CustomerId != me) throw ApiError.NotFound("Message thread");
+			if (!call.Store.Threads.TryGetValue(call.Route("threadId") ?? "", out var thread) || !thread.CustomerIds.Contains(me)) throw ApiError.NotFound("Message thread");
 			return thread;
 		}
 

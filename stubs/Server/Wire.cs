@@ -134,17 +134,21 @@ namespace NorneRix.Server
 		}
 
 		/// <summary>
-		/// createdAfter/updatedAfter, then sortOrder ("Field [ASC|DESC]", a property of the items;
-		/// another name keeps the store's order), then pageNumber (from 0) and pageSize (0 = all).
+		/// createdAfter/updatedAfter, then sortOrder ("Field [ASC|DESC]", one of the endpoint's own
+		/// sort keys or a property of the items; another name keeps the store's order), then
+		/// pageNumber (from 0) and pageSize (0 = all).
 		/// </summary>
-		public PagedResult<T> Page<T>(IEnumerable<T> items) where T : IdentityDataObject
+		public PagedResult<T> Page<T>(IEnumerable<T> items, Dictionary<string, Func<T, object>> sortKeys = null) where T : IdentityDataObject
 		{
 			var list = Filter(items).ToList();
 			var sort = (Q("sortOrder") ?? "").Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			var property = sort.Length > 0 ? typeof(T).GetProperty(sort[0], System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase) : null;
-			if (property != null)
+			Func<T, object> key = null;
+			if (sort.Length > 0 && sortKeys != null) sortKeys.TryGetValue(sort[0], out key);
+			var property = key == null && sort.Length > 0 ? typeof(T).GetProperty(sort[0], System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase) : null;
+			if (property != null) key = it => property.GetValue(it);
+			if (key != null)
 			{
-				var ordered = list.OrderBy(it => property.GetValue(it)).ToList();
+				var ordered = list.OrderBy(key).ToList();
 				if (sort.Length > 1 && sort[1].Equals("DESC", StringComparison.OrdinalIgnoreCase)) ordered.Reverse();
 				list = ordered;
 			}

@@ -183,7 +183,7 @@ namespace NorneRix.Tests.Backend
 			var responder = await User.SignUpAsync("Rae");
 			var maker = await User.SignUpAsync("Moe");
 			var bet = await CreateBetAsync("Juggle 3 balls");
-			Ok(await BetResponseProxy.SetBetResponse(bet.Id, new BetResponse { Content = Text("maker's try") }));
+			var first = Ok(await BetResponseProxy.SetBetResponse(bet.Id, new BetResponse { Content = Text("maker's try") }));
 
 			responder.Use();
 			var response = Ok(await BetResponseProxy.SetBetResponse(bet.Id, new BetResponse { Content = Text("my try"), Label = BetResponseLabel.Attempt }));
@@ -195,14 +195,20 @@ namespace NorneRix.Tests.Backend
 			Fails(await BetResponseProxy.SetWinnerAsync(response.Id), 403);
 
 			maker.Use();
+			var last = Ok(await BetResponseProxy.SetBetResponse(bet.Id, new BetResponse { Content = Text("maker's last try") }));
+			// Most popular: by the hit total; on the rise: the last changed first.
+			Ok(await HitProxy.CreateAsync(new Dictionary<string, Hits> { { response.Id, new Hits { PlayedToEnd = 3 } }, { first.Id, new Hits { PlayedToEnd = 1 } } }));
+			Assert.Equal(new[] { response.Id, first.Id, last.Id }, Ok(await BetResponseProxy.GetAsync(new BetResponseListFilter { BetId = bet.Id }, 0, 10, "Hits DESC")).Items.Select(r => r.Id));
+			Ok(await BetResponseProxy.SetBetResponse(bet.Id, first));
+			Assert.Equal(new[] { first.Id, last.Id, response.Id }, Ok(await BetResponseProxy.GetAsync(new BetResponseListFilter { BetId = bet.Id }, 0, 10, "LastUpdated DESC")).Items.Select(r => r.Id));
 			Ok(await BetResponseProxy.SetWinnerAsync(response.Id));
 			var won = Ok(await BetProxy.GetAsync(bet.Id));
 			Assert.Equal(response.Id, won.WinnerResponse.Id);
-			Assert.Equal(2, won.Hits.Responses);
+			Assert.Equal(3, won.Hits.Responses);
 
 			responder.Use();
 			Ok(await BetResponseProxy.DeleteBetResponse(response.Id));
-			Assert.Single(Ok(await BetResponseProxy.GetAsync(new BetResponseListFilter { BetId = bet.Id }, 0, 10, "Created DESC")).Items);
+			Assert.Equal(2, Ok(await BetResponseProxy.GetAsync(new BetResponseListFilter { BetId = bet.Id }, 0, 10, "Created DESC")).Items.Count);
 			Fails(await BetResponseProxy.DeleteBetResponse(response.Id), 404);
 		}
 
@@ -217,10 +223,13 @@ namespace NorneRix.Tests.Backend
 			var post = Ok(await PostProxy.CreateAsync(new BetResponsePost { BetResponseId = response.Id, Content = Text("nice one") }));
 			Assert.Equal(bet.Id, post.BetId);
 			Assert.Equal(commenter.Id, post.CustomerId);
+			var onBet = Ok(await PostProxy.CreateAsync(new BetPost { BetId = bet.Id, Content = Text("go on") }));
+			Assert.Equal("Cal", onBet.Customer.FirstName);
 			var onResponse = Ok(await PostProxy.GetBetResponsePostsAsync(response.Id, 0, 10)).Items.Single();
 			Assert.Equal("nice one", onResponse.Content.Text);
 			Assert.Equal("Cal", onResponse.Customer.FirstName);
-			Assert.Equal(post.Id, Ok(await PostProxy.GetBetPostsAsync(bet.Id, 0, 10)).Items.Single().Id);
+			Assert.Equal(new[] { post.Id, onBet.Id }, Ok(await PostProxy.GetBetPostsAsync(bet.Id, 0, 10)).Items.Select(p => p.Id));
+			Assert.Equal(2, Ok(await BetProxy.GetAsync(bet.Id)).Hits.Posts);
 			var shown = Ok(await BetResponseProxy.GetAsync(new BetResponseListFilter { BetId = bet.Id }, 0, 10, "Created DESC")).Items.Single();
 			Assert.Equal(1, shown.Hits.Posts);
 			Assert.Equal(1, shown.EdgeData.PostsCount);
@@ -320,15 +329,22 @@ namespace NorneRix.Tests.Backend
 		[Fact]
 		public async Task MessagesAndThreads()
 		{
+			var outsider = await User.SignUpAsync("Ozzy");
 			var other = await User.SignUpAsync("Oli");
 			var ann = await User.SignUpAsync("Ann");
-			var thread = Ok(await MessageProxy.CreateAsync(new MessageThread()));
+			var thread = Ok(await MessageProxy.CreateAsync(new MessageThread { CustomerIds = new List<string> { ann.Id, other.Id } }));
 			var message = Ok(await MessageProxy.CreateAsync(new Message { ThreadId = thread.Id, Content = Text("hello") }));
 			Assert.Equal(ann.Id, message.Customer.Id);
 			Assert.Equal(thread.Id, Ok(await MessageProxy.GetMessageThreadsAsync(0, 1, "Created DESC", new List<string> { "Messages" })).Items.Single().Id);
 			Assert.Equal("hello", Ok(await MessageProxy.GetMessagesAsync(thread.Id, 0, 10, "Created DESC", null)).Items.Single().Content.Text);
 
+			// Those taking part see the thread and write in it; nobody else does.
 			other.Use();
+			Assert.Equal(thread.Id, Ok(await MessageProxy.GetMessageThreadsAsync(0, 10, "Created DESC", null)).Items.Single().Id);
+			Ok(await MessageProxy.CreateAsync(new Message { ThreadId = thread.Id, Content = Text("hi") }));
+			Assert.Equal(new[] { "hi", "hello" }, Ok(await MessageProxy.GetMessagesAsync(thread.Id, 0, 10, "Created DESC", null)).Items.Select(m => m.Content.Text));
+
+			outsider.Use();
 			Assert.Empty(Ok(await MessageProxy.GetMessageThreadsAsync(0, 10, "Created DESC", null)).Items);
 			Fails(await MessageProxy.GetMessagesAsync(thread.Id, 0, 10, "Created DESC", null), 404);
 			Fails(await MessageProxy.CreateAsync(new Message { ThreadId = thread.Id, Content = Text("hi") }), 404);

@@ -12,5 +12,6 @@ namespace Android.App
 		}
 
 		public string[] Actions { get; private set; }
+		public string[] Categories { get; set; }
 	}
 }

@@ -1,6 +1,7 @@
 // Stands in for Mono.Android's Android.Content.Context (android.content.Context): the app's access
-// to its resources, package and the system services. As on Android, a concrete context (an
-// activity or the application) supplies these.
+// to its resources, assets, package, content and the system services, and its requests to the
+// system (start an activity, receive broadcasts). As on Android, a concrete context (an activity or
+// the application, over the host's ContextImpl) supplies these.
 using System;
 using Android.Content.PM;
 using Android.Content.Res;
@@ -12,6 +13,9 @@ namespace Android.Content
 	public abstract class Context : Java.Lang.Object
 	{
 		public const string PowerService = "power";
+		public const string InputMethodService = "input_method";
+		public const string LayoutInflaterService = "layout_inflater";
+		public const string NotificationService = "notification";
 
 		static readonly Android.Content.PM.PackageManager packageManager = new Android.Content.PM.PackageManager ();
 
@@ -24,6 +28,24 @@ namespace Android.Content
 		public abstract Resources Resources { get; }
 
 		public abstract Java.Lang.Object GetSystemService (string name);
+
+		public abstract AssetManager Assets { get; }
+
+		public abstract ContentResolver ContentResolver { get; }
+
+		public abstract Context ApplicationContext { get; }
+
+		public abstract void StartActivity (Intent intent);
+
+		// Xamarin's shortcut: starts the activity of that class.
+		public void StartActivity (Type type)
+		{
+			StartActivity (new Intent (this, type));
+		}
+
+		public abstract Intent RegisterReceiver (BroadcastReceiver receiver, IntentFilter filter);
+
+		public abstract void UnregisterReceiver (BroadcastReceiver receiver);
 
 		/// <summary>
 		/// The package of a context is the assembly that declares its class.

@@ -1,10 +1,7 @@
 // Stands in for Mono.Android's Android.OS.Handler (android.os.Handler) and its ICallback: posts
-// runnables to the message loop of the thread that made it (its SynchronizationContext; without
-// one, they run on a timer thread).
+// runnables to a looper's queue (the calling thread's looper, else the main one), now or after a
+// delay, and takes back the ones not yet run.
 using System;
-using System.Collections.Generic;
-using System.Threading;
-using System.Threading.Tasks;
 using Android.Runtime;
 
 namespace Android.OS
@@ -20,13 +17,14 @@ namespace Android.OS
 		}
 
 		readonly Looper looper;
-		readonly SynchronizationContext context = SynchronizationContext.Current;
-		// The runnables posted and not yet run, each with the token that cancels it.
-		readonly List<KeyValuePair<Java.Lang.IRunnable, CancellationTokenSource>> pending = new List<KeyValuePair<Java.Lang.IRunnable, CancellationTokenSource>> ();
 
-		public Handler ()
+		public Handler () : this (Looper.MyLooper () ?? Looper.MainLooper)
 		{
-			looper = Looper.MainLooper;
+		}
+
+		public Handler (Looper looper)
+		{
+			this.looper = looper;
 		}
 
 		protected Handler (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
@@ -35,36 +33,36 @@ namespace Android.OS
 			get { return looper; }
 		}
 
+		public bool Post (Java.Lang.IRunnable r)
+		{
+			return PostDelayed (r, 0);
+		}
+
+		public bool Post (Action action)
+		{
+			return PostDelayed (action, 0);
+		}
+
 		public bool PostDelayed (Java.Lang.IRunnable r, long delayMillis)
 		{
-			var cancel = new CancellationTokenSource ();
-			var entry = new KeyValuePair<Java.Lang.IRunnable, CancellationTokenSource> (r, cancel);
-			lock (pending)
-				pending.Add (entry);
-			Task.Delay (TimeSpan.FromMilliseconds (Math.Max (0, delayMillis)), cancel.Token).ContinueWith (_ => {
-				if (context == null)
-					Run (entry);
-				else
-					context.Post (__ => Run (entry), null);
-			}, TaskContinuationOptions.OnlyOnRanToCompletion);
+			looper.Post (this, r, r.Run, delayMillis);
 			return true;
 		}
 
-		void Run (KeyValuePair<Java.Lang.IRunnable, CancellationTokenSource> entry)
+		public bool PostDelayed (Action action, long delayMillis)
 		{
-			lock (pending)
-				if (!pending.Remove (entry))
-					return;
-			entry.Key.Run ();
+			looper.Post (this, action, action, delayMillis);
+			return true;
 		}
 
 		public void RemoveCallbacks (Java.Lang.IRunnable r)
 		{
-			lock (pending) {
-				foreach (var entry in pending.FindAll (e => e.Key == r))
-					entry.Value.Cancel ();
-				pending.RemoveAll (e => e.Key == r);
-			}
+			looper.Remove (this, r);
+		}
+
+		public void RemoveCallbacks (Action action)
+		{
+			looper.Remove (this, action);
 		}
 	}
 }

@@ -8,16 +8,16 @@ namespace NorneRix.App
 		/// Dev and live endpoints are kept in pairs. The dev API directory has a trailing slash and
 		/// the live one does not, so combining code must handle both.
 		/// </summary>
-		public const string DevRootUri = "https://dev.wagerhub.example/";
-		public const string DevDirectory = "2.0.9/api/";
-		public const string DevApiToken = "YOUR_DEV_API_TOKEN";
-		public const string DevHitsServiceBaseUri = "https://dev.wagerhub.example/";
-		public const string DevHitsDirectory = "hits/api";
-		public const string LiveRootUri = "https://global.wagerhub.example/";
-		public const string LiveDirectory = "2.0.9/api";
-		public const string LiveApiToken = "YOUR_LIVE_API_TOKEN";
-		public const string LiveHitsServiceBaseUri = "https://hits.wagerhub.example/";
-		public const string LiveHitsDirectory = "2.0.9/api";
+		public static string DevRootUri = "https://dev.wagerhub.example/";
+		public static string DevDirectory = "2.0.9/api/";
+		public static string DevApiToken = "YOUR_DEV_API_TOKEN";
+		public static string DevHitsServiceBaseUri = "https://dev.wagerhub.example/";
+		public static string DevHitsDirectory = "hits/api";
+		public static string LiveRootUri = "https://global.wagerhub.example/";
+		public static string LiveDirectory = "2.0.9/api";
+		public static string LiveApiToken = "YOUR_LIVE_API_TOKEN";
+		public static string LiveHitsServiceBaseUri = "https://hits.wagerhub.example/";
+		public static string LiveHitsDirectory = "2.0.9/api";
 		public const string TSCacheBaseUri = "/";
 		public static readonly string TermsLink = "http://www.wagerhub.example/terms-and-conditions/";
 		public static readonly string PrivacyLink = "http://www.wagerhub.example/privacy-policy/";

@@ -820,17 +820,17 @@ namespace NorneRix.Framework
 		}
 		private static void SetServer() {
 			if(AppSettings.DefaultToDevServer) {
-				ProxySettings.BaseUri = "https://dev.service.example/";
-				ProxySettings.Directory = "2.0.9/api/";
-				ProxySettings.AccessToken = "YOUR_DEV_ACCESS_TOKEN";
-				ProxySettings.HitsServiceBaseUri = "https://dev.service.example/";
-				ProxySettings.HitsDirectory = "hits/api";
+				ProxySettings.BaseUri = AppSettings.DevRootUri;
+				ProxySettings.Directory = AppSettings.DevDirectory;
+				ProxySettings.AccessToken = AppSettings.DevApiToken;
+				ProxySettings.HitsServiceBaseUri = AppSettings.DevHitsServiceBaseUri;
+				ProxySettings.HitsDirectory = AppSettings.DevHitsDirectory;
 			} else {
-				ProxySettings.BaseUri = "https://global.service.example/";
-				ProxySettings.Directory = "2.0.9/api";
-				ProxySettings.AccessToken = "YOUR_LIVE_ACCESS_TOKEN";
-				ProxySettings.HitsServiceBaseUri = "https://hits.service.example/";
-				ProxySettings.HitsDirectory = "2.0.9/api";
+				ProxySettings.BaseUri = AppSettings.LiveRootUri;
+				ProxySettings.Directory = AppSettings.LiveDirectory;
+				ProxySettings.AccessToken = AppSettings.LiveApiToken;
+				ProxySettings.HitsServiceBaseUri = AppSettings.LiveHitsServiceBaseUri;
+				ProxySettings.HitsDirectory = AppSettings.LiveHitsDirectory;
 			}
 		}
 		#endregion

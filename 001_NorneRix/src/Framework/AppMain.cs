@@ -13,6 +13,7 @@ using NorneRix.DataFilters;
 using NorneRix.DataObjects;
 using NorneRix.Framework;
 using NorneRix.Proxies;
+using NORDEMEX.Infrastructure.ApplicationPackageManger;
 
 namespace NorneRix.Framework
 {
@@ -863,6 +864,12 @@ namespace NorneRix.Framework
 				o.NewUserPickedUp += HandleNewUserPickedUp;
 				o.RetrieveCustomer += HandleRetrieveCustomer;
 				o.InitNORDEMEXServer += handleInitNORDEMEXServer;
+			});
+
+			MessagingCenter.Subscribe<PreLoginPage> (preLoginPage, NorneRixPageMessages.ServerInitialposition, async o => {
+				if (handleInitNORDEMEXServer != null)
+					await handleInitNORDEMEXServer ();
+				MessagingCenter.Send (new NORDEMEXPackageManager (), NORDEMEXPackageManager.ServerInitiatializedKey, true);
 			});
 
 			// PopToPreLoginPagePostLogout relies on this root page.

@@ -1,0 +1,367 @@
+// Stands in for the phone itself: the Android system's part in starting the app, and its screen,
+// touch and keys. Start points the app at the backend (its dev server setting) and starts the
+// app's MainLauncher activity as the home screen does; the app runs on the main looper, which the
+// phone pumps after each input until the app has settled. Screen() reads what the screen shows as
+// text lines: the page shown (Platform.CurrentPage), its title, toolbar items, labels, buttons,
+// entries, switches and list rows, then a dialog over it. Do(command) carries out one input:
+//   tap <text>            a touch on a button, toolbar item, cell, list row, switch (by the label
+//                         before it), touchable text or image, or a dialog's button
+//   tap <text> in <row>   a touch on that text in that list row
+//   type <field> = <text> text typed into an entry found by its placeholder or the label before it
+//   enter <field>         the keyboard's Enter key in that entry
+//   swipe left|right      a swipe to the next or the previous page of a carousel
+//   back                  the Back key
+//   (an empty line)       nothing: the screen as it is now
+// A command that can't be carried out changes nothing; Problem says why.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Android.App;
+using Android.Content;
+using Android.OS;
+using NorneRix.App;
+using NorneRix.Framework;
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
+using Xamarin.Forms.Platform.Android;
+
+namespace AndroidLauncher
+{
+	public sealed class Phone
+	{
+		public const string Commands = "tap <text> [in <row>] | type <field> = <text> | enter <field> | swipe left|right | back | quit";
+
+		// A thing on the screen: how it shows, what the user calls it, what a touch on it does.
+		sealed class Item
+		{
+			public string Kind, Text, Name;
+			public Action Tap;
+			public bool Enabled = true, InRow, Covers;
+			public InputView Field;
+
+			public string Line {
+				get { return Kind + (string.IsNullOrEmpty (Text) ? "" : ": " + Text) + (Enabled ? "" : " (disabled)"); }
+			}
+		}
+
+		readonly Assembly app = typeof (AppMain).Assembly;
+
+		// How long the app must stay quiet to have settled, and the most an input waits for it.
+		public TimeSpan Quiet { get; set; } = TimeSpan.FromMilliseconds (500);
+		public TimeSpan Timeout { get; set; } = TimeSpan.FromSeconds (20);
+
+		// Why the last command changed nothing.
+		public string Problem { get; private set; }
+
+		// The page the user sees, if the app shows one.
+		public Page CurrentPage {
+			get { return ActivityHost.IsAway ? null : (ActivityHost.CurrentActivity as FormsApplicationActivity)?.Platform?.CurrentPage; }
+		}
+
+		public void Start (Uri backend)
+		{
+			AppSettings.DevRootUri = AppSettings.DevHitsServiceBaseUri = backend.ToString ();
+			AppSettings.DefaultToDevServer = true;
+			Looper.PrepareMainLooper ();
+			ActivityHost.StartMainLauncher (app);
+			Settle ();
+		}
+
+		public void Settle ()
+		{
+			Looper.MainLooper.RunUntilIdle (Quiet, Timeout);
+		}
+
+		public IReadOnlyList<string> Screen ()
+		{
+			return Read ().Where (i => !i.InRow).Select (i => i.Line).ToList ();
+		}
+
+		public bool Do (string command)
+		{
+			Problem = null;
+			command = command.Trim ();
+			var verb = command.Split (' ') [0].ToLowerInvariant ();
+			var rest = command.Substring (verb.Length).Trim ();
+			Action act = null;
+			if (command.Length == 0) {
+				act = () => { };
+			} else if (verb == "back" && rest.Length == 0) {
+				act = ActivityHost.PressBack;
+			} else if (verb == "tap" && rest.Length > 0) {
+				var item = Find (rest, i => i.Tap != null, "can't be tapped");
+				if (item != null)
+					act = item.Tap;
+			} else if (verb == "type" && rest.Contains ("=")) {
+				var text = rest.Substring (rest.IndexOf ('=') + 1).Trim ();
+				var item = Find (rest.Substring (0, rest.IndexOf ('=')), i => i.Field != null, "is no entry");
+				if (item != null)
+					act = () => ((IElementController) item.Field).SetValueFromRenderer (InputView.TextProperty, text);
+			} else if (verb == "swipe" && (rest == "left" || rest == "right")) {
+				var carousel = CurrentPage?.Parent as CarouselPage;
+				int to = carousel == null ? -1 : carousel.Children.IndexOf ((ContentPage) CurrentPage) + (rest == "left" ? 1 : -1);
+				if (to >= 0 && to < carousel.Children.Count)
+					act = () => carousel.CurrentPage = carousel.Children [to];
+				else
+					Problem = "Nothing to swipe " + rest;
+			} else if (verb == "enter" && rest.Length > 0) {
+				var item = Find (rest, i => i.Field != null, "is no entry");
+				if (item != null)
+					act = () => {
+						(item.Field as Entry)?.SendCompleted ();
+						(item.Field as Editor)?.SendCompleted ();
+					};
+			} else {
+				Problem = "Unknown command \"" + command + "\"; the commands: " + Commands;
+			}
+			if (act == null)
+				return false;
+			act ();
+			Settle ();
+			return true;
+		}
+
+		// The item the user names (while a dialog shows, among its items only), or the one named
+		// "<text> in <row>".
+		Item Find (string name, Func<Item, bool> fits, string unfit)
+		{
+			name = name.Trim ();
+			var items = Read ();
+			var dialog = items.FindLastIndex (i => i.Covers);
+			if (dialog >= 0)
+				items = items.Skip (dialog).ToList ();
+			var named = Named (items, name);
+			int split = name.LastIndexOf (" in ", StringComparison.OrdinalIgnoreCase);
+			if (!named.Any (fits) && split > 0) {
+				var inRow = Named (items.Where (i => i.Kind == "Row" || i.InRow).ToList (), name.Substring (split + 4)).FirstOrDefault ();
+				int row = inRow == null ? -1 : items.IndexOf (inRow);
+				while (row > 0 && items [row].InRow)
+					row--;
+				if (row >= 0)
+					named = Named (items.Skip (row + 1).TakeWhile (i => i.InRow).ToList (), name.Substring (0, split));
+			}
+			var item = named.FirstOrDefault (fits);
+			if (item == null)
+				Problem = named.Count > 0 ? "\"" + name + "\" " + unfit : "Nothing called \"" + name + "\" on the screen" + (dialog >= 0 ? " (a dialog is showing)" : "");
+			else if (!item.Enabled)
+				Problem = "\"" + name + "\" is disabled";
+			return Problem == null ? item : null;
+		}
+
+		// The items by that whole name, else by its words, else by some of them.
+		static List<Item> Named (List<Item> items, string name)
+		{
+			var plain = Plain (name = name.Trim ());
+			var named = items.Where (i => string.Equals (i.Name, name, StringComparison.OrdinalIgnoreCase)).ToList ();
+			if (named.Count == 0 && plain.Length > 0)
+				named = items.Where (i => Plain (i.Name) == plain).ToList ();
+			if (named.Count == 0 && plain.Length > 0)
+				named = items.Where (i => Plain (i.Name).Contains (plain)).ToList ();
+			return named;
+		}
+
+		// The words of a text, in lower case, without punctuation.
+		static string Plain (string text)
+		{
+			var words = new string ((text ?? "").ToLowerInvariant ().Select (c => char.IsLetterOrDigit (c) ? c : ' ').ToArray ());
+			return string.Join (" ", words.Split (new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+		}
+
+		List<Item> Read ()
+		{
+			var items = new List<Item> ();
+			if (ActivityHost.IsAway) {
+				var intent = ActivityHost.OutsideIntents.Last ();
+				if (intent.HasCategory (Intent.CategoryHome))
+					Add (items, "Home screen", app.GetName ().Name, () => ActivityHost.ReturnToApp ());
+				else
+					Add (items, "Outside the app", intent.Action + " " + intent.Data + " (back returns)", null);
+				return items;
+			}
+			if (ActivityHost.CurrentActivity == null) {
+				Add (items, "Home screen", app.GetName ().Name, () => ActivityHost.StartMainLauncher (app));
+				return items;
+			}
+			var page = CurrentPage;
+			if (page != null) {
+				var carousel = page.Parent as CarouselPage;
+				Add (items, "Page", (string.IsNullOrEmpty (page.Title) ? page.GetType ().Name : page.Title)
+					+ (carousel == null ? "" : " (" + (carousel.Children.IndexOf ((ContentPage) page) + 1) + " of " + carousel.Children.Count + ")"), null);
+				// The navigation bar: the flyout's toggle and the toolbar items of the page and its containers.
+				for (Element e = page; e is Page && NavigationPage.GetHasNavigationBar (page); e = e.Parent) {
+					var flyout = e.Parent as FlyoutPage;
+					if (flyout?.Detail == e)
+						Add (items, "Toolbar", "[menu]", () => flyout.IsPresented = true, "menu");
+					foreach (var tool in ((Page) e).ToolbarItems) {
+						var name = string.IsNullOrWhiteSpace (tool.Text) ? ImageName (tool.IconImageSource) : tool.Text;
+						Add (items, "Toolbar", "[" + name + "]", ((IMenuItemController) tool).Activate, name).Enabled = tool.IsEnabled;
+					}
+				}
+				string label = null;
+				Walk (page, items, ref label);
+			}
+			var dialog = ActivityHost.Dialogs.LastOrDefault ();
+			if (dialog != null) {
+				var request = (dialog as PageDialog)?.Request;
+				var alert = request as AlertArguments;
+				var sheet = request as ActionSheetArguments;
+				items.Add (new Item { Kind = alert != null ? "Alert" : sheet != null ? "Action sheet" : dialog.GetType ().Name, Text = alert?.Title ?? sheet?.Title, Covers = true });
+				if (alert != null) {
+					Add (items, "Label", alert.Message, null);
+					if (alert.Accept != null)
+						Add (items, "Button", "[" + alert.Accept + "]", () => alert.SetResult (true), alert.Accept);
+					if (alert.Cancel != null)
+						Add (items, "Button", "[" + alert.Cancel + "]", () => alert.SetResult (false), alert.Cancel);
+				}
+				if (sheet != null)
+					foreach (var button in (sheet.Buttons ?? new string[0]).Concat (new[] { sheet.Destruction, sheet.Cancel }).Where (b => b != null))
+						Add (items, "Button", "[" + button + "]", () => sheet.SetResult (button), button);
+			}
+			return items;
+		}
+
+		static Item Add (List<Item> items, string kind, string text, Action tap, string name = null)
+		{
+			var item = new Item { Kind = kind, Text = text?.Trim (), Name = (name ?? text)?.Trim (), Tap = tap };
+			if (!string.IsNullOrWhiteSpace (text))
+				items.Add (item);
+			return item;
+		}
+
+		// The views in screen order; label is the text of the last label passed, which names the
+		// entry or switch after it.
+		static void Walk (Element element, List<Item> items, ref string label)
+		{
+			var visual = element as VisualElement;
+			if (visual != null && !visual.IsVisible)
+				return;
+			bool enabled = visual == null || visual.IsEnabled;
+			switch (element) {
+			case Label view:
+				var text = view.Text ?? view.FormattedText?.ToString ();
+				var touch = Touch (view);
+				Add (items, "Label", text, touch).Enabled = enabled || touch == null;
+				label = string.IsNullOrWhiteSpace (text) ? label : text.Trim ();
+				return;
+			case Button view:
+				var name = view.Text?.Trim () ?? ImageName (view.ImageSource);
+				Add (items, "Button", "[" + name + "]", view.SendClicked, name).Enabled = enabled;
+				return;
+			case InputView view when view is Entry || view is Editor:
+				var shown = (view as Entry)?.IsPassword == true ? new string ('*', (view.Text ?? "").Length) : view.Text;
+				var placeholder = string.IsNullOrEmpty (view.Placeholder) ? null : view.Placeholder;
+				items.Add (new Item { Kind = "Entry", Text = (placeholder == null ? "" : "(" + placeholder + ") ") + shown, Name = placeholder ?? label, Field = view, Enabled = enabled && !view.IsReadOnly });
+				return;
+			case Switch view:
+				Add (items, "Switch", view.IsToggled ? "on" : "off", () => ((IElementController) view).SetValueFromRenderer (Switch.IsToggledProperty, !view.IsToggled), label).Enabled = enabled;
+				return;
+			case Picker view:
+				Add (items, "Picker", (string.IsNullOrEmpty (view.Title) ? "" : "(" + view.Title + ") ") + view.SelectedItem + " ", null).Enabled = enabled;
+				return;
+			case ActivityIndicator view:
+				if (view.IsRunning)
+					Add (items, "Busy", "...", null);
+				return;
+			case Image view:
+				touch = Touch (view);
+				if (touch != null)
+					Add (items, "Image", "[" + ImageName (view.Source) + "]", touch, ImageName (view.Source)).Enabled = enabled;
+				return;
+			case WebView view:
+				Add (items, "Web page", (view.Source as UrlWebViewSource)?.Url ?? "", null);
+				return;
+			case ListView view:
+				var list = (IListViewController) view;
+				var rows = ((ITemplatedItemsView<Cell>) view).TemplatedItems;
+				if (list.HeaderElement != null)
+					Walk (list.HeaderElement, items, ref label);
+				for (int g = 0; g < rows.Count; g++) {
+					int group = g;
+					if (!view.IsGroupingEnabled) {
+						Row (items, rows [group], () => view.NotifyRowTapped (group, rows [group]));
+						continue;
+					}
+					var inGroup = rows.GetGroup (group);
+					Row (items, inGroup.HeaderContent, null);
+					for (int r = 0; r < inGroup.Count; r++) {
+						int row = r;
+						Row (items, inGroup [row], () => view.NotifyRowTapped (group, row, inGroup [row]));
+					}
+				}
+				if (list.FooterElement != null)
+					Walk (list.FooterElement, items, ref label);
+				return;
+			case TableView view:
+				var model = ((ITableViewController) view).Model;
+				for (int s = 0; s < model.GetSectionCount (); s++) {
+					int section = s;
+					Add (items, "Section", model.GetSectionTitle (section), null);
+					for (int r = 0; r < model.GetRowCount (section); r++) {
+						int row = r;
+						Row (items, model.GetCell (section, row), () => model.RowSelected (section, row));
+					}
+				}
+				return;
+			}
+			foreach (var child in ((IElementController) element).LogicalChildren)
+				Walk (child, items, ref label);
+		}
+
+		// A list or table row: one line of its texts (buttons in brackets); a touch on a text in it
+		// goes to the view that takes touches there (a button, a view with a tap gesture), else to
+		// the row.
+		static void Row (List<Item> items, Cell cell, Action tap)
+		{
+			if (cell == null)
+				return;
+			var inRow = new List<Item> ();
+			string label = null;
+			switch (cell) {
+			case TextCell text:
+				Add (inRow, "Label", text.Text, null);
+				Add (inRow, "Label", text.Detail, null);
+				break;
+			case SwitchCell toggle:
+				Add (inRow, "Label", toggle.Text, null);
+				Add (inRow, "Switch", toggle.On ? "on" : "off", () => toggle.On = !toggle.On, toggle.Text);
+				break;
+			case EntryCell entry:
+				Add (inRow, "Label", entry.Label, null);
+				Add (inRow, "Label", string.IsNullOrEmpty (entry.Text) ? entry.Placeholder : entry.Text, null);
+				break;
+			case ViewCell view:
+				if (view.View != null)
+					Walk (view.View, inRow, ref label);
+				break;
+			}
+			if (inRow.Count == 0)
+				return;
+			Add (items, tap == null ? "Group" : "Row", string.Join (" | ", inRow.Select (i => i.Text)), tap,
+				string.Join (" | ", inRow.Select (i => i.Name))).Enabled = cell.IsEnabled;
+			foreach (var item in inRow) {
+				item.InRow = true;
+				item.Tap = item.Tap ?? tap;
+				item.Enabled &= cell.IsEnabled;
+			}
+			items.AddRange (inRow);
+		}
+
+		// What a touch on the view does: the tap gestures of the innermost view under it that has some.
+		static Action Touch (View view)
+		{
+			for (; view != null; view = view.Parent as View) {
+				var taps = view.GestureRecognizers.OfType<TapGestureRecognizer> ().ToList ();
+				var target = view;
+				if (taps.Count > 0)
+					return () => taps.ForEach (t => t.SendTapped (target));
+			}
+			return null;
+		}
+
+		static string ImageName (ImageSource source)
+		{
+			return (source as FileImageSource)?.File ?? (source as UriImageSource)?.Uri?.ToString () ?? "image";
+		}
+	}
+}

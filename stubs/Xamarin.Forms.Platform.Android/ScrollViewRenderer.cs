@@ -18,6 +18,10 @@ namespace Xamarin.Forms.Platform.Android
 
 		public VisualElement Element { get; private set; }
 
+		public global::Android.Views.ViewGroup ViewGroup {
+			get { return this; }
+		}
+
 		global::Android.Views.View IVisualElementRenderer.View {
 			get { return this; }
 		}

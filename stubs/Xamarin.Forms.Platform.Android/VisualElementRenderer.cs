@@ -54,6 +54,16 @@ namespace Xamarin.Forms.Platform.Android
 
 		protected virtual void OnElementPropertyChanged (object sender, PropertyChangedEventArgs e)
 		{
+			if (e.PropertyName == VisualElement.BackgroundColorProperty.PropertyName)
+				UpdateBackgroundColor ();
+		}
+
+		// The element's background colour (none: the default) as the view's.
+		protected virtual void UpdateBackgroundColor ()
+		{
+			var color = Element?.BackgroundColor ?? Color.Default;
+			if (color != Color.Default)
+				SetBackgroundColor (color.ToAndroid ());
 		}
 
 		// The renderer's children fill it.

@@ -19,7 +19,7 @@ namespace NorneRix.Framework
 			BindableProperty.Create(nameof(Url), typeof(string), typeof(FormsImageView), null);
 
 		public static readonly BindableProperty DefaultImageProperty =
-			BindableProperty.Create(nameof(DefaultImage), typeof(View), typeof(FormsImageView), null);
+			BindableProperty.Create(nameof(DefaultImage), typeof(Image), typeof(FormsImageView), null);
 
 		public string Url
 		{
@@ -27,14 +27,22 @@ namespace NorneRix.Framework
 			set { SetValue(UrlProperty, value); }
 		}
 
-		public View DefaultImage
+		public Image DefaultImage
 		{
-			get { return (View)GetValue(DefaultImageProperty); }
+			get { return (Image)GetValue(DefaultImageProperty); }
 			set { SetValue(DefaultImageProperty, value); }
 		}
 
 		public ImageShapeType ImageShape { get; set; }
 
 		public double RoundedRectRadius { get; set; } = 5;
+
+		/// <summary>
+		/// Has the view measured and laid out again.
+		/// </summary>
+		public void ForceLayout()
+		{
+			InvalidateMeasure();
+		}
 	}
 }

@@ -14,5 +14,9 @@ namespace NorneRix.Framework
 		/// 0 wraps the text, 1 keeps it on one line, more caps it at that many lines.
 		/// </summary>
 		public int LineCount { get; set; }
+
+		public Color ShadowColor { get; set; } = Color.Default;
+
+		public Size ShadowOffset { get; set; }
 	}
 }

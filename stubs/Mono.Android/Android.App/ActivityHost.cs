@@ -42,6 +42,8 @@ namespace Android.App
 		static readonly List<Intent> outsideIntents = new List<Intent> ();
 		static readonly HashSet<Assembly> appAssemblies = new HashSet<Assembly> ();
 		static readonly Dictionary<string, ContentProvider> providers = new Dictionary<string, ContentProvider> ();
+		static readonly Dictionary<Type, Service> services = new Dictionary<Type, Service> ();
+		static int serviceStarts;
 		static Application application;
 		static string packageName;
 		static Away away;
@@ -155,6 +157,23 @@ namespace Android.App
 		{
 			var categories = (filter.Categories ?? new string[0]).Select (c => c.Replace ("@PACKAGE_NAME@", PackageName));
 			return filter.Actions.Contains (intent.Action) && (intent.Categories ?? new string[0]).All (categories.Contains);
+		}
+
+		// Starts the app's service that the intent names (made and created on its first start) with
+		// the intent.
+		internal static void StartService (Intent intent)
+		{
+			var start = new Intent (intent);
+			Looper.MainLooper.Post (() => {
+				Service service;
+				if (!services.TryGetValue (start.Component, out service)) {
+					services [start.Component] = service = (Service) Activator.CreateInstance (start.Component);
+					appAssemblies.Add (start.Component.Assembly);
+					service.Attach (new ContextImpl (service));
+					service.OnCreate ();
+				}
+				service.OnStartCommand (start, StartCommandFlags.None, ++serviceStarts);
+			});
 		}
 
 		internal static void RegisterReceiver (Context owner, BroadcastReceiver receiver, IntentFilter filter)

@@ -15,6 +15,10 @@ namespace Android.App
 		// The system services the stand-in phone offers, made for a context.
 		static readonly Dictionary<string, Func<Context, Java.Lang.Object>> systemServices = new Dictionary<string, Func<Context, Java.Lang.Object>> {
 			{ PowerService, context => new PowerManager () },
+			{ InputMethodService, context => new Android.Views.InputMethods.InputMethodManager () },
+			{ LayoutInflaterService, context => new Android.Views.LayoutInflater (context) },
+			{ NotificationService, context => new NotificationManager () },
+			{ TelephonyService, context => new Android.Telephony.TelephonyManager () },
 		};
 
 		readonly Dictionary<string, Java.Lang.Object> services = new Dictionary<string, Java.Lang.Object> ();
@@ -45,6 +49,12 @@ namespace Android.App
 		public override void StartActivity (Intent intent)
 		{
 			ActivityHost.StartActivity (null, intent, -1);
+		}
+
+		public override ComponentName StartService (Intent service)
+		{
+			ActivityHost.StartService (service);
+			return new ComponentName (service.Component);
 		}
 
 		public override Intent RegisterReceiver (BroadcastReceiver receiver, IntentFilter filter)

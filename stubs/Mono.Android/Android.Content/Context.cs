@@ -16,6 +16,7 @@ namespace Android.Content
 		public const string InputMethodService = "input_method";
 		public const string LayoutInflaterService = "layout_inflater";
 		public const string NotificationService = "notification";
+		public const string TelephonyService = "phone";
 
 		static readonly Android.Content.PM.PackageManager packageManager = new Android.Content.PM.PackageManager ();
 
@@ -42,6 +43,8 @@ namespace Android.Content
 		{
 			StartActivity (new Intent (this, type));
 		}
+
+		public abstract ComponentName StartService (Intent service);
 
 		public abstract Intent RegisterReceiver (BroadcastReceiver receiver, IntentFilter filter);
 

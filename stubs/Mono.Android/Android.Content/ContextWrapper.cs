@@ -52,6 +52,11 @@ namespace Android.Content
 			baseContext.StartActivity (intent);
 		}
 
+		public override ComponentName StartService (Intent service)
+		{
+			return baseContext.StartService (service);
+		}
+
 		public override Intent RegisterReceiver (BroadcastReceiver receiver, IntentFilter filter)
 		{
 			return baseContext.RegisterReceiver (receiver, filter);

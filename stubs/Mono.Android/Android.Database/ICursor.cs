@@ -18,6 +18,10 @@ namespace Android.Database
 
 		bool MoveToLast ();
 
+		bool MoveToNext ();
+
+		int GetColumnIndex (string columnName);
+
 		void Close ();
 	}
 }

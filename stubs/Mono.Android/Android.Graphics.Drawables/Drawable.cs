@@ -1,6 +1,9 @@
-// Stands in for Mono.Android's Android.Graphics.Drawables.Drawable, ColorDrawable and BitmapDrawable:
-// what a view shows as background or image. Nothing draws here; a drawable keeps its colour or
-// bitmap, its tiling and its colour filter.
+// Stands in for Mono.Android's Android.Graphics.Drawables (android.graphics.drawable): what a view shows
+// as background or image: a colour, a bitmap, a shape (GradientDrawable) or a list of drawables by
+// view state. Nothing draws here; a drawable keeps its bounds, colour or bitmap, tiling, colour
+// filter and states.
+using System.Collections.Generic;
+using System.Linq;
 using Android.Graphics;
 using Android.Runtime;
 
@@ -9,7 +12,28 @@ namespace Android.Graphics.Drawables
 	[Register ("android/graphics/drawable/Drawable", DoNotGenerateAcw = true)]
 	public abstract class Drawable : Java.Lang.Object
 	{
+		Rect bounds = new Rect ();
+
 		public ColorFilter ColorFilter { get; private set; }
+
+		public Rect Bounds {
+			get { return bounds; }
+			set { bounds = value ?? new Rect (); }
+		}
+
+		// Without a size of its own, -1.
+		public virtual int IntrinsicWidth {
+			get { return -1; }
+		}
+
+		public virtual int IntrinsicHeight {
+			get { return -1; }
+		}
+
+		public void SetBounds (int left, int top, int right, int bottom)
+		{
+			bounds = new Rect (left, top, right, bottom);
+		}
 
 		public void SetColorFilter (ColorFilter colorFilter)
 		{
@@ -20,11 +44,23 @@ namespace Android.Graphics.Drawables
 		{
 			ColorFilter = new PorterDuffColorFilter (color, mode);
 		}
+
+		public virtual void Draw (Canvas canvas)
+		{
+		}
+
+		public void InvalidateSelf ()
+		{
+		}
 	}
 
 	[Register ("android/graphics/drawable/ColorDrawable", DoNotGenerateAcw = true)]
 	public class ColorDrawable : Drawable
 	{
+		public ColorDrawable ()
+		{
+		}
+
 		public ColorDrawable (Color color)
 		{
 			Color = color;
@@ -45,10 +81,66 @@ namespace Android.Graphics.Drawables
 		public Shader.TileMode TileModeX { get; private set; }
 		public Shader.TileMode TileModeY { get; private set; }
 
+		public override int IntrinsicWidth {
+			get { return Bitmap?.Width ?? -1; }
+		}
+
+		public override int IntrinsicHeight {
+			get { return Bitmap?.Height ?? -1; }
+		}
+
 		public void SetTileModeXY (Shader.TileMode xmode, Shader.TileMode ymode)
 		{
 			TileModeX = xmode;
 			TileModeY = ymode;
+		}
+	}
+
+	// A shape with a fill colour and a stroke (an XML <shape>).
+	[Register ("android/graphics/drawable/GradientDrawable", DoNotGenerateAcw = true)]
+	public class GradientDrawable : Drawable
+	{
+		public GradientDrawable ()
+		{
+		}
+
+		public Color Color { get; private set; }
+		public int StrokeWidth { get; private set; }
+		public Color StrokeColor { get; private set; }
+
+		public void SetColor (int argb)
+		{
+			Color = new Color (argb);
+		}
+
+		public void SetStroke (int width, Color color)
+		{
+			StrokeWidth = width;
+			StrokeColor = color;
+		}
+	}
+
+	// Drawables by view state: the first whose states (a negative id: that state off) all hold.
+	[Register ("android/graphics/drawable/StateListDrawable", DoNotGenerateAcw = true)]
+	public class StateListDrawable : Drawable
+	{
+		readonly List<KeyValuePair<int[], Drawable>> states = new List<KeyValuePair<int[], Drawable>> ();
+
+		public StateListDrawable ()
+		{
+		}
+
+		public void AddState (int[] stateSet, Drawable drawable)
+		{
+			states.Add (new KeyValuePair<int[], Drawable> (stateSet, drawable));
+		}
+
+		public Drawable GetDrawableForState (int[] viewState)
+		{
+			foreach (var state in states)
+				if (state.Key.All (s => s < 0 ? !viewState.Contains (-s) : viewState.Contains (s)))
+					return state.Value;
+			return null;
 		}
 	}
 }

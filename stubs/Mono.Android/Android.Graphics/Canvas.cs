@@ -65,5 +65,35 @@ namespace Android.Graphics
 		public void DrawBitmap (Bitmap bitmap, float left, float top, Paint paint)
 		{
 		}
+
+		public void DrawRect (Rect rect, Paint paint)
+		{
+		}
+
+		public void DrawOval (Rect oval, Paint paint)
+		{
+		}
+
+		public void DrawRoundRect (RectF rect, float rx, float ry, Paint paint)
+		{
+		}
+
+		public void DrawText (string text, float x, float y, Paint paint)
+		{
+		}
+
+		// The clip, in the canvas's translated coordinates.
+		public Rect ClipBounds {
+			get {
+				var bounds = new Rect ();
+				GetClipBounds (bounds);
+				return bounds;
+			}
+		}
+
+		public void Translate (float dx, float dy)
+		{
+			clip = new Rect (clip.Left - (int) dx, clip.Top - (int) dy, clip.Right - (int) dx, clip.Bottom - (int) dy);
+		}
 	}
 }

@@ -27,6 +27,22 @@ namespace Android.Graphics
 			return new Color (red, green, blue, alpha);
 		}
 
+		public static Color Rgb (int red, int green, int blue)
+		{
+			return new Color (red, green, blue, 255);
+		}
+
+		// "#RRGGBB" or "#AARRGGBB".
+		public static Color ParseColor (string colorString)
+		{
+			if (colorString == null || colorString.Length < 7 || colorString [0] != '#')
+				throw new Java.Lang.IllegalArgumentException ("Unknown color");
+			long value = Convert.ToInt64 (colorString.Substring (1), 16);
+			if (colorString.Length == 7)
+				value |= 0xff000000;
+			return new Color (unchecked ((int) value));
+		}
+
 		public int ToArgb ()
 		{
 			return argb;
@@ -40,6 +56,8 @@ namespace Android.Graphics
 		public static Color Orange { get { return new Color (unchecked ((int) 0xffffa500)); } }
 		public static Color Magenta { get { return new Color (unchecked ((int) 0xffff00ff)); } }
 		public static Color Cyan { get { return new Color (unchecked ((int) 0xff00ffff)); } }
+		public static Color Brown { get { return new Color (unchecked ((int) 0xffa52a2a)); } }
+		public static Color GreenYellow { get { return new Color (unchecked ((int) 0xffadff2f)); } }
 		public static Color Transparent { get { return new Color (0); } }
 
 		public static implicit operator int (Color color)

@@ -14,6 +14,11 @@ namespace Android.Graphics
 		{
 		}
 
+		public void SetRotate (float degrees)
+		{
+			SetRotate (degrees, 0, 0);
+		}
+
 		// A rotation by degrees (clockwise on screen, y pointing down) about (px, py).
 		public void SetRotate (float degrees, float px, float py)
 		{
@@ -24,6 +29,21 @@ namespace Android.Graphics
 			e = cos;
 			c = px - cos * px + sin * py;
 			f = py - sin * px - cos * py;
+		}
+
+		public void SetScale (float sx, float sy)
+		{
+			a = sx;
+			b = 0;
+			c = 0;
+			d = 0;
+			e = sy;
+			f = 0;
+		}
+
+		// The rotation the transform makes, in degrees.
+		internal double RotationDegrees {
+			get { return Math.Atan2 (d, a) * 180 / Math.PI; }
 		}
 
 		// Maps the (x, y) pairs in place.

@@ -14,6 +14,10 @@ namespace Android.Graphics
 		}
 
 		public Color Color { get; set; } = Color.Black;
+		public PaintFlags Flags { get; set; }
+		public Typeface Typeface { get; set; } = Typeface.Default;
+		public float TextSize { get; set; } = 12;
+		public Align TextAlign { get; set; } = Align.Left;
 		public bool AntiAlias { get; set; }
 		public float StrokeWidth { get; set; }
 		public PathEffect PathEffect { get; private set; }
@@ -32,6 +36,42 @@ namespace Android.Graphics
 		{
 			PathEffect = effect;
 			return effect;
+		}
+
+		public Typeface SetTypeface (Typeface typeface)
+		{
+			Typeface = typeface;
+			return typeface;
+		}
+
+		// Text metrics for a plain sans-serif face: glyphs 0.55 of the size wide, ascent 0.93, descent
+		// 0.24 of the size.
+		public float Ascent ()
+		{
+			return -0.93f * TextSize;
+		}
+
+		public float Descent ()
+		{
+			return 0.24f * TextSize;
+		}
+
+		public float MeasureText (string text)
+		{
+			return (text ?? string.Empty).Length * 0.55f * TextSize;
+		}
+
+		// The box of text [start, end) drawn at the origin on its baseline.
+		public void GetTextBounds (string text, int start, int end, Rect bounds)
+		{
+			bounds.Set (0, (int) System.Math.Floor (Ascent ()), (int) System.Math.Ceiling (MeasureText (text.Substring (start, end - start))), (int) System.Math.Ceiling (Descent ()));
+		}
+
+		public enum Align
+		{
+			Left,
+			Center,
+			Right,
 		}
 
 		public enum Style

@@ -30,6 +30,16 @@ namespace Android.Graphics
 		}
 
 		// Moves the edges in by dx and dy (out when negative).
+		public int Width ()
+		{
+			return Right - Left;
+		}
+
+		public int Height ()
+		{
+			return Bottom - Top;
+		}
+
 		public void Inset (int dx, int dy)
 		{
 			Left += dx;

@@ -108,8 +108,23 @@ namespace Android.Views
 
 		public virtual void ScrollTo (int x, int y)
 		{
+			int oldX = ScrollX, oldY = ScrollY;
 			ScrollX = x;
 			ScrollY = y;
+			if (x != oldX || y != oldY)
+				OnScrollChanged (x, y, oldX, oldY);
+		}
+
+		protected virtual void OnScrollChanged (int l, int t, int oldl, int oldt)
+		{
+		}
+
+		// Moves the view across, keeping its width.
+		public void SetX (float x)
+		{
+			int width = Width;
+			left = (int) x;
+			right = left + width;
 		}
 
 		// The frame in the parent's coordinates.
@@ -285,6 +300,69 @@ namespace Android.Views
 
 		public virtual void Draw (Canvas canvas)
 		{
+			OnDraw (canvas);
+		}
+
+		protected virtual void OnDraw (Canvas canvas)
+		{
+		}
+
+		public void SetBackgroundDrawable (Drawable background)
+		{
+			Background = background;
+		}
+
+		// Id 0 clears the background, as on Android.
+		public void SetBackgroundResource (int resid)
+		{
+			Background = resid == 0 ? null : Resources.GetDrawable (resid);
+		}
+
+		public float Alpha { get; set; } = 1;
+
+		// The animations land at once here.
+		public ViewPropertyAnimator Animate ()
+		{
+			return new ViewPropertyAnimator (this);
+		}
+
+		ViewTreeObserver viewTreeObserver;
+
+		public ViewTreeObserver ViewTreeObserver {
+			get { return viewTreeObserver ?? (viewTreeObserver = new ViewTreeObserver ()); }
+		}
+		#endregion
+
+		#region State
+		public virtual bool Enabled { get; set; } = true;
+		public virtual bool Pressed { get; set; }
+		public bool Focusable { get; set; } = true;
+		public bool IsFocused { get; private set; }
+		public bool DuplicateParentStateEnabled { get; set; }
+		public bool HorizontalScrollBarEnabled { get; set; } = true;
+		public bool VerticalScrollBarEnabled { get; set; } = true;
+
+		// The token of the window the view is in (one for the app's window here).
+		public Android.OS.IBinder WindowToken {
+			get { return Android.OS.Binder.AppWindow; }
+		}
+
+		public bool RequestFocus ()
+		{
+			if (!Focusable || !Enabled || Visibility != ViewStates.Visible)
+				return false;
+			IsFocused = true;
+			return true;
+		}
+
+		public void ClearFocus ()
+		{
+			IsFocused = false;
+		}
+
+		public virtual bool OnKeyPreIme (Keycode keyCode, KeyEvent e)
+		{
+			return false;
 		}
 		#endregion
 

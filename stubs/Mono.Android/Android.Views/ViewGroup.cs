@@ -18,6 +18,24 @@ namespace Android.Views
 		{
 		}
 
+		protected ViewGroup (Context context, Android.Util.IAttributeSet attrs) : base (context)
+		{
+		}
+
+		public DescendantFocusability DescendantFocusability { get; set; } = DescendantFocusability.BeforeDescendants;
+
+		public void AddView (View child, LayoutParams @params)
+		{
+			child.LayoutParameters = @params;
+			AddView (child, -1);
+		}
+
+		// The layout parameters of this group's kind (for a child inflated from XML).
+		internal virtual LayoutParams NewLayoutParams (int width, int height)
+		{
+			return new MarginLayoutParams (width, height);
+		}
+
 		protected ViewGroup (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
 		IViewParent IViewParent.Parent {
@@ -137,6 +155,27 @@ namespace Android.Views
 
 			public int Width { get; set; }
 			public int Height { get; set; }
+		}
+
+		[Register ("android/view/ViewGroup$MarginLayoutParams", DoNotGenerateAcw = true)]
+		public class MarginLayoutParams : LayoutParams
+		{
+			public MarginLayoutParams (int width, int height) : base (width, height)
+			{
+			}
+
+			public int LeftMargin { get; set; }
+			public int TopMargin { get; set; }
+			public int RightMargin { get; set; }
+			public int BottomMargin { get; set; }
+
+			public void SetMargins (int left, int top, int right, int bottom)
+			{
+				LeftMargin = left;
+				TopMargin = top;
+				RightMargin = right;
+				BottomMargin = bottom;
+			}
 		}
 	}
 }

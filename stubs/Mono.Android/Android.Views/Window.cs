@@ -29,6 +29,16 @@ namespace Android.Views
 			DecorView = view;
 		}
 
+		public void AddFlags (WindowManagerFlags flags)
+		{
+			Attributes.Flags |= flags;
+		}
+
+		public void ClearFlags (WindowManagerFlags flags)
+		{
+			Attributes.Flags &= ~flags;
+		}
+
 		public void SetSoftInputMode (SoftInput mode)
 		{
 			Attributes.SoftInputMode = mode;

@@ -16,6 +16,18 @@ namespace Android.Widget
 
 		protected FrameLayout (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
+		public GravityFlags ForegroundGravity { get; private set; }
+
+		public void SetForegroundGravity (GravityFlags foregroundGravity)
+		{
+			ForegroundGravity = foregroundGravity;
+		}
+
+		internal override ViewGroup.LayoutParams NewLayoutParams (int width, int height)
+		{
+			return new LayoutParams (width, height);
+		}
+
 		protected override void OnLayout (bool changed, int left, int top, int right, int bottom)
 		{
 			int width = right - left - PaddingLeft - PaddingRight, height = bottom - top - PaddingTop - PaddingBottom;
@@ -38,7 +50,7 @@ namespace Android.Widget
 		}
 
 		[Register ("android/widget/FrameLayout$LayoutParams", DoNotGenerateAcw = true)]
-		public new class LayoutParams : ViewGroup.LayoutParams
+		public new class LayoutParams : ViewGroup.MarginLayoutParams
 		{
 			public LayoutParams (int width, int height) : base (width, height)
 			{

@@ -23,6 +23,35 @@ namespace Android.Widget
 			Drawable = drawable;
 		}
 
+		public void SetImageBitmap (Android.Graphics.Bitmap bm)
+		{
+			SetImageDrawable (bm == null ? null : new BitmapDrawable (bm));
+		}
+
+		// Id 0 clears the image.
+		public void SetImageResource (int resId)
+		{
+			SetImageDrawable (resId == 0 ? null : Resources.GetDrawable (resId));
+		}
+
+		// The image of a file (its path, or a file:// URI).
+		public void SetImageURI (Android.Net.Uri uri)
+		{
+			var path = uri?.ToString ();
+			if (path != null && path.StartsWith ("file://", System.StringComparison.Ordinal))
+				path = new System.Uri (path).LocalPath;
+			SetImageBitmap (path == null ? null : Android.Graphics.BitmapFactory.DecodeFile (path));
+		}
+
+		public bool AdjustViewBounds { get; private set; }
+
+		public void SetAdjustViewBounds (bool adjustViewBounds)
+		{
+			AdjustViewBounds = adjustViewBounds;
+		}
+
+		public Android.Graphics.Matrix ImageMatrix { get; set; } = new Android.Graphics.Matrix ();
+
 		public void SetScaleType (ScaleType scaleType)
 		{
 			this.scaleType = scaleType;
@@ -43,6 +72,16 @@ namespace Android.Widget
 			Center,
 			CenterCrop,
 			CenterInside,
+		}
+	}
+
+	[Register ("android/widget/ImageButton", DoNotGenerateAcw = true)]
+	public class ImageButton : ImageView
+	{
+		public ImageButton (Context context) : base (context)
+		{
+			Clickable = true;
+			Focusable = true;
 		}
 	}
 }

@@ -15,6 +15,30 @@ namespace Android.Widget
 
 		public Orientation Orientation { get; set; }
 
+		public float WeightSum { get; set; } = -1;
+
+		public GravityFlags Gravity { get; private set; } = GravityFlags.Top | GravityFlags.Left;
+
+		public void SetGravity (GravityFlags gravity)
+		{
+			Gravity = gravity;
+		}
+
+		public void SetHorizontalGravity (GravityFlags horizontalGravity)
+		{
+			Gravity = (Gravity & GravityFlags.FillVertical) | (horizontalGravity & GravityFlags.FillHorizontal);
+		}
+
+		public void SetVerticalGravity (GravityFlags verticalGravity)
+		{
+			Gravity = (Gravity & GravityFlags.FillHorizontal) | (verticalGravity & GravityFlags.FillVertical);
+		}
+
+		internal override ViewGroup.LayoutParams NewLayoutParams (int width, int height)
+		{
+			return new LayoutParams (width, height);
+		}
+
 		protected override void OnLayout (bool changed, int l, int t, int r, int b)
 		{
 			int x = PaddingLeft, y = PaddingTop;
@@ -33,11 +57,13 @@ namespace Android.Widget
 		}
 
 		[Register ("android/widget/LinearLayout$LayoutParams", DoNotGenerateAcw = true)]
-		public new class LayoutParams : ViewGroup.LayoutParams
+		public new class LayoutParams : ViewGroup.MarginLayoutParams
 		{
 			public LayoutParams (int width, int height) : base (width, height)
 			{
 			}
+
+			public float Weight { get; set; }
 		}
 	}
 

@@ -66,5 +66,15 @@ namespace Java.Lang
 		{
 			return new Float (value);
 		}
+
+		public static implicit operator Object (int value)
+		{
+			return new Integer (value);
+		}
+
+		public static explicit operator int (Object value)
+		{
+			return ((Integer) value).IntValue ();
+		}
 	}
 }

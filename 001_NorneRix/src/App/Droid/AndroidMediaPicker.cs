@@ -18,6 +18,7 @@ using NorneRix.Framework;
 using System.Windows.Input;
 using XLabs.Ioc;
 
+[assembly: Xamarin.Forms.Dependency(typeof(NorneRix.App.Droid.AndroidMediaPicker))]
 namespace NorneRix.App.Droid
 {
     /// <summary>

@@ -13,7 +13,9 @@ using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.Graphics.Drawables.Shapes;
 using NorneRix.Framework;
+using RelativeLayout = Android.Widget.RelativeLayout;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorneRix.App.NewsfeedFooter), typeof(NorneRix.App.Droid.AndroidNewsfeedFooterRenderer))]
 namespace NorneRix.App.Droid
 {
   /// <summary>

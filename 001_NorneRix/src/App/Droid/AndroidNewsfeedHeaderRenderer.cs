@@ -3,6 +3,7 @@ using Android.Widget;
 using Android.Graphics;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorneRix.App.NewsfeedHeader), typeof(NorneRix.App.Droid.AndroidNewsfeedHeaderRenderer))]
 namespace NorneRix.App.Droid
 {
 	/// <summary>

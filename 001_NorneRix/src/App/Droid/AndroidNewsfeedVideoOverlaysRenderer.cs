@@ -9,6 +9,7 @@ using Xamarin.Forms.Platform.Android;
 using NorneRix.Framework;
 using NorneRix.Services;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorneRix.App.NewsfeedVideoOverlays), typeof(NorneRix.App.Droid.AndroidNewsfeedVideoOverlaysRenderer))]
 namespace NorneRix.App.Droid
 {
 	/// <summary>

@@ -29,6 +29,7 @@ using NorneRix.App.VideoRecorder;
 
 using System.Security;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorneRix.App.VideoRecorder.FormsRecordButton), typeof(NorneRix.App.Droid.DroidRecordButton))]
 namespace NorneRix.App.Droid
 {
 	/// <summary>

@@ -14,6 +14,7 @@ using Android.Graphics.Drawables;
 using Android.Graphics.Drawables.Shapes;
 using NorneRix.Framework;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorneRix.App.ResponseFooter), typeof(NorneRix.App.Droid.DroidResponseFooterRenderer))]
 namespace NorneRix.App.Droid
 {
   /// <summary>

@@ -9,6 +9,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Image = Xamarin.Forms.Image;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorneRix.App.TutoImage), typeof(NorneRix.App.Droid.DroidTutoImageRenderer))]
 namespace NorneRix.App.Droid 
 {
 	/// <summary>

@@ -122,7 +122,7 @@ namespace NorneRix.App.Droid
             ScreenReceiver receiver = new ScreenReceiver();
 
             // Listens for screen-off events; the receiver is never unregistered here.
-            receiver.RegisterReceiver(new IntentFilter(Intent.ActionScreenOff));
+            RegisterReceiver(receiver, new IntentFilter(Intent.ActionScreenOff));
             Forms.Init(this, bundle);
             AppMain.Init();
             this.LoadApplication(AppMain.LoadApp(async () =>

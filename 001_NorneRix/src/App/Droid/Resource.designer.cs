@@ -1,5 +1,7 @@
 #pragma warning disable 1591
 
+[assembly: global::Android.Runtime.ResourceDesignerAttribute("NorneRix.App.Droid.Resource", IsApplication=true)]
+
 namespace NorneRix.App.Droid {
 	
 	
@@ -792,6 +794,24 @@ namespace NorneRix.App.Droid {
 			// aapt resource value: 0x7f020104
 			public const int video_switchcamera = 2130837764;
 			
+			// aapt resource value: 0x7f020106
+			public const int app_icon = 2130837766;
+			
+			// aapt resource value: 0x7f020107
+			public const int bet_div = 2130837767;
+			
+			// aapt resource value: 0x7f020108
+			public const int header_badge_background = 2130837768;
+			
+			// aapt resource value: 0x7f020109
+			public const int ic_stat_notification = 2130837769;
+			
+			// aapt resource value: 0x7f02010a
+			public const int table_border_shape = 2130837770;
+			
+			// aapt resource value: 0x7f02010b
+			public const int video_blank = 2130837771;
+			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1440,6 +1460,87 @@ namespace NorneRix.App.Droid {
 			// aapt resource value: 0x7f0b0037
 			public const int wrap_content = 2131427383;
 			
+			// aapt resource value: 0x7f0b00c7
+			public const int by_text = 2131427527;
+			
+			// aapt resource value: 0x7f0b00c8
+			public const int by_user_text = 2131427528;
+			
+			// aapt resource value: 0x7f0b00c9
+			public const int challenged_status = 2131427529;
+			
+			// aapt resource value: 0x7f0b00ca
+			public const int comments_button = 2131427530;
+			
+			// aapt resource value: 0x7f0b00cb
+			public const int comments_image = 2131427531;
+			
+			// aapt resource value: 0x7f0b00cc
+			public const int comments_text = 2131427532;
+			
+			// aapt resource value: 0x7f0b00cd
+			public const int details_button = 2131427533;
+			
+			// aapt resource value: 0x7f0b00ce
+			public const int ic_verified = 2131427534;
+			
+			// aapt resource value: 0x7f0b00cf
+			public const int join_button = 2131427535;
+			
+			// aapt resource value: 0x7f0b00d0
+			public const int join_text = 2131427536;
+			
+			// aapt resource value: 0x7f0b00d1
+			public const int likes_button = 2131427537;
+			
+			// aapt resource value: 0x7f0b00d2
+			public const int likes_image = 2131427538;
+			
+			// aapt resource value: 0x7f0b00d3
+			public const int likes_text = 2131427539;
+			
+			// aapt resource value: 0x7f0b00d4
+			public const int selectchannelheaderrenderer_container_badge = 2131427540;
+			
+			// aapt resource value: 0x7f0b00d5
+			public const int selectchannelheaderrenderer_container_hits = 2131427541;
+			
+			// aapt resource value: 0x7f0b00d6
+			public const int selectchannelheaderrenderer_lbl_badge = 2131427542;
+			
+			// aapt resource value: 0x7f0b00d7
+			public const int selectchannelheaderrenderer_lbl_hits = 2131427543;
+			
+			// aapt resource value: 0x7f0b00d8
+			public const int selectchannelheaderrenderer_lbl_title = 2131427544;
+			
+			// aapt resource value: 0x7f0b00d9
+			public const int separator_1 = 2131427545;
+			
+			// aapt resource value: 0x7f0b00da
+			public const int separator_2 = 2131427546;
+			
+			// aapt resource value: 0x7f0b00db
+			public const int separator_3 = 2131427547;
+			
+			// aapt resource value: 0x7f0b00dc
+			public const int separator_4 = 2131427548;
+			
+			// aapt resource value: 0x7f0b00dd
+			public const int tooltip_close_button = 2131427549;
+			
+			// aapt resource value: 0x7f0b00de
+			public const int tooltip_text = 2131427550;
+			
+			// aapt resource value: 0x7f0b00df
+			public const int tooltip_view = 2131427551;
+			
+			// aapt resource value: 0x7f0b00e0
+			public const int view_button = 2131427552;
+			
+			// aapt resource value: 0x7f0b00e1
+			public const int view_text = 2131427553;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1657,6 +1758,15 @@ namespace NorneRix.App.Droid {
 			// aapt resource value: 0x7f030044
 			public const int week = 2130903108;
 			
+			// aapt resource value: 0x7f030045
+			public const int Footer = 2130903109;
+			
+			// aapt resource value: 0x7f030046
+			public const int Footer2 = 2130903110;
+			
+			// aapt resource value: 0x7f030047
+			public const int NewsFeedHeaderRendererAndroid = 2130903111;
+			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1841,6 +1951,110 @@ namespace NorneRix.App.Droid {
 			
 			private String() {
 			}
+		}
+		
+		public partial class Styleable {
+			
+			public static int[] ActionBar;
+			
+			public static int[] ActionBarLayout;
+			
+			public static int[] ActionMenuItemView;
+			
+			public static int[] ActionMode;
+			
+			public static int[] ActivityChooserView;
+			
+			public static int[] AlertDialog;
+			
+			public static int[] AppBarLayout;
+			
+			public static int[] AppBarLayout_LayoutParams;
+			
+			public static int[] AppCompatTextView;
+			
+			public static int[] CardView;
+			
+			public static int[] CirclePageIndicator;
+			
+			public static int[] CollapsingAppBarLayout_LayoutParams;
+			
+			public static int[] CollapsingToolbarLayout;
+			
+			public static int[] CompoundButton;
+			
+			public static int[] CoordinatorLayout;
+			
+			public static int[] CoordinatorLayout_LayoutParams;
+			
+			public static int[] DrawerArrowToggle;
+			
+			public static int[] FloatingActionButton;
+			
+			public static int[] LinePageIndicator;
+			
+			public static int[] LinearLayoutCompat;
+			
+			public static int[] LinearLayoutCompat_Layout;
+			
+			public static int[] ListPopupWindow;
+			
+			public static int[] MediaRouteButton;
+			
+			public static int[] MenuGroup;
+			
+			public static int[] MenuItem;
+			
+			public static int[] MenuView;
+			
+			public static int[] NavigationView;
+			
+			public static int[] PopupWindow;
+			
+			public static int[] PopupWindowBackgroundState;
+			
+			public static int[] ProgressWheel;
+			
+			public static int[] ScrimInsetsFrameLayout;
+			
+			public static int[] ScrollingViewBehavior_Params;
+			
+			public static int[] SearchView;
+			
+			public static int[] SnackbarLayout;
+			
+			public static int[] Spinner;
+			
+			public static int[] SwitchCompat;
+			
+			public static int[] TabLayout;
+			
+			public static int[] TextAppearance;
+			
+			public static int[] TextInputLayout;
+			
+			public static int[] Theme;
+			
+			public static int[] TitlePageIndicator;
+			
+			public static int[] Toolbar;
+			
+			public static int[] UnderlinePageIndicator;
+			
+			public static int[] View;
+			
+			public static int[] ViewBackgroundHelper;
+			
+			public static int[] ViewPagerIndicator;
+			
+			public static int[] ViewStubCompat;
+			
+			public static int[] com_facebook_like_view;
+			
+			public static int[] com_facebook_login_view;
+			
+			public static int[] com_facebook_profile_picture_view;
+			
 		}
 	}
 }

@@ -12,6 +12,7 @@ using Android.Provider;
 using Android.App;
 using Android.Database;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorneRix.App.VideoThumbnailRenderer), typeof(NorneRix.App.Droid.VideoThumbnailRendererDroid))]
 namespace NorneRix.App.Droid
 {
   /// <summary>

@@ -1,6 +1,7 @@
 using Android.Content;
 using Android.OS;
 
+[assembly: Xamarin.Forms.Dependency(typeof(NorneRix.Framework.Droid.AndroidSendEmailService))]
 namespace NorneRix.Framework.Droid
 {
     public class AndroidSendEmailService : ISendEmailService

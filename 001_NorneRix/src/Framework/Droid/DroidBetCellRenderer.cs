@@ -12,6 +12,7 @@ using Xamarin.Forms.Platform.Android;
 using RelativeLayout = Android.Widget.RelativeLayout;
 using LayoutParams = Android.Views.ViewGroup.LayoutParams;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorneRix.Framework.FormsBetCell), typeof(NorneRix.Framework.Droid.DroidBetCellRenderer))]
 namespace NorneRix.Framework.Droid
 {
     /// <summary>
@@ -94,7 +95,7 @@ namespace NorneRix.Framework.Droid
             ImageView backgroundImageView = new ImageView(context);
 
             Drawable backgroundImageDrawable = null;
-            if (RendererHelper.TryGetNinePatchDrawable(context, formsElement.BackgroundImageSource, out backgroundImageDrawable)) {
+            if (RendererHelper.TryGetDrawable(context, formsElement.BackgroundImageSource, out backgroundImageDrawable)) {
                 // If no nine-patch is found the background stays empty, but the view is still
                 // added so the margins and layering stay the same.
                 backgroundImageView.SetBackgroundDrawable(backgroundImageDrawable);

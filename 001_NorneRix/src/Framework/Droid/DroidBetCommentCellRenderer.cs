@@ -12,6 +12,7 @@ using Android.Graphics;
 using View = Android.Views.View;
 using Button = Android.Widget.Button;
 using RelativeLayout = Android.Widget.RelativeLayout;
+using ImageButton = Android.Widget.ImageButton;
 using LayoutParams = Android.Views.ViewGroup.LayoutParams;
 
 namespace NorneRix.Framework.Droid
@@ -146,7 +147,7 @@ namespace NorneRix.Framework.Droid
 			authorButton.SetMinimumHeight (0);
 			authorButton.SetMinimumWidth (0);
 			authorButton.SetTextColor (App.BetCommentCellStyle.AuthorTextColor.ToAndroid());
-			authorButton.SetTextViewCustomFont(App.BetCommentCellStyle.TopTextFont);
+			authorButton.SetTextViewFont(App.BetCommentCellStyle.TopTextFont);
 			var authorButtonParams = GetRelativeLayoutParams ();
 			authorButtonParams.AddRule (LayoutRules.AlignParentRight);
 			authorButtonParams.RightMargin = (int)context.ToPixels (8);
@@ -274,7 +275,7 @@ namespace NorneRix.Framework.Droid
 			var textView = new TextView (context);
 			textView.SetIncludeFontPadding (false);
 			textView.SetTextColor (App.BetCommentCellStyle.TopTextColor.ToAndroid ());
-			textView.SetTextViewCustomFont (App.BetCommentCellStyle.TopTextFont);
+			textView.SetTextViewFont (App.BetCommentCellStyle.TopTextFont);
 			return textView;
 		}
 
@@ -283,7 +284,7 @@ namespace NorneRix.Framework.Droid
 			var textView = new TextView (context);
 			textView.SetIncludeFontPadding (false);
 			textView.SetTextColor (App.BetCommentCellStyle.BottomTextColor.ToAndroid ());
-			textView.SetTextViewCustomFont (App.BetCommentCellStyle.BottomTextFont);
+			textView.SetTextViewFont (App.BetCommentCellStyle.BottomTextFont);
 			return textView;
 		}
 

@@ -7,6 +7,7 @@ using Xamarin.Forms.Platform.Android;
 using NorneRix.App.Droid;
 using View = Android.Views.View;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorneRix.Framework.FormsBetPhotoCommentCell), typeof(NorneRix.Framework.Droid.DroidBetPhotoCommentCellRenderer))]
 namespace NorneRix.Framework.Droid
 {
 	public class DroidBetPhotoCommentCellRenderer : DroidBetCommentCellRenderer

@@ -8,6 +8,7 @@ using Xamarin.Forms.Platform.Android;
 using View = Android.Views.View;
 using RelativeLayout = Android.Widget.RelativeLayout;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorneRix.Framework.FormsBetTextCommentCell), typeof(NorneRix.Framework.Droid.DroidBetTextCommentCellRenderer))]
 namespace NorneRix.Framework.Droid
 {
 	public class DroidBetTextCommentCellRenderer : DroidBetCommentCellRenderer
@@ -32,7 +33,7 @@ namespace NorneRix.Framework.Droid
 			textView.SetIncludeFontPadding(false);
 			textView.SetPadding ((int)context.ToPixels (8), (int)context.ToPixels (8), (int)context.ToPixels (8), (int)context.ToPixels (8));
 			textView.SetTextColor (App.BetCommentCellStyle.CommentTextColor.ToAndroid ());
-			textView.SetTextViewCustomFont (App.BetCommentCellStyle.CommentTextFont);
+			textView.SetTextViewFont (App.BetCommentCellStyle.CommentTextFont);
 			textView.Gravity = GravityFlags.CenterVertical | GravityFlags.Left;
 			return textView;
 		}

@@ -5,6 +5,7 @@ using Android.Graphics;
 using Rect = Android.Graphics.Rect;
 using Color = Android.Graphics.Color;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorneRix.Framework.FormsBoxView), typeof(NorneRix.Framework.Droid.DroidBoxViewRenderer))]
 namespace NorneRix.Framework.Droid
 {
 	public class DroidBoxViewRenderer : BoxRenderer

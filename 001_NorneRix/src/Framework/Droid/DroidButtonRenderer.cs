@@ -10,6 +10,7 @@ using Xamarin.Forms.Platform.Android;
 using System.Linq;
 using Button = Android.Widget.Button;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorneRix.Framework.FormsButton), typeof(NorneRix.Framework.Droid.DroidButtonRenderer))]
 namespace NorneRix.Framework.Droid
 {
 	public class DroidButtonRenderer : ViewRenderer<FormsButton,DroidButton>

@@ -8,6 +8,7 @@ using Java.Lang;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorneRix.Framework.FormsContentFeedListView), typeof(NorneRix.Framework.Droid.DroidContentFeedListViewRenderer))]
 namespace NorneRix.Framework.Droid
 {
 	public  class DroidContentFeedListViewRenderer : ListViewRenderer

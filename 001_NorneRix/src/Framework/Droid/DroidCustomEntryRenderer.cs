@@ -5,6 +5,7 @@ using Java.Lang;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorneRix.Framework.FormsCustomEntry), typeof(NorneRix.Framework.Droid.DroidCustomEntryRenderer))]
 namespace NorneRix.Framework.Droid
 {
 	public class DroidCustomEntryRenderer : ViewRenderer<FormsCustomEntry,DroidTextEntry>

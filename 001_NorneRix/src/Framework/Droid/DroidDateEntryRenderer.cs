@@ -8,6 +8,7 @@ using Android.Widget;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorneRix.Framework.FormsDateEntry), typeof(NorneRix.Framework.Droid.DroidDateEntryRenderer))]
 namespace NorneRix.Framework.Droid
 {
 	public class DroidDateEntryRenderer : DroidEntryRenderer

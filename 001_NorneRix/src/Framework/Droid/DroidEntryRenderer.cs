@@ -6,7 +6,9 @@ using Android.Views.InputMethods;
 using Android.Widget;
 using Android.Runtime;
 
+using NorneRix.Framework;
 using NorneRix.Framework.Droid;
+using NorneRix.App.Droid;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 

@@ -32,6 +32,7 @@ using Java.IO;
 using NorneRix.App.Utilities;
 using NorneRix.Proxies.Facebook;
 
+[assembly: Xamarin.Forms.Dependency(typeof(NorneRix.Framework.Droid.DroidFacebookService))]
 namespace NorneRix.Framework.Droid
 {
     public class DroidFacebookService : Java.Lang.Object, IFacebookService
@@ -127,7 +128,7 @@ namespace NorneRix.Framework.Droid
                 IsSuccessStatusCode = false
             };
             // A true result means a listener consumed the failure, so no alert is shown.
-            if (AppMain.RaiseOnNetworkLoggedIn (response)) {
+            if (AppMain.RaiseOnNetworkLoggedIn (response, null)) {
                 return;
             }
 
@@ -137,6 +138,14 @@ namespace NorneRix.Framework.Droid
         public Task<bool> ShowInviteDialogAsync (string message, IDictionary<string, string> inputParameters = null)
         {
             return inviteDialogTaskCompletionSource.Task;
+        }
+
+        /// <summary>
+        /// Invites through the same request dialog, the team links as its parameters.
+        /// </summary>
+        public Task InviteToBetAsync (Dictionary<string, string> teamUrls)
+        {
+            return ShowInviteDialogAsync (null, teamUrls);
         }
 
         public async Task<IEnumerable<IContact>> GetContacts ()

@@ -5,6 +5,7 @@ using Android.Webkit;
 using Android.Widget;
 
 using Point = Android.Graphics.Point;
+using NorneRix.Framework;
 using NorneRix.Framework.Droid;
 
 using Xamarin.Forms;

@@ -1,4 +1,5 @@
 using System;
+using NorneRix.Framework;
 using NorneRix.Framework.Droid;
 using Android.Content;
 using Android.Graphics.Drawables;

@@ -6,6 +6,7 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 
+using NorneRix.Framework;
 using NorneRix.Framework.Droid;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;

@@ -15,6 +15,7 @@ using System.Runtime.CompilerServices;
 using Java.Lang;
 using Android.Net;
 
+[assembly: Xamarin.Forms.Dependency(typeof(NorneRix.Framework.Droid.DroidHudService))]
 namespace NorneRix.Framework.Droid
 {
     /// <summary>

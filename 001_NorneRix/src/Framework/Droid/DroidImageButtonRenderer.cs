@@ -5,9 +5,11 @@ using Android.Graphics.Drawables;
 using Android.Util;
 using Android.Widget;
 
+using NorneRix.Framework;
 using NorneRix.Framework.Droid;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
+using ImageButton = Android.Widget.ImageButton;
 
 [assembly: ExportRenderer(typeof(FormsImageButton), typeof(DroidImageButtonRenderer))]
 namespace NorneRix.Framework.Droid

@@ -4,6 +4,7 @@ using Android.Util;
 using Android.Graphics;
 using Android.Graphics.Drawables;
 
+using NorneRix.Framework;
 using NorneRix.Framework.Droid;
 using NorneRix.Proxies;
 using Xamarin.Forms.Platform.Android;

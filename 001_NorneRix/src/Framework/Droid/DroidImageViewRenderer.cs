@@ -3,6 +3,7 @@ using System.Linq;
 using Android.Views;
 using Android.Widget;
 
+using NorneRix.Framework;
 using NorneRix.Framework.Droid;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;

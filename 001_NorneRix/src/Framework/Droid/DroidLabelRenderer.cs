@@ -3,6 +3,7 @@ using System.Linq;
 
 using Android.Graphics;
 
+using NorneRix.Framework;
 using NorneRix.Framework.Droid;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;

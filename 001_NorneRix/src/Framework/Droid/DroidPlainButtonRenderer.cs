@@ -6,6 +6,8 @@ using Android.Widget;
 using System.Linq;
 using Android.Util;
 using NorneRix.App.Droid;
+using NorneRix.Framework;
+using NorneRix.Framework.Droid;
 using Android.Content.Res;
 
 

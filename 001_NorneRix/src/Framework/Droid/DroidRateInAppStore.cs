@@ -8,6 +8,7 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 
+[assembly: Xamarin.Forms.Dependency(typeof(NorneRix.Framework.Droid.DroidRateInAppStore))]
 namespace NorneRix.Framework.Droid
 {
     public class DroidRateInAppStore : IRateInAppStore

@@ -3,6 +3,7 @@ using Android.Content;
 using Android.Views;
 using NorneRix.Framework.Controls;
 using Xamarin.Forms;
+using NorneRix.Framework;
 using NorneRix.Framework.Droid;
 using Xamarin.Forms.Platform.Android;
 using Android.Widget;

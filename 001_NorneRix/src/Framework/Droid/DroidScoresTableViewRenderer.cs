@@ -6,8 +6,10 @@ using Android.Widget;
 using NorneRix.Framework.Controls;
 using Xamarin.Forms.Platform.Android;
 using Xamarin.Forms;
+using NorneRix.Framework;
 using NorneRix.Framework.Droid;
 using NorneRix.App.Droid;
+using RelativeLayout = Android.Widget.RelativeLayout;
 
 [assembly: ExportRenderer(typeof(FormsScoresTableView), typeof(DroidScoresTableViewRenderer))]
 

@@ -1,6 +1,7 @@
 using Xamarin.Forms;
 using Android.Util;
 
+[assembly: Xamarin.Forms.Dependency(typeof(NorneRix.Framework.Droid.DroidScreenSizeDp))]
 namespace NorneRix.Framework.Droid
 {
     public class DroidScreenSizeDp : IScreenSizeDp

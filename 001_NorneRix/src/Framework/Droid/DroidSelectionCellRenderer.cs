@@ -8,7 +8,10 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
 using Color=Android.Graphics.Color;
+using RelativeLayout = Android.Widget.RelativeLayout;
+using TextAlignment = Xamarin.Forms.TextAlignment;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorneRix.Framework.FormsSelectionCell), typeof(NorneRix.Framework.Droid.DroidSelectionCellRenderer))]
 namespace NorneRix.Framework.Droid
 {
 	/// <summary>

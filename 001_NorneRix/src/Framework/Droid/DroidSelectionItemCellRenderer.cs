@@ -4,6 +4,7 @@ using Android.Views;
 using Android.Widget;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorneRix.Framework.FormsSelectionItemCell), typeof(NorneRix.Framework.Droid.DroidSelectionItemCellRenderer))]
 namespace NorneRix.Framework.Droid
 {
 	/// <summary>

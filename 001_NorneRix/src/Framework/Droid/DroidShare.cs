@@ -12,6 +12,7 @@ using NorneRix.App;
 using Xamarin.Forms;
 using Android.Telephony;
 
+[assembly: Xamarin.Forms.Dependency(typeof(NorneRix.Framework.Droid.DroidShare))]
 namespace NorneRix.Framework.Droid
 {
     public class DroidShare : ISocialShare

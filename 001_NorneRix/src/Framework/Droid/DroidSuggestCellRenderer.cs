@@ -8,7 +8,9 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
 using Color=Android.Graphics.Color;
+using RelativeLayout = Android.Widget.RelativeLayout;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorneRix.Framework.FormsSuggestCell), typeof(NorneRix.Framework.Droid.DroidSuggestCellRenderer))]
 namespace NorneRix.Framework.Droid
 {
 	/// <summary>
@@ -56,7 +58,7 @@ namespace NorneRix.Framework.Droid
 			Drawable backgroundImageDrawable;
 			// The background image is set only when a nine-patch loads; otherwise only the pressed
 			// overlay is shown.
-			if (RendererHelper.TryGetNinePatchDrawable(context, formsElement.BackgroundImageSource, out backgroundImageDrawable))
+			if (RendererHelper.TryGetDrawable(context, formsElement.BackgroundImageSource, out backgroundImageDrawable))
 			{
 				background.SetBackgroundDrawable(backgroundImageDrawable);
 			}

@@ -5,6 +5,7 @@ using Xamarin.Forms.Platform.Android;
 
 using Color=Android.Graphics.Color;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorneRix.Framework.FormsTableLayout), typeof(NorneRix.Framework.Droid.DroidTableLayoutRenderer))]
 namespace NorneRix.Framework.Droid
 {
 	/// <summary>

@@ -7,6 +7,7 @@ using Android.OS;
 using Android.Telephony;
 
 
+[assembly: Xamarin.Forms.Dependency(typeof(NorneRix.Framework.Droid.DroidTelephonyNetworkInfo))]
 namespace NorneRix.Framework.Droid
 {
     public class DroidTelephonyNetworkInfo : ITelephonyNetworkInfo

@@ -149,7 +149,7 @@ namespace NorneRix.Framework.Droid
 		{
 			base.OnEditorAction (actionCode);
 
-			if (actionCode == ImeAction.Done) {
+			if (actionCode == Android.Views.InputMethods.ImeAction.Done) {
 				ClearFocus ();
 			}
 		}

@@ -5,6 +5,7 @@ using Android.Content;
 using Android.Widget;
 
 
+[assembly: Xamarin.Forms.Dependency(typeof(NorneRix.Framework.Droid.DroidTextInputAlert))]
 namespace NorneRix.Framework.Droid
 {
     public class DroidTextInputAlert : ITextInputAlert

@@ -9,6 +9,7 @@ using Android.Widget;
 
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorneRix.Framework.FormsTimeIntervalEntry), typeof(NorneRix.Framework.Droid.DroidTimeIntervalEntryRenderer))]
 namespace NorneRix.Framework.Droid
 {
 	/// <summary>

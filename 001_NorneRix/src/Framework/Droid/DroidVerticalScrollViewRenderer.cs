@@ -4,6 +4,7 @@ using Android.Widget;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorneRix.Framework.FormsVerticalScrollView), typeof(NorneRix.Framework.Droid.DroidVerticalScrollViewRenderer))]
 namespace NorneRix.Framework.Droid
 {
 	public class DroidVerticalScrollViewRenderer : ScrollViewRenderer

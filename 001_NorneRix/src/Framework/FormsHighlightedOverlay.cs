@@ -1,0 +1,22 @@
+using System;
+using Xamarin.Forms;
+
+namespace NorneRix.Framework
+{
+	/// <summary>
+	/// A tappable area whose colour changes while it is pressed.
+	/// </summary>
+	public class FormsHighlightedOverlay : View
+	{
+		public Color NormalColor { get; set; } = Color.Transparent;
+
+		public Color HighlitedColor { get; set; } = Color.Transparent;
+
+		public event EventHandler Clicked;
+
+		public void SendClicked()
+		{
+			Clicked?.Invoke(this, EventArgs.Empty);
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace NorneRix.Framework
+{
+	/// <summary>
+	/// A scroll view down, reporting its offset through OnScroll.
+	/// </summary>
+	public class FormsVerticalScrollView : FormsScrollView
+	{
+	}
+}

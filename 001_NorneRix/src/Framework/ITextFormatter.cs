@@ -1,0 +1,7 @@
+namespace NorneRix.Framework
+{
+	public interface ITextFormatter
+	{
+		string ToTitleCase(string text);
+	}
+}

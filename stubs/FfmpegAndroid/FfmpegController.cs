@@ -23,11 +23,14 @@ namespace Org.Ffmpeg.Android
 		}
 
 		// Re-encodes clipIn into clipOut through clipOut's video filter (scale, crop, transpose...),
-		// on numCores threads. overwrite replaces an existing clipOut.
+		// on numCores threads. overwrite replaces an existing clipOut. The filter gets the frames as
+		// stored, whatever the rotation the file gives them (the library's ffmpeg does not turn them;
+		// its callers choose the transpose by the rotation).
 		public void ScaleCropAndApplyFilterProperly (Clip clipIn, Clip clipOut, string numCores, bool overwrite, IShellCallback callback)
 		{
 			var command = new ProcessStartInfo (FfmpegProgram);
 			command.ArgumentList.Add (overwrite ? "-y" : "-n");
+			command.ArgumentList.Add ("-noautorotate");
 			command.ArgumentList.Add ("-i");
 			command.ArgumentList.Add (clipIn.Path);
 			if (!string.IsNullOrEmpty (clipOut.VideoFilter)) {

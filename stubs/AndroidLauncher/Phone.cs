@@ -12,11 +12,14 @@
 //   swipe left|right      a swipe to the next or the previous page of a carousel
 //   back                  the Back key
 //   (an empty line)       nothing: the screen as it is now
-// A command that can't be carried out changes nothing; Problem says why.
+// A command that can't be carried out changes nothing; Problem says why. The thread that calls
+// Start, Settle or Do plays the main thread during the call (the main looper's context is current
+// on it, as on Android's main thread); what was current before comes back after.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -63,14 +66,26 @@ namespace AndroidLauncher
 		{
 			AppSettings.DevRootUri = AppSettings.DevHitsServiceBaseUri = backend.ToString ();
 			AppSettings.DefaultToDevServer = true;
-			Looper.PrepareMainLooper ();
-			ActivityHost.StartMainLauncher (app);
-			Settle ();
+			OnMain (() => {
+				ActivityHost.StartMainLauncher (app);
+				Looper.MainLooper.RunUntilIdle (Quiet, Timeout);
+			});
 		}
 
 		public void Settle ()
 		{
-			Looper.MainLooper.RunUntilIdle (Quiet, Timeout);
+			OnMain (() => Looper.MainLooper.RunUntilIdle (Quiet, Timeout));
+		}
+
+		static void OnMain (Action work)
+		{
+			var before = SynchronizationContext.Current;
+			Looper.PrepareMainLooper ();
+			try {
+				work ();
+			} finally {
+				SynchronizationContext.SetSynchronizationContext (before);
+			}
 		}
 
 		public IReadOnlyList<string> Screen ()
@@ -117,8 +132,10 @@ namespace AndroidLauncher
 			}
 			if (act == null)
 				return false;
-			act ();
-			Settle ();
+			OnMain (() => {
+				act ();
+				Looper.MainLooper.RunUntilIdle (Quiet, Timeout);
+			});
 			return true;
 		}
 

@@ -103,6 +103,8 @@ namespace NorneRix.Server
 		public readonly string NodeId = NewId();
 		public readonly DataFile Data;
 
+		/// <summary>The requests received, oldest first, each as its verb and endpoint: "GET settings".</summary>
+		public readonly List<string> Received = new List<string>();
 		public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>();
 		public readonly Dictionary<string, Session> Sessions = new Dictionary<string, Session>();
 		/// <summary>Codes "mailed" to customers (e-mail confirmation, password reset): code → customer id.</summary>

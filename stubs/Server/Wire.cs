@@ -230,8 +230,9 @@ namespace NorneRix.Server
 	}
 
 	/// <summary>
-	/// Maps handlers: each runs under the store's lock, after the caller's token is checked unless the
-	/// endpoint is open to anyone; an ApiError becomes the error answer.
+	/// Maps handlers: each request is noted in the store's Received, then the handler runs under the
+	/// store's lock, after the caller's token is checked unless the endpoint is open to anyone; an
+	/// ApiError becomes the error answer.
 	/// </summary>
 	public static class Api
 	{
@@ -246,6 +247,7 @@ namespace NorneRix.Server
 				{
 					lock (store)
 					{
+						store.Received.Add(verb + " " + pattern);
 						if (!open) _ = call.Me;
 						var result = handler(call);
 						json = result == null ? null : JsonHelper.ToJson(result);

@@ -3,10 +3,13 @@
 // it) and keeps the pages on screen: the top one and, inside it, the page each container shows (a
 // navigation or tabbed page's current page, a flyout page's flyout and detail). As they come on
 // screen the platform enables them (here there are no native views: a page has no renderer, so its
-// content is not laid out) and sizes them to the screen, and they appear; as they leave they
-// disappear. Back goes to the top page (a navigation page pops, a modal page is popped). A page's
-// DisplayAlert, DisplayActionSheet and DisplayPromptAsync requests show as PageDialogs over the
-// activity, until answered through the request or cancelled with Back.
+// content is not laid out) and they appear; as they leave they disappear. The pages on screen are
+// sized as their renderers size them on a phone: the top page to the screen, and inside it the
+// flyout and the detail (a phone's flyout is as wide as the screen) and the page a navigation,
+// tabbed or carousel page shows, each to its container. Back goes to the top page (a navigation
+// page pops, a modal page is popped). A page's DisplayAlert, DisplayActionSheet and
+// DisplayPromptAsync requests show as PageDialogs over the activity, until answered through the
+// request or cancelled with Back.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -86,8 +89,9 @@ namespace Xamarin.Forms.Platform.Android
 			return top != null && top.SendBackButtonPressed ();
 		}
 
+		// As in the Android platform the app was written for, the root page counts as the first modal.
 		IReadOnlyList<Page> INavigation.ModalStack {
-			get { return modals.AsReadOnly (); }
+			get { return (Page == null ? modals : new[] { Page }.Concat (modals).ToList ()).AsReadOnly (); }
 		}
 
 		IReadOnlyList<Page> INavigation.NavigationStack {
@@ -176,16 +180,39 @@ namespace Xamarin.Forms.Platform.Android
 						page.SendDisappearing ();
 					}
 					var metrics = activity.Resources.DisplayMetrics;
-					foreach (var page in shown.Except (before)) {
+					var added = shown.Except (before).ToList ();
+					foreach (var page in added) {
 						page.PropertyChanged += OnPagePropertyChanged;
 						page.IsPlatformEnabled = true;
-						if (page == shown [0])
-							page.Layout (new Rectangle (0, 0, metrics.WidthPixels / metrics.Density, metrics.HeightPixels / metrics.Density));
-						page.SendAppearing ();
 					}
+					if (shown.Count > 0)
+						LayOut (shown [0], new Rectangle (0, 0, metrics.WidthPixels / metrics.Density, metrics.HeightPixels / metrics.Density));
+					foreach (var page in added)
+						page.SendAppearing ();
 				} while (again);
 			} finally {
 				updating = false;
+			}
+		}
+
+		// The page gets the bounds; a flyout page gives its flyout and detail theirs first (its own
+		// layout places them there), a container the whole of it to the page it shows.
+		static void LayOut (Page page, Rectangle bounds)
+		{
+			var inside = new Rectangle (0, 0, bounds.Width, bounds.Height);
+			var flyoutPage = page as FlyoutPage;
+			if (flyoutPage != null && flyoutPage.Flyout != null && flyoutPage.Detail != null) {
+				((IFlyoutPageController) flyoutPage).FlyoutBounds = inside;
+				((IFlyoutPageController) flyoutPage).DetailBounds = inside;
+			}
+			page.Layout (bounds);
+			if (flyoutPage != null) {
+				if (flyoutPage.Flyout != null)
+					LayOut (flyoutPage.Flyout, inside);
+				if (flyoutPage.Detail != null)
+					LayOut (flyoutPage.Detail, inside);
+			} else if ((page as IPageContainer<Page>)?.CurrentPage != null) {
+				LayOut (((IPageContainer<Page>) page).CurrentPage, inside);
 			}
 		}
 

@@ -213,7 +213,7 @@ namespace NorneRix.Framework
 
 		public static void PushMainPage(PageId initialPage = PageId.NewsFeed) {
 			var mainPage = new MainPage(initialPage);
-			NavigationHelper.PushModalAsync(mainPage);
+			NavigationHelper.PushModalAsync(mainPage, false);
 			NavigationHelper.MainPage = mainPage;
 		}
 

@@ -9,6 +9,9 @@
 // Whoever plays the phone (the launcher, the tests) starts the MainLauncher activity, pumps
 // Looper.MainLooper, reads the current activity and its dialogs, presses Back, comes back to the
 // app, sends system broadcasts and installs content providers through this class.
+// The app's own data folder (DataDirectory, its files folder on Android) is made for the run when
+// the app first starts: the .NET folders that Mono on Android puts there (Personal, MyDocuments,
+// LocalApplicationData, MyPictures) point into it, and it goes when the phone is switched off.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -96,8 +99,31 @@ namespace Android.App
 		// Starts the app as the home screen does: the activity that the assembly declares MainLauncher.
 		public static void StartMainLauncher (Assembly app)
 		{
+			MakeDataDirectory ();
 			var launcher = app.GetTypes ().First (t => t.GetCustomAttribute<ActivityAttribute> ()?.MainLauncher == true);
 			Start (new Intent (Intent.ActionMain) { Component = launcher }.AddCategory (Intent.CategoryLauncher).AddFlags (ActivityFlags.NewTask));
+		}
+
+		// The app's own data folder, once the app has started.
+		public static string DataDirectory { get; private set; }
+
+		static void MakeDataDirectory ()
+		{
+			if (DataDirectory != null)
+				return;
+			DataDirectory = System.IO.Directory.CreateTempSubdirectory ("android-data-").FullName;
+			foreach (var folder in new[] { "Documents", ".local/share", "Pictures" })
+				System.IO.Directory.CreateDirectory (System.IO.Path.Combine (DataDirectory, folder));
+			System.Environment.SetEnvironmentVariable ("HOME", DataDirectory);
+			System.Environment.SetEnvironmentVariable ("XDG_DATA_HOME", null);
+			System.Environment.SetEnvironmentVariable ("XDG_CONFIG_HOME", null);
+			AppDomain.CurrentDomain.ProcessExit += (sender, e) => {
+				try {
+					System.IO.Directory.Delete (DataDirectory, true);
+				} catch (System.IO.IOException) {
+				} catch (UnauthorizedAccessException) {
+				}
+			};
 		}
 
 		public static void Start (Intent intent)

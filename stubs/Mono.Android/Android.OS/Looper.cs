@@ -115,10 +115,10 @@ namespace Android.OS
 			}
 		}
 
-		// The thread that pumps is the main thread.
+		// The thread that pumps is the main thread, with the looper's context current.
 		void Bind ()
 		{
-			if (!IsCurrentThread)
+			if (!IsCurrentThread || SynchronizationContext.Current != context)
 				PrepareMainLooper ();
 			quit = false;
 		}

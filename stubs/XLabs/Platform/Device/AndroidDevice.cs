@@ -1,7 +1,6 @@
 // Stands in for XLabs.Platform.Device.AndroidDevice (XLabs.Platform.Droid): the phone, a plain stand-in.
-// Its facts come from the host that runs the app; the screen is a 1080 x 1920 phone screen unless set.
-using System;
-using System.Runtime.InteropServices;
+// Its facts are the stand-in phone's (Android.OS.Build); the screen is a 1080 x 1920 phone screen.
+using Android.OS;
 using XLabs.Platform.Services;
 
 namespace XLabs.Platform.Device
@@ -19,10 +18,10 @@ namespace XLabs.Platform.Device
 		{
 			Display = new Screen { Width = 1080, Height = 1920 };
 			Network = new Network();
-			Name = Environment.MachineName;
-			Manufacturer = RuntimeInformation.OSDescription;
-			FirmwareVersion = Environment.OSVersion.VersionString;
-			HardwareVersion = RuntimeInformation.OSArchitecture.ToString();
+			Name = Build.Model;
+			Manufacturer = Build.Manufacturer;
+			FirmwareVersion = Build.VERSION.Release;
+			HardwareVersion = Build.Hardware;
 		}
 
 		public IDisplay Display { get; private set; }

@@ -3,6 +3,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Routing;
 using NorneRix.DataObjects;
 
@@ -40,7 +42,7 @@ namespace NorneRix.Server
 				{
 					if (account == null || string.IsNullOrEmpty(account.Password) || account.Password != password)
 					{
-						throw new ApiError(401, "Wrong user name or password");
+						throw ApiError.Field(account == null ? "usernameOrEmail" : "password");
 					}
 					return s.OpenSession(account);
 				}
@@ -48,7 +50,7 @@ namespace NorneRix.Server
 				{
 					if (account == null || account.Customer.InstallationId != installation || !s.Installations.ContainsKey(installation))
 					{
-						throw new ApiError(401, "Unknown installation for this customer");
+						throw ApiError.Field(account == null ? "usernameOrEmail" : "installationId");
 					}
 					return s.OpenSession(account);
 				}
@@ -145,6 +147,19 @@ namespace NorneRix.Server
 				photo.Created = photo.LastUpdated = DateTime.UtcNow;
 				call.Store.Photos[photo.Id] = photo;
 				return photo;
+			});
+
+			// A photo's image, at the address its content gives ("-50", "-200" or "-600" after it
+			// asks for a size; there is only the one uploaded).
+			api.MapGet("photo/{name}", (HttpContext context, Store s) =>
+			{
+				byte[] image = null;
+				lock (s)
+				{
+					if (s.Photos.TryGetValue(((string)context.Request.RouteValues["name"]).Split('-')[0], out var photo))
+						image = s.Uploads[photo.UploadId].Values.SelectMany(chunk => chunk).ToArray();
+				}
+				return image == null ? Results.NotFound() : Results.Bytes(image, "image/jpeg");
 			});
 
 			api.Post("me/report", call =>

@@ -73,6 +73,7 @@ namespace NorneRix.Server
 					if (!s.Photos.TryGetValue(avatar.ResourceId, out var photo)) throw ApiError.NotFound("Photo");
 					avatar.Width = photo.Width;
 					avatar.Height = photo.Height;
+					avatar.Url = call.BaseUri + s.Directory + "/photo/" + photo.Id;
 				}
 				Store.Stamp(avatar, DateTime.UtcNow);
 				customer.Avatar = avatar;

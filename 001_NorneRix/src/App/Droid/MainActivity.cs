@@ -548,10 +548,9 @@ namespace NorneRix.App.Droid
 
                 options.InJustDecodeBounds = false;
 
-                // The crop size comes from the first decode. With sampling at 4 the decoded bitmap
-                // is smaller than originalWidth × originalHeight (a 4000×3000 photo decodes to
-                // 1000×750), so CreateBitmap throws and the outer catch swallows it without
-                // running any command.
+                // The crop size comes from the first decode, which read the bounds with the same
+                // InSampleSize 4, so it is the size of the bitmap decoded here (a 4000×3000 photo
+                // gives 1000×750 both times) and the whole bitmap is turned.
                 Bitmap rotatedBitmap = Bitmap.CreateBitmap(BitmapFactory.DecodeFile(photo.AbsolutePath, options), 0, 0, originalWidth, originalHeight, mtx, false);
                 string path = System.IO.Path.GetTempPath();
                 // Tick count makes the temp file name unique per call; files are never deleted

@@ -1,0 +1,510 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Android.App;
+using Android.Content;
+using Android.Database;
+using AndroidHUD;
+using NorneRix.App;
+using NorneRix.Communication;
+using NorneRix.DataObjects;
+using NorneRix.Framework;
+using NorneRix.Proxies;
+using NorneRix.Server;
+using Xunit;
+using Account = NorneRix.Server.Account;
+
+namespace NorneRix.Tests.App
+{
+	/// <summary>
+	/// The account, session and settings jobs of the app on the phone: signing in, up and out,
+	/// the profile and its photo, the inbox badge, errors, sharing, feedback, push notifications.
+	/// </summary>
+	[Collection("Android host")]
+	public class AccountTests
+	{
+		readonly PhoneFixture phone = PhoneFixture.Started;
+
+		Store Store { get { return phone.Backend.Store; } }
+
+		Account AccountOf(string email)
+		{
+			lock (Store)
+			{
+				return Store.FindByName(email);
+			}
+		}
+
+		IReadOnlyList<string> Screen { get { return phone.Phone.Screen(); } }
+
+		int Requests(string request)
+		{
+			lock (Store)
+			{
+				return Store.Received.Count(r => r == request);
+			}
+		}
+
+		static string NewEmail()
+		{
+			return "pat+" + Guid.NewGuid().ToString("N").Substring(0, 8) + "@mail.test";
+		}
+
+		/// <summary>A customer with the password secret12, signed up elsewhere; returns the e-mail.</summary>
+		static string NewCustomer()
+		{
+			var email = NewEmail();
+			var created = CustomerProxy.CreateAsync(new Customer { FirstName = "Sam", LastName = "Signin", EMail = email, PasswordHash = "secret12" }).GetAwaiter().GetResult();
+			Assert.True(created.IsSuccessStatusCode, created.Message);
+			return email;
+		}
+
+		/// <summary>
+		/// Signed in, at the news feed: signed in through the sign-in page as a new customer if no
+		/// one is. The customer's password is set back to secret12; returns the e-mail.
+		/// </summary>
+		string SignedIn()
+		{
+			if (NavigationHelper.MainPage == null)
+			{
+				phone.SignedOut();
+				phone.Do("tap Sign In!", "type Email = " + NewCustomer(), "type Password = secret12", "tap Sign In");
+			}
+			phone.AtNewsFeed();
+			var email = AppMain.Customer.EMail;
+			AccountOf(email).Password = "secret12";
+			return email;
+		}
+
+		/// <summary>Signed in, at the Edit Profile page (Settings, Edit Profile); returns the e-mail.</summary>
+		string AtEditProfile()
+		{
+			if (phone.Phone.CurrentPage is EditProfilePage && ActivityHost.Dialogs.Count == 0)
+			{
+				AccountOf(AppMain.Customer.EMail).Password = "secret12";
+				return AppMain.Customer.EMail;
+			}
+			var email = SignedIn();
+			phone.Do("tap menu", "tap Settings", "tap Edit Profile");
+			Assert.IsType<EditProfilePage>(phone.Phone.CurrentPage);
+			return email;
+		}
+
+		/// <summary>Answers the alert showing with that button, after checking its title and text.</summary>
+		void Alert(string title, string message, string button)
+		{
+			var screen = Screen;
+			Assert.Contains("Alert: " + title, screen);
+			Assert.Contains("Label: " + message, screen);
+			phone.Do("tap " + button);
+		}
+
+		#region The phone's camera, gallery and media store
+		/// <summary>
+		/// The camera app: takes the photo (a JPEG with that EXIF orientation) where the app asked
+		/// for it and comes back with it.
+		/// </summary>
+		void TakePhoto(int width, int height, int orientation = 1)
+		{
+			var capture = ActivityHost.OutsideIntents.Last();
+			Assert.True(ActivityHost.IsAway);
+			Assert.Equal(Xamarin.Media.MediaPicker.ActionImageCapture, capture.Action);
+			var output = (Android.Net.Uri)capture.GetParcelableExtra(Xamarin.Media.MediaPicker.ExtraOutput);
+			var path = new Uri(output.ToString()).LocalPath;
+			Directory.CreateDirectory(Path.GetDirectoryName(path));
+			File.WriteAllBytes(path, Jpeg(width, height, orientation));
+			ActivityHost.ReturnToApp(Result.Ok, new Intent().PutExtra(Xamarin.Media.MediaPicker.ExtraMediaFile, output));
+			phone.Phone.Settle();
+		}
+
+		/// <summary>The gallery app: the user picks a photo from the media store.</summary>
+		void PickPhoto(int width, int height, int orientation = 1)
+		{
+			Assert.True(ActivityHost.IsAway);
+			Assert.Equal("image/*", ActivityHost.OutsideIntents.Last().Type);
+			var path = Path.Combine(ActivityHost.DataDirectory, "Pictures", Guid.NewGuid().ToString("N") + ".jpg");
+			File.WriteAllBytes(path, Jpeg(width, height, orientation));
+			MediaStore.Photos.Add(path);
+			var picked = Android.Net.Uri.Parse("content://media/external/images/media/" + MediaStore.Photos.Count);
+			ActivityHost.InstallProvider("media", new MediaStore());
+			ActivityHost.ReturnToApp(Result.Ok, new Intent().PutExtra(Xamarin.Media.MediaPicker.ExtraMediaFile, picked));
+			phone.Phone.Settle();
+		}
+
+		/// <summary>The phone's media store: the photos' files by their number.</summary>
+		sealed class MediaStore : Android.Content.ContentProvider
+		{
+			public static readonly List<string> Photos = new List<string>();
+
+			public override ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder)
+			{
+				var cursor = new MatrixCursor(new[] { Android.Provider.MediaStore.MediaColumns.Data });
+				cursor.AddRow(new object[] { Photos[int.Parse(uri.ToString().Split('/').Last()) - 1] });
+				return cursor;
+			}
+		}
+
+		// A grey JPEG with an EXIF segment that holds only the orientation.
+		static byte[] Jpeg(int width, int height, int orientation)
+		{
+			var jpeg = new MemoryStream();
+			var pixels = Enumerable.Repeat((byte)128, width * height * 3).ToArray();
+			new StbImageWriteSharp.ImageWriter().WriteJpg(pixels, width, height, StbImageWriteSharp.ColorComponents.RedGreenBlue, jpeg, 90);
+			var exif = new byte[] {
+				0xff, 0xe1, 0, 34, (byte)'E', (byte)'x', (byte)'i', (byte)'f', 0, 0,
+				(byte)'M', (byte)'M', 0, 42, 0, 0, 0, 8,
+				0, 1, 0x01, 0x12, 0, 3, 0, 0, 0, 1, 0, (byte)orientation, 0, 0,
+				0, 0, 0, 0 };
+			var data = jpeg.ToArray();
+			return data.Take(2).Concat(exif).Concat(data.Skip(2)).ToArray();
+		}
+
+		/// <summary>The photo the customer's avatar shows, as the server keeps it; null when none.</summary>
+		byte[] AvatarUpload(string email)
+		{
+			lock (Store)
+			{
+				var avatar = Store.FindByName(email).Customer.Avatar;
+				if (avatar == null)
+					return null;
+				return Store.Uploads[Store.Photos[avatar.ResourceId].UploadId].Values.Single();
+			}
+		}
+		#endregion
+
+		[Fact]
+		public void SignUpWithPhoto()
+		{
+			phone.SignedOut();
+			var email = NewEmail();
+			phone.Do("tap SIGN UP WITH EMAIL", "tap signinsignup_pic_add_button", "tap Take Photo");
+			TakePhoto(400, 300);
+			phone.Do("type What's your name? = Pia Photo", "tap Done",
+				"type Email = " + email, "type Password = secret12", "type Confirm Password = secret12", "tap Done");
+
+			Assert.IsType<NewsFeedPage>(phone.Phone.CurrentPage);
+			var account = AccountOf(email);
+			Assert.Equal(new[] { "Pia", "Photo", "secret12" }, new[] { account.Customer.FirstName, account.Customer.LastName, account.Password });
+			Assert.NotEmpty(AvatarUpload(email));
+			Assert.Empty(ActivityHost.Dialogs);
+		}
+
+		[Fact]
+		public void ProfilePhotoFromGallery()
+		{
+			var email = AtEditProfile();
+			phone.Do("tap Edit", "tap Camera Roll");
+			PickPhoto(300, 400, 6);
+
+			var upload = AvatarUpload(email);
+			Assert.NotNull(upload);
+			Assert.Contains("Image: [" + AccountOf(email).Customer.Avatar.GenerateUrl(sizeInDp: 80) + "]", Screen);
+		}
+
+		[Theory]
+		[InlineData("secret12", null)]
+		[InlineData("wrong", "Password was incorrect, please try again.")]
+		[InlineData("", "Password was incorrect, please try again.")]
+		public void SignIn(string password, string error)
+		{
+			phone.SignedOut();
+			var email = NewCustomer();
+			phone.Do("tap Sign In!", "type Email = " + email, "type Password = " + password, "tap Sign In");
+
+			if (error == null)
+			{
+				Assert.IsType<NewsFeedPage>(phone.Phone.CurrentPage);
+				Assert.Equal(email, AppMain.Customer.EMail);
+				lock (Store)
+				{
+					Assert.Equal(AccountOf(email).Id, Store.SessionOf(AppMain.Token).CustomerId);
+				}
+				return;
+			}
+			Alert("Whoops!", error, "OK");
+			Assert.IsType<LoginPage>(phone.Phone.CurrentPage);
+			Assert.False(AppMain.IsLoggedIn);
+		}
+
+		[Fact]
+		public void ForgotPassword()
+		{
+			phone.SignedOut();
+			phone.Do("tap Sign In!", "tap Forgot Password?");
+			Assert.Contains("Page: Forgot Password", Screen);
+		}
+
+		[Theory]
+		[InlineData("", null, "Please enter your first name.")]
+		[InlineData("Pat Tester", "pat.mail.test", "Please enter a valid email address.")]
+		public void SignUpRejects(string name, string email, string error)
+		{
+			phone.SignedOut();
+			int posted = Requests("POST customer");
+			phone.Do("tap SIGN UP WITH EMAIL", "type What's your name? = " + name, "tap Done");
+			if (email != null)
+			{
+				phone.Do("type Email = " + email, "type Password = secret12", "type Confirm Password = secret12", "tap Done");
+			}
+			Alert("Oops!", error, "Got it!");
+			Assert.Equal(posted, Requests("POST customer"));
+			Assert.False(AppMain.IsLoggedIn);
+		}
+
+		[Fact]
+		public void SignInWithFacebook()
+		{
+			phone.SignedOut();
+			phone.Do("tap SIGN IN WITH FACEBOOK");
+			Assert.Equal(Xamarin.Facebook.Login.LoginManager.ActionLogin, ActivityHost.OutsideIntents.Last().Action);
+			ActivityHost.ReturnToApp(Result.Ok);
+			phone.Phone.Settle();
+
+			var token = Xamarin.Facebook.AccessToken.CurrentAccessToken.Token;
+			lock (Store)
+			{
+				var account = Store.Accounts.Values.Single(a => a.Facebook?.WriteToken == token);
+				Assert.Equal(account.Id, Store.SessionOf(AppMain.Token).CustomerId);
+			}
+			// A new customer is asked to invite friends first.
+			Assert.IsType<InvitePage>(phone.Phone.CurrentPage);
+		}
+
+		[Fact]
+		public void LogOut()
+		{
+			SignedIn();
+			phone.Do("tap menu", "tap Settings", "tap Log Out");
+			Alert("Challenged", "Are you sure you want to log out?", "Yes");
+
+			Assert.IsType<PreLoginPage>(phone.Phone.CurrentPage);
+			Assert.Null(AppMain.Customer);
+			Assert.False(AppMain.IsLoggedIn);
+			Assert.Contains("Button: [Sign In!]", Screen);
+		}
+
+		[Fact]
+		public void SessionEndedOnServer()
+		{
+			SignedIn();
+			phone.Do("tap menu", "tap Settings", "tap Edit Profile", "tap Change Password",
+				"type Current Password = secret12", "type New Password = newpass12", "type Confirm New Password = newpass12");
+			lock (Store)
+			{
+				Store.Sessions.Remove(AppMain.Token);
+			}
+			phone.Do("tap Save");
+
+			Alert("Oops!", "HTTP Error - Unauthorized.\n\nIf the problem persists. Try deleting and redownloading the app.", "Ok");
+			Assert.IsType<PreLoginPage>(phone.Phone.CurrentPage);
+			Assert.False(AppMain.IsLoggedIn);
+		}
+
+		[Theory]
+		[InlineData("name", "First Name", "Patricia")]
+		[InlineData("email", "Email", "patricia@mail.test")]
+		[InlineData("link", "Edit your website link", "http://pat.example")]
+		public void EditProfile(string row, string field, string value)
+		{
+			var email = AtEditProfile();
+			if (row == "email")
+			{
+				value = "new" + email;
+			}
+			phone.Do("tap " + (row == "name" ? AppMain.Customer.Name : row == "email" ? email : "Edit your website link"),
+				"type " + field + " = " + value, "tap Save");
+
+			Assert.IsType<EditProfilePage>(phone.Phone.CurrentPage);
+			var customer = AccountOf(row == "email" ? value : email).Customer;
+			Assert.Equal(value, row == "name" ? customer.FirstName : row == "email" ? customer.EMail : customer.Link);
+			Assert.Contains("Label: " + (row == "name" ? value + " " + customer.LastName : value), Screen);
+		}
+
+		[Fact]
+		public void EditEmailRejects()
+		{
+			var email = AtEditProfile();
+			int updates = Requests("PUT customer/{id}");
+			phone.Do("tap " + email, "type Email = pat.mail.test", "tap Save");
+
+			Alert("Error", "Please input vaild email address", "OK");
+			Assert.Equal(updates, Requests("PUT customer/{id}"));
+			Assert.Equal(email, AppMain.Customer.EMail);
+			Assert.Contains("Label: " + email, Screen);
+		}
+
+		[Theory]
+		[InlineData("secret12", null)]
+		[InlineData("wrongpass", "The current password is wrong")]
+		public void ChangePassword(string current, string error)
+		{
+			var email = AtEditProfile();
+			phone.Do("tap Change Password", "type Current Password = " + current,
+				"type New Password = newpass12", "type Confirm New Password = newpass12", "tap Save");
+
+			if (error == null)
+			{
+				Assert.IsType<EditProfilePage>(phone.Phone.CurrentPage);
+				Assert.Equal("newpass12", AccountOf(email).Password);
+				return;
+			}
+			// The server's answer is shown; the page stays for another try.
+			Assert.Contains("Alert: Oops!", Screen);
+			Assert.Contains(error, Screen.Last(l => l.StartsWith("Label: ")));
+			phone.Do("tap Ok");
+			Assert.IsType<ChangePasswordPage>(phone.Phone.CurrentPage);
+			Assert.Equal("secret12", AccountOf(email).Password);
+		}
+
+		[Fact]
+		public void HudWhileSaving()
+		{
+			var email = AtEditProfile();
+			phone.Do("tap Edit your website link", "type Edit your website link = http://hud.example");
+			lock (Store)
+			{
+				// The server is busy: the save waits for it.
+				phone.Do("tap Save");
+				Assert.Equal("Loading...", AndHUD.Shared.Status);
+				Assert.Contains(AndHUD.Shared.CurrentDialog, ActivityHost.Dialogs);
+			}
+			phone.Phone.Settle();
+			Assert.Null(AndHUD.Shared.CurrentDialog);
+			Assert.Empty(ActivityHost.Dialogs);
+			Assert.IsType<EditProfilePage>(phone.Phone.CurrentPage);
+		}
+
+		[Fact]
+		public void InboxBadge()
+		{
+			phone.SignedOut();
+			var email = NewCustomer();
+			lock (Store)
+			{
+				// Someone sends the customer a video message.
+				var me = Store.FindByName(email).Id;
+				var thread = new NorneRix.Server.Thread { Id = Store.NewId(), CustomerId = Store.Accounts.Keys.First(id => id != me), Created = DateTime.UtcNow };
+				thread.CustomerIds = new List<string> { thread.CustomerId, me };
+				Store.Threads[thread.Id] = thread;
+			}
+			phone.Do("tap Sign In!", "type Email = " + email, "type Password = secret12", "tap Sign In");
+
+			var inbox = MainPage.menuViewModel.ListItems.Single(i => i.Label == "Inbox");
+			Assert.True(inbox.HasBadge);
+			phone.Do("tap menu", "tap Inbox");
+			Assert.IsType<InboxPage>(phone.Phone.CurrentPage);
+			Assert.False(inbox.HasBadge);
+		}
+
+		[Theory]
+		[InlineData("Facebook", null)]
+		[InlineData("Email", "Checkout the Challenge App!")]
+		public void TellAFriend(string row, string subject)
+		{
+			SignedIn();
+			phone.Do("tap menu", "tap Settings", "tap Tell A Friend", "tap " + row);
+
+			var chooser = ActivityHost.OutsideIntents.Last();
+			Assert.True(ActivityHost.IsAway);
+			Assert.Equal(Intent.ActionChooser, chooser.Action);
+			var share = (Intent)chooser.GetParcelableExtra(Intent.ExtraIntent);
+			Assert.Equal(Intent.ActionSend, share.Action);
+			Assert.Equal("text/plain", share.Type);
+			Assert.Equal(subject, share.GetStringExtra(Intent.ExtraSubject));
+			Assert.Equal("http://www.app.example", share.GetStringExtra(Intent.ExtraText));
+			phone.Do("back");
+			Assert.IsType<TallAFriendPage>(phone.Phone.CurrentPage);
+		}
+
+		[Fact]
+		public void Feedback()
+		{
+			SignedIn();
+			phone.Do("tap menu", "tap Settings", "tap Feedback");
+
+			var chooser = ActivityHost.OutsideIntents.Last();
+			Assert.Equal("Send mail...", chooser.GetStringExtra(Intent.ExtraTitle));
+			var mail = (Intent)chooser.GetParcelableExtra(Intent.ExtraIntent);
+			Assert.Equal(Intent.ActionSend, mail.Action);
+			Assert.Equal(new[] { "feedback@mailhost.example" }, mail.GetStringArrayExtra(Intent.ExtraEmail));
+			phone.Do("back");
+			Assert.IsType<SettingsPage>(phone.Phone.CurrentPage);
+		}
+
+		[Theory]
+		[InlineData(4001L, "Email Confirmation Needed")]
+		[InlineData(4101L, "Newer App Version")]
+		[InlineData(4102L, "OS Version Unsupported")]
+		[InlineData(4103L, "Device Unsupported")]
+		[InlineData(-2L, "Error")]
+		[InlineData(403L, null)]
+		public void ServerErrorCodes(long code, string title)
+		{
+			SignedIn();
+			var response = new Response { Message = JsonHelper.ToJson(new Dictionary<string, object> { { "Code", code }, { "Message", "Told by the server" } }) };
+			bool shown = false;
+			phone.OnMain(() => shown = EventLogHelper.ProxyFailedWarning("CustomerProxy.UpdateAsync", response));
+
+			Assert.Equal(title != null, shown);
+			if (title == null)
+			{
+				Assert.Empty(ActivityHost.Dialogs);
+				return;
+			}
+			if (code != 4101)
+			{
+				Alert(title, "Told by the server", "OK");
+				return;
+			}
+			// A newer version: "Update" opens the app's page in the store.
+			Alert(title, "Told by the server", "Update");
+			var store = ActivityHost.OutsideIntents.Last();
+			Assert.Equal(Intent.ActionView, store.Action);
+			Assert.Equal(AppSettings.GooglePlayLink, store.Data.ToString());
+			phone.Do("back");
+		}
+
+		[Theory]
+		[InlineData("B")]
+		[InlineData("T")]
+		public void PushNotification(string key)
+		{
+			SignedIn();
+			string betId = "", title = null;
+			if (key == "B")
+			{
+				var bet = CheckOk(BetProxy.CreateAsync(new Bet { Title = new Content { Type = ContentType.Text, Text = "Juggle five", Format = ContentFormat.PlainText }, Privacy = BetPrivacy.All, Type = BetType.Custom, TeamFamily = BetTeamFamily.Solo }).GetAwaiter().GetResult());
+				betId = bet.Id;
+				title = "Juggle five";
+			}
+			var message = new Intent(PushSharp.Client.PushClient.IntentFromGcmMessage)
+				.PutExtra(key, key == "B" ? betId : "thread")
+				.PutExtra("notification", "{\"title\":\"Challenged\",\"body\":\"Something new\"}");
+			ActivityHost.SendBroadcast(message);
+			phone.Phone.Settle();
+
+			var notification = NotificationManager.Shown[0];
+			Assert.Equal("Challenged", notification.Title);
+			Assert.Equal("Something new", notification.BigText);
+			phone.OnMain(() => NotificationManager.Tap(0));
+
+			Assert.False(NotificationManager.Shown.ContainsKey(0));
+			if (key == "B")
+			{
+				Assert.IsType<ManageBetPage>(phone.Phone.CurrentPage);
+				Assert.Contains("Page: " + title, Screen);
+			}
+			else
+			{
+				Assert.IsType<InboxPage>(phone.Phone.CurrentPage);
+			}
+		}
+
+		static T CheckOk<T>(Response<T> response)
+		{
+			Assert.True(response.IsSuccessStatusCode, response.Message);
+			return response.Result;
+		}
+	}
+}

@@ -12,6 +12,7 @@ using NorneRix.DataObjects;
 using NorneRix.Framework;
 using NorneRix.Proxies;
 using NorneRix.Server;
+using NorneRix.Tests.Backend;
 using Xunit;
 using Account = NorneRix.Server.Account;
 
@@ -25,6 +26,13 @@ namespace NorneRix.Tests.App
 	public class AccountTests
 	{
 		readonly PhoneFixture phone = PhoneFixture.Started;
+
+		public AccountTests()
+		{
+			// No alert left over from a test that failed.
+			for (int i = 0; i < 3 && ActivityHost.Dialogs.Any(d => d is Xamarin.Forms.Platform.Android.PageDialog); i++)
+				phone.Phone.Do("back");
+		}
 
 		Store Store { get { return phone.Backend.Store; } }
 
@@ -55,8 +63,7 @@ namespace NorneRix.Tests.App
 		static string NewCustomer()
 		{
 			var email = NewEmail();
-			var created = CustomerProxy.CreateAsync(new Customer { FirstName = "Sam", LastName = "Signin", EMail = email, PasswordHash = "secret12" }).GetAwaiter().GetResult();
-			Assert.True(created.IsSuccessStatusCode, created.Message);
+			Check.Ok(CustomerProxy.CreateAsync(new Customer { FirstName = "Sam", LastName = "Signin", EMail = email, PasswordHash = "secret12" }).GetAwaiter().GetResult());
 			return email;
 		}
 
@@ -72,8 +79,15 @@ namespace NorneRix.Tests.App
 				phone.Do("tap Sign In!", "type Email = " + NewCustomer(), "type Password = secret12", "tap Sign In");
 			}
 			phone.AtNewsFeed();
-			var email = AppMain.Customer.EMail;
-			AccountOf(email).Password = "secret12";
+			return WithPassword(AppMain.Customer.EMail);
+		}
+
+		string WithPassword(string email)
+		{
+			lock (Store)
+			{
+				Store.FindByName(email).Password = "secret12";
+			}
 			return email;
 		}
 
@@ -82,8 +96,7 @@ namespace NorneRix.Tests.App
 		{
 			if (phone.Phone.CurrentPage is EditProfilePage && ActivityHost.Dialogs.Count == 0)
 			{
-				AccountOf(AppMain.Customer.EMail).Password = "secret12";
-				return AppMain.Customer.EMail;
+				return WithPassword(AppMain.Customer.EMail);
 			}
 			var email = SignedIn();
 			phone.Do("tap menu", "tap Settings", "tap Edit Profile");
@@ -91,13 +104,23 @@ namespace NorneRix.Tests.App
 			return email;
 		}
 
-		/// <summary>Answers the alert showing with that button, after checking its title and text.</summary>
+		/// <summary>Answers the alert showing with that button (else cancels it), then checks its title and text.</summary>
 		void Alert(string title, string message, string button)
 		{
 			var screen = Screen;
+			if (!phone.Phone.Do("tap " + button))
+				phone.Phone.Do("back");
 			Assert.Contains("Alert: " + title, screen);
 			Assert.Contains("Label: " + message, screen);
-			phone.Do("tap " + button);
+		}
+
+		/// <summary>The intent that the app handed to the system (another app, a chooser); the user comes back.</summary>
+		Intent CameBackFrom()
+		{
+			Assert.True(ActivityHost.IsAway, "The app started nothing outside it");
+			var intent = ActivityHost.OutsideIntents.Last();
+			phone.Do("back");
+			return intent;
 		}
 
 		#region The phone's camera, gallery and media store
@@ -107,22 +130,22 @@ namespace NorneRix.Tests.App
 		/// </summary>
 		void TakePhoto(int width, int height, int orientation = 1)
 		{
+			Assert.True(ActivityHost.IsAway, "The app started nothing outside it");
 			var capture = ActivityHost.OutsideIntents.Last();
-			Assert.True(ActivityHost.IsAway);
-			Assert.Equal(Xamarin.Media.MediaPicker.ActionImageCapture, capture.Action);
 			var output = (Android.Net.Uri)capture.GetParcelableExtra(Xamarin.Media.MediaPicker.ExtraOutput);
 			var path = new Uri(output.ToString()).LocalPath;
 			Directory.CreateDirectory(Path.GetDirectoryName(path));
 			File.WriteAllBytes(path, Jpeg(width, height, orientation));
 			ActivityHost.ReturnToApp(Result.Ok, new Intent().PutExtra(Xamarin.Media.MediaPicker.ExtraMediaFile, output));
 			phone.Phone.Settle();
+			Assert.Equal(Xamarin.Media.MediaPicker.ActionImageCapture, capture.Action);
 		}
 
 		/// <summary>The gallery app: the user picks a photo from the media store.</summary>
 		void PickPhoto(int width, int height, int orientation = 1)
 		{
-			Assert.True(ActivityHost.IsAway);
-			Assert.Equal("image/*", ActivityHost.OutsideIntents.Last().Type);
+			Assert.True(ActivityHost.IsAway, "The app started nothing outside it");
+			var pick = ActivityHost.OutsideIntents.Last();
 			var path = Path.Combine(ActivityHost.DataDirectory, "Pictures", Guid.NewGuid().ToString("N") + ".jpg");
 			File.WriteAllBytes(path, Jpeg(width, height, orientation));
 			MediaStore.Photos.Add(path);
@@ -130,6 +153,7 @@ namespace NorneRix.Tests.App
 			ActivityHost.InstallProvider("media", new MediaStore());
 			ActivityHost.ReturnToApp(Result.Ok, new Intent().PutExtra(Xamarin.Media.MediaPicker.ExtraMediaFile, picked));
 			phone.Phone.Settle();
+			Assert.Equal("image/*", pick.Type);
 		}
 
 		/// <summary>The phone's media store: the photos' files by their number.</summary>
@@ -186,7 +210,7 @@ namespace NorneRix.Tests.App
 			Assert.IsType<NewsFeedPage>(phone.Phone.CurrentPage);
 			var account = AccountOf(email);
 			Assert.Equal(new[] { "Pia", "Photo", "secret12" }, new[] { account.Customer.FirstName, account.Customer.LastName, account.Password });
-			Assert.NotEmpty(AvatarUpload(email));
+			Assert.True(AvatarUpload(email)?.Length > 0, "No avatar");
 			Assert.Empty(ActivityHost.Dialogs);
 		}
 
@@ -197,8 +221,7 @@ namespace NorneRix.Tests.App
 			phone.Do("tap Edit", "tap Camera Roll");
 			PickPhoto(300, 400, 6);
 
-			var upload = AvatarUpload(email);
-			Assert.NotNull(upload);
+			Assert.True(AvatarUpload(email)?.Length > 0, "No avatar");
 			Assert.Contains("Image: [" + AccountOf(email).Customer.Avatar.GenerateUrl(sizeInDp: 80) + "]", Screen);
 		}
 
@@ -248,6 +271,7 @@ namespace NorneRix.Tests.App
 				phone.Do("type Email = " + email, "type Password = secret12", "type Confirm Password = secret12", "tap Done");
 			}
 			Alert("Oops!", error, "Got it!");
+			Assert.IsType(email == null ? typeof(SignUpPage) : typeof(SignupEmailPage), phone.Phone.CurrentPage);
 			Assert.Equal(posted, Requests("POST customer"));
 			Assert.False(AppMain.IsLoggedIn);
 		}
@@ -257,9 +281,11 @@ namespace NorneRix.Tests.App
 		{
 			phone.SignedOut();
 			phone.Do("tap SIGN IN WITH FACEBOOK");
-			Assert.Equal(Xamarin.Facebook.Login.LoginManager.ActionLogin, ActivityHost.OutsideIntents.Last().Action);
+			Assert.True(ActivityHost.IsAway, "The app started nothing outside it");
+			var login = ActivityHost.OutsideIntents.Last();
 			ActivityHost.ReturnToApp(Result.Ok);
 			phone.Phone.Settle();
+			Assert.Equal(Xamarin.Facebook.Login.LoginManager.ActionLogin, login.Action);
 
 			var token = Xamarin.Facebook.AccessToken.CurrentAccessToken.Token;
 			lock (Store)
@@ -350,9 +376,10 @@ namespace NorneRix.Tests.App
 				return;
 			}
 			// The server's answer is shown; the page stays for another try.
-			Assert.Contains("Alert: Oops!", Screen);
-			Assert.Contains(error, Screen.Last(l => l.StartsWith("Label: ")));
+			var screen = Screen;
 			phone.Do("tap Ok");
+			Assert.Contains("Alert: Oops!", screen);
+			Assert.Contains(error, screen.Last(l => l.StartsWith("Label: ")));
 			Assert.IsType<ChangePasswordPage>(phone.Phone.CurrentPage);
 			Assert.Equal("secret12", AccountOf(email).Password);
 		}
@@ -405,16 +432,14 @@ namespace NorneRix.Tests.App
 			SignedIn();
 			phone.Do("tap menu", "tap Settings", "tap Tell A Friend", "tap " + row);
 
-			var chooser = ActivityHost.OutsideIntents.Last();
-			Assert.True(ActivityHost.IsAway);
+			var chooser = CameBackFrom();
+			Assert.IsType<TallAFriendPage>(phone.Phone.CurrentPage);
 			Assert.Equal(Intent.ActionChooser, chooser.Action);
 			var share = (Intent)chooser.GetParcelableExtra(Intent.ExtraIntent);
 			Assert.Equal(Intent.ActionSend, share.Action);
 			Assert.Equal("text/plain", share.Type);
 			Assert.Equal(subject, share.GetStringExtra(Intent.ExtraSubject));
 			Assert.Equal("http://www.app.example", share.GetStringExtra(Intent.ExtraText));
-			phone.Do("back");
-			Assert.IsType<TallAFriendPage>(phone.Phone.CurrentPage);
 		}
 
 		[Fact]
@@ -423,13 +448,12 @@ namespace NorneRix.Tests.App
 			SignedIn();
 			phone.Do("tap menu", "tap Settings", "tap Feedback");
 
-			var chooser = ActivityHost.OutsideIntents.Last();
+			var chooser = CameBackFrom();
+			Assert.IsType<SettingsPage>(phone.Phone.CurrentPage);
 			Assert.Equal("Send mail...", chooser.GetStringExtra(Intent.ExtraTitle));
 			var mail = (Intent)chooser.GetParcelableExtra(Intent.ExtraIntent);
 			Assert.Equal(Intent.ActionSend, mail.Action);
 			Assert.Equal(new[] { "feedback@mailhost.example" }, mail.GetStringArrayExtra(Intent.ExtraEmail));
-			phone.Do("back");
-			Assert.IsType<SettingsPage>(phone.Phone.CurrentPage);
 		}
 
 		[Theory]
@@ -459,10 +483,9 @@ namespace NorneRix.Tests.App
 			}
 			// A newer version: "Update" opens the app's page in the store.
 			Alert(title, "Told by the server", "Update");
-			var store = ActivityHost.OutsideIntents.Last();
+			var store = CameBackFrom();
 			Assert.Equal(Intent.ActionView, store.Action);
 			Assert.Equal(AppSettings.GooglePlayLink, store.Data.ToString());
-			phone.Do("back");
 		}
 
 		[Theory]
@@ -471,18 +494,18 @@ namespace NorneRix.Tests.App
 		public void PushNotification(string key)
 		{
 			SignedIn();
-			string betId = "", title = null;
-			if (key == "B")
-			{
-				var bet = CheckOk(BetProxy.CreateAsync(new Bet { Title = new Content { Type = ContentType.Text, Text = "Juggle five", Format = ContentFormat.PlainText }, Privacy = BetPrivacy.All, Type = BetType.Custom, TeamFamily = BetTeamFamily.Solo }).GetAwaiter().GetResult());
-				betId = bet.Id;
-				title = "Juggle five";
-			}
+			// "B" links to a bet (one of the customer's own), "T" to the inbox.
+			var linked = key == "T" ? "thread" : Check.Ok(BetProxy.CreateAsync(new Bet {
+				Title = new Content { Type = ContentType.Text, Text = "Juggle five", Format = ContentFormat.PlainText },
+				Privacy = BetPrivacy.All, Type = BetType.Custom, TeamFamily = BetTeamFamily.Solo }).GetAwaiter().GetResult()).Id;
 			var message = new Intent(PushSharp.Client.PushClient.IntentFromGcmMessage)
-				.PutExtra(key, key == "B" ? betId : "thread")
+				.PutExtra(key, linked)
 				.PutExtra("notification", "{\"title\":\"Challenged\",\"body\":\"Something new\"}");
 			ActivityHost.SendBroadcast(message);
 			phone.Phone.Settle();
+			// The push service works off the main thread.
+			for (int i = 0; i < 50 && !NotificationManager.Shown.ContainsKey(0); i++)
+				System.Threading.Thread.Sleep(100);
 
 			var notification = NotificationManager.Shown[0];
 			Assert.Equal("Challenged", notification.Title);
@@ -493,18 +516,12 @@ namespace NorneRix.Tests.App
 			if (key == "B")
 			{
 				Assert.IsType<ManageBetPage>(phone.Phone.CurrentPage);
-				Assert.Contains("Page: " + title, Screen);
+				Assert.Contains("Page: Juggle five", Screen);
 			}
 			else
 			{
 				Assert.IsType<InboxPage>(phone.Phone.CurrentPage);
 			}
-		}
-
-		static T CheckOk<T>(Response<T> response)
-		{
-			Assert.True(response.IsSuccessStatusCode, response.Message);
-			return response.Result;
 		}
 	}
 }

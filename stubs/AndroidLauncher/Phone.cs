@@ -262,7 +262,7 @@ namespace AndroidLauncher
 				label = string.IsNullOrWhiteSpace (text) ? label : text.Trim ();
 				return;
 			case Button view:
-				var name = view.Text?.Trim () ?? ImageName (view.ImageSource);
+				var name = string.IsNullOrWhiteSpace (view.Text) ? ImageName (view.ImageSource) : view.Text.Trim ();
 				Add (items, "Button", "[" + name + "]", view.SendClicked, name).Enabled = enabled;
 				return;
 			case InputView view when view is Entry || view is Editor:

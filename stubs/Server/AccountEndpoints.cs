@@ -1,8 +1,13 @@
 // Stands in for the app's REST backend: sessions and passwords, e-mail confirmation, installations,
-// devices and push registration, client settings, the node, uploads, photos and reports.
+// devices and push registration, client settings, the node, uploads (and the videos made of them),
+// photos and reports.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Routing;
 using NorneRix.DataObjects;
 
@@ -134,6 +139,35 @@ namespace NorneRix.Server
 				}
 				chunks[int.Parse(call.Route("index"))] = call.Bytes;
 				return null;
+			});
+
+			// An uploaded video as it is played: a playlist of its one segment, the MP4 (the chunks
+			// joined) and its first frame as a JPEG (Debian's ffmpeg).
+			api.MapGet("upload/{uploadId}/{file}", (Store store, string uploadId, string file) =>
+			{
+				byte[] video;
+				lock (store)
+				{
+					video = store.Uploads.TryGetValue(uploadId, out var chunks) ? chunks.Values.SelectMany(c => c).ToArray() : null;
+				}
+				if (video == null) return Results.NotFound();
+				switch (file)
+				{
+					case "index.m3u8":
+						return Results.Text("#EXTM3U\n#EXT-X-VERSION:3\n#EXT-X-TARGETDURATION:30\n#EXT-X-PLAYLIST-TYPE:VOD\n#EXTINF:30.0,\nvideo.mp4\n#EXT-X-ENDLIST\n", "application/vnd.apple.mpegurl");
+					case "video.mp4":
+						return Results.Bytes(video, "video/mp4");
+					case "thumbnail.jpg":
+						var path = Path.Combine(Path.GetTempPath(), "upload-" + Guid.NewGuid().ToString("N"));
+						File.WriteAllBytes(path + ".mp4", video);
+						var ffmpeg = Process.Start(new ProcessStartInfo("ffmpeg", new[] { "-v", "error", "-i", path + ".mp4", "-frames:v", "1", path + ".jpg" }) { UseShellExecute = false });
+						ffmpeg.WaitForExit();
+						var jpeg = File.Exists(path + ".jpg") ? File.ReadAllBytes(path + ".jpg") : null;
+						File.Delete(path + ".mp4");
+						File.Delete(path + ".jpg");
+						return jpeg == null ? Results.NotFound() : Results.Bytes(jpeg, "image/jpeg");
+				}
+				return Results.NotFound();
 			});
 
 			// A photo is made from an upload, which must exist.

@@ -68,6 +68,8 @@ namespace NorneRix.Server
 				bet.CustomerId = me;
 				bet.IsFirstBet = !s.Bets.Values.Any(b => b.CustomerId == me);
 				Keep(bet, now);
+				s.Serve(bet.Title, call.BaseUri);
+				s.Serve(bet.Terms, call.BaseUri);
 				s.StampTeams(bet, me, now);
 				s.Bets[bet.Id] = bet;
 				s.TellStory(bet, now);
@@ -87,6 +89,8 @@ namespace NorneRix.Server
 				bet.CustomerId = stored.CustomerId;
 				bet.IsFirstBet = stored.IsFirstBet;
 				Keep(bet, now);
+				s.Serve(bet.Title, call.BaseUri);
+				s.Serve(bet.Terms, call.BaseUri);
 				foreach (var member in bet.Teams.SelectMany(t => t.Members))
 				{
 					var old = member.CustomerId == null ? null : stored.GetMember(member.CustomerId);
@@ -243,6 +247,7 @@ namespace NorneRix.Server
 				response.Hits = null;
 				response.EdgeData = null;
 				Store.Stamp(response.Content, now);
+				s.Serve(response.Content, call.BaseUri);
 				s.Responses[response.Id] = response;
 				bet.LastUpdated = now;
 				return s.Show(response, me, call.Has("include", "EdgeData"), call.Has("include", "Customers"));

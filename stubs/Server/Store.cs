@@ -267,6 +267,19 @@ namespace NorneRix.Server
 		}
 
 		/// <summary>
+		/// A video made from an upload gets the addresses it is served at (AccountEndpoints): its
+		/// HLS playlist, the MP4 and a thumbnail.
+		/// </summary>
+		public void Serve(Content content, string baseUri)
+		{
+			if (content?.Type != ContentType.Video || content.ResourceId == null || !Uploads.ContainsKey(content.ResourceId)) return;
+			var at = baseUri + Directory + "/upload/" + content.ResourceId + "/";
+			content.HlsUrl = at + "index.m3u8";
+			content.Url = content.Mp4Url = at + "video.mp4";
+			content.ThumbnailUrl = at + "thumbnail.jpg";
+		}
+
+		/// <summary>
 		/// Teams get ids and the bet id, members ids; a known customer is kept by id only (filled in
 		/// when shown), one not yet signed up (invited from contacts) keeps what the app sent. The
 		/// bet maker is always a confirmed member of the BetMaker team.

@@ -22,6 +22,7 @@ namespace NorneRix.App
         public ManageBetPage(BetVM betVM)
 		{
 			this.betVM = betVM;
+			BindingContext = betVM;
 			this.betVM.RalviBex.LogHit(BetHitType.Viewed);
             Title = betVM.Content.Title.Text;
 
@@ -54,8 +55,26 @@ namespace NorneRix.App
 			ListView.ShouldAutoPlayVideos = true; 
 		}
 
+        /// <summary>
+        /// Runs once, when the width is known: the list shows the bet (an untitled group) and then
+        /// its responses (the "Responses" group, headed by the sort buttons).
+        /// </summary>
         async private void ManageBetPage_SizeChanged(object sender, EventArgs e)
         {
+            SizeChanged -= ManageBetPage_SizeChanged;
+            responsesVM = new ResponsesPagingVM(betVM);
+            responsesVM.OnUIRefreshed += ResponsesVM_OnUIRefreshed;
+            ListView.RowHeight = (int)Width;
+            ListView.IsGroupingEnabled = true;
+            ListView.ItemTemplate = new DataTemplate(createCell);
+            ListView.GroupHeaderTemplate = new DataTemplate(createHeader);
+            ListView.ItemsSource = new[] { new GroupedCollection<IChallangeContent> { betVM }, responsesVM.Data };
+            responsesVM.PropertyChanged += (s, e1) => { if (e1.PropertyName == "Data") ListView.ItemsSource = new[] { new GroupedCollection<IChallangeContent> { betVM }, responsesVM.Data }; };
+            ListView.ItemAppearing += responsesVM.HandleItemAppearing;
+            ListView.RefreshCommand = responsesVM.PullToRefreshCommand;
+            ListView.IsPullToRefreshEnabled = true;
+            indicator = new ActivityIndicator { Color = AppMasterStyle.NewsfeedActivityColor, IsRunning = true };
+            Content = new Grid { Children = { indicator, ListView } };
         }
 
         private void ResponsesVM_OnUIRefreshed(object sender, EventArgs e)
@@ -68,8 +87,7 @@ namespace NorneRix.App
         {
             base.OnAppearing();
 
-            // Reads the BindingContext, not the constructor's betVM field, so no impression is
-            // logged unless a BetVM is bound.
+            // The page is bound to its bet: each appearance logs an impression.
             var betVM = BindingContext as BetVM;
             if (betVM != null)
             {

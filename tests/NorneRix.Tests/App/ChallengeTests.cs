@@ -1,0 +1,435 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using NORDEMEX.SDK.Android.Controls.VideoRecorder;
+using NorneRix.App;
+using NorneRix.DataObjects;
+using NorneRix.Framework;
+using NorneRix.Proxies;
+using NorneRix.Tests.Backend;
+using NorneRix.Tests.Sdk;
+using Xamarin.Forms;
+using Xunit;
+using FormsRecordButton = NorneRix.App.VideoRecorder.FormsRecordButton;
+using FormsVideoRecorder = NORDEMEX.SDK.Mobile.Shared.Controls.VideoRecorder.FormsVideoRecorder;
+
+namespace NorneRix.Tests.App
+{
+	/// <summary>
+	/// Creating and managing challenges: record and post one (public, or private with a follower
+	/// invited), the Challenges tabs and a pending invitation, edit or delete one's own challenge,
+	/// join another's and respond, pick the winning response or delete one's own response.
+	/// </summary>
+	[Collection("Android host")]
+	public class ChallengeTests : IDisposable
+	{
+		readonly PhoneFixture phone = PhoneFixture.Started;
+		readonly List<string> recorded = new List<string>();
+
+		/// <summary>The recorder's files (the clips and the video), which the app leaves in the temp folder.</summary>
+		public void Dispose()
+		{
+			foreach (var name in recorded)
+			{
+				foreach (var file in Directory.GetFiles(Path.GetTempPath(), name + "*.mp4"))
+				{
+					File.Delete(file);
+				}
+			}
+		}
+
+		[Fact]
+		public void RecordAndPostChallenge()
+		{
+			AtNewsFeed();
+			phone.Do("tap newsfeed_plus_icon");
+			var title = "Juggle " + NewId();
+			Record(title);
+			Assert.IsType<CreateChallengePage>(phone.Phone.CurrentPage);
+
+			phone.Do("tap 1 week", "tap Post Challenge");
+			Assert.Contains("Label: Your challenge is posted", phone.Phone.Screen());
+			phone.Do("tap OK");
+
+			Assert.IsType<ChallengesPage>(phone.Phone.CurrentPage);
+			Assert.Contains(phone.Phone.Screen(), line => line.StartsWith("Row:") && line.Contains(title));
+			var store = phone.Backend.Store;
+			lock (store)
+			{
+				var bet = store.Bets.Values.Single(b => b.Title.Text == title);
+				Assert.Equal(AppMain.Customer.Id, bet.CustomerId);
+				Assert.Equal(BetPrivacy.All, bet.Privacy);
+				Assert.InRange(bet.Expires.Value, DateTime.UtcNow.AddDays(6.9), DateTime.UtcNow.AddDays(7));
+				Assert.Equal(BetMemberStatus.Confirmed, bet.GetTeamBySide(BetTeamSide.BetMaker).Members.Single().Status);
+				// The video is the clip the recorder made, uploaded whole.
+				var recorded = File.ReadAllBytes(Path.Combine(Path.GetTempPath(), bet.Title.ResourceId + ".mp4"));
+				Assert.Equal(recorded, store.Uploads[bet.Title.ResourceId].Values.SelectMany(c => c).ToArray());
+				Assert.Contains(store.Stories, s => s.BetId == bet.Id);
+			}
+		}
+
+		[Fact]
+		public void PostPrivateChallengeToAPickedFollower()
+		{
+			AtNewsFeed();
+			var fan = NewCustomer("Fay" + NewId());
+			As(fan, () => FollowerProxy.FollowCustomerAsync(AppMain.Customer.Id));
+			phone.Do("tap newsfeed_plus_icon");
+			var title = "Whistle " + NewId();
+			Record(title);
+
+			phone.Do("tap off", "tap Next");
+			Assert.IsType<PostPrivateChallengePage>(phone.Phone.CurrentPage);
+			phone.Do("tap " + fan.Customer.FirstName);
+			Assert.Contains("Label: " + fan.Customer.Name, phone.Phone.Screen());
+			phone.Do("tap Post Challenge & Send Invites");
+			Assert.Contains("Label: Your challenge is posted", phone.Phone.Screen());
+			phone.Do("tap OK");
+
+			Assert.IsType<ChallengesPage>(phone.Phone.CurrentPage);
+			lock (phone.Backend.Store)
+			{
+				var bet = phone.Backend.Store.Bets.Values.Single(b => b.Title.Text == title);
+				Assert.Equal(BetPrivacy.Private, bet.Privacy);
+				var invited = bet.GetTeamBySide(BetTeamSide.Opponent).Members.Single();
+				Assert.Equal((fan.Id, BetMemberStatus.Pending), (invited.CustomerId, invited.Status));
+			}
+		}
+
+		/// <summary>
+		/// An invitation waits on the Pending tab: accepted, the challenge is joined (Joined tab);
+		/// declined after confirming, the challenge is rejected and leaves the tab.
+		/// </summary>
+		[Theory]
+		[InlineData(true)]
+		[InlineData(false)]
+		public void AnswerAnInvitation(bool accept)
+		{
+			AtNewsFeed();
+			var me = AppMain.Customer.Id;
+			var ann = NewCustomer("Ann");
+			var title = Post(ann, "Dance " + NewId(), BetPrivacy.Private, me);
+			phone.Do("tap menu", "tap Challenges", "tap Pending");
+			Assert.Contains(phone.Phone.Screen(), line => line.StartsWith("Row:") && line.Contains(title));
+
+			if (accept)
+			{
+				phone.Do("tap invitecontacts_check_copy_2 in " + title);
+				Assert.Contains(phone.Phone.Screen(), line => line.Contains("successfully joined the Challenge " + title));
+				phone.Do("tap OK", "tap Joined");
+			}
+			else
+			{
+				phone.Do("tap newsfeedcommentspanel_comment_close_button in " + title, "tap Decline");
+			}
+
+			Assert.Equal(accept, phone.Phone.Screen().Any(line => line.Contains(title)));
+			var bet = Stored(title);
+			Assert.Equal(accept ? BetMemberStatus.Confirmed : BetMemberStatus.Denied, bet.GetMember(me).Status);
+		}
+
+		/// <summary>
+		/// The maker's challenge, from My Challenges: Edit, then update it for a month, or delete it
+		/// after confirming.
+		/// </summary>
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void EditOrDeleteOwnChallenge(bool delete)
+		{
+			AtNewsFeed();
+			var title = Post(null, "Skate " + NewId(), BetPrivacy.All);
+			phone.Do("tap menu", "tap Challenges", "tap " + title);
+			Assert.IsType<ManageBetPage>(phone.Phone.CurrentPage);
+			phone.Do("tap Edit");
+			Assert.IsType<CreateChallengePage>(phone.Phone.CurrentPage);
+
+			if (delete)
+			{
+				phone.Do("tap Delete", "tap Delete");
+				Assert.Equal(BetStatus.Deleted, Stored(title).Status);
+			}
+			else
+			{
+				phone.Do("tap 1 month", "tap Update", "tap OK");
+				Assert.InRange(Stored(title).Expires.Value, DateTime.UtcNow.AddDays(29.9), DateTime.UtcNow.AddDays(30));
+			}
+			Assert.IsType<ChallengesPage>(phone.Phone.CurrentPage);
+			Assert.Equal(!delete, phone.Phone.Screen().Any(line => line.Contains(title)));
+		}
+
+		[Fact]
+		public void JoinAChallengeAndRespond()
+		{
+			AtNewsFeed();
+			var me = AppMain.Customer.Id;
+			var title = Post(NewCustomer("Ann"), "Moonwalk " + NewId(), BetPrivacy.All);
+			phone.Do("tap menu", "tap Challenges", "tap Pending", "tap " + title);
+			TapFooter<BetVM>(bet => true, "JOIN");
+			phone.Do("tap Post Response Now");
+			Assert.IsType<PreCreateResponseChallengePage>(phone.Phone.CurrentPage);
+			Record("My moonwalk");
+
+			Assert.IsType<ManageBetPage>(phone.Phone.CurrentPage);
+			var bet = Stored(title);
+			Assert.Equal((BetTeamSide.Opponent, BetMemberStatus.Confirmed), (bet.GetTeam(me).Side, bet.GetMember(me).Status));
+			lock (phone.Backend.Store)
+			{
+				var response = phone.Backend.Store.Responses.Values.Single(r => r.BetId == bet.Id);
+				Assert.Equal((me, "My moonwalk"), (response.CustomerId, response.Content.Text));
+				Assert.True(phone.Backend.Store.Uploads.ContainsKey(response.Content.ResourceId));
+			}
+		}
+
+		/// <summary>
+		/// "Join &amp; Post Later" joins at once: an invited customer accepts the invitation, anyone
+		/// else joins the opponents' team and is told so ("View" opens the Challenges page).
+		/// </summary>
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void JoinNowAndPostLater(bool invited)
+		{
+			AtNewsFeed();
+			var me = AppMain.Customer.Id;
+			var title = Post(NewCustomer("Ann"), "Limbo " + NewId(), BetPrivacy.All, invited ? me : null);
+			phone.Do("tap menu", "tap Challenges", "tap Pending", "tap " + title);
+			TapFooter<BetVM>(bet => true, "JOIN");
+			phone.Do("tap Join & Post Later");
+			if (!invited)
+			{
+				Assert.Contains("Alert: Game On!", phone.Phone.Screen());
+				phone.Do("tap View");
+				Assert.IsType<ChallengesPage>(phone.Phone.CurrentPage);
+			}
+			Assert.Equal(BetMemberStatus.Confirmed, Stored(title).GetMember(me).Status);
+			lock (phone.Backend.Store)
+			{
+				Assert.Equal(invited ? "POST bet/{id}/accept" : "PUT bet/{betId}/team", phone.Backend.Store.Received.Last(r => r.Contains("accept") || r.Contains("team")));
+			}
+		}
+
+		/// <summary>
+		/// On the challenge's page, the maker picks another's response as the winner; a responder
+		/// deletes their own response after confirming.
+		/// </summary>
+		[Theory]
+		[InlineData(true)]
+		[InlineData(false)]
+		public void PickTheWinnerOrDeleteOwnResponse(bool maker)
+		{
+			AtNewsFeed();
+			var ann = NewCustomer("Ann");
+			var title = Post(maker ? null : ann, "Yodel " + NewId(), BetPrivacy.All);
+			var response = Respond(maker ? ann : null, title);
+			phone.Do("tap menu", "tap Challenges");
+			if (!maker)
+			{
+				phone.Do("tap Pending");
+			}
+			phone.Do("tap " + title);
+			TapFooter<ContentViewModel>(vm => vm.Title == response.Content.Text, maker ? "Picker Winner" : "delete");
+			phone.Do(maker ? "tap Yes" : "tap DELETE");
+
+			Assert.IsType<NewsFeedPage>(phone.Phone.CurrentPage);
+			lock (phone.Backend.Store)
+			{
+				if (maker)
+				{
+					Assert.True(phone.Backend.Store.Responses[response.Id].HasWon);
+				}
+				else
+				{
+					Assert.False(phone.Backend.Store.Responses.ContainsKey(response.Id));
+				}
+			}
+		}
+
+		#region Helpers
+
+		/// <summary>At the news feed, with no alert or action sheet left open by the last test.</summary>
+		void AtNewsFeed()
+		{
+			while (!Android.App.ActivityHost.IsAway && Android.App.ActivityHost.Dialogs.OfType<Xamarin.Forms.Platform.Android.PageDialog>().Any())
+			{
+				phone.Do("back");
+			}
+			phone.AtNewsFeed();
+		}
+
+		static string NewId()
+		{
+			return Guid.NewGuid().ToString("N").Substring(0, 6);
+		}
+
+		/// <summary>
+		/// On a recorder page: names the video, starts recording with the record button and stops
+		/// it once the app has settled; the recorder joins the clip and the page goes on. The
+		/// recorder view gets its renderer (the stand-in camera) as the platform gives it one on
+		/// screen, and loses it when the page has gone.
+		/// </summary>
+		void Record(string name)
+		{
+			var page = phone.Phone.CurrentPage;
+			recorded.Add(((CreateChallengeViewModel)page.BindingContext).VideoContent.LocalId);
+			var recorder = Find<FormsVideoRecorder>(page);
+			var button = Find<FormsRecordButton>(page);
+			DroidVideoRecorderRenderer renderer = null;
+			phone.Do("type Name your Challenge = " + name);
+			phone.OnMain(() =>
+			{
+				renderer = AndroidHost.Render<DroidVideoRecorderRenderer>(recorder);
+				Touch(button);
+			});
+			phone.OnMain(() => Touch(button));
+			for (int i = 0; i < 10 && phone.Phone.CurrentPage == page; i++)
+			{
+				phone.Phone.Settle();
+			}
+			Android.OS.Looper.MainLooper.SynchronizationContext.Post(_ => renderer.Dispose(), null);
+		}
+
+		static void Touch(View view)
+		{
+			foreach (var tap in view.GestureRecognizers.OfType<TapGestureRecognizer>())
+			{
+				tap.SendTapped(view);
+			}
+		}
+
+		/// <summary>
+		/// Touches the action button of the footer under a video on the page (its renderer draws
+		/// the button with the footer's text and runs its action).
+		/// </summary>
+		void TapFooter<T>(Func<T, bool> of, string text)
+		{
+			var footer = All(phone.Phone.CurrentPage).OfType<NewsfeedFooter>().Single(f => f.BindingContext is T vm && of(vm));
+			Assert.True(footer.ActionButtonVisible);
+			Assert.Equal(text, footer.ActionButtonText);
+			phone.OnMain(() => footer.ActionButtonAction.Execute(null));
+		}
+
+		static T Find<T>(Element root)
+		{
+			return All(root).OfType<T>().First();
+		}
+
+		/// <summary>The element and all inside it, the cells of lists included.</summary>
+		static IEnumerable<Element> All(Element element)
+		{
+			yield return element;
+			var inside = ((IElementController)element).LogicalChildren.AsEnumerable();
+			var list = element as ListView;
+			if (list != null)
+			{
+				var rows = ((ITemplatedItemsView<Cell>)list).TemplatedItems;
+				inside = list.IsGroupingEnabled
+					? Enumerable.Range(0, rows.Count).SelectMany(g => rows.GetGroup(g).Cast<Element>())
+					: Enumerable.Range(0, rows.Count).Select(r => (Element)rows[r]);
+			}
+			if ((element as ViewCell)?.View != null)
+			{
+				inside = new[] { ((ViewCell)element).View };
+			}
+			foreach (var child in inside)
+			{
+				foreach (var e in All(child))
+				{
+					yield return e;
+				}
+			}
+		}
+
+		static readonly Lazy<byte[]> Clip = new Lazy<byte[]>(() =>
+		{
+			var path = Path.Combine(Path.GetTempPath(), "challenge-" + NewId() + ".mp4");
+			TestMedia.MakeClip(path);
+			var data = File.ReadAllBytes(path);
+			File.Delete(path);
+			return data;
+		});
+
+		/// <summary>Another customer, signed up through the proxies.</summary>
+		static User NewCustomer(string firstName)
+		{
+			var token = ProxySettings.AccessToken;
+			try
+			{
+				return Task.Run(() => User.SignUpAsync(firstName)).GetAwaiter().GetResult();
+			}
+			finally
+			{
+				ProxySettings.AccessToken = token;
+			}
+		}
+
+		/// <summary>What a customer does through the proxies (null: the app's own customer).</summary>
+		static T As<T>(User user, Func<Task<T>> work) where T : NorneRix.Communication.Response
+		{
+			var token = ProxySettings.AccessToken;
+			user?.Use();
+			try
+			{
+				return Check(Task.Run(work).GetAwaiter().GetResult());
+			}
+			finally
+			{
+				ProxySettings.AccessToken = token;
+			}
+		}
+
+		static T Check<T>(T response) where T : NorneRix.Communication.Response
+		{
+			Assert.True(response.IsSuccessStatusCode, response.StatusCode + " " + response.Message);
+			return response;
+		}
+
+		/// <summary>An uploaded video, as the app uploads a recording.</summary>
+		static Content Video(User by, string text)
+		{
+			var upload = NewId();
+			As(by, () => UploadProxy.CreateAsync(upload, 0, Clip.Value));
+			return new Content { Type = ContentType.Video, Text = text, ResourceId = upload };
+		}
+
+		/// <summary>A week-long challenge posted by the customer, inviting one if asked; its title.</summary>
+		static string Post(User by, string title, BetPrivacy privacy, string invitee = null)
+		{
+			var bet = new Bet
+			{
+				ApplicationId = FrameworkSettings.ChallangedApplicationIdDevelopment,
+				Type = BetType.CrowdDare,
+				TeamFamily = BetTeamFamily.Group,
+				Privacy = privacy,
+				Status = BetStatus.BettingInProgress,
+				Expires = DateTime.UtcNow.AddDays(7),
+				Title = Video(by, title),
+				Terms = new Content(),
+			};
+			if (invitee != null)
+			{
+				bet.Teams.Add(new BetTeam { Side = BetTeamSide.Opponent, Members = { new BetMember { CustomerId = invitee, Status = BetMemberStatus.Pending } } });
+			}
+			As(by, () => BetProxy.CreateAsync(bet));
+			return title;
+		}
+
+		BetResponse Respond(User by, string title)
+		{
+			var text = "Response " + NewId();
+			return As(by, () => BetResponseProxy.SetBetResponse(Stored(title).Id, new BetResponse { Content = Video(by, text) })).Result;
+		}
+
+		Bet Stored(string title)
+		{
+			lock (phone.Backend.Store)
+			{
+				return phone.Backend.Store.Bets.Values.Single(b => b.Title.Text == title);
+			}
+		}
+
+		#endregion
+	}
+}

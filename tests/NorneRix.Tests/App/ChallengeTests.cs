@@ -100,7 +100,7 @@ namespace NorneRix.Tests.App
 
 		/// <summary>
 		/// An invitation waits on the Pending tab: accepted, the challenge is joined (Joined tab);
-		/// declined after confirming, the challenge is rejected and leaves the tab.
+		/// declined after confirming, the invitation is denied and leaves the tab.
 		/// </summary>
 		[Theory]
 		[InlineData(true)]

@@ -22,9 +22,13 @@ namespace Android.OS
 
 		sealed class Entry
 		{
-			public long Due, Seq;
+			public long Due, Seq, Delay;
 			public object Owner, Token;
 			public Action Callback;
+			// The callback that was running on the main thread when this one was posted; whether
+			// this one is a timer's scheduled work (see RunUntilIdle).
+			public Entry Cause;
+			public bool Scheduled;
 		}
 
 		// Sorted by due time, then by posting order.
@@ -33,6 +37,7 @@ namespace Android.OS
 		long seq;
 		bool quit;
 		Thread thread;
+		Entry running;
 
 		Looper ()
 		{
@@ -71,7 +76,8 @@ namespace Android.OS
 		internal void Post (object owner, object token, Action callback, long delayMillis)
 		{
 			lock (queue) {
-				var entry = new Entry { Due = UptimeMillis + Math.Max (0, delayMillis), Seq = seq++, Owner = owner, Token = token, Callback = callback };
+				var entry = new Entry { Due = UptimeMillis + Math.Max (0, delayMillis), Seq = seq++, Delay = Math.Max (0, delayMillis), Owner = owner, Token = token, Callback = callback,
+					Cause = Thread.CurrentThread == thread ? running : null };
 				int i = queue.Count;
 				while (i > 0 && queue [i - 1].Due > entry.Due)
 					i--;
@@ -94,7 +100,7 @@ namespace Android.OS
 
 		// The first callback that is due, taken off the queue; or none, after waiting up to waitMillis
 		// for one to become due.
-		Action Next (int waitMillis)
+		Entry Next (int waitMillis)
 		{
 			lock (queue) {
 				var until = UptimeMillis + waitMillis;
@@ -103,7 +109,7 @@ namespace Android.OS
 					if (queue.Count > 0 && queue [0].Due <= now) {
 						var entry = queue [0];
 						queue.RemoveAt (0);
-						return entry.Callback;
+						return entry;
 					}
 					if (quit || now >= until)
 						return null;
@@ -112,6 +118,18 @@ namespace Android.OS
 						wait = Math.Min (wait, queue [0].Due - now);
 					Monitor.Wait (queue, (int) Math.Min (wait, int.MaxValue));
 				}
+			}
+		}
+
+		void Run (Entry entry)
+		{
+			var outer = running;
+			entry.Cause = null;
+			running = entry;
+			try {
+				entry.Callback ();
+			} finally {
+				running = outer;
 			}
 		}
 
@@ -128,9 +146,9 @@ namespace Android.OS
 		{
 			Bind ();
 			int count = 0;
-			Action callback;
-			while ((callback = Next (0)) != null) {
-				callback ();
+			Entry entry;
+			while ((entry = Next (0)) != null) {
+				Run (entry);
 				count++;
 			}
 			return count;
@@ -146,22 +164,31 @@ namespace Android.OS
 				var left = end - UptimeMillis;
 				if (left <= 0)
 					return false;
-				Next ((int) Math.Min (left, int.MaxValue))?.Invoke ();
+				var entry = Next ((int) Math.Min (left, int.MaxValue));
+				if (entry != null)
+					Run (entry);
 			}
 			return true;
 		}
 
 		// Pumps until no callback has come due for the quiet time (work running elsewhere, such as a
-		// request in flight, posts its continuation within it), or the time is up.
+		// request in flight, posts its continuation within it), or the time is up. A timer's tick (a
+		// callback posted the quiet time or more ahead) and what it posts while it runs are the app's
+		// scheduled work, not work still under way: they run, but the quiet time goes on through them.
 		public void RunUntilIdle (TimeSpan quiet, TimeSpan timeout)
 		{
 			Bind ();
+			var quietMillis = (long) quiet.TotalMilliseconds;
 			var end = UptimeMillis + (long) timeout.TotalMilliseconds;
+			var idle = UptimeMillis + quietMillis;
 			while (UptimeMillis < end) {
-				var callback = Next ((int) Math.Min ((long) quiet.TotalMilliseconds, end - UptimeMillis));
-				if (callback == null)
+				var entry = Next ((int) Math.Max (0, Math.Min (idle, end) - UptimeMillis));
+				if (entry == null)
 					return;
-				callback ();
+				entry.Scheduled = entry.Delay >= quietMillis || (entry.Cause != null && entry.Cause.Scheduled);
+				Run (entry);
+				if (!entry.Scheduled)
+					idle = UptimeMillis + quietMillis;
 			}
 		}
 
@@ -170,8 +197,11 @@ namespace Android.OS
 		{
 			var looper = MyLooper () ?? throw new Java.Lang.RuntimeException ("No Looper; Looper.prepare() wasn't called on this thread.");
 			looper.Bind ();
-			while (!looper.quit)
-				looper.Next (int.MaxValue)?.Invoke ();
+			while (!looper.quit) {
+				var entry = looper.Next (int.MaxValue);
+				if (entry != null)
+					looper.Run (entry);
+			}
 		}
 
 		public void Quit ()

@@ -496,7 +496,8 @@ namespace NorneRix.Tests.App
 			SignedIn();
 			// "B" links to a bet (one of the customer's own), "T" to the inbox.
 			var linked = key == "T" ? "thread" : Check.Ok(BetProxy.CreateAsync(new Bet {
-				Title = new Content { Type = ContentType.Text, Text = "Juggle five", Format = ContentFormat.PlainText },
+				ApplicationId = FrameworkSettings.ChallangedApplicationIdDevelopment,
+				Title = new Content { Type = ContentType.Video, Text = "Juggle five", HlsUrl = "http://127.0.0.1:9/juggle.m3u8", ThumbnailUrl = "http://127.0.0.1:9/juggle.jpg" },
 				Privacy = BetPrivacy.All, Type = BetType.Custom, TeamFamily = BetTeamFamily.Solo }).GetAwaiter().GetResult()).Id;
 			var message = new Intent(PushSharp.Client.PushClient.IntentFromGcmMessage)
 				.PutExtra(key, linked)

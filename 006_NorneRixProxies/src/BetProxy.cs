@@ -77,8 +77,8 @@ namespace NorneRix.Proxies
 
         /// <summary>
         /// Filter fields are appended after the paging, sort and include parameters; unset fields
-        /// send nothing. The member conditions travel as customerId, isBetMaker and one
-        /// memberStatus per status, as a number.
+        /// send nothing. The member conditions travel as customerId, isBetMaker, hasPostedResponse
+        /// and one memberStatus per status, as a number.
         /// </summary>
         private static string GetQueryString
             (BetListFilter filter, int pageNumber, int pageSize, string sortOrder, List<string> include)
@@ -95,6 +95,10 @@ namespace NorneRix.Proxies
                 if (member.IsBetMaker != null)
                 {
                     parameters.Add(new Tuple<string, string>("isBetMaker", member.IsBetMaker.ToString()));
+                }
+                if (member.HasPostedResponse != null)
+                {
+                    parameters.Add(new Tuple<string, string>("hasPostedResponse", member.HasPostedResponse.ToString()));
                 }
                 if (member.Statuses != null)
                 {

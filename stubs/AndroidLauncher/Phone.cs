@@ -19,6 +19,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using Android.App;
 using Android.Content;
@@ -90,7 +91,9 @@ namespace AndroidLauncher
 
 		public IReadOnlyList<string> Screen ()
 		{
-			return Read ().Where (i => !i.InRow).Select (i => i.Line).ToList ();
+			List<Item> items = null;
+			OnMain (() => items = Read ());
+			return items.Where (i => !i.InRow).Select (i => i.Line).ToList ();
 		}
 
 		public bool Do (string command)
@@ -144,7 +147,8 @@ namespace AndroidLauncher
 		Item Find (string name, Func<Item, bool> fits, string unfit)
 		{
 			name = name.Trim ();
-			var items = Read ();
+			List<Item> items = null;
+			OnMain (() => items = Read ());
 			var dialog = items.FindLastIndex (i => i.Covers);
 			if (dialog >= 0)
 				items = items.Skip (dialog).ToList ();
@@ -321,8 +325,53 @@ namespace AndroidLauncher
 				}
 				return;
 			}
+			var drawn = Drawn (element as View);
+			if (drawn != null) {
+				Native (drawn.View, items, null);
+				return;
+			}
 			foreach (var child in ((IElementController) element).LogicalChildren)
 				Walk (child, items, ref label);
+		}
+
+		static readonly ConditionalWeakTable<Cell, object> appeared = new ConditionalWeakTable<Cell, object> ();
+		static readonly ConditionalWeakTable<View, IVisualElementRenderer> renderers = new ConditionalWeakTable<View, IVisualElementRenderer> ();
+
+		// The renderer of a view that the app draws itself (a renderer of its own is registered for
+		// it): made once and handed the view, as the platform does when the view comes on screen.
+		static IVisualElementRenderer Drawn (View view)
+		{
+			if (view == null || Registrar.Registered.GetHandlerType (view.GetType ())?.Assembly != typeof (AppMain).Assembly)
+				return null;
+			return renderers.GetValue (view, v => {
+				var renderer = Registrar.Registered.GetHandlerForObject<IVisualElementRenderer> (v);
+				renderer.SetElement (v);
+				return renderer;
+			});
+		}
+
+		// What a native view shows: its texts, and the views that take touches, by their ids; a
+		// touch on a text goes to the view around it that takes touches.
+		static void Native (Android.Views.View view, List<Item> items, Android.Views.View touched)
+		{
+			if (view.Visibility != Android.Views.ViewStates.Visible)
+				return;
+			var text = (view as Android.Widget.TextView)?.Text ?? (view as Android.Widget.TextSwitcher)?.Text;
+			if (view.Clickable) {
+				touched = view;
+				string id = null;
+				try {
+					id = view.Id == 0 ? null : view.Resources?.GetResourceEntryName (view.Id);
+				} catch (Android.Content.Res.Resources.NotFoundException) {
+				}
+				if (string.IsNullOrWhiteSpace (text))
+					Add (items, "Button", id == null ? null : "[" + id + "]", () => view.PerformClick (), id);
+			}
+			var target = touched;
+			Add (items, "Label", text, target == null ? (Action) null : () => target.PerformClick ());
+			var group = view as Android.Views.ViewGroup;
+			for (int i = 0; group != null && i < group.ChildCount; i++)
+				Native (group.GetChildAt (i), items, touched);
 		}
 
 		// A list or table row: one line of its texts (buttons in brackets); a touch on a text in it
@@ -332,6 +381,11 @@ namespace AndroidLauncher
 		{
 			if (cell == null)
 				return;
+			// The row comes on screen: its cell appears (and the list tells of the item), once.
+			if (!appeared.TryGetValue (cell, out _)) {
+				appeared.Add (cell, null);
+				cell.SendAppearing ();
+			}
 			var inRow = new List<Item> ();
 			string label = null;
 			switch (cell) {

@@ -28,7 +28,7 @@ namespace NorneRix.Server
 					.Where(b => s.CanSee(b, me)).Select(b => s.Show(b, call)).ToList();
 			});
 
-			// The bets of a member (customerId, isBetMaker, memberStatus), only posted or accepted
+			// The bets of a member (customerId, isBetMaker, hasPostedResponse, memberStatus), only posted or accepted
 			// ones if asked, plus the public bets the customer may join (includePublic).
 			api.Get("bet", call =>
 			{
@@ -36,6 +36,7 @@ namespace NorneRix.Server
 				var me = call.Me.Id;
 				var customerId = call.Q("customerId");
 				var isBetMaker = call.Bool("isBetMaker");
+				var hasPostedResponse = call.Bool("hasPostedResponse");
 				var statuses = call.All("memberStatus").Select(v => (BetMemberStatus)int.Parse(v)).ToList();
 				var onlyPosted = call.Bool("onlyPosted") == true;
 				var onlyAccepted = call.Bool("onlyAccepted") == true;
@@ -46,6 +47,7 @@ namespace NorneRix.Server
 					var member = b.GetMember(who);
 					var matches = (customerId == null || member != null)
 						&& (isBetMaker == null || (b.CustomerId == who) == isBetMaker)
+						&& (hasPostedResponse == null || s.Responses.Values.Any(r => r.BetId == b.Id && r.CustomerId == who) == hasPostedResponse)
 						&& (statuses.Count == 0 || (member != null && statuses.Contains(member.Status)))
 						&& (!onlyPosted || b.Status != BetStatus.Initialising)
 						&& (!onlyAccepted || b.Teams.SelectMany(t => t.Members).Any(m => m.CustomerId != b.CustomerId && m.Status == BetMemberStatus.Confirmed));

@@ -70,6 +70,15 @@ namespace Android.Content.Res
 			return null;
 		}
 
+		// The name of a resource ("comments_button" for Resource.Id.comments_button).
+		public string GetResourceEntryName (int resid)
+		{
+			var name = NameOf (resid);
+			if (name == null)
+				throw new NotFoundException ("Unable to find resource ID #0x" + resid.ToString ("x"));
+			return name.Item2;
+		}
+
 		// The file of a resource (in a folder of its type, e.g. drawable or drawable-xxhdpi), null when none.
 		internal string FindFile (int id)
 		{

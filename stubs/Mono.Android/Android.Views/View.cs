@@ -367,7 +367,13 @@ namespace Android.Views
 		#endregion
 
 		#region Touch
-		public event EventHandler Click;
+		EventHandler click;
+
+		// As setOnClickListener does, a click listener makes the view clickable.
+		public event EventHandler Click {
+			add { Clickable = true; click += value; }
+			remove { click -= value; }
+		}
 		public event EventHandler<TouchEventArgs> Touch;
 		public event EventHandler<GenericMotionEventArgs> GenericMotion;
 
@@ -396,7 +402,7 @@ namespace Android.Views
 
 		public bool PerformClick ()
 		{
-			var click = Click;
+			var click = this.click;
 			if (click == null)
 				return false;
 			click (this, EventArgs.Empty);

@@ -149,7 +149,7 @@ namespace NorneRix.Framework.Droid
             // request, not its end.
             var cacheItem = new DroidImageViewCacheItem { 
                 Url =url, 
-                DateCached = DateTime.Now };
+                DateCached = DateTime.UtcNow };
 
 
             if (url != null) {

@@ -1,0 +1,522 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Android.App;
+using Android.Content;
+using Android.OS;
+using NorneRix.App;
+using NorneRix.DataObjects;
+using NorneRix.Framework;
+using NorneRix.Proxies;
+using NorneRix.Server;
+using NorneRix.Tests.Backend;
+using Xunit;
+
+namespace NorneRix.Tests.App
+{
+	/// <summary>
+	/// The news feed and the social jobs on the phone: the feed and its paging, search, profiles and
+	/// following, people, comments, likes, flags, shares, action sheets and hits. What other
+	/// customers do, they do through the proxies, as their own phones would.
+	/// </summary>
+	[Collection("Android host")]
+	public class FeedTests
+	{
+		readonly PhoneFixture phone = PhoneFixture.Started;
+
+		Store Store { get { return phone.Backend.Store; } }
+
+		static string Tag() { return Guid.NewGuid().ToString("N").Substring(0, 6); }
+
+		/// <summary>Runs the calls as the customer, then gives the proxies back to the app.</summary>
+		static T As<T>(User user, Func<Task<T>> calls)
+		{
+			var token = ProxySettings.AccessToken;
+			try
+			{
+				return Task.Run(async () =>
+				{
+					user?.Use();
+					return await calls();
+				}).GetAwaiter().GetResult();
+			}
+			finally
+			{
+				ProxySettings.AccessToken = token;
+			}
+		}
+
+		static User Customer(string first, string last)
+		{
+			return As<User>(null, () => User.SignUpAsync(first, last));
+		}
+
+		/// <summary>A public challenge with its video, as the app posts it.</summary>
+		static Bet Challenge(User maker, string title)
+		{
+			return As(maker, async () => Check.Ok(await BetProxy.CreateAsync(new Bet
+			{
+				ApplicationId = FrameworkSettings.ChallangedApplicationIdDevelopment,
+				Type = BetType.CrowdDare,
+				TeamFamily = BetTeamFamily.Group,
+				Privacy = BetPrivacy.All,
+				Status = BetStatus.BettingInProgress,
+				Expires = DateTime.UtcNow.AddDays(7),
+				Title = Video(title),
+			})));
+		}
+
+		static Content Video(string text)
+		{
+			var id = Tag();
+			return new Content { Type = ContentType.Video, Text = text, ResourceId = id, HlsUrl = "http://127.0.0.1:9/" + id + ".m3u8", ThumbnailUrl = "http://127.0.0.1:9/" + id + ".jpg" };
+		}
+
+		/// <summary>Joins the challenge and responds with a video, as the app does.</summary>
+		static BetResponse Respond(User who, Bet bet, string text)
+		{
+			return As(who, async () =>
+			{
+				var team = new BetTeam { BetId = bet.Id, Side = BetTeamSide.Opponent };
+				team.Members.Add(new BetMember { CustomerId = who.Id, Status = BetMemberStatus.Confirmed });
+				Check.Ok(await BetTeamProxy.SetTeamAsync(bet.Id, team));
+				return Check.Ok(await BetResponseProxy.SetBetResponse(bet.Id, new BetResponse { Label = BetResponseLabel.Attempt, Content = Video(text) }));
+			});
+		}
+
+		/// <summary>The news feed, loaded again.</summary>
+		void AtFeed()
+		{
+			phone.AtNewsFeed();
+			phone.Do("tap menu", "tap Newsfeed");
+		}
+
+		/// <summary>Reads the list to its end: the rows that appear fetch the pages after them.</summary>
+		void ToTheEnd()
+		{
+			int rows;
+			do
+			{
+				rows = phone.Phone.Screen().Count;
+				phone.Phone.Settle();
+			}
+			while (phone.Phone.Screen().Count != rows);
+		}
+
+		string Line(string text)
+		{
+			return phone.Phone.Screen().FirstOrDefault(l => l.Contains(text));
+		}
+
+		/// <summary>
+		/// Pumps the app until the condition holds (a timer of the app has to fire), looking at
+		/// most every quarter of a second.
+		/// </summary>
+		static void Until(Func<bool> condition)
+		{
+			var before = SynchronizationContext.Current;
+			var clock = System.Diagnostics.Stopwatch.StartNew();
+			long next = 0;
+			Looper.PrepareMainLooper();
+			try
+			{
+				Assert.True(Looper.MainLooper.RunUntil(() => clock.ElapsedMilliseconds >= next && (next = clock.ElapsedMilliseconds + 250) > 0 && condition(), TimeSpan.FromSeconds(20)), "timed out");
+			}
+			finally
+			{
+				SynchronizationContext.SetSynchronizationContext(before);
+			}
+		}
+
+		/// <summary>
+		/// A response of the challenge as the challenge's page lists it (ResponsesPagingVM), for the
+		/// jobs its footer starts.
+		/// </summary>
+		ContentViewModel Listed(Bet bet)
+		{
+			var shown = As(null, async () => Check.Ok(await BetProxy.GetAsync(bet.Id)));
+			ResponsesPagingVM responses = null;
+			phone.OnMain(() => responses = new ResponsesPagingVM(new BetVM(shown)));
+			return Assert.IsType<ContentViewModel>(Assert.Single(responses.Data));
+		}
+
+		/// <summary>The response's menu, as its footer's menu button opens it.</summary>
+		void Sheet(ContentViewModel response)
+		{
+			phone.OnMain(() => response.DisplayActionSheetCommand.Execute(null));
+		}
+
+		T Stored<T>(Func<Store, T> read)
+		{
+			lock (Store)
+			{
+				return read(Store);
+			}
+		}
+
+		[Fact]
+		public void FeedShowsTheChallengesOfOthers()
+		{
+			var olga = Customer("Olga", "Other");
+			var title = "Juggle three pears " + Tag();
+			Challenge(olga, title);
+
+			AtFeed();
+
+			var row = Line(title);
+			Assert.StartsWith("Row: ", row);
+			Assert.Contains("Olga Other", row);
+		}
+
+		[Fact]
+		public void FeedPagesAsTheRowsAppear()
+		{
+			var olga = Customer("Olga", "Pager");
+			var tag = Tag();
+			for (int i = 0; i <= 20; i++)
+			{
+				Challenge(olga, "Page " + i + " " + tag);
+			}
+
+			AtFeed();
+			// A page is 20 stories, the newest first: the oldest one comes with the next page,
+			// fetched as the last rows appear.
+			Assert.Null(Line("Page 0 " + tag));
+			Assert.NotNull(Line("Page 1 " + tag));
+			phone.Phone.Settle();
+
+			Assert.NotNull(Line("Page 0 " + tag));
+		}
+
+		[Theory]
+		[InlineData(true)]
+		[InlineData(false)]
+		public void SearchFeed(bool matches)
+		{
+			var olga = Customer("Olga", "Searcher");
+			var tag = Tag();
+			var title = "Balance a spoon " + tag;
+			Challenge(olga, title);
+			phone.AtNewsFeed();
+			phone.Do("tap channeldetailview_search_icon", "type Search Criteria = " + (matches ? "spoon " + tag : "fork " + tag), "enter Search Criteria");
+
+			var screen = phone.Phone.Screen();
+			if (matches)
+			{
+				Assert.Contains(screen, l => l.StartsWith("Row: ") && l.Contains(title));
+			}
+			else
+			{
+				Assert.Contains("Label: No Challenges were found", screen);
+				Assert.Contains("Entry: (Search Criteria) ", screen);
+				phone.Do("tap Accept");
+			}
+			phone.Do("tap newsfeedcommentspanel_white_close_button");
+		}
+
+		[Fact]
+		public void FollowFromProfile()
+		{
+			var olga = Customer("Olga", "Followed");
+			var title = "Stack ten cups " + Tag();
+			Challenge(olga, title);
+			AtFeed();
+
+			phone.Do("tap Olga Followed in " + title, "tap Follow");
+
+			Assert.True(Stored(s => s.Follows.Any(f => f.From == AppMain.Customer.Id && f.To == olga.Id)));
+			var screen = phone.Phone.Screen();
+			Assert.Contains("Button: [Unfollow]", screen);
+			Assert.Contains("Label: 1 Followers", screen);
+
+			phone.Do("tap Unfollow");
+
+			Assert.False(Stored(s => s.Follows.Any(f => f.From == AppMain.Customer.Id && f.To == olga.Id)));
+			Assert.Contains("Button: [Follow]", phone.Phone.Screen());
+		}
+
+		[Fact]
+		public void ProfileTabs()
+		{
+			var olga = Customer("Olga", "Tabs");
+			var quinn = Customer("Quinn", "Maker");
+			var tag = Tag();
+			var hers = Challenge(olga, "Hop on one leg " + tag);
+			var his = Challenge(quinn, "Whistle a tune " + tag);
+			Respond(olga, his, "My whistle " + tag);
+			AtFeed();
+
+			phone.Do("tap Olga Tabs in Hop on one leg " + tag);
+			Assert.NotNull(Line("Hop on one leg " + tag));
+			Assert.Null(Line("Whistle a tune " + tag));
+
+			phone.Do("tap Responses");
+			Assert.NotNull(Line("Whistle a tune " + tag));
+			Assert.Null(Line("Hop on one leg " + tag));
+		}
+
+		[Theory]
+		[InlineData(true)]
+		[InlineData(false)]
+		public void FindPeopleAndFollow(bool found)
+		{
+			var tag = Tag();
+			var rita = Customer("Rita", "Found" + tag);
+			phone.AtNewsFeed();
+			phone.Do("tap menu", "tap People", "type Search People = " + (found ? "Found" + tag : "Lost" + tag), "enter Search People");
+
+			if (!found)
+			{
+				Assert.Contains("Label: No People were found", phone.Phone.Screen());
+				phone.Do("tap Accept");
+				Assert.Contains("Entry: (Search People) ", phone.Phone.Screen());
+				return;
+			}
+			Assert.NotNull(Line("Row: Rita Found" + tag));
+			phone.Do("tap signinsignup_pic_add_button in Rita Found" + tag);
+
+			Assert.True(Stored(s => s.Follows.Any(f => f.From == AppMain.Customer.Id && f.To == rita.Id)));
+		}
+
+		[Theory]
+		[InlineData("Followers")]
+		[InlineData("Following")]
+		public void FollowLists(string list)
+		{
+			var tag = Tag();
+			var olga = Customer("Olga", "Social");
+			var sam = Customer("Sam", "Follower" + tag);
+			var rita = Customer("Rita", "Followee" + tag);
+			As(sam, () => FollowerProxy.FollowCustomerAsync(olga.Id));
+			As(olga, () => FollowerProxy.FollowCustomerAsync(rita.Id));
+			var title = "Clap twice " + tag;
+			Challenge(olga, title);
+			AtFeed();
+			phone.Do("tap Olga Social in " + title);
+
+			phone.Do("tap " + list);
+
+			var screen = phone.Phone.Screen();
+			Assert.Contains("Page: " + list, screen);
+			var rows = screen.Where(l => l.StartsWith("Row: ")).ToList();
+			Assert.Equal(list == "Followers" ? "Sam Follower" + tag : "Rita Followee" + tag, Assert.Single(rows).Substring(5).Split('|')[0].Trim());
+			phone.Do("tap newsfeedcommentspanel_white_close_button");
+		}
+
+		[Theory]
+		[InlineData("Well juggled")]
+		[InlineData("   ")]
+		public void CommentOnChallenge(string comment)
+		{
+			var olga = Customer("Olga", "Commented");
+			var sam = Customer("Sam", "Commenter");
+			var title = "Spin a plate " + Tag();
+			var bet = Challenge(olga, title);
+			As(sam, () => PostProxy.CreateAsync(new BetPost { BetId = bet.Id, Content = new Content { Type = ContentType.Text, Text = "First!" } }));
+			AtFeed();
+
+			phone.Do("tap comments_button in " + title);
+			Assert.NotNull(Line("Row: Sam Commenter"));
+			Assert.Contains("First!", Line("Row: Sam Commenter"));
+			phone.Do("type Add commment = " + comment, "enter Add commment");
+
+			var mine = Stored(s => s.Posts.Where(p => p.BetId == bet.Id && p.CustomerId == AppMain.Customer.Id).Select(p => p.Content.Text).ToList());
+			if (string.IsNullOrWhiteSpace(comment))
+			{
+				Assert.Empty(mine);
+				Assert.IsType<CommentsPage>(phone.Phone.CurrentPage);
+				phone.Do("tap newsfeedcommentspanel_white_close_button");
+				return;
+			}
+			Assert.Equal(new[] { comment }, mine);
+			Assert.IsType<NewsFeedPage>(phone.Phone.CurrentPage);
+			Assert.Contains("[comments_button] | 2 |", Line(title));
+		}
+
+		[Fact]
+		public void CommentOnResponse()
+		{
+			var olga = Customer("Olga", "Challenger");
+			var quinn = Customer("Quinn", "Responder");
+			var sam = Customer("Sam", "Critic");
+			var bet = Challenge(olga, "Walk backwards " + Tag());
+			var response = Respond(quinn, bet, "Backwards walk");
+			As(sam, () => PostProxy.CreateAsync(new BetResponsePost { BetResponseId = response.Id, Content = new Content { Type = ContentType.Text, Text = "Wobbly" } }));
+			phone.AtNewsFeed();
+			var listed = Listed(bet);
+
+			phone.OnMain(() => listed.TapCommentsCommand.Execute(null));
+			Assert.Contains("Wobbly", Line("Row: Sam Critic"));
+			phone.Do("type Add comment = Steady enough", "enter Add comment");
+
+			Assert.Equal(new[] { "Steady enough" }, Stored(s => s.Posts.Where(p => p.BetResponseId == response.Id && p.CustomerId == AppMain.Customer.Id).Select(p => p.Content.Text).ToList()));
+			Assert.IsType<NewsFeedPage>(phone.Phone.CurrentPage);
+			Assert.Equal("2", listed.CommentsString);
+		}
+
+		/// <summary>
+		/// A like shows at once; when the server refuses the change (the like was taken back on
+		/// another phone meanwhile), the like comes back.
+		/// </summary>
+		[Theory]
+		[InlineData("challenge")]
+		[InlineData("response")]
+		public void Like(string what)
+		{
+			var olga = Customer("Olga", "Liked");
+			var quinn = Customer("Quinn", "Liked");
+			var title = "Touch your nose " + Tag();
+			var bet = Challenge(olga, title);
+			var response = Respond(quinn, bet, "Nose touched");
+			AtFeed();
+			var listed = what == "response" ? Listed(bet) : null;
+			var target = listed == null ? bet.Id : response.Id;
+			Func<string> likes = () => listed == null ? Line(title) : "[likes_button] | " + listed.LikesString + " |";
+			Action tap = () =>
+			{
+				if (listed == null)
+					phone.Do("tap likes_button in " + title);
+				else
+					phone.OnMain(() => listed.LikeBetCommand.Execute(null));
+			};
+
+			tap();
+			Assert.True(Stored(s => s.Likes.Any(l => l.TargetId == target && l.CustomerId == AppMain.Customer.Id)));
+			Assert.Contains("[likes_button] | 1 |", likes());
+
+			As(null, () => listed == null ? LikeProxy.UnlikeBetAsync(target) : LikeProxy.UnlikeBetResponseAsync(target));
+			tap();
+
+			Assert.False(Stored(s => s.Likes.Any(l => l.TargetId == target)));
+			Assert.Contains("[likes_button] | 1 |", likes());
+		}
+
+		[Theory]
+		[InlineData("challenge")]
+		[InlineData("response")]
+		public void FlagAsInappropriate(string what)
+		{
+			var olga = Customer("Olga", "Flagged");
+			var quinn = Customer("Quinn", "Flagged");
+			var title = "Shout loudly " + Tag();
+			var bet = Challenge(olga, title);
+			var response = Respond(quinn, bet, "Loud shout");
+			AtFeed();
+			if (what == "challenge")
+				phone.Do("tap details_button in " + title);
+			else
+				Sheet(Listed(bet));
+
+			phone.Do("tap Flag As Inappropriate");
+
+			Assert.Contains("Label: The content was flagged successfully", phone.Phone.Screen());
+			phone.Do("tap OK");
+			var reports = Stored(s => s.Reports.Where(r => r.CustomerId == AppMain.Customer.Id).ToList());
+			if (what == "challenge")
+				Assert.Contains(reports, r => r.Description.Contains(bet.Id));
+			else
+				Assert.Contains(reports, r => r.ResponseId == response.Id);
+		}
+
+		[Theory]
+		[InlineData("challenge")]
+		[InlineData("response")]
+		public void Share(string what)
+		{
+			var olga = Customer("Olga", "Shared");
+			var quinn = Customer("Quinn", "Shared");
+			var title = "Wink slowly " + Tag();
+			var bet = Challenge(olga, title);
+			Respond(quinn, bet, "Slow wink");
+			AtFeed();
+			if (what == "challenge")
+			{
+				phone.Do("tap details_button in " + title, "tap Share Challenge");
+			}
+			else
+			{
+				Sheet(Listed(bet));
+				phone.Do("tap Share Response");
+			}
+
+			Assert.True(ActivityHost.IsAway);
+			var chooser = ActivityHost.OutsideIntents.Last();
+			Assert.Equal(Intent.ActionChooser, chooser.Action);
+			var send = Assert.IsType<Intent>(chooser.GetParcelableExtra(Intent.ExtraIntent));
+			Assert.Equal(Intent.ActionSend, send.Action);
+			Assert.Equal("http://www.app.example", send.GetStringExtra(Intent.ExtraText));
+			phone.Do("back");
+			Assert.IsType<NewsFeedPage>(phone.Phone.CurrentPage);
+		}
+
+		/// <summary>The challenge's sheet offers its responses only on the news feed.</summary>
+		[Theory]
+		[InlineData("Newsfeed")]
+		[InlineData("Profile")]
+		public void ChallengeActionSheet(string where)
+		{
+			var olga = Customer("Olga", "Sheets");
+			var title = "Hum a song " + Tag();
+			Challenge(olga, title);
+			AtFeed();
+			if (where == "Profile")
+				phone.Do("tap Olga Sheets in " + title);
+
+			phone.Do("tap details_button in " + title);
+
+			var buttons = phone.Phone.Screen().SkipWhile(l => l != "Action sheet").Skip(1).ToList();
+			Assert.Equal(where == "Newsfeed"
+				? new[] { "Button: [View Responses]", "Button: [Flag As Inappropriate]", "Button: [Share Challenge]", "Button: [Cancel]" }
+				: new[] { "Button: [Flag As Inappropriate]", "Button: [Share Challenge]", "Button: [Cancel]" }, buttons);
+			if (where == "Profile")
+			{
+				phone.Do("tap Cancel");
+				return;
+			}
+			phone.Do("tap View Responses");
+			Assert.IsType<ManageBetPage>(phone.Phone.CurrentPage);
+			Assert.Equal(title, phone.Phone.CurrentPage.Title);
+		}
+
+		[Fact]
+		public void ViewButtonOpensTheChallenge()
+		{
+			var olga = Customer("Olga", "Viewed");
+			var title = "Snap your fingers " + Tag();
+			var bet = Challenge(olga, title);
+			AtFeed();
+
+			phone.Do("tap view_button in " + title);
+
+			Assert.IsType<ManageBetPage>(phone.Phone.CurrentPage);
+			Assert.Equal(title, phone.Phone.CurrentPage.Title);
+		}
+
+		/// <summary>
+		/// The rows that appear count impressions, pushed when the app goes to sleep; the hits of
+		/// the challenges just used are fetched again while the feed shows.
+		/// </summary>
+		[Fact]
+		public void Hits()
+		{
+			var olga = Customer("Olga", "Hit");
+			var title = "Count to five " + Tag();
+			var bet = Challenge(olga, title);
+			AtFeed();
+			Assert.NotNull(Line(title));
+
+			phone.Do("back");
+			Assert.True(ActivityHost.IsAway);
+			Assert.True(Stored(s => s.BetHits.TryGetValue(bet.Id, out var hits) && hits.Impressions >= 1));
+			phone.Do("tap NorneRix");
+			ToTheEnd();
+
+			// Watched to the end three times on other phones.
+			As(null, () => HitProxy.CreateAsync(bet.Id, new BetHits { PlayedToEnd = 3 }));
+			phone.Do("tap likes_button in " + title);
+			Until(() => Line(title).EndsWith("| 3"));
+		}
+	}
+}

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading.Tasks;
 using NORDEMEX.SDK.Android.Controls.VideoRecorder;
 using NorneRix.App;
 using NorneRix.DataObjects;
@@ -12,6 +11,7 @@ using NorneRix.Tests.Backend;
 using NorneRix.Tests.Sdk;
 using Xamarin.Forms;
 using Xunit;
+using static NorneRix.Tests.App.PhoneFixture;
 using FormsRecordButton = NorneRix.App.VideoRecorder.FormsRecordButton;
 using FormsVideoRecorder = NORDEMEX.SDK.Mobile.Shared.Controls.VideoRecorder.FormsVideoRecorder;
 
@@ -75,7 +75,7 @@ namespace NorneRix.Tests.App
 		{
 			AtNewsFeed();
 			var fan = NewCustomer("Fay" + NewId());
-			As(fan, () => FollowerProxy.FollowCustomerAsync(AppMain.Customer.Id));
+			Check.Ok(As(fan, () => FollowerProxy.FollowCustomerAsync(AppMain.Customer.Id)));
 			phone.Do("tap newsfeed_plus_icon");
 			var title = "Whistle " + NewId();
 			Record(title);
@@ -259,11 +259,6 @@ namespace NorneRix.Tests.App
 			phone.AtNewsFeed();
 		}
 
-		static string NewId()
-		{
-			return Guid.NewGuid().ToString("N").Substring(0, 6);
-		}
-
 		/// <summary>
 		/// On a recorder page: names the video, starts recording with the record button and stops
 		/// it once the app has settled; the recorder joins the clip and the page goes on. The
@@ -351,46 +346,11 @@ namespace NorneRix.Tests.App
 			return data;
 		});
 
-		/// <summary>Another customer, signed up through the proxies.</summary>
-		static User NewCustomer(string firstName)
-		{
-			var token = ProxySettings.AccessToken;
-			try
-			{
-				return Task.Run(() => User.SignUpAsync(firstName)).GetAwaiter().GetResult();
-			}
-			finally
-			{
-				ProxySettings.AccessToken = token;
-			}
-		}
-
-		/// <summary>What a customer does through the proxies (null: the app's own customer).</summary>
-		static T As<T>(User user, Func<Task<T>> work) where T : NorneRix.Communication.Response
-		{
-			var token = ProxySettings.AccessToken;
-			user?.Use();
-			try
-			{
-				return Check(Task.Run(work).GetAwaiter().GetResult());
-			}
-			finally
-			{
-				ProxySettings.AccessToken = token;
-			}
-		}
-
-		static T Check<T>(T response) where T : NorneRix.Communication.Response
-		{
-			Assert.True(response.IsSuccessStatusCode, response.StatusCode + " " + response.Message);
-			return response;
-		}
-
 		/// <summary>An uploaded video, as the app uploads a recording.</summary>
 		static Content Video(User by, string text)
 		{
 			var upload = NewId();
-			As(by, () => UploadProxy.CreateAsync(upload, 0, Clip.Value));
+			Check.Ok(As(by, () => UploadProxy.CreateAsync(upload, 0, Clip.Value)));
 			return new Content { Type = ContentType.Video, Text = text, ResourceId = upload };
 		}
 
@@ -412,14 +372,14 @@ namespace NorneRix.Tests.App
 			{
 				bet.Teams.Add(new BetTeam { Side = BetTeamSide.Opponent, Members = { new BetMember { CustomerId = invitee, Status = BetMemberStatus.Pending } } });
 			}
-			As(by, () => BetProxy.CreateAsync(bet));
+			Check.Ok(As(by, () => BetProxy.CreateAsync(bet)));
 			return title;
 		}
 
 		BetResponse Respond(User by, string title)
 		{
 			var text = "Response " + NewId();
-			return As(by, () => BetResponseProxy.SetBetResponse(Stored(title).Id, new BetResponse { Content = Video(by, text) })).Result;
+			return Check.Ok(As(by, () => BetResponseProxy.SetBetResponse(Stored(title).Id, new BetResponse { Content = Video(by, text) })));
 		}
 
 		Bet Stored(string title)

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
-using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
-using Android.OS;
 using NorneRix.App;
 using NorneRix.DataObjects;
 using NorneRix.Framework;
@@ -13,6 +10,7 @@ using NorneRix.Proxies;
 using NorneRix.Server;
 using NorneRix.Tests.Backend;
 using Xunit;
+using static NorneRix.Tests.App.PhoneFixture;
 
 namespace NorneRix.Tests.App
 {
@@ -27,31 +25,6 @@ namespace NorneRix.Tests.App
 		readonly PhoneFixture phone = PhoneFixture.Started;
 
 		Store Store { get { return phone.Backend.Store; } }
-
-		static string Tag() { return Guid.NewGuid().ToString("N").Substring(0, 6); }
-
-		/// <summary>Runs the calls as the customer, then gives the proxies back to the app.</summary>
-		static T As<T>(User user, Func<Task<T>> calls)
-		{
-			var token = ProxySettings.AccessToken;
-			try
-			{
-				return Task.Run(async () =>
-				{
-					user?.Use();
-					return await calls();
-				}).GetAwaiter().GetResult();
-			}
-			finally
-			{
-				ProxySettings.AccessToken = token;
-			}
-		}
-
-		static User Customer(string first, string last)
-		{
-			return As<User>(null, () => User.SignUpAsync(first, last));
-		}
 
 		/// <summary>A public challenge with its video, as the app posts it.</summary>
 		static Bet Challenge(User maker, string title)
@@ -70,7 +43,7 @@ namespace NorneRix.Tests.App
 
 		static Content Video(string text)
 		{
-			var id = Tag();
+			var id = NewId();
 			return new Content { Type = ContentType.Video, Text = text, ResourceId = id, HlsUrl = "http://127.0.0.1:9/" + id + ".m3u8", ThumbnailUrl = "http://127.0.0.1:9/" + id + ".jpg" };
 		}
 
@@ -110,23 +83,14 @@ namespace NorneRix.Tests.App
 			return phone.Phone.Screen().FirstOrDefault(l => l.Contains(text));
 		}
 
-		/// <summary>
-		/// Pumps the app until the condition holds (a timer of the app has to fire), looking at
-		/// most every quarter of a second.
-		/// </summary>
-		static void Until(Func<bool> condition)
+		/// <summary>Lets the app settle until the condition holds (a timer of the app has to fire).</summary>
+		void Until(Func<bool> condition)
 		{
-			var before = SynchronizationContext.Current;
 			var clock = System.Diagnostics.Stopwatch.StartNew();
-			long next = 0;
-			Looper.PrepareMainLooper();
-			try
+			while (!condition())
 			{
-				Assert.True(Looper.MainLooper.RunUntil(() => clock.ElapsedMilliseconds >= next && (next = clock.ElapsedMilliseconds + 250) > 0 && condition(), TimeSpan.FromSeconds(20)), "timed out");
-			}
-			finally
-			{
-				SynchronizationContext.SetSynchronizationContext(before);
+				Assert.True(clock.Elapsed < TimeSpan.FromSeconds(20), "timed out");
+				phone.Phone.Settle();
 			}
 		}
 
@@ -159,8 +123,8 @@ namespace NorneRix.Tests.App
 		[Fact]
 		public void FeedShowsTheChallengesOfOthers()
 		{
-			var olga = Customer("Olga", "Other");
-			var title = "Juggle three pears " + Tag();
+			var olga = NewCustomer("Olga", "Other");
+			var title = "Juggle three pears " + NewId();
 			Challenge(olga, title);
 
 			AtFeed();
@@ -173,8 +137,8 @@ namespace NorneRix.Tests.App
 		[Fact]
 		public void FeedPagesAsTheRowsAppear()
 		{
-			var olga = Customer("Olga", "Pager");
-			var tag = Tag();
+			var olga = NewCustomer("Olga", "Pager");
+			var tag = NewId();
 			for (int i = 0; i <= 20; i++)
 			{
 				Challenge(olga, "Page " + i + " " + tag);
@@ -195,8 +159,8 @@ namespace NorneRix.Tests.App
 		[InlineData(false)]
 		public void SearchFeed(bool matches)
 		{
-			var olga = Customer("Olga", "Searcher");
-			var tag = Tag();
+			var olga = NewCustomer("Olga", "Searcher");
+			var tag = NewId();
 			var title = "Balance a spoon " + tag;
 			Challenge(olga, title);
 			phone.AtNewsFeed();
@@ -219,8 +183,8 @@ namespace NorneRix.Tests.App
 		[Fact]
 		public void FollowFromProfile()
 		{
-			var olga = Customer("Olga", "Followed");
-			var title = "Stack ten cups " + Tag();
+			var olga = NewCustomer("Olga", "Followed");
+			var title = "Stack ten cups " + NewId();
 			Challenge(olga, title);
 			AtFeed();
 
@@ -240,9 +204,9 @@ namespace NorneRix.Tests.App
 		[Fact]
 		public void ProfileTabs()
 		{
-			var olga = Customer("Olga", "Tabs");
-			var quinn = Customer("Quinn", "Maker");
-			var tag = Tag();
+			var olga = NewCustomer("Olga", "Tabs");
+			var quinn = NewCustomer("Quinn", "Maker");
+			var tag = NewId();
 			var hers = Challenge(olga, "Hop on one leg " + tag);
 			var his = Challenge(quinn, "Whistle a tune " + tag);
 			Respond(olga, his, "My whistle " + tag);
@@ -262,8 +226,8 @@ namespace NorneRix.Tests.App
 		[InlineData(false)]
 		public void FindPeopleAndFollow(bool found)
 		{
-			var tag = Tag();
-			var rita = Customer("Rita", "Found" + tag);
+			var tag = NewId();
+			var rita = NewCustomer("Rita", "Found" + tag);
 			phone.AtNewsFeed();
 			phone.Do("tap menu", "tap People", "type Search People = " + (found ? "Found" + tag : "Lost" + tag), "enter Search People");
 
@@ -285,10 +249,10 @@ namespace NorneRix.Tests.App
 		[InlineData("Following")]
 		public void FollowLists(string list)
 		{
-			var tag = Tag();
-			var olga = Customer("Olga", "Social");
-			var sam = Customer("Sam", "Follower" + tag);
-			var rita = Customer("Rita", "Followee" + tag);
+			var tag = NewId();
+			var olga = NewCustomer("Olga", "Social");
+			var sam = NewCustomer("Sam", "Follower" + tag);
+			var rita = NewCustomer("Rita", "Followee" + tag);
 			As(sam, () => FollowerProxy.FollowCustomerAsync(olga.Id));
 			As(olga, () => FollowerProxy.FollowCustomerAsync(rita.Id));
 			var title = "Clap twice " + tag;
@@ -310,9 +274,9 @@ namespace NorneRix.Tests.App
 		[InlineData("   ")]
 		public void CommentOnChallenge(string comment)
 		{
-			var olga = Customer("Olga", "Commented");
-			var sam = Customer("Sam", "Commenter");
-			var title = "Spin a plate " + Tag();
+			var olga = NewCustomer("Olga", "Commented");
+			var sam = NewCustomer("Sam", "Commenter");
+			var title = "Spin a plate " + NewId();
 			var bet = Challenge(olga, title);
 			As(sam, () => PostProxy.CreateAsync(new BetPost { BetId = bet.Id, Content = new Content { Type = ContentType.Text, Text = "First!" } }));
 			AtFeed();
@@ -338,10 +302,10 @@ namespace NorneRix.Tests.App
 		[Fact]
 		public void CommentOnResponse()
 		{
-			var olga = Customer("Olga", "Challenger");
-			var quinn = Customer("Quinn", "Responder");
-			var sam = Customer("Sam", "Critic");
-			var bet = Challenge(olga, "Walk backwards " + Tag());
+			var olga = NewCustomer("Olga", "Challenger");
+			var quinn = NewCustomer("Quinn", "Responder");
+			var sam = NewCustomer("Sam", "Critic");
+			var bet = Challenge(olga, "Walk backwards " + NewId());
 			var response = Respond(quinn, bet, "Backwards walk");
 			As(sam, () => PostProxy.CreateAsync(new BetResponsePost { BetResponseId = response.Id, Content = new Content { Type = ContentType.Text, Text = "Wobbly" } }));
 			phone.AtNewsFeed();
@@ -365,9 +329,9 @@ namespace NorneRix.Tests.App
 		[InlineData("response")]
 		public void Like(string what)
 		{
-			var olga = Customer("Olga", "Liked");
-			var quinn = Customer("Quinn", "Liked");
-			var title = "Touch your nose " + Tag();
+			var olga = NewCustomer("Olga", "Liked");
+			var quinn = NewCustomer("Quinn", "Liked");
+			var title = "Touch your nose " + NewId();
 			var bet = Challenge(olga, title);
 			var response = Respond(quinn, bet, "Nose touched");
 			AtFeed();
@@ -398,9 +362,9 @@ namespace NorneRix.Tests.App
 		[InlineData("response")]
 		public void FlagAsInappropriate(string what)
 		{
-			var olga = Customer("Olga", "Flagged");
-			var quinn = Customer("Quinn", "Flagged");
-			var title = "Shout loudly " + Tag();
+			var olga = NewCustomer("Olga", "Flagged");
+			var quinn = NewCustomer("Quinn", "Flagged");
+			var title = "Shout loudly " + NewId();
 			var bet = Challenge(olga, title);
 			var response = Respond(quinn, bet, "Loud shout");
 			AtFeed();
@@ -425,9 +389,9 @@ namespace NorneRix.Tests.App
 		[InlineData("response")]
 		public void Share(string what)
 		{
-			var olga = Customer("Olga", "Shared");
-			var quinn = Customer("Quinn", "Shared");
-			var title = "Wink slowly " + Tag();
+			var olga = NewCustomer("Olga", "Shared");
+			var quinn = NewCustomer("Quinn", "Shared");
+			var title = "Wink slowly " + NewId();
 			var bet = Challenge(olga, title);
 			Respond(quinn, bet, "Slow wink");
 			AtFeed();
@@ -457,8 +421,8 @@ namespace NorneRix.Tests.App
 		[InlineData("Profile")]
 		public void ChallengeActionSheet(string where)
 		{
-			var olga = Customer("Olga", "Sheets");
-			var title = "Hum a song " + Tag();
+			var olga = NewCustomer("Olga", "Sheets");
+			var title = "Hum a song " + NewId();
 			Challenge(olga, title);
 			AtFeed();
 			if (where == "Profile")
@@ -483,8 +447,8 @@ namespace NorneRix.Tests.App
 		[Fact]
 		public void ViewButtonOpensTheChallenge()
 		{
-			var olga = Customer("Olga", "Viewed");
-			var title = "Snap your fingers " + Tag();
+			var olga = NewCustomer("Olga", "Viewed");
+			var title = "Snap your fingers " + NewId();
 			var bet = Challenge(olga, title);
 			AtFeed();
 
@@ -501,8 +465,8 @@ namespace NorneRix.Tests.App
 		[Fact]
 		public void Hits()
 		{
-			var olga = Customer("Olga", "Hit");
-			var title = "Count to five " + Tag();
+			var olga = NewCustomer("Olga", "Hit");
+			var title = "Count to five " + NewId();
 			var bet = Challenge(olga, title);
 			AtFeed();
 			Assert.NotNull(Line(title));

@@ -6,6 +6,7 @@ using Android.OS;
 using Phone = AndroidLauncher.Phone;
 using NorneRix.App;
 using NorneRix.Framework;
+using NorneRix.Proxies;
 using NorneRix.Tests.Backend;
 using Xunit;
 
@@ -31,6 +32,39 @@ namespace NorneRix.Tests.App
 		{
 			Task.Run(Backend.InitializeAsync).GetAwaiter().GetResult();
 			Phone.Start(new Uri(Backend.BaseUri));
+		}
+
+		/// <summary>A short tag that makes a name, title or id unique.</summary>
+		public static string NewId()
+		{
+			return Guid.NewGuid().ToString("N").Substring(0, 6);
+		}
+
+		/// <summary>
+		/// What a customer does through the proxies, as their own phone would (null: the app's own
+		/// customer); the proxies act for the app again after.
+		/// </summary>
+		public static T As<T>(User user, Func<Task<T>> work)
+		{
+			var token = ProxySettings.AccessToken;
+			try
+			{
+				return Task.Run(async () =>
+				{
+					user?.Use();
+					return await work();
+				}).GetAwaiter().GetResult();
+			}
+			finally
+			{
+				ProxySettings.AccessToken = token;
+			}
+		}
+
+		/// <summary>Another customer, signed up through the proxies.</summary>
+		public static User NewCustomer(string firstName, string lastName = "Tester")
+		{
+			return As(null, () => User.SignUpAsync(firstName, lastName));
 		}
 
 		/// <summary>Carries out the user's commands; each must be possible.</summary>

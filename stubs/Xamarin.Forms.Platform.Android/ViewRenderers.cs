@@ -1,6 +1,6 @@
 // Stands in for Xamarin.Forms.Platform.Android's renderers of Forms' own views: EntryRenderer and
-// EditorRenderer (an EditText kept in step with the element's text both ways, its placeholder as
-// the hint), LabelRenderer (a TextView with the label's text, colour and font), ImageRenderer (an
+// EditorRenderer (over InputViewRenderer: an EditText kept in step with the element's text both
+// ways; the entry's placeholder as the hint), LabelRenderer (a TextView with the label's text, colour and font), ImageRenderer (an
 // ImageView showing a file image source as the app's drawable of that name), BoxRenderer (the box's
 // colour as background) and WebViewRenderer (an Android WebView loading a URL source).
 using System;
@@ -13,7 +13,42 @@ using AWebView = Android.Webkit.WebView;
 
 namespace Xamarin.Forms.Platform.Android
 {
-	public class EntryRenderer : ViewRenderer<Entry, EditText>
+	// What EntryRenderer and EditorRenderer share: an EditText kept in step with the element's text
+	// both ways.
+	public abstract class InputViewRenderer<TElement> : ViewRenderer<TElement, EditText> where TElement : InputView
+	{
+		protected InputViewRenderer (Context context) : base (context)
+		{
+		}
+
+		protected InputViewRenderer ()
+		{
+		}
+
+		protected override void OnElementChanged (ElementChangedEventArgs<TElement> e)
+		{
+			base.OnElementChanged (e);
+			if (e.NewElement == null)
+				return;
+			if (Control == null) {
+				SetNativeControl (new EditText (Context));
+				Control.TextChanged += (sender, args) => {
+					if (Element != null && Element.Text != Control.Text)
+						((IElementController) Element).SetValueFromRenderer (InputView.TextProperty, Control.Text);
+				};
+			}
+			Control.Text = Element.Text;
+		}
+
+		protected override void OnElementPropertyChanged (object sender, PropertyChangedEventArgs e)
+		{
+			base.OnElementPropertyChanged (sender, e);
+			if (e.PropertyName == InputView.TextProperty.PropertyName && Control.Text != (Element.Text ?? string.Empty))
+				Control.Text = Element.Text;
+		}
+	}
+
+	public class EntryRenderer : InputViewRenderer<Entry>
 	{
 		public EntryRenderer (Context context) : base (context)
 		{
@@ -26,30 +61,19 @@ namespace Xamarin.Forms.Platform.Android
 		protected override void OnElementChanged (ElementChangedEventArgs<Entry> e)
 		{
 			base.OnElementChanged (e);
-			if (e.NewElement == null)
-				return;
-			if (Control == null) {
-				SetNativeControl (new EditText (Context));
-				Control.TextChanged += (sender, args) => {
-					if (Element != null && Element.Text != Control.Text)
-						((IElementController) Element).SetValueFromRenderer (Entry.TextProperty, Control.Text);
-				};
-			}
-			Control.Hint = Element.Placeholder;
-			Control.Text = Element.Text;
+			if (e.NewElement != null)
+				Control.Hint = Element.Placeholder;
 		}
 
 		protected override void OnElementPropertyChanged (object sender, PropertyChangedEventArgs e)
 		{
 			base.OnElementPropertyChanged (sender, e);
-			if (e.PropertyName == Entry.TextProperty.PropertyName && Control.Text != (Element.Text ?? string.Empty))
-				Control.Text = Element.Text;
-			else if (e.PropertyName == Entry.PlaceholderProperty.PropertyName)
+			if (e.PropertyName == Entry.PlaceholderProperty.PropertyName)
 				Control.Hint = Element.Placeholder;
 		}
 	}
 
-	public class EditorRenderer : ViewRenderer<Editor, EditText>
+	public class EditorRenderer : InputViewRenderer<Editor>
 	{
 		public EditorRenderer (Context context) : base (context)
 		{
@@ -57,28 +81,6 @@ namespace Xamarin.Forms.Platform.Android
 
 		public EditorRenderer ()
 		{
-		}
-
-		protected override void OnElementChanged (ElementChangedEventArgs<Editor> e)
-		{
-			base.OnElementChanged (e);
-			if (e.NewElement == null)
-				return;
-			if (Control == null) {
-				SetNativeControl (new EditText (Context));
-				Control.TextChanged += (sender, args) => {
-					if (Element != null && Element.Text != Control.Text)
-						((IElementController) Element).SetValueFromRenderer (Editor.TextProperty, Control.Text);
-				};
-			}
-			Control.Text = Element.Text;
-		}
-
-		protected override void OnElementPropertyChanged (object sender, PropertyChangedEventArgs e)
-		{
-			base.OnElementPropertyChanged (sender, e);
-			if (e.PropertyName == Editor.TextProperty.PropertyName && Control.Text != (Element.Text ?? string.Empty))
-				Control.Text = Element.Text;
 		}
 	}
 

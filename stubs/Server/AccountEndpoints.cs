@@ -148,7 +148,7 @@ namespace NorneRix.Server
 				byte[] video;
 				lock (store)
 				{
-					video = store.Uploads.TryGetValue(uploadId, out var chunks) ? chunks.Values.SelectMany(c => c).ToArray() : null;
+					video = store.Uploaded(uploadId);
 				}
 				if (video == null) return Results.NotFound();
 				switch (file)
@@ -183,13 +183,12 @@ namespace NorneRix.Server
 
 			// A photo's image, at the address its content gives ("-50", "-200" or "-600" after it
 			// asks for a size; there is only the one uploaded).
-			api.MapGet("photo/{name}", (HttpContext context, Store s) =>
+			api.MapGet("photo/{name}", (Store s, string name) =>
 			{
-				byte[] image = null;
+				byte[] image;
 				lock (s)
 				{
-					if (s.Photos.TryGetValue(((string)context.Request.RouteValues["name"]).Split('-')[0], out var photo))
-						image = s.Uploads[photo.UploadId].Values.SelectMany(chunk => chunk).ToArray();
+					image = s.Photos.TryGetValue(name.Split('-')[0], out var photo) ? s.Uploaded(photo.UploadId) : null;
 				}
 				return image == null ? Results.NotFound() : Results.Bytes(image, "image/jpeg");
 			});

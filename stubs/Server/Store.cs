@@ -266,6 +266,12 @@ namespace NorneRix.Server
 			content.LastUpdated = now;
 		}
 
+		/// <summary>An upload's bytes, its chunks joined in order; null when there is none.</summary>
+		public byte[] Uploaded(string uploadId)
+		{
+			return Uploads.TryGetValue(uploadId, out var chunks) ? chunks.Values.SelectMany(chunk => chunk).ToArray() : null;
+		}
+
 		/// <summary>
 		/// A video made from an upload gets the addresses it is served at (AccountEndpoints): its
 		/// HLS playlist, the MP4 and a thumbnail.

@@ -1,6 +1,5 @@
 using NorneRix.App.Droid;
 using NorneRix.Framework;
-using PushSharp.Client;
 using Xamarin.Forms;
 
 [assembly: Dependency(typeof(DroidPushRegistration))]
@@ -14,17 +13,7 @@ namespace NorneRix.App.Droid
 	{
 		public void RegisterForPush()
 		{
-			var context = MainActivity.Activity;
-			if (!PushClient.IsRegistered(context))
-			{
-				PushClient.CheckDevice(context);
-				PushClient.CheckManifest(context);
-				PushClient.Register(context, PushHandlerBroadcastReceiver.SENDER_IDS);
-			}
-			else
-			{
-				PushNotificationHelper.Instance.Token = PushClient.GetRegistrationId(context);
-			}
+			MainActivity.RegisterForPush(MainActivity.Activity);
 		}
 	}
 }

@@ -92,25 +92,30 @@ namespace NorneRix.App.Droid
             set;
         }
 
+        // Registers once for push. Later launches only reuse the stored registration ID as the
+        // token.
+        internal static void RegisterForPush(Context context)
+        {
+            if (!PushClient.IsRegistered(context))
+            {
+                PushClient.CheckDevice(context);
+                PushClient.CheckManifest(context);
+                PushClient.Register(context, PushHandlerBroadcastReceiver.SENDER_IDS);
+            }
+            else
+            {
+                PushNotificationHelper.Instance.Token = PushClient.GetRegistrationId(context);
+
+            }
+        }
+
         protected override async void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
 
             this.CopyToLocal();
 
-            // Registers once for push. Later launches only reuse the stored registration ID as the
-            // token.
-            if (!PushClient.IsRegistered(this))
-            {
-                PushClient.CheckDevice(this);
-                PushClient.CheckManifest(this);
-                PushClient.Register(this, PushHandlerBroadcastReceiver.SENDER_IDS);
-            }
-            else
-            {
-                PushNotificationHelper.Instance.Token = PushClient.GetRegistrationId(this);
-
-            }
+            RegisterForPush(this);
 
             Insights.Initialize(AppSettings.XamarinInsightsId, this);
             FacebookSdk.SdkInitialize (this);

@@ -290,7 +290,10 @@ namespace AndroidLauncher
 					Add (items, "Image", "[" + ImageName (view.Source) + "]", touch, ImageName (view.Source)).Enabled = enabled;
 				return;
 			case WebView view:
-				Add (items, "Web page", (view.Source as UrlWebViewSource)?.Url ?? "", null);
+				// A page of HTML shows its text (the body's, without the tags).
+				var html = System.Text.RegularExpressions.Regex.Replace ((view.Source as HtmlWebViewSource)?.Html ?? "", "<head.*?</head>|<[^>]*>", " ",
+					System.Text.RegularExpressions.RegexOptions.Singleline | System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+				Add (items, "Web page", (view.Source as UrlWebViewSource)?.Url ?? string.Join (" ", System.Net.WebUtility.HtmlDecode (html).Split ((char[]) null, StringSplitOptions.RemoveEmptyEntries)), null);
 				return;
 			case ListView view:
 				var list = (IListViewController) view;

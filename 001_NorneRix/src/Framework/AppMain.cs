@@ -393,9 +393,8 @@ namespace NorneRix.Framework
 
 		private static void HandleForgotPasswordPickedUp (object sender, EventArgs args)
 		{
-			var forgotPasswordPage = new NorneRix.App.ForgotPasswordPage ();
+			var forgotPasswordPage = new NorneRix.App.ResetPasswordPage ();
 			forgotPasswordPage.Title = "Forgot Password";
-			forgotPasswordPage.OnLogIn += HandleForgotPasswordSmsLogIn;
 
 			NavigationHelper.PushAsync (forgotPasswordPage);
 		}

@@ -250,12 +250,42 @@ namespace NorneRix.Tests.App
 			Assert.False(AppMain.IsLoggedIn);
 		}
 
-		[Fact]
-		public void ForgotPassword()
+		/// <summary>A known e-mail address gets the backend's reset code; another is refused.</summary>
+		[Theory]
+		[InlineData("known", "Challenged", "A message has been sent to your email. Please, check it out and get back to us.", "Got it!")]
+		[InlineData("unknown", "Oops!", "Customer not found", "Ok")]
+		[InlineData("invalid", "Oops!", "Please enter a valid email address.", "Got it!")]
+		public void ForgotPassword(string kind, string title, string message, string button)
 		{
 			phone.SignedOut();
-			phone.Do("tap Sign In!", "tap Forgot Password?");
+			var email = kind == "known" ? NewCustomer() : kind == "unknown" ? NewEmail() : "pat.mail.test";
+			Func<string> code = () => { lock (Store) return Store.MailedCodes.FirstOrDefault(c => c.Value == AccountOf(email)?.Id).Key; };
+			var before = code();
+			phone.Do("tap Sign In!", "tap Forgot Password?", "type Email = " + email, "tap Submit");
+
 			Assert.Contains("Page: Forgot Password", Screen);
+			Alert(title, message, button);
+			Assert.Equal(kind == "known", code() != before);
+		}
+
+		[Theory]
+		[InlineData(null, "User Agreement", "Challenged Terms of Use")]
+		[InlineData(null, "Privacy Policy", "Challenged Privacy Policy")]
+		[InlineData("Settings", "Terms And Conditions", "Challenged Terms of Use")]
+		public void TermsPages(string menu, string link, string title)
+		{
+			if (menu == null)
+			{
+				phone.SignedOut();
+			}
+			else
+			{
+				SignedIn();
+				phone.Do("tap menu", "tap " + menu);
+			}
+			phone.Do("tap " + link);
+
+			Assert.StartsWith("Web page: " + title + " This page is a placeholder", Screen.Single(l => l.StartsWith("Web page: ")));
 		}
 
 		[Theory]

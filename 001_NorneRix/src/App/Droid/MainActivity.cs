@@ -289,8 +289,9 @@ namespace NorneRix.App.Droid
         /// <summary>
         /// Branch order matters: an open flyout closes first. With two modals and a detail stack of
         /// one, back goes to the news feed, or to the home screen when the news feed is already
-        /// showing. Only the root modal with an empty detail stack also goes home. Deeper modal
-        /// stacks pop, and anything else falls through to the default behaviour.
+        /// showing. Only the root modal with an empty detail stack also goes home. A modal over the
+        /// main page, or over the root before sign-in (the tutorial), pops through NavigationHelper,
+        /// and anything else falls through to the default behaviour.
         /// </summary>
         public override void OnBackPressed()
         {
@@ -327,7 +328,7 @@ namespace NorneRix.App.Droid
                 i.SetFlags(ActivityFlags.NewTask);
                 StartActivity(i);
             }
-            else if (NavigationHelper.ReturnCountModal() > 2)
+            else if (NavigationHelper.ReturnCountModal() > (NavigationHelper.MainPage == null ? 1 : 2))
             {
                 NavigationHelper.PopModalAsync();
             }

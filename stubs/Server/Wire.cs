@@ -1,8 +1,9 @@
 // Stands in for the app's REST backend: how it speaks what the client's HttpHelper speaks. JSON bodies
 // in the charset they name (UTF-16 from the app), form bodies "=value", raw upload bytes, query values
 // that are not URL-encoded, bare JSON results written by the client's own JsonHelper (Newtonsoft
-// defaults: enums as numbers), and errors as {"Code":...,"Message":...} in the reason phrase (a failed
-// log-in names only the wrong field there, which the app turns into its own message).
+// defaults: enums as numbers), and errors as a plain message in the reason phrase, or as
+// {"Code":...,"Message":...} for the codes that the app's SDKError shows (a failed log-in names only
+// the wrong field there, which the app turns into its own message).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -36,9 +37,10 @@ namespace NorneRix.Server
 		public static ApiError Forbidden(string why) { return new ApiError(403, why); }
 		public static ApiError Bad(string why) { return new ApiError(400, why); }
 		/// <summary>A failed log-in: the reason phrase is only the name of the field that is wrong.</summary>
-		public static ApiError Field(string name) { return new ApiError(401, name) { Plain = true }; }
+		public static ApiError Field(string name) { return new ApiError(401, name); }
 
-		public bool Plain { get; private set; }
+		/// <summary>The codes that the app's SDKError.ShowError shows: e-mail confirmation, app, OS and device checks, generic (-2).</summary>
+		public static readonly long[] Shown = { ErrorCodes.EmailConfirmationNeededCode, ErrorCodes.NewerAppVersionCode, ErrorCodes.OSVersionUnsupportedCode, ErrorCodes.DeviceUnsupportedCode, -2 };
 	}
 
 	/// <summary>One request as the handlers see it: the caller, the query, the body.</summary>
@@ -223,11 +225,11 @@ namespace NorneRix.Server
 			}
 		}
 
-		/// <summary>The reason phrase carries the JSON that SDKError reads (or a plain field name); the body is left empty.</summary>
+		/// <summary>The reason phrase carries the message, as the JSON that SDKError reads for the codes it shows; the body is left empty.</summary>
 		public static void WriteError(HttpContext context, ApiError error)
 		{
 			context.Response.StatusCode = error.Status;
-			var json = error.Plain ? error.Message : JsonHelper.ToJson(new Dictionary<string, object> { { "Code", error.Code }, { "Message", error.Message } });
+			var json = !ApiError.Shown.Contains(error.Code) ? error.Message : JsonHelper.ToJson(new Dictionary<string, object> { { "Code", error.Code }, { "Message", error.Message } });
 			// A reason phrase is one line of visible ASCII.
 			context.Features.Get<IHttpResponseFeature>().ReasonPhrase = new string(json.Select(c => c < 32 || c > 126 ? '?' : c).ToArray());
 		}

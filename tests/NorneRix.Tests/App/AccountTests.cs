@@ -409,7 +409,7 @@ namespace NorneRix.Tests.App
 			var screen = Screen;
 			phone.Do("tap Ok");
 			Assert.Contains("Alert: Oops!", screen);
-			Assert.Contains(error, screen.Last(l => l.StartsWith("Label: ")));
+			Assert.Equal("Label: " + error, screen.Last(l => l.StartsWith("Label: ")));
 			Assert.IsType<ChangePasswordPage>(phone.Phone.CurrentPage);
 			Assert.Equal("secret12", AccountOf(email).Password);
 		}

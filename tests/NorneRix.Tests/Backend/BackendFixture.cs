@@ -118,13 +118,12 @@ namespace NorneRix.Tests.Backend
 			Assert.True(response.IsSuccessStatusCode, response.StatusCode + " " + response.Message);
 		}
 
-		/// <summary>Fails with the status, and the reason phrase's JSON carries the code (SDKError reads it).</summary>
+		/// <summary>Fails with the status; the code that the app's SDKError reads from the reason phrase, if any.</summary>
 		public static long? Fails(Response response, int status)
 		{
 			Assert.False(response.IsSuccessStatusCode);
 			Assert.Equal(status, (int)response.StatusCode);
-			var error = JsonHelper.ToItem<Dictionary<string, object>>(response.Message);
-			return error["Code"] as long?;
+			return NorneRix.Framework.SDKError.FromResponse(response)?.Code;
 		}
 	}
 }

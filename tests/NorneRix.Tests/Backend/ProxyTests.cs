@@ -513,18 +513,20 @@ namespace NorneRix.Tests.Backend
 		{
 			// No token, an unknown token: 401, which the app answers by logging out.
 			ProxySettings.AccessToken = null;
-			Assert.Equal(401L, Fails(await CustomerProxy.GetAsync(), 401));
+			Assert.Null(Fails(await CustomerProxy.GetAsync(), 401));
 			ProxySettings.AccessToken = "unknown";
-			Assert.Equal(401L, Fails(await BetProxy.GetAsync("any"), 401));
+			Assert.Null(Fails(await BetProxy.GetAsync("any"), 401));
 
-			// An unknown id: 404.
+			// An unknown id: 404, with a plain message that the app shows as it is.
 			await User.SignUpAsync("Ann");
-			Assert.Equal(404L, Fails(await BetProxy.GetAsync("unknown"), 404));
+			Response response = await BetProxy.GetAsync("unknown");
+			Assert.Null(Fails(response, 404));
+			Assert.Equal("Bet not found", response.Message);
 
-			// An e-mail that needs confirming: the reason phrase carries the code SDKError reads.
-			var response = await InvitationProxy.SendAsync(new Invitation { Email = "friend@mail.test" });
+			// An e-mail that needs confirming: the reason phrase carries the code SDKError reads, as JSON.
+			response = await InvitationProxy.SendAsync(new Invitation { Email = "friend@mail.test" });
 			Assert.Equal((long)ErrorCodes.EmailConfirmationNeededCode, Fails(response, 403));
-			Assert.Equal("Please confirm your e-mail address first", JsonHelper.ToItem<Dictionary<string, object>>(response.Message)["Message"]);
+			Assert.Equal("Please confirm your e-mail address first", NorneRix.Framework.SDKError.FromResponse(response).Message);
 		}
 	}
 }

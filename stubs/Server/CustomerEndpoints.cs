@@ -144,10 +144,11 @@ namespace NorneRix.Server
 			}
 		}
 
+		/// <summary>The name shown: the first and last names when there are any (a changed one replaces the Name sent back), else the Name given.</summary>
 		static string NameOf(Customer customer)
 		{
 			var full = string.Join(" ", new[] { customer.FirstName, customer.LastName }.Where(n => !string.IsNullOrWhiteSpace(n)));
-			return string.IsNullOrWhiteSpace(customer.Name) ? (full.Length > 0 ? full : null) : customer.Name;
+			return full.Length > 0 ? full : string.IsNullOrWhiteSpace(customer.Name) ? null : customer.Name;
 		}
 
 		static string Digits(string phone)

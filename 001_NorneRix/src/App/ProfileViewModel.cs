@@ -401,6 +401,7 @@ namespace NorneRix.App
 			}
 			CustomerViewModel.Customer.FirstName = response.Result.FirstName;
 			CustomerViewModel.Customer.LastName = response.Result.LastName;
+			CustomerViewModel.Customer.Name = response.Result.Name;
 
 			// success update customer information
 			hudService.HideHud ();

@@ -375,6 +375,14 @@ namespace NorneRix.Tests.App
 			var customer = AccountOf(row == "email" ? value : email).Customer;
 			Assert.Equal(value, row == "name" ? customer.FirstName : row == "email" ? customer.EMail : customer.Link);
 			Assert.Contains("Label: " + (row == "name" ? value + " " + customer.LastName : value), Screen);
+			if (row == "name")
+			{
+				// The new name shows to others, and on one's profile.
+				var others = PhoneFixture.As(PhoneFixture.NewCustomer("Olga"), () => CustomerProxy.GetAsync(customer.Id));
+				Assert.Equal(value + " " + customer.LastName, Check.Ok(others).Name);
+				phone.Do("tap menu", "tap Profile");
+				Assert.Contains("Label: " + value + " " + customer.LastName, Screen);
+			}
 		}
 
 		[Fact]

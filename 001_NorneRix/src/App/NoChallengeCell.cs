@@ -108,7 +108,7 @@ namespace NorneRix.App
 				}
 			};
 
-			View = stack;
+			View = mainStack;
         }
     }
 }

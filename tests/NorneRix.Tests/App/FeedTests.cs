@@ -219,6 +219,11 @@ namespace NorneRix.Tests.App
 			phone.Do("tap Responses");
 			Assert.NotNull(Line("Whistle a tune " + tag));
 			Assert.Null(Line("Hop on one leg " + tag));
+
+			// An empty tab says so.
+			AtFeed();
+			phone.Do("tap Quinn Maker in Whistle a tune " + tag, "tap Responses");
+			Assert.StartsWith("Row: This user has not created any Responses yet.", Line("Responses yet"));
 		}
 
 		[Theory]

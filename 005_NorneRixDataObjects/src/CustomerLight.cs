@@ -18,6 +18,11 @@ namespace NorneRix.DataObjects
 		public string Link { get; set; }
 
 		/// <summary>
+		/// The signed-in customer's relation to this one, when asked for (include "EdgeData").
+		/// </summary>
+		public CustomerEdgeData EdgeData { get; set; }
+
+		/// <summary>
 		/// Copies every field of this object onto the given one.
 		/// </summary>
 		public void CopyTo(CustomerLight customer)
@@ -33,6 +38,15 @@ namespace NorneRix.DataObjects
 			customer.Verified = Verified;
 			customer.Avatar = Avatar;
 			customer.Link = Link;
+			customer.EdgeData = EdgeData;
 		}
+	}
+
+	/// <summary>
+	/// The signed-in customer's relation to another customer: whether they follow them.
+	/// </summary>
+	public class CustomerEdgeData
+	{
+		public FollowerStatus FollowerStatus { get; set; }
 	}
 }

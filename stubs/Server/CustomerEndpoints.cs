@@ -95,7 +95,7 @@ namespace NorneRix.Server
 						: emails.Any(e => string.Equals(e, a.Customer.EMail, StringComparison.OrdinalIgnoreCase)) ||
 						  (a.Customer.MobilePhone != null && phones.Contains(Digits(a.Customer.MobilePhone))) ||
 						  (a.Facebook?.ProfileId != null && facebookIds.Contains(a.Facebook.ProfileId)));
-				return call.Page(found.Select(a => s.Full(a).ToLightObject()));
+				return call.Page(found.Select(a => s.Show(s.Full(a).ToLightObject(), call)));
 			});
 
 			api.Put("me/facebook", call =>

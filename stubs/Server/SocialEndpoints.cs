@@ -143,7 +143,7 @@ namespace NorneRix.Server
 		static PagedResult<CustomerLight> Page(Call call, IEnumerable<CustomerLight> customers)
 		{
 			var criteria = call.Q("criteria");
-			return call.Page(customers.Where(c => Call.Matches(criteria, c.UserName, c.Name, c.FirstName, c.LastName)));
+			return call.Page(customers.Where(c => Call.Matches(criteria, c.UserName, c.Name, c.FirstName, c.LastName)).Select(c => call.Store.Show(c, call)));
 		}
 	}
 }

@@ -403,6 +403,17 @@ namespace NorneRix.Server
 			return Show(stored, call.Me.Id, call.Has("include", "EdgeData"), call.Has("include", "BetMaker"));
 		}
 
+		/// <summary>A customer in a list, with the caller's edge data (include "EdgeData") when asked for.</summary>
+		public CustomerLight Show(CustomerLight customer, Call call)
+		{
+			var viewerId = call.Me.Id;
+			customer.EdgeData = call.Has("include", "EdgeData") ? new CustomerEdgeData
+			{
+				FollowerStatus = Follows.Any(f => f.From == viewerId && f.To == customer.Id) ? FollowerStatus.Follow : FollowerStatus.None,
+			} : null;
+			return customer;
+		}
+
 		public BetTeam ShowTeam(BetTeam team)
 		{
 			foreach (var member in team.Members)

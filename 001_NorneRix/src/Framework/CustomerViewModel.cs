@@ -25,6 +25,8 @@ namespace NorneRix.Framework
 		public CustomerViewModel(CustomerLight customer)
 		{
 			Customer = customer;
+			// The people lists ask for the edge data: whether the signed-in customer follows this one.
+			isFollowing = customer?.EdgeData?.FollowerStatus == FollowerStatus.Follow;
 			FollowCommand = new Command(async () => await Follow());
 		}
 

@@ -247,6 +247,12 @@ namespace NorneRix.Tests.App
 			phone.Do("tap signinsignup_pic_add_button in Rita Found" + tag);
 
 			Assert.True(Stored(s => s.Follows.Any(f => f.From == AppMain.Customer.Id && f.To == rita.Id)));
+
+			// Found again, the followed row has no add icon, and a touch on its button unfollows.
+			phone.Do("enter Search People");
+			Assert.Equal("Row: Rita Found" + tag + " | [image]", Line("Row: Rita Found" + tag));
+			phone.Do("tap image in Rita Found" + tag);
+			Assert.False(Stored(s => s.Follows.Any(f => f.From == AppMain.Customer.Id && f.To == rita.Id)));
 		}
 
 		[Theory]

@@ -51,8 +51,7 @@ namespace NorneRix.Server
 						&& (statuses.Count == 0 || (member != null && statuses.Contains(member.Status)))
 						&& (!onlyPosted || b.Status != BetStatus.Initialising)
 						&& (!onlyAccepted || b.Teams.SelectMany(t => t.Members).Any(m => m.CustomerId != b.CustomerId && m.Status == BetMemberStatus.Confirmed));
-					var open = includePublic && b.Privacy == BetPrivacy.All && b.Status != BetStatus.Initialising
-						&& !Ending.Contains(b.Status) && member == null;
+					var open = includePublic && Open(b, who) && !s.Declined.Contains((who, b.Id));
 					return matches || open;
 				});
 				var page = call.Page(bets);
@@ -104,9 +103,17 @@ namespace NorneRix.Server
 				return s.Show(bet, call);
 			});
 
+			// A public bet that the caller is not in is joined on the opponents' team.
 			api.Post("bet/{id}/accept", call =>
 			{
 				var bet = call.Store.BetOf(call.Route("id"));
+				if (Open(bet, call.Me.Id))
+				{
+					var team = bet.GetTeamBySide(BetTeamSide.Opponent);
+					if (team == null) bet.Teams.Add(team = new BetTeam { Side = BetTeamSide.Opponent });
+					team.Members.Add(new BetMember { CustomerId = call.Me.Id });
+					call.Store.StampTeams(bet, bet.CustomerId, DateTime.UtcNow);
+				}
 				var member = InvitedMember(call, bet);
 				member.Status = BetMemberStatus.Confirmed;
 				if (Awaiting.Contains(bet.Status)) bet.Status = BetStatus.Accepted;
@@ -114,10 +121,16 @@ namespace NorneRix.Server
 				return null;
 			});
 
-			// When nobody is left to accept, the bet is rejected.
+			// When nobody is left to accept, the bet is rejected. A public bet that the caller is not
+			// in leaves their pending list.
 			api.Post("bet/{id}/deny", call =>
 			{
 				var bet = call.Store.BetOf(call.Route("id"));
+				if (Open(bet, call.Me.Id))
+				{
+					call.Store.Declined.Add((call.Me.Id, bet.Id));
+					return null;
+				}
 				var member = InvitedMember(call, bet);
 				member.Status = BetMemberStatus.Denied;
 				var others = bet.Teams.SelectMany(t => t.Members).Where(m => m.CustomerId != bet.CustomerId);
@@ -365,6 +378,12 @@ namespace NorneRix.Server
 			var bet = call.Store.BetOf(call.Route("id"));
 			if (bet.CustomerId != call.Me.Id) throw ApiError.Forbidden("Only the bet maker may do this");
 			return bet;
+		}
+
+		/// <summary>A public bet, posted and not ended, that the customer is not in: anyone may accept or decline it.</summary>
+		static bool Open(Bet bet, string customerId)
+		{
+			return bet.Privacy == BetPrivacy.All && bet.Status != BetStatus.Initialising && !Ending.Contains(bet.Status) && bet.GetMember(customerId) == null;
 		}
 
 		static BetMember InvitedMember(Call call, Bet bet)

@@ -128,6 +128,8 @@ namespace NorneRix.Server
 		/// <summary>Bet follows and seen notifications: (customer id, bet id).</summary>
 		public readonly HashSet<(string, string)> BetFollows = new HashSet<(string, string)>();
 		public readonly HashSet<(string, string)> Seen = new HashSet<(string, string)>();
+		/// <summary>(customer, bet): public bets the customer declined, off their pending list.</summary>
+		public readonly HashSet<(string, string)> Declined = new HashSet<(string, string)>();
 		public readonly List<SentReminder> Reminders = new List<SentReminder>();
 		public readonly Dictionary<string, Thread> Threads = new Dictionary<string, Thread>();
 		public readonly List<Message> Messages = new List<Message>();

@@ -99,18 +99,21 @@ namespace NorneRix.Tests.App
 		}
 
 		/// <summary>
-		/// An invitation waits on the Pending tab: accepted, the challenge is joined (Joined tab);
-		/// declined after confirming, the invitation is denied and leaves the tab.
+		/// An invitation, or a public challenge, waits on the Pending tab: accepted, the challenge
+		/// is joined (Joined tab); declined after confirming, the invitation is denied (the public
+		/// challenge is left alone) and leaves the tab.
 		/// </summary>
 		[Theory]
-		[InlineData(true)]
-		[InlineData(false)]
-		public void AnswerAnInvitation(bool accept)
+		[InlineData(true, true)]
+		[InlineData(false, true)]
+		[InlineData(true, false)]
+		[InlineData(false, false)]
+		public void AnswerAnInvitation(bool accept, bool invited)
 		{
 			AtNewsFeed();
 			var me = AppMain.Customer.Id;
 			var ann = NewCustomer("Ann");
-			var title = Post(ann, "Dance " + NewId(), BetPrivacy.Private, me);
+			var title = Post(ann, "Dance " + NewId(), invited ? BetPrivacy.Private : BetPrivacy.All, invited ? me : null);
 			phone.Do("tap menu", "tap Challenges", "tap Pending");
 			Assert.Contains(phone.Phone.Screen(), line => line.StartsWith("Row:") && line.Contains(title));
 
@@ -127,7 +130,7 @@ namespace NorneRix.Tests.App
 
 			Assert.Equal(accept, phone.Phone.Screen().Any(line => line.Contains(title)));
 			var bet = Stored(title);
-			Assert.Equal(accept ? BetMemberStatus.Confirmed : BetMemberStatus.Denied, bet.GetMember(me).Status);
+			Assert.Equal(accept ? BetMemberStatus.Confirmed : invited ? BetMemberStatus.Denied : (BetMemberStatus?)null, bet.GetMember(me)?.Status);
 		}
 
 		/// <summary>

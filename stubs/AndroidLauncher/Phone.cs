@@ -10,6 +10,10 @@
 //   type <field> = <text> text typed into an entry found by its placeholder or the label before it
 //   enter <field>         the keyboard's Enter key in that entry
 //   swipe left|right      a swipe to the next or the previous page of a carousel
+//   swipe down            a pull on the page's pull-to-refresh list
+//   ok [<file>]           in another app (the camera, the gallery, Facebook, a chooser): back to
+//                         the app with Ok; where a photo or a video was asked for, with that file
+//                         (copied where the camera was to save it, else picked from the gallery)
 //   back                  the Back key
 //   (an empty line)       nothing: the screen as it is now
 // A command that can't be carried out changes nothing; Problem says why. The thread that calls
@@ -23,6 +27,7 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using Android.App;
 using Android.Content;
+using Android.Database;
 using Android.OS;
 using NorneRix.App;
 using NorneRix.Framework;
@@ -34,7 +39,7 @@ namespace AndroidLauncher
 {
 	public sealed class Phone
 	{
-		public const string Commands = "tap <text> [in <row>] | type <field> = <text> | enter <field> | swipe left|right | back | quit";
+		public const string Commands = "tap <text> [in <row>] | type <field> = <text> | enter <field> | swipe left|right|down | ok [<file>] | back | quit";
 
 		// A thing on the screen: how it shows, what the user calls it, what a touch on it does.
 		sealed class Item
@@ -50,6 +55,7 @@ namespace AndroidLauncher
 		}
 
 		readonly Assembly app = typeof (AppMain).Assembly;
+		readonly MediaStore media = new MediaStore ();
 
 		// How long the app must stay quiet to have settled, and the most an input waits for it.
 		public TimeSpan Quiet { get; set; } = TimeSpan.FromMilliseconds (500);
@@ -67,6 +73,7 @@ namespace AndroidLauncher
 		{
 			AppSettings.DevRootUri = AppSettings.DevHitsServiceBaseUri = backend.ToString ();
 			AppSettings.DefaultToDevServer = true;
+			ActivityHost.InstallProvider (Android.Provider.MediaStore.Authority, media);
 			OnMain (() => {
 				ActivityHost.StartMainLauncher (app);
 				Looper.MainLooper.RunUntilIdle (Quiet, Timeout);
@@ -123,6 +130,14 @@ namespace AndroidLauncher
 					act = () => carousel.CurrentPage = carousel.Children [to];
 				else
 					Problem = "Nothing to swipe " + rest;
+			} else if (verb == "swipe" && rest == "down") {
+				var list = Lists (CurrentPage).FirstOrDefault (l => l.IsPullToRefreshEnabled && l.RefreshAllowed && !l.IsRefreshing);
+				if (list != null)
+					act = ((IListViewController) list).SendRefreshing;
+				else
+					Problem = "Nothing to pull down";
+			} else if (verb == "ok") {
+				act = Ok (rest);
 			} else if (verb == "enter" && rest.Length > 0) {
 				var item = Find (rest, i => i.Field != null, "is no entry");
 				if (item != null)
@@ -196,8 +211,12 @@ namespace AndroidLauncher
 				var intent = ActivityHost.OutsideIntents.Last ();
 				if (intent.HasCategory (Intent.CategoryHome))
 					Add (items, "Home screen", app.GetName ().Name, () => ActivityHost.ReturnToApp ());
-				else
-					Add (items, "Outside the app", intent.Action + " " + intent.Data + " (back returns)", null);
+				else {
+					Add (items, "Outside the app", Describe (intent), null);
+					var asked = Asked (intent);
+					Add (items, "Commands", asked == null ? "ok (back to the app with Ok), back (cancelled)"
+						: "ok <" + asked + " file> (back to the app with it), back (cancelled)", null);
+				}
 				return items;
 			}
 			if (ActivityHost.CurrentActivity == null) {
@@ -433,6 +452,111 @@ namespace AndroidLauncher
 		static string ImageName (ImageSource source)
 		{
 			return (source as FileImageSource)?.File ?? (source as UriImageSource)?.Uri?.ToString () ?? "image";
+		}
+
+		// The visible lists of the page, in screen order.
+		static IEnumerable<ListView> Lists (Element element)
+		{
+			if (element == null || (element as VisualElement)?.IsVisible == false)
+				return Enumerable.Empty<ListView> ();
+			var list = element as ListView;
+			return list != null ? new[] { list } : ((IElementController) element).LogicalChildren.SelectMany (Lists);
+		}
+
+		// What an intent for another app asks for: its action, data and type, and what it carries
+		// (a chooser's title, then the intent that it offers).
+		static string Describe (Intent intent)
+		{
+			var to = intent.GetStringArrayExtra (Intent.ExtraEmail);
+			var output = intent.GetParcelableExtra (Xamarin.Media.MediaPicker.ExtraOutput);
+			var inner = intent.GetParcelableExtra (Intent.ExtraIntent) as Intent;
+			var parts = new[] {
+				intent.Action, intent.Data?.ToString (), intent.Type,
+				Quoted ("title", intent.GetStringExtra (Intent.ExtraTitle)),
+				Quoted ("subject", intent.GetStringExtra (Intent.ExtraSubject)),
+				Quoted ("text", intent.GetStringExtra (Intent.ExtraText)),
+				to == null ? null : "to: " + string.Join (", ", to),
+				output == null ? null : "output: " + output,
+				inner == null ? null : "-> " + Describe (inner),
+			};
+			return string.Join (" ", parts.Where (p => !string.IsNullOrEmpty (p)));
+		}
+
+		static string Quoted (string name, string value)
+		{
+			return value == null ? null : name + ": \"" + value + "\"";
+		}
+
+		// What the other app is asked for: "photo" or "video" (taken or picked), else null.
+		static string Asked (Intent intent)
+		{
+			if (intent.Action == Xamarin.Media.MediaPicker.ActionImageCapture)
+				return "photo";
+			if (intent.Action != Xamarin.Media.MediaPicker.ActionGetContent)
+				return null;
+			return intent.Type?.StartsWith ("image/") == true ? "photo" : intent.Type?.StartsWith ("video/") == true ? "video" : null;
+		}
+
+		static readonly string[] photos = { ".jpg", ".jpeg", ".png", ".gif", ".bmp" };
+		static readonly string[] videos = { ".mp4", ".3gp", ".mkv", ".webm", ".mov" };
+
+		// Back from the other app with Ok: with the photo or video file named where one was asked
+		// for, copied where the camera was to save it, else picked from the gallery (the media store).
+		Action Ok (string file)
+		{
+			var intent = ActivityHost.IsAway ? ActivityHost.OutsideIntents.Last () : null;
+			var asked = intent == null ? null : Asked (intent);
+			var path = file.Length == 0 ? null : System.IO.Path.GetFullPath (file);
+			var kinds = asked == "photo" ? photos : videos;
+			if (intent == null || intent.HasCategory (Intent.CategoryHome))
+				Problem = "No other app is open";
+			else if (asked == null && path != null)
+				Problem = intent.Action + " takes no file: ok alone comes back with Ok";
+			else if (asked != null && path == null)
+				Problem = "ok takes the " + asked + " file here: ok <file>";
+			else if (path != null && !System.IO.File.Exists (path))
+				Problem = "No file " + path;
+			else if (path != null && !kinds.Contains (System.IO.Path.GetExtension (path).ToLowerInvariant ()))
+				Problem = "Not a " + asked + " (" + string.Join (", ", kinds) + "): " + path;
+			if (Problem != null)
+				return null;
+			if (path == null)
+				return () => ActivityHost.ReturnToApp (Result.Ok);
+			var output = intent.GetParcelableExtra (Xamarin.Media.MediaPicker.ExtraOutput) as Android.Net.Uri;
+			if (output != null) {
+				var saved = new Uri (output.ToString ()).LocalPath;
+				System.IO.Directory.CreateDirectory (System.IO.Path.GetDirectoryName (saved));
+				System.IO.File.Copy (path, saved, true);
+			}
+			var result = output ?? media.Add (asked == "photo" ? "images/media" : "video/media", path);
+			return () => ActivityHost.ReturnToApp (Result.Ok, new Intent ().PutExtra (Xamarin.Media.MediaPicker.ExtraMediaFile, result));
+		}
+
+		// The phone's media store (Android's "media" content provider): the photos and videos
+		// picked from the gallery, each under its content URI, with its file in the _data column.
+		sealed class MediaStore : Android.Content.ContentProvider
+		{
+			readonly List<KeyValuePair<string, string>> files = new List<KeyValuePair<string, string>> ();
+
+			public Android.Net.Uri Add (string table, string path)
+			{
+				lock (files) {
+					files.Add (new KeyValuePair<string, string> (table, path));
+					return Android.Net.Uri.Parse ("content://media/external/" + table + "/" + files.Count);
+				}
+			}
+
+			// The rows of a table, or the one row that the URI names.
+			public override ICursor Query (Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder)
+			{
+				var asked = new Uri (uri.ToString ()).AbsolutePath.Trim ('/');
+				var cursor = new MatrixCursor (new[] { Android.Provider.MediaStore.MediaColumns.Data });
+				lock (files)
+					for (int i = 0; i < files.Count; i++)
+						if (asked == "external/" + files [i].Key || asked == "external/" + files [i].Key + "/" + (i + 1))
+							cursor.AddRow (new object[] { files [i].Value });
+				return cursor;
+			}
 		}
 	}
 }

@@ -123,50 +123,17 @@ namespace NorneRix.Tests.App
 			return intent;
 		}
 
-		#region The phone's camera, gallery and media store
+		#region The phone's camera and gallery
 		/// <summary>
-		/// The camera app: takes the photo (a JPEG with that EXIF orientation) where the app asked
-		/// for it and comes back with it.
+		/// The camera or the gallery app, asked for a photo: the user comes back with one (a JPEG
+		/// with that EXIF orientation).
 		/// </summary>
-		void TakePhoto(int width, int height, int orientation = 1)
+		void ComeBackWithPhoto(int width, int height, int orientation = 1)
 		{
-			Assert.True(ActivityHost.IsAway, "The app started nothing outside it");
-			var capture = ActivityHost.OutsideIntents.Last();
-			var output = (Android.Net.Uri)capture.GetParcelableExtra(Xamarin.Media.MediaPicker.ExtraOutput);
-			var path = new Uri(output.ToString()).LocalPath;
-			Directory.CreateDirectory(Path.GetDirectoryName(path));
+			Assert.Contains("Commands: ok <photo file> (back to the app with it), back (cancelled)", Screen);
+			var path = Path.Combine(ActivityHost.DataDirectory, Guid.NewGuid().ToString("N") + ".jpg");
 			File.WriteAllBytes(path, Jpeg(width, height, orientation));
-			ActivityHost.ReturnToApp(Result.Ok, new Intent().PutExtra(Xamarin.Media.MediaPicker.ExtraMediaFile, output));
-			phone.Phone.Settle();
-			Assert.Equal(Xamarin.Media.MediaPicker.ActionImageCapture, capture.Action);
-		}
-
-		/// <summary>The gallery app: the user picks a photo from the media store.</summary>
-		void PickPhoto(int width, int height, int orientation = 1)
-		{
-			Assert.True(ActivityHost.IsAway, "The app started nothing outside it");
-			var pick = ActivityHost.OutsideIntents.Last();
-			var path = Path.Combine(ActivityHost.DataDirectory, "Pictures", Guid.NewGuid().ToString("N") + ".jpg");
-			File.WriteAllBytes(path, Jpeg(width, height, orientation));
-			MediaStore.Photos.Add(path);
-			var picked = Android.Net.Uri.Parse("content://media/external/images/media/" + MediaStore.Photos.Count);
-			ActivityHost.InstallProvider("media", new MediaStore());
-			ActivityHost.ReturnToApp(Result.Ok, new Intent().PutExtra(Xamarin.Media.MediaPicker.ExtraMediaFile, picked));
-			phone.Phone.Settle();
-			Assert.Equal("image/*", pick.Type);
-		}
-
-		/// <summary>The phone's media store: the photos' files by their number.</summary>
-		sealed class MediaStore : Android.Content.ContentProvider
-		{
-			public static readonly List<string> Photos = new List<string>();
-
-			public override ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder)
-			{
-				var cursor = new MatrixCursor(new[] { Android.Provider.MediaStore.MediaColumns.Data });
-				cursor.AddRow(new object[] { Photos[int.Parse(uri.ToString().Split('/').Last()) - 1] });
-				return cursor;
-			}
+			phone.Do("ok " + path);
 		}
 
 		// A grey JPEG with an EXIF segment that holds only the orientation.
@@ -203,7 +170,8 @@ namespace NorneRix.Tests.App
 			phone.SignedOut();
 			var email = NewEmail();
 			phone.Do("tap SIGN UP WITH EMAIL", "tap signinsignup_pic_add_button", "tap Take Photo");
-			TakePhoto(400, 300);
+			Assert.StartsWith("Outside the app: " + Xamarin.Media.MediaPicker.ActionImageCapture, Screen[0]);
+			ComeBackWithPhoto(400, 300);
 			phone.Do("type What's your name? = Pia Photo", "tap Done",
 				"type Email = " + email, "type Password = secret12", "type Confirm Password = secret12", "tap Done");
 
@@ -212,6 +180,8 @@ namespace NorneRix.Tests.App
 			Assert.Equal(new[] { "Pia", "Photo", "secret12" }, new[] { account.Customer.FirstName, account.Customer.LastName, account.Password });
 			Assert.True(AvatarUpload(email)?.Length > 0, "No avatar");
 			Assert.Empty(ActivityHost.Dialogs);
+			phone.Do("tap menu", "tap Settings", "tap Edit Profile");
+			Assert.Contains("Image: [" + AccountOf(email).Customer.Avatar.GenerateUrl(sizeInDp: 80) + "]", Screen);
 		}
 
 		[Fact]
@@ -219,7 +189,8 @@ namespace NorneRix.Tests.App
 		{
 			var email = AtEditProfile();
 			phone.Do("tap Edit", "tap Camera Roll");
-			PickPhoto(300, 400, 6);
+			Assert.Equal("Outside the app: android.intent.action.GET_CONTENT image/*", Screen[0]);
+			ComeBackWithPhoto(300, 400, 6);
 
 			Assert.True(AvatarUpload(email)?.Length > 0, "No avatar");
 			Assert.Contains("Image: [" + AccountOf(email).Customer.Avatar.GenerateUrl(sizeInDp: 80) + "]", Screen);
@@ -432,14 +403,10 @@ namespace NorneRix.Tests.App
 			SignedIn();
 			phone.Do("tap menu", "tap Settings", "tap Tell A Friend", "tap " + row);
 
+			Assert.Matches("-> android.intent.action.SEND text/plain " + (subject == null ? "" : "subject: \"" + subject + "\" ") + "text: \"http://www.app.example\"$", Screen[0]);
 			var chooser = CameBackFrom();
 			Assert.IsType<TallAFriendPage>(phone.Phone.CurrentPage);
 			Assert.Equal(Intent.ActionChooser, chooser.Action);
-			var share = (Intent)chooser.GetParcelableExtra(Intent.ExtraIntent);
-			Assert.Equal(Intent.ActionSend, share.Action);
-			Assert.Equal("text/plain", share.Type);
-			Assert.Equal(subject, share.GetStringExtra(Intent.ExtraSubject));
-			Assert.Equal("http://www.app.example", share.GetStringExtra(Intent.ExtraText));
 		}
 
 		[Fact]
@@ -448,12 +415,9 @@ namespace NorneRix.Tests.App
 			SignedIn();
 			phone.Do("tap menu", "tap Settings", "tap Feedback");
 
-			var chooser = CameBackFrom();
+			Assert.Equal("Outside the app: android.intent.action.CHOOSER title: \"Send mail...\" -> android.intent.action.SEND plain/text to: feedback@mailhost.example", Screen[0]);
+			CameBackFrom();
 			Assert.IsType<SettingsPage>(phone.Phone.CurrentPage);
-			Assert.Equal("Send mail...", chooser.GetStringExtra(Intent.ExtraTitle));
-			var mail = (Intent)chooser.GetParcelableExtra(Intent.ExtraIntent);
-			Assert.Equal(Intent.ActionSend, mail.Action);
-			Assert.Equal(new[] { "feedback@mailhost.example" }, mail.GetStringArrayExtra(Intent.ExtraEmail));
 		}
 
 		[Theory]

@@ -70,6 +70,29 @@ namespace NorneRix.Tests.App
 			}
 		}
 
+		/// <summary>A video picked from the gallery goes to the recorder to be converted.</summary>
+		[Fact]
+		public void ImportVideoFromGallery()
+		{
+			AtNewsFeed();
+			phone.Do("tap newsfeed_plus_icon", "type Name your Challenge = Juggle " + NewId(), "tap image");
+			Assert.Equal("Outside the app: android.intent.action.GET_CONTENT video/*", phone.Phone.Screen()[0]);
+			var clip = Path.Combine(Path.GetTempPath(), "gallery-" + NewId() + ".mp4");
+			TestMedia.MakeClip(clip);
+			try
+			{
+				phone.Do("ok " + clip);
+
+				var recorder = Find<FormsVideoRecorder>(phone.Phone.CurrentPage);
+				Assert.Equal((clip, true), (recorder.VideoFilePath, recorder.TransformVideo));
+			}
+			finally
+			{
+				phone.OnMain(() => AndroidHUD.AndHUD.Shared.Dismiss());
+				File.Delete(clip);
+			}
+		}
+
 		[Fact]
 		public void PostPrivateChallengeToAPickedFollower()
 		{

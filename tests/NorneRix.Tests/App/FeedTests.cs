@@ -135,6 +135,21 @@ namespace NorneRix.Tests.App
 		}
 
 		[Fact]
+		public void PullToRefreshShowsAChallengePostedSince()
+		{
+			AtFeed();
+			var title = "Spin a plate " + NewId();
+			Challenge(NewCustomer("Olga", "Since"), title);
+			Assert.Null(Line(title));
+			// The rows just read fetch the page after them; a pull while it loads is dropped.
+			phone.Phone.Settle();
+
+			phone.Do("swipe down");
+
+			Until(() => Line(title) != null);
+		}
+
+		[Fact]
 		public void FeedPagesAsTheRowsAppear()
 		{
 			var olga = NewCustomer("Olga", "Pager");
@@ -405,12 +420,7 @@ namespace NorneRix.Tests.App
 				phone.Do("tap Share Response");
 			}
 
-			Assert.True(ActivityHost.IsAway);
-			var chooser = ActivityHost.OutsideIntents.Last();
-			Assert.Equal(Intent.ActionChooser, chooser.Action);
-			var send = Assert.IsType<Intent>(chooser.GetParcelableExtra(Intent.ExtraIntent));
-			Assert.Equal(Intent.ActionSend, send.Action);
-			Assert.Equal("http://www.app.example", send.GetStringExtra(Intent.ExtraText));
+			Assert.Matches("^Outside the app: android.intent.action.CHOOSER .*-> android.intent.action.SEND .*text: \"http://www.app.example\"$", phone.Phone.Screen()[0]);
 			phone.Do("back");
 			Assert.IsType<NewsFeedPage>(phone.Phone.CurrentPage);
 		}

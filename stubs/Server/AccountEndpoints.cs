@@ -26,7 +26,9 @@ namespace NorneRix.Server
 				body.TryGetValue("usernameOrEmail", out var name);
 				if (body.TryGetValue("facebookToken", out var facebookToken))
 				{
-					var linked = s.Accounts.Values.FirstOrDefault(a => a.Facebook != null && a.Facebook.WriteToken == facebookToken);
+					// The token's Facebook user, whatever the token.
+					var profile = FacebookGraph.UserOf(facebookToken);
+					var linked = s.Accounts.Values.FirstOrDefault(a => a.Facebook != null && a.Facebook.ProfileId == profile);
 					if (linked == null)
 					{
 						// An unknown Facebook profile signs up a new customer.
@@ -34,7 +36,7 @@ namespace NorneRix.Server
 						linked = new Account
 						{
 							Customer = new Customer { Id = Store.NewId(), Created = now, LastUpdated = now },
-							Facebook = new SocialNetworkFacebook { Id = Store.NewId(), WriteToken = facebookToken, Created = now, LastUpdated = now },
+							Facebook = new SocialNetworkFacebook { Id = Store.NewId(), ProfileId = profile, WriteToken = facebookToken, Created = now, LastUpdated = now },
 						};
 						s.Accounts[linked.Id] = linked;
 					}

@@ -120,10 +120,10 @@ namespace NorneRix.Server
 		/// <summary>A profile may be linked to one customer only; the message names the "network" as the app looks for.</summary>
 		static T Link<T>(Call call, Account me, T network, Func<Account, SocialNetwork> linked) where T : SocialNetwork
 		{
-			var facebook = network as SocialNetworkFacebook;
+			// A Facebook profile is the token's user.
+			if (network is SocialNetworkFacebook facebook && facebook.WriteToken != null) facebook.ProfileId = FacebookGraph.UserOf(facebook.WriteToken);
 			var taken = call.Store.Accounts.Values.Any(a => a != me && linked(a) != null &&
-				((network.ProfileId != null && linked(a).ProfileId == network.ProfileId) ||
-				 (facebook != null && facebook.WriteToken != null && ((SocialNetworkFacebook)linked(a)).WriteToken == facebook.WriteToken)));
+				network.ProfileId != null && linked(a).ProfileId == network.ProfileId);
 			if (taken) throw ApiError.Bad("This social network profile is linked to another account");
 			var now = DateTime.UtcNow;
 			network.Id = linked(me)?.Id ?? Store.NewId();

@@ -2,8 +2,10 @@
 // A plain stand-in: LogInWithReadPermissions hands the sign-in to "Facebook" (an intent for the
 // system, started for a result with the SDK's login request code); when the user comes back, the
 // activity gives the result to its callback manager, which hands it to the callback registered
-// here: Ok signs the user in with a new token for the permissions asked (valid 60 days, no network
-// involved), an "error" extra in the result data is a FacebookException, anything else a cancel.
+// here: Ok signs the phone's Facebook user (UserId) in with a new token for the permissions asked
+// (valid 60 days, no network involved), an "error" extra in the result data is a
+// FacebookException, anything else a cancel. A token ends with its user's id after a '.', which
+// is how the backend's stand-in of Facebook's Graph (stubs/Server) finds the token's user.
 using System;
 using System.Collections.Generic;
 using Android.App;
@@ -26,6 +28,11 @@ namespace Xamarin.Facebook.Login
 		{
 		}
 
+		// The Facebook user signed in to Facebook on the phone: the same on each run (made from the
+		// phone's Android id); a test may sign in another.
+		public static string UserId { get; set; } = ulong.Parse (Android.Provider.Settings.Secure.GetString (null, Android.Provider.Settings.Secure.AndroidId),
+			System.Globalization.NumberStyles.HexNumber).ToString ();
+
 		public static LoginManager Instance {
 			get { return instance; }
 		}
@@ -42,7 +49,7 @@ namespace Xamarin.Facebook.Login
 				if (error != null) {
 					callback.OnError (new FacebookException (error));
 				} else if (resultCode == (int) Result.Ok) {
-					var token = new AccessToken ("EAA" + Guid.NewGuid ().ToString ("N"), requested,
+					var token = new AccessToken ("EAA" + Guid.NewGuid ().ToString ("N") + "." + UserId, requested,
 						new Java.Util.Date (DateTimeOffset.UtcNow.AddDays (60).ToUnixTimeMilliseconds ()));
 					AccessToken.CurrentAccessToken = token;
 					callback.OnSuccess (new LoginResult (token, requested));

@@ -247,25 +247,33 @@ namespace NorneRix.Tests.App
 			Assert.False(AppMain.IsLoggedIn);
 		}
 
+		/// <summary>
+		/// The phone's Facebook user signs in: a new customer first, asked to invite friends; after
+		/// logging out, with a new token, their own account again.
+		/// </summary>
 		[Fact]
 		public void SignInWithFacebook()
 		{
+			Xamarin.Facebook.Login.LoginManager.UserId = Guid.NewGuid().ToString("N");
 			phone.SignedOut();
 			phone.Do("tap SIGN IN WITH FACEBOOK");
-			Assert.True(ActivityHost.IsAway, "The app started nothing outside it");
-			var login = ActivityHost.OutsideIntents.Last();
-			ActivityHost.ReturnToApp(Result.Ok);
-			phone.Phone.Settle();
-			Assert.Equal(Xamarin.Facebook.Login.LoginManager.ActionLogin, login.Action);
+			Assert.Equal(new[] { "Outside the app: " + Xamarin.Facebook.Login.LoginManager.ActionLogin, "Commands: ok (back to the app with Ok), back (cancelled)" }, Screen);
+			phone.Do("ok");
 
-			var token = Xamarin.Facebook.AccessToken.CurrentAccessToken.Token;
+			Assert.IsType<InvitePage>(phone.Phone.CurrentPage);
+			var account = AppMain.Customer.Id;
 			lock (Store)
 			{
-				var account = Store.Accounts.Values.Single(a => a.Facebook?.WriteToken == token);
-				Assert.Equal(account.Id, Store.SessionOf(AppMain.Token).CustomerId);
+				Assert.Equal(Xamarin.Facebook.Login.LoginManager.UserId, Store.Accounts[account].Facebook.ProfileId);
+				Store.Accounts[account].Customer.FirstName = "Fay";
 			}
-			// A new customer is asked to invite friends first.
-			Assert.IsType<InvitePage>(phone.Phone.CurrentPage);
+			// Back at the sign-in screen, still signed in, Facebook opens the news feed; the user logs out there.
+			phone.Do("back", "tap SIGN IN WITH FACEBOOK", "ok");
+			phone.SignedOut();
+			phone.Do("tap SIGN IN WITH FACEBOOK", "ok");
+
+			Assert.IsType<NewsFeedPage>(phone.Phone.CurrentPage);
+			Assert.Equal((account, "Fay"), (AppMain.Customer.Id, AppMain.Customer.FirstName));
 		}
 
 		[Fact]

@@ -24,6 +24,9 @@ namespace NorneRix.Tests.Backend
 
 		static Content Text(string text) { return new Content { Type = ContentType.Text, Text = text, Format = ContentFormat.PlainText }; }
 
+		/// <summary>A new token of that Facebook user, as the Facebook stand-in gives them.</summary>
+		static string FacebookToken(string user) { return "EAA" + Guid.NewGuid().ToString("N") + "." + user; }
+
 		/// <summary>A bet of the signed-in customer, with the given customers invited to the Opponent team.</summary>
 		static async Task<Bet> CreateBetAsync(string title, BetPrivacy privacy = BetPrivacy.All, BetStatus status = BetStatus.WaitingForAccept, params User[] invited)
 		{
@@ -50,15 +53,17 @@ namespace NorneRix.Tests.Backend
 			Assert.Equal(bob.Id, Ok(await CustomerProxy.GetAsync()).Id);
 			Assert.Equal(401, (int)(await MembershipProxy.LogInWithInstallationAsync(ann.Customer.EMail, installation.Id)).StatusCode);
 
-			// Facebook: an unknown profile signs up a new customer, who is new only the first time.
-			var facebookToken = "fb-" + Guid.NewGuid().ToString("N");
-			ProxySettings.AccessToken = Ok(await MembershipProxy.LogInWithFacebookAsync(facebookToken));
+			// Facebook: an unknown profile signs up a new customer, who is new only the first time;
+			// the profile is the token's user, whatever the token. Graph refuses a token it did not give.
+			var facebookUser = Guid.NewGuid().ToString("N");
+			ProxySettings.AccessToken = Ok(await MembershipProxy.LogInWithFacebookAsync(FacebookToken(facebookUser)));
 			var first = Ok(await CustomerProxy.GetAsync());
 			Assert.True(first.IsNew);
-			ProxySettings.AccessToken = Ok(await MembershipProxy.LogInWithFacebookAsync(facebookToken));
+			ProxySettings.AccessToken = Ok(await MembershipProxy.LogInWithFacebookAsync(FacebookToken(facebookUser)));
 			var again = Ok(await CustomerProxy.GetAsync());
 			Assert.Equal(first.Id, again.Id);
 			Assert.False(again.IsNew);
+			Fails(await MembershipProxy.LogInWithFacebookAsync("fb-" + facebookUser), 401);
 
 			// Reset: the mailed code logs in once and allows a new password without the old one.
 			Ok(await MembershipProxy.ResetPasswordAsync(ann.Customer.EMail));
@@ -100,11 +105,13 @@ namespace NorneRix.Tests.Backend
 			Assert.Equal(bob.Id, contacts.Items.Single().Id);
 
 			// A linked Facebook profile logs its customer in, and can't be linked to another.
-			var facebook = new SocialNetworkFacebook { WriteToken = "fb-" + Guid.NewGuid().ToString("N"), ExpirationDate = DateTime.UtcNow.AddDays(60) };
+			var facebookUser = Guid.NewGuid().ToString("N");
+			var facebook = new SocialNetworkFacebook { WriteToken = FacebookToken(facebookUser), ExpirationDate = DateTime.UtcNow.AddDays(60) };
 			Assert.NotNull(Ok(await CustomerProxy.SetSocialNetworkAsync(facebook)).Id);
-			ProxySettings.AccessToken = Ok(await MembershipProxy.LogInWithFacebookAsync(facebook.WriteToken));
+			ProxySettings.AccessToken = Ok(await MembershipProxy.LogInWithFacebookAsync(FacebookToken(facebookUser)));
 			Assert.Equal(bob.Id, Ok(await CustomerProxy.GetAsync()).Id);
 			ann.Use();
+			facebook.WriteToken = FacebookToken(facebookUser);
 			var taken = await CustomerProxy.SetSocialNetworkAsync(facebook);
 			Fails(taken, 400);
 			Assert.Contains("network", taken.Message);

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using Android.App;
 using Android.Content;
-using Android.Database;
 using AndroidHUD;
 using NorneRix.App;
 using NorneRix.Communication;

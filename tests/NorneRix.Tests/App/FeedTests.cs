@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Android.App;
-using Android.Content;
 using NorneRix.App;
 using NorneRix.DataObjects;
 using NorneRix.Framework;

@@ -1,4 +1,5 @@
 using NorneRix.Communication;
+using NorneRix.Communication.Http;
 using NorneRix.DataObjects;
 using System;
 using System.Threading;

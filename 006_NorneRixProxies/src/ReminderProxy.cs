@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using NorneRix.Communication;
+using NorneRix.Communication.Http;
 using NorneRix.DataObjects;
 
 namespace NorneRix.Proxies

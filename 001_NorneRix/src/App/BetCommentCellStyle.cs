@@ -1,5 +1,6 @@
 using NorneRix.Framework;
 using NorneRix.DataObjects;
+using NORDEMEX.SDK.Mobile.Shared.Helpers;
 using ResourceHelper = NORDEMEX.SDK.Mobile.Shared.Helpers.ResourceHelper;
 using Xamarin.Forms;
 

@@ -1,5 +1,7 @@
+using ModernHttpClient;
 using NORDEMEX.SDK.Mobile.Shared;
 using NORDEMEX.SDK.Mobile.Shared.Controls;
+using NORDEMEX.Tools;
 using NorneRix.Framework;
 
 using System;
@@ -7,6 +9,8 @@ using System.Linq;
 using Xamarin.Forms;
 using NorneRix.DataObjects;
 using NORDEMEX.Infrastructure.HyperMedia;
+using NORDEMEX.Infrastructure.HyperMedia.Videos;
+using Xamarin.Forms.Platform.Android;
 
 namespace NorneRix.App
 {

@@ -2,9 +2,12 @@ using System;
 using NorneRix.Framework;
 using Xamarin.Forms;
 using NorneRix.Proxies;
+using ModernHttpClient;
 using NorneRix.DataObjects;
 using NorneRix.Communication;
+using NorneRix.App.Validation;
 
+using NorneRix.App.Converters;
 using NorneRix.DataFilters;
 
 namespace NorneRix.App

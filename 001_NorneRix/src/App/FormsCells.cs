@@ -8,6 +8,7 @@ using NorneRix.DataObjects;
 using System.Threading.Tasks;
 using System.Collections.Generic;
 using System.Reflection;
+using Challenge.Shared;
 using NorneRix.Communication;
 using ImageCircle.Forms.Plugin.Abstractions;
 

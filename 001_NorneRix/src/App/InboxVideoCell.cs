@@ -4,6 +4,7 @@ using Android.Graphics;
 using Android.Views;
 using NORDEMEX.Infrastructure.HyperMedia;
 using NORDEMEX.SDK.Mobile.Shared.Controls;
+using NORDEMEX.SDK.Shared.Views;
 using Xamarin.Forms;
 using XLabs;
 using NorneRix.Framework;

@@ -1,3 +1,4 @@
+using XLabs.Forms.Controls;
 using Xamarin.Forms;
 
 namespace NorneRix.App

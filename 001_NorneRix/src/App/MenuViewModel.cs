@@ -1,5 +1,6 @@
 using NorneRix.Framework;
 using System.Collections.ObjectModel;
+using NorneRix.UIFramework.Cells;
 using NorneRix.DataObjects;
 using Xamarin.Forms;
 

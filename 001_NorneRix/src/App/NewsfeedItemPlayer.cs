@@ -1,6 +1,7 @@
 using System;
 using NorneRix.DataObjects;
 using Xamarin.Forms;
+using NORDEMEX.Playback.BaseLayouts;
 using NORDEMEX.SDK.Mobile.Shared.Controls;
 using NORDEMEX.Infrastructure.HyperMedia;
 using NorneRix.Framework;

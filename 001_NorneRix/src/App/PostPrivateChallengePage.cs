@@ -6,6 +6,7 @@ using NorneRix.Framework;
 
 using ImageCircle.Forms.Plugin.Abstractions;
 
+using XLabs.Forms.Controls;
 
 namespace NorneRix.App
 {

@@ -3,10 +3,12 @@ using System.Diagnostics;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Runtime;
+using NORDEMEX.Infrastructure.Extensions;
 using NorneRix.Framework;
 using Xamarin.Forms;
 using NORDEMEX.SDK.Mobile.Shared.Controls;
 using NORDEMEX.SDK.Mobile.Shared;
+using NORDEMEX.Infrastructure.Feed;
 using NORDEMEX.Infrastructure.ApplicationPackageManger;
 using XLabs.Ioc;
 

@@ -1,4 +1,5 @@
 using Xamarin.Forms;
+using XLabs.Forms.Controls;
 
 namespace NorneRix.App
 {

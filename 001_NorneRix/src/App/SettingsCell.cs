@@ -2,6 +2,7 @@ using Xamarin.Forms;
 
 using NorneRix.Framework;
 using NorneRix.DataObjects;
+using Flurry.Analytics;
 
 namespace NorneRix.App
 {

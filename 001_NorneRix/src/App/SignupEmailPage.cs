@@ -7,6 +7,7 @@ using NORDEMEX.SDK.Mobile.Shared;
 using NORDEMEX.Infrastructure.HyperMedia;
 using NORDEMEX.SDK.Mobile.Shared.Controls;
 #if __ANDROID__
+using NORDEMEX.SDK.Android;
 #elif __IOS__
 #endif
 

@@ -4,6 +4,7 @@ using Xamarin.Forms;
 using ImageCircle.Forms.Plugin.Abstractions;
 
 
+using XLabs.Forms.Controls;
 
 
 namespace NorneRix.App

@@ -5,7 +5,9 @@ using Xamarin.Forms;
 
 using NorneRix.Communication;
 using NorneRix.Framework;
+using NorneRix.App.RecordControl;
 using NorneRix.App.VideoRecorder;
+using NORDEMEX.SDK.Contracts;
 
 namespace NorneRix.App
 {

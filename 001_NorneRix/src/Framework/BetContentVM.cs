@@ -3,6 +3,7 @@ using System;
 using NorneRix.DataObjects;
 using System.Collections.Generic;
 using System.Linq;
+using PCLStorage;
 
 namespace NorneRix.Framework
 {

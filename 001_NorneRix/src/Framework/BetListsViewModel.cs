@@ -7,6 +7,7 @@ using NorneRix.DataFilters;
 using NorneRix.DataObjects;
 using NorneRix.Proxies;
 using NorneRix.Framework;
+using NorneRix.Framework.Extentions;
 using Xamarin;
 using NorneRix.Communication;
 

@@ -6,6 +6,7 @@ using Android.Content.PM;
 using Android.OS;
 
 using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
 
 using XLabs.Ioc;
 using XLabs.Platform.Device;

@@ -2,6 +2,7 @@ namespace NorneRix.Framework
 {
     using System;
     using System.Threading.Tasks;
+    using NorneRix.Framework.Commands;
     using NorneRix.DataObjects;
 
     /// <summary>

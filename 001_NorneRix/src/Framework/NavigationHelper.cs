@@ -8,10 +8,14 @@ using NorneRix.DataFilters;
 using NorneRix.DataObjects;
 using NorneRix.Framework;
 using NorneRix.Proxies;
+using NorneRix.Webservice;
 
+using ModernHttpClient;
 using Newtonsoft.Json;
 
+using XLabs.Forms.Controls;
 using NORDEMEX.SDK.Mobile.Shared.Controls;
+using Challenge.User;
 
 namespace NorneRix.Framework
 {

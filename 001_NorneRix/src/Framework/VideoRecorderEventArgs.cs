@@ -6,6 +6,7 @@ using Xamarin.Forms;
 
 using XLabs.Ioc;
 using XLabs.Platform.Services;
+using XLabs.Platform.Services.IO;
 using XLabs.Platform.Services.Media;
 
 namespace NorneRix.Framework

@@ -3,15 +3,20 @@ using Android.Media;
 using Android.Net;
 using Java.Lang;
 using Java.Net;
+using Java.Util.Regex;
 using Xamarin.Exoplayer;
 using Xamarin.Exoplayer.Drm;
 using Xamarin.Exoplayer.Extractor;
 using Xamarin.Exoplayer.Hls;
 using Xamarin.Exoplayer.Text;
+using Xamarin.Exoplayer.Text.Eia608;
 using Xamarin.Exoplayer.Text.Ttml;
 using Xamarin.Exoplayer.Upstream;
 
 using NORDEMEX.SDK.Android.ExoPlayerHls;
+using NORDEMEX.SDK.Core;
+using NORDEMEX.Services;
+using NORDEMEX.Services.Logging;
 using NORDEMEX.SDK.Mobile.Shared;
 
 namespace NORDEMEX.SDK.Android

@@ -4,6 +4,7 @@ using Android.Content;
 using Android.Views;
 using Android.Graphics;
 using Java.Lang;
+using Android.Gestures;
 using NORDEMEX.SDK.Mobile.Shared;
 
 namespace NORDEMEX.SDK.Android

@@ -5,6 +5,7 @@ using NORDEMEX.SDK.Mobile.Shared;
 using System.ComponentModel;
 using Android.Views;
 using Android.Graphics;
+using Android.Gestures;
 using System.Drawing;
 
 [assembly: ExportRenderer(typeof(MarkerView), typeof(NORDEMEX.SDK.Android.MarkerViewRenderer))]

@@ -6,6 +6,7 @@ using Android.Content;
 using Android.Content.PM;
 using Android.Graphics.Drawables;
 using Android.OS;
+using Android.Provider;
 using Android.Views;
 using Android.Widget;
 using NORDEMEX.Controls.SL;

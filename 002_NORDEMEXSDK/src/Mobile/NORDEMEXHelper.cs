@@ -9,8 +9,10 @@ using System.Diagnostics;
 using System.Text;
 using System.Threading.Tasks;
 
+using Matrix.Common.Core;
 
 using NORDEMEX.Infrastructure.Common;
+using NORDEMEX.Infrastructure.Common.Collections;
 
 using NORDEMEX.Infrastructure.HyperMedia;
 using NORDEMEX.Infrastructure.HyperMedia.Network.Hls;

@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using NORDEMEX.SDK.Mobile.Shared.Controls.VideoRecorder;
 using NorneRix.Framework;
+using NORDEMEX.SDK.Mobile.Shared.Helpers;
 using ResourceHelper = NORDEMEX.SDK.Mobile.Shared.Helpers.ResourceHelper;
 using Xamarin.Forms;
 using Xamarin.Media;

@@ -1,12 +1,28 @@
-// Namespaces that the Droid files import and use nothing from: the app's own that hold no type,
+// Namespaces that the app's files import and use nothing from: the app's own that hold no type,
 // and the outside libraries' whose types the app does not use (so their stand-ins hold none).
 namespace NorneRix.App.Utilities { }
+namespace NorneRix.App.Converters { }
+namespace NorneRix.App.RecordControl { }
+namespace NorneRix.App.Validation { }
 namespace NorneRix.App.Droid.PageRenderers { }
 namespace NorneRix.App.Droid.Renderers { }
 namespace NorneRix.Proxies.Facebook { }
+namespace NorneRix.Framework.Commands { }
 namespace NorneRix.Framework.Controls { }
+namespace NorneRix.Framework.Extentions { }
 namespace NorneRix.Services { }
+namespace NorneRix.UIFramework.Cells { }
+namespace NorneRix.Webservice { }
 namespace NORDEMEX.SDK.Auto.Android { }
+namespace NORDEMEX.SDK.Contracts { }
+namespace NORDEMEX.SDK.Shared.Views { }
+namespace NORDEMEX.Infrastructure.Extensions { }
+namespace NORDEMEX.Infrastructure.Feed { }
+namespace NORDEMEX.Infrastructure.HyperMedia.Videos { }
+namespace NORDEMEX.Playback.BaseLayouts { }
+namespace NORDEMEX.Tools { }
+namespace Challenge.Shared { }
+namespace Challenge.User { }
 namespace Challenged.Pages { }
 namespace DroidRecorder { }
 namespace Android.Graphics.Drawables.Shapes { }
@@ -15,6 +31,10 @@ namespace Android.Text.Method { }
 namespace Android.Text.Style { }
 namespace XLabs.Forms.Controls { }
 namespace XLabs.Forms.Services { }
+namespace XLabs.Platform.Services.IO { }
+namespace Flurry.Analytics { }
+namespace ModernHttpClient { }
+namespace PCLStorage { }
 namespace Xamarin.Facebook.Login.Widget { }
 namespace Xamarin.Facebook.Share { }
 namespace Xamarin.Facebook.Share.Internal { }

@@ -1,3 +1,5 @@
+using NORDEMEX.Services;
+using NORDEMEX.Services.Logging;
 
 #if __ANDROID__
 

@@ -12,6 +12,7 @@ using Xamarin.Exoplayer.Chunk;
 using Xamarin.Exoplayer.Drm;
 using Xamarin.Exoplayer.Hls;
 using Xamarin.Exoplayer.Metadata;
+using Xamarin.Exoplayer.Metadata.Id3;
 using Xamarin.Exoplayer.Text;
 using Xamarin.Exoplayer.Util;
 using Android.Runtime;

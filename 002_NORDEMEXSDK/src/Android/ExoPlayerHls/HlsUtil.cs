@@ -6,6 +6,7 @@ using Android.OS;
 using System.Collections.Generic;
 using Java.Net;
 using Java.IO;
+using Java.Util.Regex;
 
 namespace NORDEMEX.SDK.Android.ExoPlayerHls
 {

@@ -2,6 +2,7 @@ using System.Collections.ObjectModel;
 using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 using NORDEMEX.Infrastructure.HyperSemantic;
+using NORDEMEX.SDK.Mobile.Shared.ViewModels.PropertyGrid;
 
 
 namespace NORDEMEX.SDK.Mobile.Shared

@@ -1,5 +1,9 @@
 using NORDEMEX.Infrastructure.Common;
+using NORDEMEX.Infrastructure.Common.SL.Common;
 using NORDEMEX.Infrastructure.HyperSemantic;
+using NORDEMEX.SDK.Auto.Common;
+using NORDEMEX.SDK.Auto.Common.Extensions;
+using NORDEMEX.SDK.Mobile.Shared.Common;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -3,6 +3,7 @@ using Xamarin.Forms;
 using UIKit;
 #endif
 #if __ANDROID__
+using Android.Widget;
 #endif
 
 namespace NORDEMEX.Controls.SL

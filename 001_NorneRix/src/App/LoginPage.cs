@@ -24,9 +24,17 @@ namespace NorneRix.App
 			var forgot = new Button { Text = "Forgot Password?", Style = AppMasterStyle.UnselectedButtonStyle };
 
 			// An empty password field gives a null password, which signs in by installation.
-			signIn.Clicked += (sender, e) => OnLogIn?.Invoke(this, new LogInEventArgs(email.Text, string.IsNullOrEmpty(password.Text) ? null : password.Text));
+			signIn.Clicked += (sender, e) => {
+				var handler = OnLogIn;
+				if (handler != null)
+					handler(this, new LogInEventArgs(email.Text, string.IsNullOrEmpty(password.Text) ? null : password.Text));
+			};
 			password.Completed += (sender, e) => signIn.SendClicked();
-			forgot.Clicked += (sender, e) => OnForgotPasswordPickedUp?.Invoke(this, EventArgs.Empty);
+			forgot.Clicked += (sender, e) => {
+				var handler = OnForgotPasswordPickedUp;
+				if (handler != null)
+					handler(this, EventArgs.Empty);
+			};
 
 			Content = new StackLayout {
 				Padding = new Thickness(20),

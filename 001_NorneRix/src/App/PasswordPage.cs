@@ -37,7 +37,9 @@ namespace NorneRix.App
                 }
 
                 var response = await NorneRix.Proxies.MembershipProxy.ChangePasswordAsync(currentPassword, password.Text);
-                OnPasswordUpdated?.Invoke(response, response.IsSuccessStatusCode);
+                var handler = OnPasswordUpdated;
+                if (handler != null)
+                    handler(response, response.IsSuccessStatusCode);
             };
 
             Content = new StackLayout {

@@ -37,7 +37,9 @@ namespace NorneRix.Framework
 		public Action<double> GetCallback()
 		{
 			return x => {
-				step?.Invoke(x);
+				var handler = step;
+				if (handler != null)
+					handler(x);
 				foreach (var child in children)
 				{
 					var span = child.Item2 - child.Item1;

@@ -49,11 +49,15 @@ namespace NorneRix.Framework
 				if (thisRun != run)
 					return false;
 				Value = length == 0 ? 1.0 : Math.Min(1.0, watch.ElapsedMilliseconds / (double)length);
-				ValueUpdated?.Invoke(this, EventArgs.Empty);
+				var valueUpdated = ValueUpdated;
+				if (valueUpdated != null)
+					valueUpdated(this, EventArgs.Empty);
 				if (Value < 1.0)
 					return true;
 				Pause();
-				Finished?.Invoke(this, EventArgs.Empty);
+				var finished = Finished;
+				if (finished != null)
+					finished(this, EventArgs.Empty);
 				return false;
 			});
 		}
@@ -72,7 +76,9 @@ namespace NorneRix.Framework
 		{
 			Pause();
 			Value = 1.0;
-			Finished?.Invoke(this, EventArgs.Empty);
+			var handler = Finished;
+			if (handler != null)
+				handler(this, EventArgs.Empty);
 		}
 	}
 }

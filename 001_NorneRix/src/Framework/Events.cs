@@ -104,6 +104,8 @@ namespace NorneRix.Framework
 		public static string CustomBetPrivate = "Custom Bet Private";
 		public static string CustomBetFriends = "Custom Bet Friends";
 		public static string CustomBetPublic = "Custom Bet Public";
+		public static string CustomBetAutoExpiry = "Custom Bet Auto Expiry";
+		public static string CustomBetManualEnd = "Custom Bet Manual End";
 
 		public static string NewSportsBetLoaded = "New Sports Bet Loaded";
 		public static string NewSportsBetInvalidInput = "New Sports Bet Invalid Input";
@@ -122,6 +124,8 @@ namespace NorneRix.Framework
 		public static string SportsBetPrivate = "Sports Bet Private";
 		public static string SportsBetFriends = "Sports Bet Friends";
 		public static string SportsBetPublic = "Sports Bet Public";
+		public static string SportsBetAutoExpiry = "Sports Bet Auto Expiry";
+		public static string SportsBetManualEnd = "Sports Bet Manual End";
 
 		public static string NewPredictionLoaded = "New Prediction Loaded";
 		public static string NewPredictionInvalidInput = "New Prediction Invalid Input";
@@ -137,6 +141,8 @@ namespace NorneRix.Framework
 		public static string PredictionPrivate = "Prediction Private";
 		public static string PredictionFriends = "Prediction Friends";
 		public static string PredictionPublic = "Prediction Public";
+		public static string PredictionAutoExpiry = "Prediction Auto Expiry";
+		public static string PredictionManualEnd = "Prediction Manual End";
 
 		public static string FirstBetCompleted = "First Bet Completed";
 		public static string ActiveBetsLoaded = "Active Bets Loaded";
@@ -376,12 +382,12 @@ namespace NorneRix.Framework
 		public static string GetBetAutoExpiryEvent(BetType type)
 		{
 			if (type == BetType.Custom)
-				return "Custom Bet Auto Expiry";
+				return CustomBetAutoExpiry;
 
 			if (type == BetType.Sports)
-				return "Sports Bet Auto Expiry";
+				return SportsBetAutoExpiry;
 
-			return "Prediction Auto Expiry";
+			return PredictionAutoExpiry;
 		}
 
 		/// <summary>
@@ -390,12 +396,12 @@ namespace NorneRix.Framework
 		public static string GetBetManualyEndEvent(BetType type)
 		{
 			if (type == BetType.Custom)
-				return "Custom Bet Manual End";
+				return CustomBetManualEnd;
 
 			if (type == BetType.Sports)
-				return "Sports Bet Manual End";
+				return SportsBetManualEnd;
 
-			return "Prediction Manual End";
+			return PredictionManualEnd;
 		}
 
 		/// <summary>

@@ -21,7 +21,9 @@ namespace NorneRix.Framework
 
 		public void SendAuthorClicked()
 		{
-			AuthorClicked?.Invoke(this, EventArgs.Empty);
+			var handler = AuthorClicked;
+			if (handler != null)
+				handler(this, EventArgs.Empty);
 		}
 	}
 

@@ -54,7 +54,9 @@ namespace NorneRix.Framework
 		/// </summary>
 		public void SendClicked()
 		{
-			Clicked?.Invoke(this, EventArgs.Empty);
+			var handler = Clicked;
+			if (handler != null)
+				handler(this, EventArgs.Empty);
 		}
 	}
 }

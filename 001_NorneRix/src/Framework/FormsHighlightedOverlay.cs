@@ -16,7 +16,9 @@ namespace NorneRix.Framework
 
 		public void SendClicked()
 		{
-			Clicked?.Invoke(this, EventArgs.Empty);
+			var handler = Clicked;
+			if (handler != null)
+				handler(this, EventArgs.Empty);
 		}
 	}
 }

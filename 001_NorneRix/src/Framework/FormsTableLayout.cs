@@ -49,7 +49,9 @@ namespace NorneRix.Framework
 		public void Refresh(params int[] tagsToConvert)
 		{
 			this.tagsToConvert.UnionWith(tagsToConvert);
-			Refreshed?.Invoke(this, new RefreshEventArgs());
+			var handler = Refreshed;
+			if (handler != null)
+				handler(this, new RefreshEventArgs());
 		}
 	}
 }

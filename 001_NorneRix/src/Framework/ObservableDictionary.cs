@@ -40,8 +40,12 @@ namespace NorneRix.Framework
 
 		void Changed()
 		{
-			CollectionChanged?.Invoke(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
-			PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("Item[]"));
+			var collectionChanged = CollectionChanged;
+			if (collectionChanged != null)
+				collectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+			var propertyChanged = PropertyChanged;
+			if (propertyChanged != null)
+				propertyChanged(this, new PropertyChangedEventArgs("Item[]"));
 		}
 
 		public IEnumerator<KeyValuePair<TKey, TValue>> GetEnumerator()

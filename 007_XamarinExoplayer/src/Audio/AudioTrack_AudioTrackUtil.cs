@@ -234,17 +234,16 @@ namespace Xamarin.Exoplayer.Audio {
             }
 
             [Register ("reconfigure", "(Landroid/media/AudioTrack;Z)V", "GetReconfigure_Landroid_media_AudioTrack_ZHandler")]
-            public virtual unsafe void Reconfigure (global::Android.Media.AudioTrack p0, bool p1)
-            {
-            	if (id_reconfigure_Landroid_media_AudioTrack_Z == IntPtr.Zero)
-            		id_reconfigure_Landroid_media_AudioTrack_Z = JNIEnv.GetMethodID (class_ref, "reconfigure", "(Landroid/media/AudioTrack;Z)V");
-            	try {
-            		if (GetType () == ThresholdType)
-            			JNIEnv.CallVoidMethod (Handle, id_reconfigure_Landroid_media_AudioTrack_Z, new JValue (p0), new JValue (p1));
-            		else
-            			JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "reconfigure", "(Landroid/media/AudioTrack;Z)V"), new JValue (p0), new JValue (p1));
-            	} finally {
-            	}
+            public virtual unsafe void Reconfigure (global::Android.Media.AudioTrack p0, bool p1) {
+                if (id_reconfigure_Landroid_media_AudioTrack_Z == IntPtr.Zero)
+                    id_reconfigure_Landroid_media_AudioTrack_Z = JNIEnv.GetMethodID (class_ref, "reconfigure", "(Landroid/media/AudioTrack;Z)V");
+                try {
+                    if (GetType () == ThresholdType)
+                        JNIEnv.CallVoidMethod (Handle, id_reconfigure_Landroid_media_AudioTrack_Z, new JValue (p0), new JValue (p1));
+                    else
+                        JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "reconfigure", "(Landroid/media/AudioTrack;Z)V"), new JValue (p0), new JValue (p1));
+                } finally {
+                }
             }
         }
     }

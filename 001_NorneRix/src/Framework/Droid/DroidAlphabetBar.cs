@@ -55,7 +55,9 @@ namespace NorneRix.Framework.Droid
 					if (letters.Count > 0 && index != chosen)
 					{
 						chosen = index;
-						LetterChoiced?.Invoke(this, new AlphabetBarEventArgs { Letter = letters[index] });
+						var handler = LetterChoiced;
+						if (handler != null)
+							handler(this, new AlphabetBarEventArgs { Letter = letters[index] });
 					}
 					return true;
 				default:

@@ -14,17 +14,23 @@ namespace NorneRix.Framework.Droid
 
 		public void OnSuccess(Java.Lang.Object result)
 		{
-			HandleSuccess?.Invoke((T)result);
+			var handler = HandleSuccess;
+			if (handler != null)
+				handler((T)result);
 		}
 
 		public void OnCancel()
 		{
-			HandleCancel?.Invoke();
+			var handler = HandleCancel;
+			if (handler != null)
+				handler();
 		}
 
 		public void OnError(FacebookException error)
 		{
-			HandleError?.Invoke(error);
+			var handler = HandleError;
+			if (handler != null)
+				handler(error);
 		}
 	}
 }

@@ -51,7 +51,9 @@ namespace NORDEMEX.SDK.Android.Controls
 
         public void OnLongPress(MotionEvent e)
         {
-            OnLongPress_?.Invoke(this, new MotionEventArgs(e, e));
+            var handler = OnLongPress_;
+            if (handler != null)
+                handler(this, new MotionEventArgs(e, e));
         }
 
         /// <summary>
@@ -59,7 +61,9 @@ namespace NORDEMEX.SDK.Android.Controls
         /// </summary>
         public bool OnScroll(MotionEvent e1, MotionEvent e2, float distanceX, float distanceY)
         {
-            OnPan?.Invoke(this, new MotionEventArgs(e1, e2));
+            var handler = OnPan;
+            if (handler != null)
+                handler(this, new MotionEventArgs(e1, e2));
             return true;
         }
 
@@ -69,7 +73,9 @@ namespace NORDEMEX.SDK.Android.Controls
 
         public bool OnSingleTapUp(MotionEvent e)
         {
-            OnTap?.Invoke(this, new MotionEventArgs(e, e));
+            var handler = OnTap;
+            if (handler != null)
+                handler(this, new MotionEventArgs(e, e));
             return true;
         }
     }

@@ -1,6 +1,6 @@
 namespace NORDEMEX.Controls.SL
 {
-    public class VizDualStateButton : VizElement
-    {
-    }
+	public class VizDualStateButton : VizElement
+	{
+	}
 }

@@ -3,12 +3,13 @@
 // Nothing is decoded: the player keeps the state its users read (play-when-ready, the playback
 // state from idle through preparing to ready, position, duration) and tells its listeners of each
 // change on the thread that created it (its SynchronizationContext, else at once), as ExoPlayer
-// does through its event handler. While ready and playing, the position follows the clock.
-// The renderers handed to Prepare are peers of Java classes and tell nothing about the media
-// here, so the duration stays unknown.
+// does through its event handler. While ready and playing, the position follows the clock; the
+// duration is the longest that the sample sources under the renderers know (see SampleSources),
+// and playing to it ends the player. A seek after the end makes it ready again.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Threading;
 using Android.OS;
 
@@ -21,7 +22,9 @@ namespace Xamarin.Exoplayer
 		readonly bool[] rendererEnabledFlags;
 		readonly Stopwatch playClock = new Stopwatch ();
 		TrackRenderer[] renderers;
+		Timer endTimer;
 		long positionMs;
+		long durationMs = ExoPlayer.UnknownTime;
 		bool playWhenReady;
 		int playbackState = ExoPlayer.StateIdle;
 		int pendingPlayWhenReadyAcks;
@@ -43,11 +46,14 @@ namespace Xamarin.Exoplayer
 		}
 
 		public long CurrentPosition {
-			get { return positionMs + playClock.ElapsedMilliseconds; }
+			get {
+				long position = positionMs + playClock.ElapsedMilliseconds;
+				return durationMs == ExoPlayer.UnknownTime ? position : Math.Min (position, durationMs);
+			}
 		}
 
 		public long Duration {
-			get { return ExoPlayer.UnknownTime; }
+			get { return durationMs; }
 		}
 
 		public bool IsPlayWhenReadyCommitted {
@@ -93,8 +99,14 @@ namespace Xamarin.Exoplayer
 		public void Prepare (params TrackRenderer[] p0)
 		{
 			renderers = p0;
+			var sources = SampleSources.Take ();
+			durationMs = ExoPlayer.UnknownTime;
 			Post (() => SetState (ExoPlayer.StatePreparing));
-			Post (() => SetState (ExoPlayer.StateReady));
+			Post (() => {
+				var known = sources.Select (durationUs => durationUs ()).Where (us => us >= 0).ToList ();
+				durationMs = known.Count == 0 ? ExoPlayer.UnknownTime : known.Max () / 1000;
+				SetState (ExoPlayer.StateReady);
+			});
 		}
 
 		public void SeekTo (long p0)
@@ -102,6 +114,9 @@ namespace Xamarin.Exoplayer
 			positionMs = p0;
 			if (playClock.IsRunning)
 				playClock.Restart ();
+			ScheduleEnd ();
+			if (playbackState == ExoPlayer.StateEnded)
+				Post (() => SetState (ExoPlayer.StateReady));
 		}
 
 		public void Stop ()
@@ -164,6 +179,26 @@ namespace Xamarin.Exoplayer
 				positionMs += playClock.ElapsedMilliseconds;
 				playClock.Reset ();
 			}
+			ScheduleEnd ();
+		}
+
+		// While the clock runs over a known duration, the end is due when the position reaches it.
+		void ScheduleEnd ()
+		{
+			endTimer?.Dispose ();
+			endTimer = null;
+			if (playClock.IsRunning && durationMs != ExoPlayer.UnknownTime)
+				endTimer = new Timer (_ => Post (End), null, Math.Max (0, durationMs - CurrentPosition), Timeout.Infinite);
+		}
+
+		void End ()
+		{
+			if (!playClock.IsRunning)
+				return;
+			if (CurrentPosition < durationMs)
+				ScheduleEnd ();
+			else
+				SetState (ExoPlayer.StateEnded);
 		}
 
 		void Post (Action action)
@@ -176,6 +211,29 @@ namespace Xamarin.Exoplayer
 				run ();
 			else
 				eventContext.Post (_ => run (), null);
+		}
+	}
+
+	// The stand-in sample sources that the renderers handed to Prepare read from. The renderers are
+	// peers of Java classes that keep nothing here, so each source notes itself (how to learn its
+	// duration in microseconds, negative when unknown) on the thread that makes it, and the next
+	// Prepare on that thread takes them: a renderer builder makes its sources, the renderers over
+	// them and prepares the player in one go.
+	static class SampleSources
+	{
+		[ThreadStatic]
+		static List<Func<long>> made;
+
+		internal static void Made (Func<long> durationUs)
+		{
+			(made = made ?? new List<Func<long>> ()).Add (durationUs);
+		}
+
+		internal static Func<long>[] Take ()
+		{
+			var taken = made == null ? new Func<long>[0] : made.ToArray ();
+			made = null;
+			return taken;
 		}
 	}
 }

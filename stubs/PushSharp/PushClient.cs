@@ -4,11 +4,14 @@
 // id (kept for the run, per package), which GCM hands back as its REGISTRATION broadcast; a
 // message is a RECEIVE broadcast with the message's extras (ActivityHost.SendBroadcast). The app's
 // receiver hands each GCM intent to its push service, which keeps the registration id and calls
-// OnRegistered, OnUnRegistered, OnMessage or OnError.
+// OnRegistered, OnUnRegistered, OnMessage or OnError. GcmConnection plays the phone's connection to
+// GCM, whose server side the backend stand-in plays.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net.Http;
 using System.Reflection;
+using System.Text.Json;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -56,6 +59,10 @@ namespace PushSharp.Client
 			}
 		}
 
+		internal static string[] RegistrationIds {
+			get { lock (registrationIds) return registrationIds.Values.Where (id => id.Length > 0).ToArray (); }
+		}
+
 		internal static void SetRegistrationId (Context context, string registrationId)
 		{
 			lock (registrationIds)
@@ -74,6 +81,37 @@ namespace PushSharp.Client
 		public static void UnRegister (Context context)
 		{
 			ActivityHost.SendBroadcast (new Intent (IntentFromGcmRegistrationCallback).PutExtra (ExtraUnregistered, context.PackageName));
+		}
+	}
+
+	// The phone's connection to GCM, at Server (the backend stand-in plays GCM and the push sender):
+	// Receive fetches the messages waiting for the registration ids given on the phone and hands
+	// each to the app as GCM's RECEIVE broadcast, with the message's extras. An unreachable server
+	// has nothing for the phone.
+	public static class GcmConnection
+	{
+		static readonly HttpClient http = new HttpClient ();
+
+		public static Uri Server { get; set; }
+
+		public static void Receive ()
+		{
+			if (Server == null)
+				return;
+			foreach (var registrationId in PushClient.RegistrationIds) {
+				string waiting;
+				try {
+					waiting = http.GetStringAsync (new Uri (Server, "gcm/" + registrationId)).GetAwaiter ().GetResult ();
+				} catch (HttpRequestException) {
+					return;
+				}
+				foreach (var extras in JsonSerializer.Deserialize<List<Dictionary<string, string>>> (waiting)) {
+					var message = new Intent (PushClient.IntentFromGcmMessage);
+					foreach (var extra in extras)
+						message.PutExtra (extra.Key, extra.Value);
+					ActivityHost.SendBroadcast (message);
+				}
+			}
 		}
 	}
 

@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Microsoft.AspNetCore.Builder;
@@ -143,8 +144,8 @@ namespace NorneRix.Server
 				return null;
 			});
 
-			// An uploaded video as it is played: a playlist of its one segment, the MP4 (the chunks
-			// joined) and its first frame as a JPEG (Debian's ffmpeg).
+			// An uploaded video as it is played: a playlist of its one segment, as long as the video,
+			// the MP4 (the chunks joined) and its first frame as a JPEG (Debian's ffprobe and ffmpeg).
 			api.MapGet("upload/{uploadId}/{file}", (Store store, string uploadId, string file) =>
 			{
 				byte[] video;
@@ -156,17 +157,17 @@ namespace NorneRix.Server
 				switch (file)
 				{
 					case "index.m3u8":
-						return Results.Text("#EXTM3U\n#EXT-X-VERSION:3\n#EXT-X-TARGETDURATION:30\n#EXT-X-PLAYLIST-TYPE:VOD\n#EXTINF:30.0,\nvideo.mp4\n#EXT-X-ENDLIST\n", "application/vnd.apple.mpegurl");
+						var probed = WithFile(video, path => Run("ffprobe", "-v", "error", "-show_entries", "format=duration", "-of", "csv=p=0", path + ".mp4"));
+						if (!double.TryParse(probed, NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds)) return Results.NotFound();
+						return Results.Text(string.Format(CultureInfo.InvariantCulture, "#EXTM3U\n#EXT-X-VERSION:3\n#EXT-X-TARGETDURATION:{0}\n#EXT-X-PLAYLIST-TYPE:VOD\n#EXTINF:{1:0.000},\nvideo.mp4\n#EXT-X-ENDLIST\n", Math.Ceiling(seconds), seconds), "application/vnd.apple.mpegurl");
 					case "video.mp4":
 						return Results.Bytes(video, "video/mp4");
 					case "thumbnail.jpg":
-						var path = Path.Combine(Path.GetTempPath(), "upload-" + Guid.NewGuid().ToString("N"));
-						File.WriteAllBytes(path + ".mp4", video);
-						var ffmpeg = Process.Start(new ProcessStartInfo("ffmpeg", new[] { "-v", "error", "-i", path + ".mp4", "-frames:v", "1", path + ".jpg" }) { UseShellExecute = false });
-						ffmpeg.WaitForExit();
-						var jpeg = File.Exists(path + ".jpg") ? File.ReadAllBytes(path + ".jpg") : null;
-						File.Delete(path + ".mp4");
-						File.Delete(path + ".jpg");
+						var jpeg = WithFile(video, path =>
+						{
+							Run("ffmpeg", "-v", "error", "-i", path + ".mp4", "-frames:v", "1", path + ".jpg");
+							return File.Exists(path + ".jpg") ? File.ReadAllBytes(path + ".jpg") : null;
+						});
 						return jpeg == null ? Results.NotFound() : Results.Bytes(jpeg, "image/jpeg");
 				}
 				return Results.NotFound();
@@ -204,6 +205,31 @@ namespace NorneRix.Server
 				call.Store.Reports.Add(report);
 				return report;
 			});
+		}
+
+		/// <summary>What the work makes of the video, written for it to a temporary file (its path, less ".mp4").</summary>
+		static T WithFile<T>(byte[] video, Func<string, T> work)
+		{
+			var path = Path.Combine(Path.GetTempPath(), "upload-" + Guid.NewGuid().ToString("N"));
+			File.WriteAllBytes(path + ".mp4", video);
+			try
+			{
+				return work(path);
+			}
+			finally
+			{
+				File.Delete(path + ".mp4");
+				File.Delete(path + ".jpg");
+			}
+		}
+
+		/// <summary>Runs one of Debian's tools to its end; what it wrote to its output.</summary>
+		static string Run(string tool, params string[] args)
+		{
+			var process = Process.Start(new ProcessStartInfo(tool, args) { UseShellExecute = false, RedirectStandardOutput = true });
+			var output = process.StandardOutput.ReadToEnd();
+			process.WaitForExit();
+			return output.Trim();
 		}
 
 		/// <summary>One record per push token, for the signed-in customer.</summary>

@@ -74,6 +74,7 @@ namespace NorneRix.Server
 				s.StampTeams(bet, me, now);
 				s.Bets[bet.Id] = bet;
 				s.TellStory(bet, now);
+				s.TellMembers(bet, me);
 				return s.Show(bet, call);
 			});
 
@@ -100,6 +101,7 @@ namespace NorneRix.Server
 				s.StampTeams(bet, bet.CustomerId, now);
 				s.Bets[bet.Id] = bet;
 				s.TellStory(bet, now);
+				s.TellMembers(bet, bet.CustomerId);
 				return s.Show(bet, call);
 			});
 
@@ -201,6 +203,7 @@ namespace NorneRix.Server
 				s.StampTeam(target, bet.Id, now);
 				s.StampTeams(bet, bet.CustomerId, now);
 				bet.LastUpdated = now;
+				s.TellMembers(bet, me);
 				return s.ShowTeam(Copy(target));
 			});
 

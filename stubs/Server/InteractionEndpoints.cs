@@ -143,9 +143,15 @@ namespace NorneRix.Server
 				message.CustomerId = call.Me.Id;
 				message.Created = message.LastUpdated = now;
 				Store.Stamp(message.Content, now);
+				s.Serve(message.Content, call.BaseUri);
 				message.Customer = null;
 				s.Messages.Add(message);
 				thread.LastUpdated = now;
+				var from = s.Light(message.CustomerId)?.Name;
+				foreach (var to in thread.CustomerIds.Where(id => id != message.CustomerId))
+				{
+					s.Push(to, PushNotificationKeys.ThreadId, thread.Id, message.CustomerId, "New message", from + " sent you a message");
+				}
 				return Show(s, message);
 			});
 

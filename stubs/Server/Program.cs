@@ -1,9 +1,11 @@
 // Stands in for the app's REST backend, which can't be had: a small ASP.NET Core server that keeps
 // its data in memory and serves the endpoints the proxies in 006 call, under /{directory}/ (default
-// 2.0.9/api) and the hits endpoints under /{hitsDirectory}/ (default hits/api). HTTP/1.1 only, on
-// 127.0.0.1 only.
+// 2.0.9/api) and the hits endpoints under /{hitsDirectory}/ (default hits/api). It plays the push
+// sender too (Store.Push), and GCM, which holds the messages for a phone until it fetches them
+// (/gcm/{registrationId}). HTTP/1.1 only, on 127.0.0.1 only.
 //   dotnet run --project stubs/Server -- --urls http://127.0.0.1:5080
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Text.RegularExpressions;
@@ -65,6 +67,12 @@ namespace NorneRix.Server
 			InteractionEndpoints.Map(api);
 			SportEndpoints.Map(api);
 			HitEndpoints.Map(app.MapGroup("/" + store.HitsDirectory));
+			// GCM's side of a phone's connection: the messages waiting for its registration id, handed over once.
+			app.Get("gcm/{registrationId}", call =>
+			{
+				call.Store.Pushes.Remove(call.Route("registrationId"), out var waiting);
+				return waiting ?? new List<Dictionary<string, string>>();
+			}, open: true);
 			app.MapFallback(context =>
 			{
 				Call.WriteError(context, new ApiError(404, "No such endpoint"));

@@ -112,6 +112,10 @@ namespace NorneRix.Server
 		public readonly Dictionary<string, Installation> Installations = new Dictionary<string, Installation>();
 		public readonly Dictionary<string, Device> Devices = new Dictionary<string, Device>();
 		public readonly List<PushNotification> PushNotifications = new List<PushNotification>();
+		/// <summary>GCM messages (their extras) waiting for the phone that holds the registration id (an Android device's token).</summary>
+		public readonly Dictionary<string, List<Dictionary<string, string>>> Pushes = new Dictionary<string, List<Dictionary<string, string>>>();
+		/// <summary>(customer, bet): the bets that the customer was told of, as one they are named in.</summary>
+		public readonly HashSet<(string, string)> Told = new HashSet<(string, string)>();
 		/// <summary>Upload id → chunk index → bytes.</summary>
 		public readonly Dictionary<string, SortedDictionary<int, byte[]>> Uploads = new Dictionary<string, SortedDictionary<int, byte[]>>();
 		public readonly Dictionary<string, Photo> Photos = new Dictionary<string, Photo>();
@@ -220,6 +224,28 @@ namespace NorneRix.Server
 		public IEnumerable<CustomerLight> Lights(IEnumerable<string> ids)
 		{
 			return ids.Select(Light).Where(c => c != null);
+		}
+
+		/// <summary>
+		/// Plays the push sender: a GCM message to each Android device that the customer registered,
+		/// with the key the app's receiver reads (the bet or thread it opens), the sender (C) and the
+		/// notification's title and text.
+		/// </summary>
+		public void Push(string customerId, string key, string id, string fromId, string title, string text)
+		{
+			foreach (var device in Devices.Values.OfType<DeviceAndroid>().Where(d => d.CustomerId == customerId))
+			{
+				if (!Pushes.TryGetValue(device.Token, out var waiting))
+				{
+					Pushes[device.Token] = waiting = new List<Dictionary<string, string>>();
+				}
+				waiting.Add(new Dictionary<string, string>
+				{
+					{ key, id },
+					{ PushNotificationKeys.CustomerId, fromId },
+					{ "notification", JsonHelper.ToJson(new Dictionary<string, string> { { "title", title }, { "body", text } }) },
+				});
+			}
 		}
 
 		public bool AreFriends(string a, string b)
@@ -340,6 +366,20 @@ namespace NorneRix.Server
 			if (bet.Status != BetStatus.Initialising && !Stories.Any(s => s.BetId == bet.Id))
 			{
 				Stories.Add(new NewsFeedStory { Id = NewId(), BetId = bet.Id, Created = now, LastUpdated = now });
+			}
+		}
+
+		/// <summary>A posted bet tells each customer it names (but its maker and the one who changed it) of it, once.</summary>
+		public void TellMembers(Bet bet, string byId)
+		{
+			if (bet.Status == BetStatus.Initialising) return;
+			var maker = Light(bet.CustomerId)?.Name;
+			foreach (var member in bet.Teams.SelectMany(t => t.Members).Where(m => m.CustomerId != null && m.CustomerId != bet.CustomerId && m.CustomerId != byId))
+			{
+				if (Told.Add((member.CustomerId, bet.Id)))
+				{
+					Push(member.CustomerId, PushNotificationKeys.BetId, bet.Id, bet.CustomerId, "New challenge", maker + " challenged you: " + bet.Title?.Text);
+				}
 			}
 		}
 

@@ -26,6 +26,7 @@ namespace NorneRix.App
 		private NewsfeedFooter footer;
 		private NewsfeedHeader header;
 		private NewsfeedVideoOverlays newsfeedVideoOverlays;
+		private NewsfeedAnimatedSurface newsfeedAnimatedSurface;
 
 		public NewsfeedItemPlayer (double videoSize, bool isHeaderView = false)
 		{
@@ -133,6 +134,7 @@ namespace NorneRix.App
 			header.BindingContext = betVM;
 			footer.BindingContext = betVM;
 			newsfeedVideoOverlays.BindingContext = betVM;
+			newsfeedAnimatedSurface.BindingContext = betVM;
 
 			// Removing before adding keeps exactly one subscription when the context is set again.
 			formsVideoPlayer.CurrentStateChanged -= FormsVideoPlayer_CurrentStateChanged;
@@ -213,6 +215,8 @@ namespace NorneRix.App
 				});
 			}
 
+			newsfeedAnimatedSurface = new NewsfeedAnimatedSurface (videoSize);
+
 			if (this.header == null) {
 				this.header = new NewsfeedHeader ();
 			}
@@ -247,6 +251,7 @@ namespace NorneRix.App
 			// Added without row and column, which places it at the default cell, the same as the
 			// others.
 			grid.Children.Add (newsfeedVideoOverlays);
+			grid.Children.Add (newsfeedAnimatedSurface, 0, 0);
 			grid.Children.Add (footer, 0, 0);
 			grid.Children.Add (header, 0, 0);
 
@@ -330,6 +335,8 @@ namespace NorneRix.App
 
 			newsfeedVideoOverlays.FadeTo (1, 333, Easing.SinOut);
 
+			// The bet's layer takes over after the segment: the vote, or the reminder of it.
+			betVM.NewsfeedItem.HandleSegmentCompleted ();
 		}
 
 		private void StartStopPlayer()

@@ -1,7 +1,8 @@
 // Stand-in for the ExoPlayer 1.x library's HLS playlists (com.google.android.exoplayer.hls:
 // HlsPlaylist, HlsMasterPlaylist, HlsMediaPlaylist) and HlsPlaylistParser, the video renderer that
 // can't be had here. The parser reads an M3U8 playlist: a master playlist lists variant streams
-// (#EXT-X-STREAM-INF), a media playlist lists segments.
+// (#EXT-X-STREAM-INF), a media playlist lists segments, whose lengths (#EXTINF) make its duration.
+using System.Globalization;
 using System.IO;
 using Xamarin.Exoplayer.Upstream;
 
@@ -31,9 +32,12 @@ namespace Xamarin.Exoplayer.Hls
 
 	public sealed class HlsMediaPlaylist : HlsPlaylist
 	{
-		public HlsMediaPlaylist (string baseUri) : base (baseUri, TypeMedia)
+		public HlsMediaPlaylist (string baseUri, long durationUs) : base (baseUri, TypeMedia)
 		{
+			DurationUs = durationUs;
 		}
+
+		public long DurationUs { get; private set; }
 	}
 
 	public sealed class HlsPlaylistParser : Java.Lang.Object, UriLoadable.IParser
@@ -46,10 +50,19 @@ namespace Xamarin.Exoplayer.Hls
 			}
 			if (line == null || line.Trim () != "#EXTM3U")
 				throw new ParserException ("Input does not start with the #EXTM3U header. Uri: " + connectionUrl);
-			while ((line = reader.ReadLine ()) != null)
-				if (line.Trim ().StartsWith ("#EXT-X-STREAM-INF"))
+			long durationUs = 0;
+			while ((line = reader.ReadLine ()) != null) {
+				line = line.Trim ();
+				if (line.StartsWith ("#EXT-X-STREAM-INF"))
 					return new HlsMasterPlaylist (connectionUrl);
-			return new HlsMediaPlaylist (connectionUrl);
+				double seconds;
+				if (!line.StartsWith ("#EXTINF:"))
+					continue;
+				if (!double.TryParse (line.Substring (8).Split (',') [0], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+					throw new ParserException ("Couldn't parse the segment duration: " + line);
+				durationUs += (long) (seconds * 1000000);
+			}
+			return new HlsMediaPlaylist (connectionUrl, durationUs);
 		}
 	}
 }

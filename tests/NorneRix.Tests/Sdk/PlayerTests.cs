@@ -47,10 +47,37 @@ namespace NorneRix.Tests.Sdk
 		}
 
 		/// <summary>
+		/// The player learns the video's length from what it loads (a local file's length; an HLS
+		/// playlist's segments, here one of 1 s) and, once it has played that long, reports that it
+		/// played to the end.
+		/// </summary>
+		[Theory]
+		[InlineData (false)]
+		[InlineData (true)]
+		public void PlaysAVideoToItsEnd (bool fromServer)
+		{
+			AndroidHost.Enter ();
+			var file = Path.Combine (Path.GetTempPath (), "sdk-end-" + Guid.NewGuid ().ToString ("N") + ".mp4");
+			TestMedia.MakeClip (file);
+			using (var server = new PlaylistServer ()) {
+				var player = new HyperMediaPlayer { CurrentItem = new PlaylistItem { ServerAddress = fromServer ? server.Address + "/media/clip.m3u8" : file } };
+				bool ended = false;
+				player.CurrentStateChanged += (s, e) => ended |= e.NewAction == HyperMediaStateAction.PlayerPlayedToEnd;
+				AndroidHost.Render<HyperMediaPlayerRenderer> (player);
+
+				player.Play ();
+				AndroidHost.Run (() => ended, 15);
+
+				Assert.Equal (TimeSpan.FromSeconds (1), player.CurrentVideoDuration);
+			}
+			File.Delete (file);
+		}
+
+		/// <summary>
 		/// The address the player loads: a playlist or MP4 address as it is, else the HLS
 		/// playlist of the asset (or of its track, limited to fragments) under the server's /hls.
-		/// An MP4 is read by the extractor, not fetched as a playlist; a playlist that is not
-		/// there does not open.
+		/// An MP4 is read by the extractor (for its length: this one is not there, so its length is
+		/// unknown), not as a playlist; a playlist that is not there does not open.
 		/// </summary>
 		[Theory]
 		[InlineData ("/media/clip.m3u8", null, null, null, "/media/clip.m3u8", true)]
@@ -58,7 +85,7 @@ namespace NorneRix.Tests.Sdk
 		[InlineData ("", "a1", "t1", "", "/hls/a1/t1/track.m3u8", true)]
 		[InlineData ("/hls", "a1", null, null, "/hls/a1/asset.m3u8", true)]
 		[InlineData ("", null, null, null, "/hls/asset.m3u8", true)]
-		[InlineData ("/media/clip.mp4", null, null, null, null, true)]
+		[InlineData ("/media/clip.mp4", null, null, null, "/media/clip.mp4", true)]
 		[InlineData ("/media/gone.m3u8", null, null, null, "/media/gone.m3u8", false)]
 		public void LoadsTheItemsPlaylistFromTheServer (string address, string asset, string track, string fragments, string fetched, bool opens)
 		{
@@ -78,7 +105,7 @@ namespace NorneRix.Tests.Sdk
 				AndroidHost.Run (() => opened || failed, 15);
 
 				Assert.Equal (opens, opened);
-				Assert.Equal (fetched == null ? new string [0] : new [] { fetched }, server.Requests);
+				Assert.Equal (new [] { fetched }, server.Requests);
 			}
 		}
 

@@ -31,11 +31,12 @@ namespace NorneRix.Server
 					var linked = s.Accounts.Values.FirstOrDefault(a => a.Facebook != null && a.Facebook.ProfileId == profile);
 					if (linked == null)
 					{
-						// An unknown Facebook profile signs up a new customer.
+						// An unknown Facebook profile signs up a new customer, named as Graph names the user.
 						var now = DateTime.UtcNow;
 						linked = new Account
 						{
-							Customer = new Customer { Id = Store.NewId(), Created = now, LastUpdated = now },
+							Customer = new Customer { Id = Store.NewId(), FirstName = FacebookGraph.FirstName, LastName = FacebookGraph.LastName,
+								Name = FacebookGraph.FirstName + " " + FacebookGraph.LastName, Created = now, LastUpdated = now },
 							Facebook = new SocialNetworkFacebook { Id = Store.NewId(), ProfileId = profile, WriteToken = facebookToken, Created = now, LastUpdated = now },
 						};
 						s.Accounts[linked.Id] = linked;

@@ -6,10 +6,14 @@ using ImageCircle.Forms.Plugin.Abstractions;
 
 namespace NorneRix.App
 {
-	public class InvitePage : ContentPage
+	/// <summary>
+	/// A new customer's invite step: the Tell A Friend options, then Done, which raises OnDone.
+	/// </summary>
+	public class InvitePage : TallAFriendPage
 	{
 		public InvitePage(){
-			
+			Title = "Invite Friends";
+			ToolbarItems.Add (new ToolbarItem ("Done", null, () => OnDone?.Invoke ()));
 		}
 		/// <summary>
 		/// Raised by whoever completes the invite flow; listeners may be none.

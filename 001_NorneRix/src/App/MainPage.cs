@@ -143,8 +143,8 @@ namespace NorneRix.App
 
 
 		/// <summary>
-		/// Profile, Password and Invite get a new page on each call, while NewsFeed reuses one
-		/// shared instance.
+		/// Profile, PreNewBet, Password and Invite get a new page on each call, while NewsFeed
+		/// reuses one shared instance.
 		/// </summary>
 		public static Page PageForPageId(PageId pageId)
 		{
@@ -169,6 +169,7 @@ namespace NorneRix.App
 				case PageId.PendingBets:
 					break;
 				case PageId.PreNewBet:
+					page = new PreCreateChallengePage();
 					break;
 				case PageId.NewCustomBet:
 					break;

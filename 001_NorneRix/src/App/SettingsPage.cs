@@ -41,7 +41,20 @@ namespace NorneRix.App
 
 		}
 
-		public bool HideLogOut { get; set; }
+		bool hideLogOut;
+
+		/// <summary>
+		/// Takes the Log Out row (the last) off the list, for settings shown before the main page.
+		/// </summary>
+		public bool HideLogOut {
+			get { return hideLogOut; }
+			set {
+				var items = ((SettingsViewModel) BindingContext).ListItems;
+				if (value && !hideLogOut)
+					items.RemoveAt (items.Count - 1);
+				hideLogOut = value;
+			}
+		}
 
 		protected override void OnAppearing ()
 		{
@@ -62,7 +75,7 @@ namespace NorneRix.App
 			var viewModel = BindingContext as SettingsViewModel;
 			if (viewModel  != null) {
 				// Manually add logout, which I don't want to make a cell type for.
-				if (e.SelectedItem == viewModel.ListItems [viewModel.ListItems.Count - 1]) {
+				if (!HideLogOut && e.SelectedItem == viewModel.ListItems [viewModel.ListItems.Count - 1]) {
 					viewModel.LogoutCommand.Execute (null);
 					// Clears the highlight here because logout does not go through Cell_Selected,
 					// which normally resets it.
@@ -71,6 +84,18 @@ namespace NorneRix.App
 					viewModel.CellSelectedCommand.Execute (null);
 				}
 			}
+		}
+
+		/// <summary>
+		/// Each setting is saved on its own page, so leaving the settings is when they are saved:
+		/// with OnSaved set, Back raises it instead of going back.
+		/// </summary>
+		protected override bool OnBackButtonPressed ()
+		{
+			if (OnSaved == null)
+				return base.OnBackButtonPressed ();
+			OnSaved (this, EventArgs.Empty);
+			return true;
 		}
 
 		protected ListView OptionsList { get; set;}

@@ -213,12 +213,13 @@ namespace NorneRix.Framework
         public async static Task SetDetailPageAsync(Page page, NavTransitionStyle transitionStyle = NavTransitionStyle.Swap)
         {
             // While a wrapped modal is open, Swap is unsupported. Push goes onto the modal's
-            // navigation instead of the detail page.
+            // navigation instead of the detail page, and onto the root's before the main page is
+            // shown.
             if (navigationStack.Count != 0 && transitionStyle == NavTransitionStyle.Swap)
             {
                 throw new NotImplementedException("NavigationHelper -> navigationStack.Count != 0 && transitionStyle == NavTransitionStyle.Swap");
             }
-            else if (navigationStack.Count != 0 && transitionStyle == NavTransitionStyle.Push)
+            else if ((navigationStack.Count != 0 || MainPage == null) && transitionStyle == NavTransitionStyle.Push)
             {
                 BeforeTransition(page);
 
@@ -410,6 +411,13 @@ namespace NorneRix.Framework
 
         public async static Task PopDetailPageAsync()
         {
+            // Before the main page is shown, detail pages are pushed onto the root's navigation.
+            if (MainPage == null)
+            {
+                await PopAsync();
+                return;
+            }
+
             BeforeTransition();
             if (MainPage.Detail.Navigation.NavigationStack.Count > 1)
             {

@@ -277,8 +277,10 @@ namespace NorneRix.Tests.App
 		}
 
 		/// <summary>
-		/// The phone's Facebook user signs in: a new customer first, asked to invite friends; after
-		/// logging out, with a new token, their own account again.
+		/// The phone's Facebook user signs in: a new customer, named by Facebook, first invites friends
+		/// (as Tell A Friend does) and is done; asked, as the app asks once a run, they enter their
+		/// settings (a new name) and go on to the news feed. After logging out, with a new token, their
+		/// own account again. Another new Facebook customer, done inviting, goes on to start a challenge.
 		/// </summary>
 		[Fact]
 		public void SignInWithFacebook()
@@ -294,15 +296,42 @@ namespace NorneRix.Tests.App
 			lock (Store)
 			{
 				Assert.Equal(Xamarin.Facebook.Login.LoginManager.UserId, Store.Accounts[account].Facebook.ProfileId);
-				Store.Accounts[account].Customer.FirstName = "Fay";
 			}
-			// Back at the sign-in screen, still signed in, Facebook opens the news feed; the user logs out there.
-			phone.Do("back", "tap SIGN IN WITH FACEBOOK", "ok");
+			phone.Do("tap Email");
+			Assert.Equal(Intent.ActionChooser, CameBackFrom().Action);
+			phone.Do("tap Done");
+			Alert("Challenged", "Would you like to enter your phone number to enable SMS betting?", "Yes");
+			Assert.DoesNotContain("Row: Log Out", Screen);
+			phone.Do("tap Edit Profile", "tap Facebook User", "type First Name = Fay", "tap Save", "back", "back");
+			Assert.IsType<NewsFeedPage>(phone.Phone.CurrentPage);
 			phone.SignedOut();
 			phone.Do("tap SIGN IN WITH FACEBOOK", "ok");
 
 			Assert.IsType<NewsFeedPage>(phone.Phone.CurrentPage);
 			Assert.Equal((account, "Fay"), (AppMain.Customer.Id, AppMain.Customer.FirstName));
+			Xamarin.Facebook.Login.LoginManager.UserId = Guid.NewGuid().ToString("N");
+			phone.SignedOut();
+			phone.Do("tap SIGN IN WITH FACEBOOK", "ok", "tap Done");
+			Assert.IsType<PreCreateChallengePage>(phone.Phone.CurrentPage);
+			Assert.NotEqual(account, AppMain.Customer.Id);
+		}
+
+		/// <summary>
+		/// Facebook's requests dialog, through which the app invites Facebook friends to a challenge:
+		/// the invite is done once the user has sent it there.
+		/// </summary>
+		[Fact]
+		public void InviteToChallengeThroughFacebook()
+		{
+			SignedIn();
+			System.Threading.Tasks.Task invite = null;
+			phone.OnMain(() => invite = Xamarin.Forms.DependencyService.Get<IFacebookService>().InviteToBetAsync(
+				new Dictionary<string, string> { { "team0", AppSettings.BitlyLink }, { "team1", AppSettings.BitlyLink } }));
+			Assert.Equal("Outside the app: " + Xamarin.Facebook.Widget.WebDialog.ActionRequests, Screen[0]);
+			Assert.False(invite.IsCompleted);
+			phone.Do("ok");
+			Assert.True(invite.IsCompletedSuccessfully);
+			Assert.IsType<NewsFeedPage>(phone.Phone.CurrentPage);
 		}
 
 		[Fact]

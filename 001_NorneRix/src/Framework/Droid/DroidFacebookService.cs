@@ -35,7 +35,7 @@ using NorneRix.Proxies.Facebook;
 [assembly: Xamarin.Forms.Dependency(typeof(NorneRix.Framework.Droid.DroidFacebookService))]
 namespace NorneRix.Framework.Droid
 {
-    public class DroidFacebookService : Java.Lang.Object, IFacebookService
+    public class DroidFacebookService : Java.Lang.Object, IFacebookService, WebDialog.IOnCompleteListener
     {
         public void CloseAndClearTokenInformation ()
         {
@@ -135,8 +135,22 @@ namespace NorneRix.Framework.Droid
             AppMain.ShowMessage ("Oops!", message, "Ok");   
         }
 
+        /// <summary>
+        /// Shows Facebook's requests dialog with the message and parameters; its answer comes to
+        /// OnComplete, which completes the task.
+        /// </summary>
         public Task<bool> ShowInviteDialogAsync (string message, IDictionary<string, string> inputParameters = null)
         {
+            inviteDialogTaskCompletionSource = new TaskCompletionSource<bool> ();
+            var parameters = new Bundle ();
+            parameters.PutString ("message", message);
+            foreach (var parameter in inputParameters ?? new Dictionary<string, string> ()) {
+                parameters.PutString (parameter.Key, parameter.Value);
+            }
+            Device.BeginInvokeOnMainThread (() => {
+                new WebDialog.RequestsDialogBuilder (Xamarin.Forms.Forms.Context, parameters)
+                    .SetOnCompleteListener (this).Build ().Show ();
+            });
             return inviteDialogTaskCompletionSource.Task;
         }
 

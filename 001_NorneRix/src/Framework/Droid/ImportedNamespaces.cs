@@ -20,4 +20,3 @@ namespace Xamarin.Facebook.Share { }
 namespace Xamarin.Facebook.Share.Internal { }
 namespace Xamarin.Facebook.Share.Model { }
 namespace Xamarin.Facebook.Share.Widget { }
-namespace Xamarin.Facebook.Widget { }

@@ -1,11 +1,13 @@
 // Stands in for the phone itself: the Android system's part in starting the app, and its screen,
 // touch and keys. Start points the app at the backend (its dev server setting) and starts the
 // app's MainLauncher activity as the home screen does; the app runs on the main looper, which the
-// phone pumps after each input until the app has settled. Screen() reads what the screen shows as
-// text lines: the page shown (Platform.CurrentPage), its title, toolbar items, labels, buttons,
+// phone pumps after each input until the app has settled; before that, its GCM connection hands the
+// app the push messages waiting for it. Screen() reads what the screen shows as text lines: the
+// notifications showing, the page shown (Platform.CurrentPage), its title, toolbar items, labels, buttons,
 // entries, switches and list rows, then a dialog over it. Do(command) carries out one input:
 //   tap <text>            a touch on a button, toolbar item, cell, list row, switch (by the label
-//                         before it), touchable text or image, or a dialog's button
+//                         before it), touchable text or image, a dialog's button, or a
+//                         notification (by its text): it opens as Android opens it
 //   tap <text> in <row>   a touch on that text in that list row
 //   type <field> = <text> text typed into an entry found by its placeholder or the label before it
 //   enter <field>         the keyboard's Enter key in that entry
@@ -31,6 +33,7 @@ using Android.Database;
 using Android.OS;
 using NorneRix.App;
 using NorneRix.Framework;
+using PushSharp.Client;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Platform.Android;
@@ -73,6 +76,7 @@ namespace AndroidLauncher
 		{
 			AppSettings.DevRootUri = AppSettings.DevHitsServiceBaseUri = backend.ToString ();
 			AppSettings.DefaultToDevServer = true;
+			GcmConnection.Server = backend;
 			ActivityHost.InstallProvider (Android.Provider.MediaStore.Authority, media);
 			OnMain (() => {
 				ActivityHost.StartMainLauncher (app);
@@ -82,7 +86,10 @@ namespace AndroidLauncher
 
 		public void Settle ()
 		{
-			OnMain (() => Looper.MainLooper.RunUntilIdle (Quiet, Timeout));
+			OnMain (() => {
+				GcmConnection.Receive ();
+				Looper.MainLooper.RunUntilIdle (Quiet, Timeout);
+			});
 		}
 
 		static void OnMain (Action work)
@@ -152,6 +159,7 @@ namespace AndroidLauncher
 				return false;
 			OnMain (() => {
 				act ();
+				GcmConnection.Receive ();
 				Looper.MainLooper.RunUntilIdle (Quiet, Timeout);
 			});
 			return true;
@@ -207,6 +215,11 @@ namespace AndroidLauncher
 		List<Item> Read ()
 		{
 			var items = new List<Item> ();
+			// The status bar: a touch on a notification sends its content intent.
+			foreach (var shown in NotificationManager.Shown.ToList ()) {
+				int id = shown.Key;
+				Add (items, "Notification", shown.Value.Title + ": " + shown.Value.Text, () => NotificationManager.Tap (id), shown.Value.Text);
+			}
 			if (ActivityHost.IsAway) {
 				var intent = ActivityHost.OutsideIntents.Last ();
 				if (intent.HasCategory (Intent.CategoryHome))

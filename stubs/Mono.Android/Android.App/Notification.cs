@@ -1,8 +1,8 @@
 // Stands in for Mono.Android's Android.App.Notification, NotificationManager, PendingIntent and
 // PendingIntentFlags (android.app): a notification in the status bar, what a tap on it starts, and
 // the manager that shows it. The manager keeps the notifications showing, by id (a new one with the
-// same id takes the place of the old); Tap does what a tap on one does: sends its content intent
-// (the notification goes when it auto-cancels).
+// same id takes the place of the old; an app may notify from any thread); Tap does what a tap on one
+// does: sends its content intent (the notification goes when it auto-cancels).
 using System.Collections.Generic;
 using Android.Content;
 using Android.Runtime;
@@ -32,26 +32,31 @@ namespace Android.App
 		{
 		}
 
-		// The notifications showing, by id.
+		// The notifications showing, by id, as they are now.
 		public static IReadOnlyDictionary<int, Notification> Shown {
-			get { return shown; }
+			get { lock (shown) return new Dictionary<int, Notification> (shown); }
 		}
 
 		public void Notify (int id, Notification notification)
 		{
-			shown [id] = notification;
+			lock (shown)
+				shown [id] = notification;
 		}
 
 		public void Cancel (int id)
 		{
-			shown.Remove (id);
+			lock (shown)
+				shown.Remove (id);
 		}
 
 		public static void Tap (int id)
 		{
-			var notification = shown [id];
-			if (notification.AutoCancel)
-				shown.Remove (id);
+			Notification notification;
+			lock (shown) {
+				notification = shown [id];
+				if (notification.AutoCancel)
+					shown.Remove (id);
+			}
 			notification.ContentIntent?.Send ();
 		}
 	}

@@ -525,42 +525,5 @@ namespace NorneRix.Tests.App
 			Assert.Equal(Intent.ActionView, store.Action);
 			Assert.Equal(AppSettings.GooglePlayLink, store.Data.ToString());
 		}
-
-		[Theory]
-		[InlineData("B")]
-		[InlineData("T")]
-		public void PushNotification(string key)
-		{
-			SignedIn();
-			// "B" links to a bet (one of the customer's own), "T" to the inbox.
-			var linked = key == "T" ? "thread" : Check.Ok(BetProxy.CreateAsync(new Bet {
-				ApplicationId = FrameworkSettings.ChallangedApplicationIdDevelopment,
-				Title = new Content { Type = ContentType.Video, Text = "Juggle five", HlsUrl = "http://127.0.0.1:9/juggle.m3u8", ThumbnailUrl = "http://127.0.0.1:9/juggle.jpg" },
-				Privacy = BetPrivacy.All, Type = BetType.Custom, TeamFamily = BetTeamFamily.Solo }).GetAwaiter().GetResult()).Id;
-			var message = new Intent(PushSharp.Client.PushClient.IntentFromGcmMessage)
-				.PutExtra(key, linked)
-				.PutExtra("notification", "{\"title\":\"Challenged\",\"body\":\"Something new\"}");
-			ActivityHost.SendBroadcast(message);
-			phone.Phone.Settle();
-			// The push service works off the main thread.
-			for (int i = 0; i < 50 && !NotificationManager.Shown.ContainsKey(0); i++)
-				System.Threading.Thread.Sleep(100);
-
-			var notification = NotificationManager.Shown[0];
-			Assert.Equal("Challenged", notification.Title);
-			Assert.Equal("Something new", notification.BigText);
-			phone.OnMain(() => NotificationManager.Tap(0));
-
-			Assert.False(NotificationManager.Shown.ContainsKey(0));
-			if (key == "B")
-			{
-				Assert.IsType<ManageBetPage>(phone.Phone.CurrentPage);
-				Assert.Contains("Page: Juggle five", Screen);
-			}
-			else
-			{
-				Assert.IsType<InboxPage>(phone.Phone.CurrentPage);
-			}
-		}
 	}
 }

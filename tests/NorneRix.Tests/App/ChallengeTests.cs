@@ -373,7 +373,7 @@ namespace NorneRix.Tests.App
 		});
 
 		/// <summary>An uploaded video, as the app uploads a recording.</summary>
-		static Content Video(User by, string text)
+		internal static Content Video(User by, string text)
 		{
 			var upload = NewId();
 			Check.Ok(As(by, () => UploadProxy.CreateAsync(upload, 0, Clip.Value)));
@@ -381,7 +381,7 @@ namespace NorneRix.Tests.App
 		}
 
 		/// <summary>A week-long challenge posted by the customer, inviting one if asked; its title.</summary>
-		static string Post(User by, string title, BetPrivacy privacy, string invitee = null)
+		internal static string Post(User by, string title, BetPrivacy privacy, string invitee = null)
 		{
 			var bet = new Bet
 			{

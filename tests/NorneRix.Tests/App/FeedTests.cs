@@ -82,17 +82,6 @@ namespace NorneRix.Tests.App
 			return phone.Phone.Screen().FirstOrDefault(l => l.Contains(text));
 		}
 
-		/// <summary>Lets the app settle until the condition holds (a timer of the app has to fire).</summary>
-		void Until(Func<bool> condition)
-		{
-			var clock = System.Diagnostics.Stopwatch.StartNew();
-			while (!condition())
-			{
-				Assert.True(clock.Elapsed < TimeSpan.FromSeconds(20), "timed out");
-				phone.Phone.Settle();
-			}
-		}
-
 		/// <summary>
 		/// A response of the challenge as the challenge's page lists it (ResponsesPagingVM), for the
 		/// jobs its footer starts.
@@ -145,7 +134,7 @@ namespace NorneRix.Tests.App
 
 			phone.Do("swipe down");
 
-			Until(() => Line(title) != null);
+			phone.Until(() => Line(title) != null);
 		}
 
 		[Fact]
@@ -500,7 +489,7 @@ namespace NorneRix.Tests.App
 			// Watched to the end three times on other phones.
 			As(null, () => HitProxy.CreateAsync(bet.Id, new BetHits { PlayedToEnd = 3 }));
 			phone.Do("tap likes_button in " + title);
-			Until(() => Line(title).EndsWith("| 3"));
+			phone.Until(() => Line(title).EndsWith("| 3"));
 		}
 	}
 }

@@ -76,6 +76,17 @@ namespace NorneRix.Tests.App
 			}
 		}
 
+		/// <summary>Lets the app settle until the condition holds (a timer of the app has to fire).</summary>
+		public void Until(Func<bool> condition)
+		{
+			var clock = System.Diagnostics.Stopwatch.StartNew();
+			while (!condition())
+			{
+				Assert.True(clock.Elapsed < TimeSpan.FromSeconds(20), "timed out");
+				Phone.Settle();
+			}
+		}
+
 		/// <summary>Runs the app's code on its main thread, then lets the app settle.</summary>
 		public void OnMain(Action action)
 		{

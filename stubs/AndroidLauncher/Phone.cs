@@ -3,7 +3,11 @@
 // app's MainLauncher activity as the home screen does; the app runs on the main looper, which the
 // phone pumps after each input until the app has settled. Screen() reads what the screen shows as
 // text lines: the page shown (Platform.CurrentPage), its title, toolbar items, labels, buttons,
-// entries, switches and list rows, then a dialog over it. Do(command) carries out one input:
+// entries, switches and list rows, what the views' renderers (Platform.GetRenderer) draw, then a
+// dialog over it (the progress overlay by its status). Every view that takes a touch is listed:
+// one with no text, image name or id by its element's class, e.g. [FormsRecordButton]; a touch
+// goes to the native view that takes it, else to the view's tap gestures. Do(command) carries out
+// one input:
 //   tap <text>            a touch on a button, toolbar item, cell, list row, switch (by the label
 //                         before it), touchable text or image, or a dialog's button
 //   tap <text> in <row>   a touch on that text in that list row
@@ -227,7 +231,9 @@ namespace AndroidLauncher
 				var request = (dialog as PageDialog)?.Request;
 				var alert = request as AlertArguments;
 				var sheet = request as ActionSheetArguments;
-				items.Add (new Item { Kind = alert != null ? "Alert" : sheet != null ? "Action sheet" : dialog.GetType ().Name, Text = alert?.Title ?? sheet?.Title, Covers = true });
+				// The progress overlay by its status, another dialog by the text it shows.
+				var shows = dialog == AndroidHUD.AndHUD.Shared.CurrentDialog ? AndroidHUD.AndHUD.Shared.Status : (dialog.Window.DecorView as Android.Widget.TextView)?.Text;
+				items.Add (new Item { Kind = alert != null ? "Alert" : sheet != null ? "Action sheet" : dialog.GetType ().Name, Text = alert?.Title ?? sheet?.Title ?? shows, Covers = true });
 				if (alert != null) {
 					Add (items, "Label", alert.Message, null);
 					if (alert.Accept != null)
@@ -286,8 +292,9 @@ namespace AndroidLauncher
 				return;
 			case Image view:
 				touch = Touch (view);
+				name = view.Source == null ? view.GetType ().Name : ImageName (view.Source);
 				if (touch != null)
-					Add (items, "Image", "[" + ImageName (view.Source) + "]", touch, ImageName (view.Source)).Enabled = enabled;
+					Add (items, "Image", "[" + name + "]", touch, name).Enabled = enabled;
 				return;
 			case WebView view:
 				Add (items, "Web page", (view.Source as UrlWebViewSource)?.Url ?? "", null);
@@ -325,34 +332,26 @@ namespace AndroidLauncher
 				}
 				return;
 			}
-			var drawn = Drawn (element as View);
-			if (drawn != null) {
-				Native (drawn.View, items, null);
-				return;
-			}
+			// What the view's renderer draws (the platform made it when the view came on screen),
+			// then the views inside it.
+			int before = items.Count;
+			var renderer = visual == null ? null : Platform.GetRenderer (visual);
+			if (renderer != null)
+				Native (renderer.View, items, null, element.GetType ().Name);
 			foreach (var child in ((IElementController) element).LogicalChildren)
 				Walk (child, items, ref label);
+			// A view with a tap gesture and nothing inside it that takes the touch: named by its class.
+			var own = (element as View)?.GestureRecognizers.OfType<TapGestureRecognizer> ().Any () == true;
+			if (own && !items.Skip (before).Any (i => i.Tap != null))
+				Add (items, "Button", "[" + element.GetType ().Name + "]", Touch ((View) element), element.GetType ().Name).Enabled = enabled;
 		}
 
 		static readonly ConditionalWeakTable<Cell, object> appeared = new ConditionalWeakTable<Cell, object> ();
-		static readonly ConditionalWeakTable<View, IVisualElementRenderer> renderers = new ConditionalWeakTable<View, IVisualElementRenderer> ();
 
-		// The renderer of a view that the app draws itself (a renderer of its own is registered for
-		// it): made once and handed the view, as the platform does when the view comes on screen.
-		static IVisualElementRenderer Drawn (View view)
-		{
-			if (view == null || Registrar.Registered.GetHandlerType (view.GetType ())?.Assembly != typeof (AppMain).Assembly)
-				return null;
-			return renderers.GetValue (view, v => {
-				var renderer = Registrar.Registered.GetHandlerForObject<IVisualElementRenderer> (v);
-				renderer.SetElement (v);
-				return renderer;
-			});
-		}
-
-		// What a native view shows: its texts, and the views that take touches, by their ids; a
-		// touch on a text goes to the view around it that takes touches.
-		static void Native (Android.Views.View view, List<Item> items, Android.Views.View touched)
+		// What a native view shows: its texts, and the views that take touches, by their ids (else
+		// by the class of the element drawn); a touch on a text goes to the view around it that
+		// takes touches.
+		static void Native (Android.Views.View view, List<Item> items, Android.Views.View touched, string element)
 		{
 			if (view.Visibility != Android.Views.ViewStates.Visible)
 				return;
@@ -365,13 +364,13 @@ namespace AndroidLauncher
 				} catch (Android.Content.Res.Resources.NotFoundException) {
 				}
 				if (string.IsNullOrWhiteSpace (text))
-					Add (items, "Button", id == null ? null : "[" + id + "]", () => view.PerformClick (), id);
+					Add (items, "Button", "[" + (id ?? element) + "]", () => view.PerformClick (), id ?? element);
 			}
 			var target = touched;
 			Add (items, "Label", text, target == null ? (Action) null : () => target.PerformClick ());
 			var group = view as Android.Views.ViewGroup;
 			for (int i = 0; group != null && i < group.ChildCount; i++)
-				Native (group.GetChildAt (i), items, touched);
+				Native (group.GetChildAt (i), items, touched, element);
 		}
 
 		// A list or table row: one line of its texts (buttons in brackets); a touch on a text in it

@@ -2,14 +2,14 @@
 // activity. It is the application's modal navigation (the root page, and the modal pages pushed over
 // it) and keeps the pages on screen: the top one and, inside it, the page each container shows (a
 // navigation or tabbed page's current page, a flyout page's flyout and detail). As they come on
-// screen the platform enables them (here there are no native views: a page has no renderer, so its
-// content is not laid out) and they appear; as they leave they disappear. The pages on screen are
-// sized as their renderers size them on a phone: the top page to the screen, and inside it the
-// flyout and the detail (a phone's flyout is as wide as the screen) and the page a navigation,
-// tabbed or carousel page shows, each to its container. Back goes to the top page (a navigation
-// page pops, a modal page is popped). A page's DisplayAlert, DisplayActionSheet and
-// DisplayPromptAsync requests show as PageDialogs over the activity, until answered through the
-// request or cancelled with Back.
+// screen the platform enables them, makes their views' renderers (see PlatformRenderers; a page
+// itself has none here) and they appear; as they leave they disappear and their views' renderers
+// are disposed. The pages on screen are sized as their renderers size them on a phone: the top
+// page to the screen, and inside it the flyout and the detail (a phone's flyout is as wide as the
+// screen) and the page a navigation, tabbed or carousel page shows, each to its container. Back
+// goes to the top page (a navigation page pops, a modal page is popped). A page's DisplayAlert,
+// DisplayActionSheet and DisplayPromptAsync requests show as PageDialogs over the activity, until
+// answered through the request or cancelled with Back.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -177,14 +177,17 @@ namespace Xamarin.Forms.Platform.Android
 					shown = OnScreen ();
 					foreach (var page in before.Except (shown).Reverse ()) {
 						page.PropertyChanged -= OnPagePropertyChanged;
+						Watch (page, false);
 						page.SendDisappearing ();
 					}
 					var metrics = activity.Resources.DisplayMetrics;
 					var added = shown.Except (before).ToList ();
 					foreach (var page in added) {
 						page.PropertyChanged += OnPagePropertyChanged;
+						Watch (page, true);
 						page.IsPlatformEnabled = true;
 					}
+					Render ();
 					if (shown.Count > 0)
 						LayOut (shown [0], new Rectangle (0, 0, metrics.WidthPixels / metrics.Density, metrics.HeightPixels / metrics.Density));
 					foreach (var page in added)
@@ -229,9 +232,11 @@ namespace Xamarin.Forms.Platform.Android
 			MessagingCenter.Unsubscribe<Page, PromptArguments> (this, Page.PromptSignalName);
 			foreach (var page in Enumerable.Reverse (shown)) {
 				page.PropertyChanged -= OnPagePropertyChanged;
+				Watch (page, false);
 				page.SendDisappearing ();
 			}
 			shown.Clear ();
+			Render ();
 			if (application.NavigationProxy.Inner == this)
 				application.NavigationProxy.Inner = null;
 		}

@@ -8,7 +8,8 @@
 // page) goes to the system, which leaves the app in the background until the user comes back.
 // Whoever plays the phone (the launcher, the tests) starts the MainLauncher activity, pumps
 // Looper.MainLooper, reads the current activity and its dialogs, presses Back, comes back to the
-// app, sends system broadcasts and installs content providers through this class.
+// app, sends system broadcasts and installs content providers (the media store is there from the
+// start) through this class.
 // The app's own data folder (DataDirectory, its files folder on Android) is made for the run when
 // the app first starts: the .NET folders that Mono on Android puts there (Personal, MyDocuments,
 // LocalApplicationData, MyPictures) point into it, and it goes when the phone is switched off.
@@ -44,7 +45,7 @@ namespace Android.App
 		static readonly List<Receiver> receivers = new List<Receiver> ();
 		static readonly List<Intent> outsideIntents = new List<Intent> ();
 		static readonly HashSet<Assembly> appAssemblies = new HashSet<Assembly> ();
-		static readonly Dictionary<string, ContentProvider> providers = new Dictionary<string, ContentProvider> ();
+		static readonly Dictionary<string, ContentProvider> providers = new Dictionary<string, ContentProvider> { { Android.Provider.MediaStore.Authority, new Android.Provider.MediaStoreProvider () } };
 		static readonly Dictionary<Type, Service> services = new Dictionary<Type, Service> ();
 		static int serviceStarts;
 		static Application application;

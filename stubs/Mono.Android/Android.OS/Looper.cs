@@ -173,8 +173,9 @@ namespace Android.OS
 
 		// Pumps until no callback has come due for the quiet time (work running elsewhere, such as a
 		// request in flight, posts its continuation within it), or the time is up. A timer's tick (a
-		// callback posted the quiet time or more ahead) and what it posts while it runs are the app's
-		// scheduled work, not work still under way: they run, but the quiet time goes on through them.
+		// callback posted the quiet time or more ahead, or one that posts itself again, as a view
+		// polling its player does) and what it posts while it runs are the app's scheduled work, not
+		// work still under way: they run, but the quiet time goes on through them.
 		public void RunUntilIdle (TimeSpan quiet, TimeSpan timeout)
 		{
 			Bind ();
@@ -185,11 +186,17 @@ namespace Android.OS
 				var entry = Next ((int) Math.Max (0, Math.Min (idle, end) - UptimeMillis));
 				if (entry == null)
 					return;
-				entry.Scheduled = entry.Delay >= quietMillis || (entry.Cause != null && entry.Cause.Scheduled);
+				entry.Scheduled = entry.Delay >= quietMillis || (entry.Cause != null && (entry.Cause.Scheduled || Again (entry)));
 				Run (entry);
 				if (!entry.Scheduled)
 					idle = UptimeMillis + quietMillis;
 			}
+		}
+
+		// Whether the callback was posted by itself (the same handler's same runnable).
+		static bool Again (Entry entry)
+		{
+			return entry.Owner != null && entry.Owner == entry.Cause.Owner && entry.Token == entry.Cause.Token;
 		}
 
 		// Runs the calling thread's looper until Quit.

@@ -28,10 +28,17 @@ namespace Android.Widget
 			SetImageDrawable (bm == null ? null : new BitmapDrawable (bm));
 		}
 
-		// Id 0 clears the image.
+		// Id 0 clears the image; as on Android, one that the app's resources lack shows nothing
+		// (Android logs it).
 		public void SetImageResource (int resId)
 		{
-			SetImageDrawable (resId == 0 ? null : Resources.GetDrawable (resId));
+			Drawable drawable = null;
+			try {
+				drawable = resId == 0 ? null : Resources.GetDrawable (resId);
+			} catch (Android.Content.Res.Resources.NotFoundException) {
+				System.Diagnostics.Trace.WriteLine ("ImageView: Unable to find resource: " + resId);
+			}
+			SetImageDrawable (drawable);
 		}
 
 		// The image of a file (its path, or a file:// URI).

@@ -393,8 +393,7 @@ namespace NorneRix.Tests.App
 			{
 				// The server is busy: the save waits for it.
 				phone.Do("tap Save");
-				Assert.Equal("Loading...", AndHUD.Shared.Status);
-				Assert.Contains(AndHUD.Shared.CurrentDialog, ActivityHost.Dialogs);
+				Assert.Contains("Dialog: Loading...", phone.Phone.Screen());
 			}
 			phone.Phone.Settle();
 			Assert.Null(AndHUD.Shared.CurrentDialog);
@@ -466,11 +465,16 @@ namespace NorneRix.Tests.App
 		public void ServerErrorCodes(long code, string title)
 		{
 			SignedIn();
-			var response = new Response { Message = JsonHelper.ToJson(new Dictionary<string, object> { { "Code", code }, { "Message", "Told by the server" } }) };
-			bool shown = false;
-			phone.OnMain(() => shown = EventLogHelper.ProxyFailedWarning("CustomerProxy.UpdateAsync", response));
+			phone.Backend.Refusal = path => path.EndsWith("/customer") ? new ApiError(400, "Told by the server", code) : null;
+			try
+			{
+				phone.Do("tap menu", "tap People");
+			}
+			finally
+			{
+				phone.Backend.Refusal = null;
+			}
 
-			Assert.Equal(title != null, shown);
 			if (title == null)
 			{
 				Assert.Empty(ActivityHost.Dialogs);

@@ -2,17 +2,21 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using NORDEMEX.SDK.Android.Controls;
 using NORDEMEX.SDK.Android.Controls.VideoRecorder;
+using NORDEMEX.SDK.Android.ExoPlayerHls;
+using NORDEMEX.SDK.Mobile.Shared.Controls;
 using NorneRix.App;
 using NorneRix.DataObjects;
 using NorneRix.Framework;
+using NorneRix.Framework.Droid;
 using NorneRix.Proxies;
 using NorneRix.Tests.Backend;
 using NorneRix.Tests.Sdk;
 using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
 using Xunit;
 using static NorneRix.Tests.App.PhoneFixture;
-using FormsRecordButton = NorneRix.App.VideoRecorder.FormsRecordButton;
 using FormsVideoRecorder = NORDEMEX.SDK.Mobile.Shared.Controls.VideoRecorder.FormsVideoRecorder;
 
 namespace NorneRix.Tests.App
@@ -20,7 +24,8 @@ namespace NorneRix.Tests.App
 	/// <summary>
 	/// Creating and managing challenges: record and post one (public, or private with a follower
 	/// invited), the Challenges tabs and a pending invitation, edit or delete one's own challenge,
-	/// join another's and respond, pick the winning response or delete one's own response.
+	/// join another's and respond, pick the winning response or delete one's own response, watch a
+	/// challenge's video.
 	/// </summary>
 	[Collection("Android host")]
 	public class ChallengeTests : IDisposable
@@ -167,7 +172,7 @@ namespace NorneRix.Tests.App
 			var me = AppMain.Customer.Id;
 			var title = Post(NewCustomer("Ann"), "Moonwalk " + NewId(), BetPrivacy.All);
 			phone.Do("tap menu", "tap Challenges", "tap Pending", "tap " + title);
-			TapFooter<BetVM>(bet => true, "JOIN");
+			phone.Do("tap join_button in " + title);
 			phone.Do("tap Post Response Now");
 			Assert.IsType<PreCreateResponseChallengePage>(phone.Phone.CurrentPage);
 			Record("My moonwalk");
@@ -196,7 +201,7 @@ namespace NorneRix.Tests.App
 			var me = AppMain.Customer.Id;
 			var title = Post(NewCustomer("Ann"), "Limbo " + NewId(), BetPrivacy.All, invited ? me : null);
 			phone.Do("tap menu", "tap Challenges", "tap Pending", "tap " + title);
-			TapFooter<BetVM>(bet => true, "JOIN");
+			phone.Do("tap join_button in " + title);
 			phone.Do("tap Join & Post Later");
 			if (!invited)
 			{
@@ -230,7 +235,7 @@ namespace NorneRix.Tests.App
 				phone.Do("tap Pending");
 			}
 			phone.Do("tap " + title);
-			TapFooter<ContentViewModel>(vm => vm.Title == response.Content.Text, maker ? "Picker Winner" : "delete");
+			phone.Do("tap join_button in " + response.Content.Text);
 			phone.Do(maker ? "tap Yes" : "tap DELETE");
 
 			Assert.IsType<NewsFeedPage>(phone.Phone.CurrentPage);
@@ -247,6 +252,32 @@ namespace NorneRix.Tests.App
 			}
 		}
 
+		/// <summary>
+		/// A challenge's video on its page: the page's player has its renderer (the HLS view) from
+		/// the platform, as the page's list has its own; touched, it plays, and the phone settles
+		/// after an input while it plays.
+		/// </summary>
+		[Fact]
+		public void WatchAChallengesVideo()
+		{
+			AtNewsFeed();
+			var title = Post(NewCustomer("Ann"), "Juggle " + NewId(), BetPrivacy.All);
+			phone.Do("tap menu", "tap Newsfeed", "tap view_button in " + title);
+			var page = phone.Phone.CurrentPage;
+			Assert.IsType<DroidContentFeedListViewRenderer>(Platform.GetRenderer(Find<FormsContentFeedListView>(page)));
+			var player = Find<HyperMediaPlayer>(page);
+			Assert.IsType<HlsTextureView>(Assert.IsType<HyperMediaPlayerRenderer>(Platform.GetRenderer(player)).Control);
+
+			phone.Do("tap ContentView in " + title);
+			var clock = System.Diagnostics.Stopwatch.StartNew();
+			phone.Do("");
+
+			Assert.InRange(clock.Elapsed, TimeSpan.Zero, TimeSpan.FromSeconds(5));
+			Assert.Equal(HyperMediaPlayerState.Playing, player.CurrentPlayerState);
+			Assert.True(player.Position > TimeSpan.Zero);
+			phone.Do("tap ContentView in " + title);
+		}
+
 		#region Helpers
 
 		/// <summary>At the news feed, with no alert or action sheet left open by the last test.</summary>
@@ -260,50 +291,25 @@ namespace NorneRix.Tests.App
 		}
 
 		/// <summary>
-		/// On a recorder page: names the video, starts recording with the record button and stops
-		/// it once the app has settled; the recorder joins the clip and the page goes on. The
-		/// recorder view gets its renderer (the stand-in camera) as the platform gives it one on
-		/// screen, and loses it when the page has gone.
+		/// On a recorder page: names the video, touches the record button to start recording and
+		/// again to stop it; the recorder joins the clip and the page goes on. The recorder view has
+		/// its renderer (the stand-in camera) from the platform while the page shows, and loses it
+		/// when the page has gone.
 		/// </summary>
 		void Record(string name)
 		{
 			var page = phone.Phone.CurrentPage;
 			recorded.Add(((CreateChallengeViewModel)page.BindingContext).VideoContent.LocalId);
+			phone.Do("type Name your Challenge = " + name, "tap FormsRecordButton");
 			var recorder = Find<FormsVideoRecorder>(page);
-			var button = Find<FormsRecordButton>(page);
-			DroidVideoRecorderRenderer renderer = null;
-			phone.Do("type Name your Challenge = " + name);
-			phone.OnMain(() =>
-			{
-				renderer = AndroidHost.Render<DroidVideoRecorderRenderer>(recorder);
-				Touch(button);
-			});
-			phone.OnMain(() => Touch(button));
+			Assert.IsType<DroidVideoRecorderRenderer>(Platform.GetRenderer(recorder));
+			phone.Do("tap FormsRecordButton");
 			for (int i = 0; i < 10 && phone.Phone.CurrentPage == page; i++)
 			{
 				phone.Phone.Settle();
 			}
-			Android.OS.Looper.MainLooper.SynchronizationContext.Post(_ => renderer.Dispose(), null);
-		}
-
-		static void Touch(View view)
-		{
-			foreach (var tap in view.GestureRecognizers.OfType<TapGestureRecognizer>())
-			{
-				tap.SendTapped(view);
-			}
-		}
-
-		/// <summary>
-		/// Touches the action button of the footer under a video on the page (its renderer draws
-		/// the button with the footer's text and runs its action).
-		/// </summary>
-		void TapFooter<T>(Func<T, bool> of, string text)
-		{
-			var footer = All(phone.Phone.CurrentPage).OfType<NewsfeedFooter>().Single(f => f.BindingContext is T vm && of(vm));
-			Assert.True(footer.ActionButtonVisible);
-			Assert.Equal(text, footer.ActionButtonText);
-			phone.OnMain(() => footer.ActionButtonAction.Execute(null));
+			Assert.NotSame(page, phone.Phone.CurrentPage);
+			Assert.Null(Platform.GetRenderer(recorder));
 		}
 
 		static T Find<T>(Element root)

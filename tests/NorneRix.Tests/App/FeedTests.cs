@@ -94,22 +94,11 @@ namespace NorneRix.Tests.App
 			}
 		}
 
-		/// <summary>
-		/// A response of the challenge as the challenge's page lists it (ResponsesPagingVM), for the
-		/// jobs its footer starts.
-		/// </summary>
-		ContentViewModel Listed(Bet bet)
+		/// <summary>The challenge's page, which lists its responses, opened from its row on the feed.</summary>
+		void AtChallenge(string title)
 		{
-			var shown = As(null, async () => Check.Ok(await BetProxy.GetAsync(bet.Id)));
-			ResponsesPagingVM responses = null;
-			phone.OnMain(() => responses = new ResponsesPagingVM(new BetVM(shown)));
-			return Assert.IsType<ContentViewModel>(Assert.Single(responses.Data));
-		}
-
-		/// <summary>The response's menu, as its footer's menu button opens it.</summary>
-		void Sheet(ContentViewModel response)
-		{
-			phone.OnMain(() => response.DisplayActionSheetCommand.Execute(null));
+			phone.Do("tap view_button in " + title);
+			Assert.IsType<ManageBetPage>(phone.Phone.CurrentPage);
 		}
 
 		T Stored<T>(Func<Store, T> read)
@@ -308,16 +297,16 @@ namespace NorneRix.Tests.App
 			var bet = Challenge(olga, "Walk backwards " + NewId());
 			var response = Respond(quinn, bet, "Backwards walk");
 			As(sam, () => PostProxy.CreateAsync(new BetResponsePost { BetResponseId = response.Id, Content = new Content { Type = ContentType.Text, Text = "Wobbly" } }));
-			phone.AtNewsFeed();
-			var listed = Listed(bet);
+			AtFeed();
+			AtChallenge(bet.Title.Text);
 
-			phone.OnMain(() => listed.TapCommentsCommand.Execute(null));
+			phone.Do("tap comments_button in Backwards walk");
 			Assert.Contains("Wobbly", Line("Row: Sam Critic"));
 			phone.Do("type Add comment = Steady enough", "enter Add comment");
 
 			Assert.Equal(new[] { "Steady enough" }, Stored(s => s.Posts.Where(p => p.BetResponseId == response.Id && p.CustomerId == AppMain.Customer.Id).Select(p => p.Content.Text).ToList()));
-			Assert.IsType<NewsFeedPage>(phone.Phone.CurrentPage);
-			Assert.Equal("2", listed.CommentsString);
+			Assert.IsType<ManageBetPage>(phone.Phone.CurrentPage);
+			Assert.Contains("[comments_button] | 2 |", Line("Backwards walk"));
 		}
 
 		/// <summary>
@@ -335,26 +324,20 @@ namespace NorneRix.Tests.App
 			var bet = Challenge(olga, title);
 			var response = Respond(quinn, bet, "Nose touched");
 			AtFeed();
-			var listed = what == "response" ? Listed(bet) : null;
-			var target = listed == null ? bet.Id : response.Id;
-			Func<string> likes = () => listed == null ? Line(title) : "[likes_button] | " + listed.LikesString + " |";
-			Action tap = () =>
-			{
-				if (listed == null)
-					phone.Do("tap likes_button in " + title);
-				else
-					phone.OnMain(() => listed.LikeBetCommand.Execute(null));
-			};
+			if (what == "response")
+				AtChallenge(title);
+			var target = what == "response" ? response.Id : bet.Id;
+			var row = what == "response" ? "Nose touched" : title;
 
-			tap();
+			phone.Do("tap likes_button in " + row);
 			Assert.True(Stored(s => s.Likes.Any(l => l.TargetId == target && l.CustomerId == AppMain.Customer.Id)));
-			Assert.Contains("[likes_button] | 1 |", likes());
+			Assert.Contains("[likes_button] | 1 |", Line(row));
 
-			As(null, () => listed == null ? LikeProxy.UnlikeBetAsync(target) : LikeProxy.UnlikeBetResponseAsync(target));
-			tap();
+			As(null, () => what == "response" ? LikeProxy.UnlikeBetResponseAsync(target) : LikeProxy.UnlikeBetAsync(target));
+			phone.Do("tap likes_button in " + row);
 
 			Assert.False(Stored(s => s.Likes.Any(l => l.TargetId == target)));
-			Assert.Contains("[likes_button] | 1 |", likes());
+			Assert.Contains("[likes_button] | 1 |", Line(row));
 		}
 
 		[Theory]
@@ -371,7 +354,10 @@ namespace NorneRix.Tests.App
 			if (what == "challenge")
 				phone.Do("tap details_button in " + title);
 			else
-				Sheet(Listed(bet));
+			{
+				AtChallenge(title);
+				phone.Do("tap details_button in Loud shout");
+			}
 
 			phone.Do("tap Flag As Inappropriate");
 
@@ -401,8 +387,8 @@ namespace NorneRix.Tests.App
 			}
 			else
 			{
-				Sheet(Listed(bet));
-				phone.Do("tap Share Response");
+				AtChallenge(title);
+				phone.Do("tap details_button in Slow wink", "tap Share Response");
 			}
 
 			Assert.True(ActivityHost.IsAway);
@@ -412,7 +398,7 @@ namespace NorneRix.Tests.App
 			Assert.Equal(Intent.ActionSend, send.Action);
 			Assert.Equal("http://www.app.example", send.GetStringExtra(Intent.ExtraText));
 			phone.Do("back");
-			Assert.IsType<NewsFeedPage>(phone.Phone.CurrentPage);
+			Assert.IsType(what == "challenge" ? typeof(NewsFeedPage) : typeof(ManageBetPage), phone.Phone.CurrentPage);
 		}
 
 		/// <summary>The challenge's sheet offers its responses only on the news feed.</summary>

@@ -25,9 +25,25 @@ namespace NorneRix.Tests.Backend
 		public Store Store { get; private set; }
 		public string BaseUri { get; private set; }
 
+		/// <summary>
+		/// While set, the server answers a request for a path it gives an error for with that error,
+		/// as the real backend refuses an outdated app, system or device.
+		/// </summary>
+		public Func<string, ApiError> Refusal { get; set; }
+
 		public async Task InitializeAsync()
 		{
 			App = Program.Build(new[] { "--urls", "http://127.0.0.1:0" });
+			App.Use((context, next) =>
+			{
+				var error = Refusal?.Invoke(context.Request.Path.Value);
+				if (error == null)
+				{
+					return next(context);
+				}
+				Call.WriteError(context, error);
+				return Task.CompletedTask;
+			});
 			await App.StartAsync();
 			Store = App.Services.GetRequiredService<Store>();
 			BaseUri = App.Urls.Single() + "/";

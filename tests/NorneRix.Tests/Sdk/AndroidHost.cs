@@ -4,7 +4,6 @@ using Android.App;
 using Android.Content;
 using Android.OS;
 using Xamarin.Forms;
-using Xamarin.Forms.Internals;
 using Xamarin.Forms.Platform.Android;
 using Xunit;
 
@@ -16,17 +15,22 @@ namespace NorneRix.Tests.Sdk
 	}
 
 	/// <summary>
-	/// The Android host for the SDK's controls: one activity that starts Xamarin.Forms, as the app's
-	/// activity does, on the main looper that the tests pump on their own thread.
+	/// The Android host for the SDK's controls: an activity that starts Xamarin.Forms, as the app's
+	/// activity does, on the main looper that the tests pump on their own thread; a control is shown
+	/// on a page of its own through the Forms platform, which makes its renderer.
 	/// </summary>
 	public sealed class AndroidHost
 	{
-		public class TestActivity : Activity
+		public class TestActivity : FormsApplicationActivity
 		{
+			internal static Page Waiting;
+
 			protected override void OnCreate (Bundle savedInstanceState)
 			{
 				base.OnCreate (savedInstanceState);
 				Forms.Init (this, savedInstanceState);
+				if (Waiting != null)
+					LoadApplication (new Xamarin.Forms.Application { MainPage = Waiting });
 			}
 		}
 
@@ -53,12 +57,39 @@ namespace NorneRix.Tests.Sdk
 			Looper.MainLooper.RunUntil (() => clock.Elapsed >= time, time + TimeSpan.FromSeconds (1));
 		}
 
-		// The element's renderer, found and handed the element as the platform does.
-		public static TRenderer Render<TRenderer> (VisualElement element) where TRenderer : IVisualElementRenderer
+		/// <summary>
+		/// Shows the view on a page of its own, in an activity started over the others, until
+		/// disposed: the platform makes the view's renderer as the page comes on screen, and
+		/// disposes it when the activity ends.
+		/// </summary>
+		public static IDisposable Show (View view)
 		{
-			var renderer = Registrar.Registered.GetHandlerForObject<IVisualElementRenderer> (element);
-			renderer.SetElement (element);
-			return Assert.IsType<TRenderer> (renderer);
+			var application = Xamarin.Forms.Application.Current;
+			TestActivity.Waiting = new ContentPage { Content = view };
+			ActivityHost.Start (new Intent { Component = typeof (TestActivity) });
+			Run (() => Platform.GetRenderer (view) != null);
+			TestActivity.Waiting = null;
+			return new Shown (ActivityHost.CurrentActivity, application);
+		}
+
+		sealed class Shown : IDisposable
+		{
+			readonly Activity activity;
+			readonly Xamarin.Forms.Application application;
+
+			public Shown (Activity activity, Xamarin.Forms.Application application)
+			{
+				this.activity = activity;
+				this.application = application;
+			}
+
+			// The activity ends; the application shown before is the current one again.
+			public void Dispose ()
+			{
+				activity.Finish ();
+				Run (() => activity.IsDestroyed);
+				Xamarin.Forms.Application.Current = application;
+			}
 		}
 	}
 }

@@ -8,7 +8,9 @@ using System.Text;
 using System.Threading;
 using NORDEMEX.Infrastructure.HyperMedia;
 using NORDEMEX.SDK.Android.Controls;
+using NORDEMEX.SDK.Android.ExoPlayerHls;
 using NORDEMEX.SDK.Mobile.Shared.Controls;
+using Xamarin.Forms.Platform.Android;
 using Xunit;
 
 namespace NorneRix.Tests.Sdk
@@ -31,12 +33,14 @@ namespace NorneRix.Tests.Sdk
 			player.CurrentStateChanged += (s, e) => actions.Add (e.NewAction);
 			bool opened = false;
 			player.MediaOpened += (s, e) => opened = true;
-			AndroidHost.Render<HyperMediaPlayerRenderer> (player);
-
-			player.Play ();
-			AndroidHost.Run (() => player.Position > TimeSpan.FromMilliseconds (200));
-			var state = player.CurrentPlayerState;
-			player.Pause ();
+			HyperMediaPlayerState state;
+			using (AndroidHost.Show (player)) {
+				Assert.IsType<HlsTextureView> (Assert.IsType<HyperMediaPlayerRenderer> (Platform.GetRenderer (player)).Control);
+				player.Play ();
+				AndroidHost.Run (() => player.Position > TimeSpan.FromMilliseconds (200));
+				state = player.CurrentPlayerState;
+				player.Pause ();
+			}
 
 			Assert.True (opened);
 			Assert.Equal (HyperMediaPlayerState.Playing, state);
@@ -73,9 +77,8 @@ namespace NorneRix.Tests.Sdk
 				bool opened = false, failed = false;
 				player.MediaOpened += (s, e) => opened = true;
 				player.CurrentStateChanged += (s, e) => failed |= e.NewAction == HyperMediaStateAction.PlayerCompleted;
-				AndroidHost.Render<HyperMediaPlayerRenderer> (player);
-
-				AndroidHost.Run (() => opened || failed, 15);
+				using (AndroidHost.Show (player))
+					AndroidHost.Run (() => opened || failed, 15);
 
 				Assert.Equal (opens, opened);
 				Assert.Equal (fetched == null ? new string [0] : new [] { fetched }, server.Requests);

@@ -5,6 +5,7 @@ using System.Linq;
 using Android.Media;
 using NORDEMEX.SDK.Android.Controls.VideoRecorder;
 using NORDEMEX.SDK.Mobile.Shared.Controls.VideoRecorder;
+using Xamarin.Forms.Platform.Android;
 using Xunit;
 
 namespace NorneRix.Tests.Sdk
@@ -30,7 +31,8 @@ namespace NorneRix.Tests.Sdk
 			VideoRecorderEventArgs completed = null;
 			recorder.OnVideoConversionProgressChanged += (s, p) => progress.Add (p);
 			recorder.OnRecordingCompleted += (s, e) => completed = e;
-			using (AndroidHost.Render<DroidVideoRecorderRenderer> (recorder)) {
+			using (AndroidHost.Show (recorder)) {
+				Assert.IsType<DroidVideoRecorderRenderer> (Platform.GetRenderer (recorder));
 				Record (recorder);
 				Record (recorder);
 				recorder.ComposeVideo = true;
@@ -68,7 +70,7 @@ namespace NorneRix.Tests.Sdk
 			bool completed = false;
 			recorder.OnRecordingCompleted += (s, e) => completed = e.Success;
 			string source;
-			using (AndroidHost.Render<DroidVideoRecorderRenderer> (recorder)) {
+			using (AndroidHost.Show (recorder)) {
 				recorder.Camera = camera;
 				if (importRotation < 0) {
 					Record (recorder);

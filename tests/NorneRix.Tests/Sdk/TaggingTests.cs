@@ -1,14 +1,17 @@
 using System.Collections.Generic;
 using System.Linq;
+using AndroidLauncher;
 using NORDEMEX.Infrastructure.HyperSemantic;
+using NORDEMEX.SDK.Android;
 using NORDEMEX.SDK.Mobile.Shared;
 using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
 using Xunit;
 
 namespace NorneRix.Tests.Sdk
 {
 	/// <summary>
-	/// The tagging job: VizList shows the choices of the tag tree at the current node; tapping one
+	/// The tagging job: VizList shows the choices of the tag tree at the current node; touching one
 	/// goes down the tree (Back goes up), a leaf ends the path, Done completes the tagging.
 	/// </summary>
 	[Collection ("Android host")]
@@ -33,21 +36,25 @@ namespace NorneRix.Tests.Sdk
 			var rows = elements.OfType<ListView> ().First (l => !l.IsGroupingEnabled);
 			var header = elements.OfType<HeaderControl> ().Single ();
 			var buttons = elements.OfType<Button> ().ToDictionary (b => b.Text);
-			Assert.Equal (new [] { "Ball", "Water" }, Texts (rows));
+			var phone = new Phone ();
+			using (AndroidHost.Show (list)) {
+				Assert.IsType<VizListRenderer> (Platform.GetRenderer (list));
+				Assert.Equal (new [] { "Ball", "Water" }, Texts (rows));
 
-			Tap (rows, "Ball");
-			Assert.Equal (new [] { "Football", "Tennis" }, Texts (rows));
-			Assert.Equal (new [] { "Sport", "Ball" }, header.ItemsSource.Single ().PathElements);
-			Assert.True (buttons ["Back"].IsVisible);
+				Tap (phone, "Ball");
+				Assert.Equal (new [] { "Football", "Tennis" }, Texts (rows));
+				Assert.Equal (new [] { "Sport", "Ball" }, header.ItemsSource.Single ().PathElements);
+				Assert.True (buttons ["Back"].IsVisible);
 
-			((IButtonController) buttons ["Back"]).SendClicked ();
-			Assert.Equal (new [] { "Ball", "Water" }, Texts (rows));
-			Tap (rows, "Water");
-			Assert.Equal (new [] { "Sport", "Water" }, header.ItemsSource.Single ().PathElements);
-			Assert.Empty (Texts (rows));
-			Assert.True (buttons ["Done"].IsVisible);
+				Tap (phone, "Back");
+				Assert.Equal (new [] { "Ball", "Water" }, Texts (rows));
+				Tap (phone, "Water");
+				Assert.Equal (new [] { "Sport", "Water" }, header.ItemsSource.Single ().PathElements);
+				Assert.Empty (Texts (rows));
+				Assert.True (buttons ["Done"].IsVisible);
 
-			((IButtonController) buttons ["Done"]).SendClicked ();
+				Tap (phone, "Done");
+			}
 			Assert.True (completed);
 			Assert.Equal ("Sport / Water", list.TagonomyExecutionManager.FinishedPaths.Single ().ToString ());
 		}
@@ -62,12 +69,10 @@ namespace NorneRix.Tests.Sdk
 			return rows.ItemsSource.Cast<TagonomyItem> ().Select (i => i.Text).ToArray ();
 		}
 
-		// A tap on the row, as the list's native view reports it; the list takes it up on the main
-		// thread.
-		static void Tap (ListView rows, string text)
+		// The user's touch on the row or button with that text.
+		static void Tap (Phone phone, string text)
 		{
-			rows.NotifyRowTapped (Texts (rows).ToList ().IndexOf (text), null);
-			Android.OS.Looper.MainLooper.RunUntilIdle (System.TimeSpan.FromMilliseconds (20), System.TimeSpan.FromSeconds (5));
+			Assert.True (phone.Do ("tap " + text), phone.Problem);
 		}
 	}
 }

@@ -7,8 +7,10 @@
 // buttons, entries, switches and list rows, what the views' renderers (Platform.GetRenderer) draw,
 // then a dialog over it (the progress overlay by its status). Every view that takes a touch is
 // listed: one with no text, image name or id by its element's class, e.g. [FormsRecordButton]; a
-// touch goes to the native view that takes it, else to the view's tap gestures. Do(command) carries
-// out one input:
+// touch goes to the native view that takes it, else to the view's tap gestures. A video shows as
+// [video], and a touch on it goes to the topmost view over it that takes taps, else to the player;
+// an image that the app shows or hides (a badge) shows by its name. Do(command) carries out one
+// input:
 //   tap <text>            a touch on a button, toolbar item, cell, list row, switch (by the label
 //                         before it), touchable text or image, a dialog's button, or a
 //                         notification (by its text): it opens as Android opens it
@@ -35,6 +37,7 @@ using Android.App;
 using Android.Content;
 using Android.Database;
 using Android.OS;
+using NORDEMEX.SDK.Mobile.Shared.Controls;
 using NorneRix.App;
 using NorneRix.Framework;
 using PushSharp.Client;
@@ -325,8 +328,13 @@ namespace AndroidLauncher
 			case Image view:
 				touch = Touch (view);
 				name = view.Source == null ? view.GetType ().Name : ImageName (view.Source);
-				if (touch != null)
+				// Shown when it takes a touch, or when the app shows or hides it (a badge).
+				if (touch != null || view.IsSet (VisualElement.IsVisibleProperty))
 					Add (items, "Image", "[" + name + "]", touch, name).Enabled = enabled;
+				return;
+			case HyperMediaPlayer view:
+				// A touch goes to the topmost view over the video that takes taps, else to the player.
+				Add (items, "Video", "[video]", Touch (Cover (view) ?? view), "video").Enabled = enabled;
 				return;
 			case WebView view:
 				// A page of HTML shows its text (the body's, without the tags).
@@ -377,11 +385,25 @@ namespace AndroidLauncher
 				Walk (child, items, ref label);
 			// A view with a tap gesture and nothing inside it that takes the touch: named by its class.
 			var own = (element as View)?.GestureRecognizers.OfType<TapGestureRecognizer> ().Any () == true;
-			if (own && !items.Skip (before).Any (i => i.Tap != null))
+			if (own && !items.Skip (before).Any (i => i.Tap != null) && !Covers (element))
 				Add (items, "Button", "[" + element.GetType ().Name + "]", Touch ((View) element), element.GetType ().Name).Enabled = enabled;
 		}
 
 		static readonly ConditionalWeakTable<Cell, object> appeared = new ConditionalWeakTable<Cell, object> ();
+
+		// The topmost view over the video (after it in the same cell of its grid) that takes taps.
+		static View Cover (View video)
+		{
+			return (video.Parent as Grid)?.Children.SkipWhile (v => v != video).Skip (1).Reverse ().FirstOrDefault (v =>
+				v.IsVisible && v.IsEnabled && !v.InputTransparent && Grid.GetRow (v) == Grid.GetRow (video) && Grid.GetColumn (v) == Grid.GetColumn (video)
+				&& v.GestureRecognizers.OfType<TapGestureRecognizer> ().Any ());
+		}
+
+		// Whether the element is the view that takes the taps of a video under it.
+		static bool Covers (Element element)
+		{
+			return (element.Parent as Grid)?.Children.TakeWhile (v => v != element).Any (v => v is HyperMediaPlayer && Cover (v) == element) == true;
+		}
 
 		// What a native view shows: its texts, and the views that take touches, by their ids (else
 		// by the class of the element drawn); a touch on a text goes to the view around it that

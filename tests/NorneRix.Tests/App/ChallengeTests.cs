@@ -386,12 +386,15 @@ namespace NorneRix.Tests.App
 			return new Content { Type = ContentType.Video, Text = text, ResourceId = upload };
 		}
 
-		/// <summary>A week-long challenge posted by the customer, inviting one if asked; its title.</summary>
-		internal static string Post(User by, string title, BetPrivacy privacy, string invitee = null)
+		/// <summary>
+		/// A week-long challenge (or a bet of the application named) posted by the customer, inviting
+		/// one if asked; its title.
+		/// </summary>
+		internal static string Post(User by, string title, BetPrivacy privacy, string invitee = null, string applicationId = null)
 		{
 			var bet = new Bet
 			{
-				ApplicationId = FrameworkSettings.ChallangedApplicationIdDevelopment,
+				ApplicationId = applicationId ?? FrameworkSettings.ChallangedApplicationIdDevelopment,
 				Type = BetType.CrowdDare,
 				TeamFamily = BetTeamFamily.Group,
 				Privacy = privacy,

@@ -22,6 +22,20 @@ namespace NorneRix.Tests.App
 
 		IReadOnlyList<string> Screen { get { return phone.Phone.Screen(); } }
 
+		string Row(string text)
+		{
+			return Screen.FirstOrDefault(line => line.StartsWith("Row:") && line.Contains(text));
+		}
+
+		/// <summary>At the news feed, loaded again, with the customer's new public challenge (or bet of another application) on it.</summary>
+		string OnFeed(string title, string applicationId = null)
+		{
+			phone.AtNewsFeed();
+			ChallengeTests.Post(NewCustomer("Olga", "Video"), title, BetPrivacy.All, applicationId: applicationId);
+			phone.Do("tap menu", "tap Newsfeed");
+			return Row(title);
+		}
+
 		/// <summary>A video message from the customer, in a new thread with the app's customer, as the app sends one.</summary>
 		static void Send(User from, string text)
 		{
@@ -32,6 +46,64 @@ namespace NorneRix.Tests.App
 				var thread = Check.Ok(await MessageProxy.CreateAsync(new MessageThread { CustomerIds = new List<string> { from.Id, to } }));
 				return Check.Ok(await MessageProxy.CreateAsync(new Message { ThreadId = thread.Id, CustomerId = from.Id, Content = video }));
 			});
+		}
+
+		/// <summary>
+		/// A touch on a challenge's video in the feed plays it: the backend serves its playlist, whose
+		/// length is the video's (the player ends there, and only knows the end from it), and the
+		/// count of plays to the end under it rises.
+		/// </summary>
+		[Fact]
+		public void PlayAFeedVideoToItsEnd()
+		{
+			var title = "Skip rope " + NewId();
+			Assert.EndsWith(title + " | 0", OnFeed(title));
+
+			phone.Do("tap video in " + title);
+			phone.Until(() => Row(title).EndsWith(title + " | 1"));
+		}
+
+		/// <summary>
+		/// After a bet's video the user is asked For or Against the bet maker; the vote reaches the
+		/// backend.
+		/// </summary>
+		[Fact]
+		public void VoteOnABetAfterItsVideo()
+		{
+			var title = "Run a mile " + NewId();
+			Assert.DoesNotContain("[For]", OnFeed(title, "BETS_APP"));
+
+			phone.Do("tap video in " + title);
+			phone.Until(() => Row(title).Contains("[For] | [Against]"));
+			phone.Do("tap For in " + title);
+			phone.Until(() => Row(title).Contains("You're rooting FOR the betmaker!"));
+			lock (phone.Backend.Store)
+			{
+				var bet = phone.Backend.Store.Bets.Values.Single(b => b.Title.Text == title);
+				Assert.True(phone.Backend.Store.EdgeOf(bet, AppMain.Customer.Id).HasVotedUp);
+			}
+		}
+
+		/// <summary>
+		/// Two video messages from another customer: the inbox lists both, and a touch on one's video
+		/// loads it and plays it to its end (its end-of-video buttons show).
+		/// </summary>
+		[Fact]
+		public void InboxVideoMessages()
+		{
+			phone.AtNewsFeed();
+			var ann = NewCustomer("Ann", "Sender");
+			var first = "First hello " + NewId();
+			var second = "Second hello " + NewId();
+			Send(ann, first);
+			Send(ann, second);
+
+			phone.Do("tap menu", "tap Inbox");
+			Assert.IsType<InboxPage>(phone.Phone.CurrentPage);
+			Assert.StartsWith("Row: [video] | " + second, Row(second));
+			Assert.DoesNotContain("Share", Row(first));
+			phone.Do("tap video in " + first);
+			phone.Until(() => Row(first).Contains("Share"));
 		}
 
 		/// <summary>

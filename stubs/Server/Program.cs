@@ -67,12 +67,17 @@ namespace NorneRix.Server
 			InteractionEndpoints.Map(api);
 			SportEndpoints.Map(api);
 			HitEndpoints.Map(app.MapGroup("/" + store.HitsDirectory));
-			// GCM's side of a phone's connection: the messages waiting for its registration id, handed over once.
-			app.Get("gcm/{registrationId}", call =>
+			// GCM's side of a phone's connection, a service apart from the backend's: the messages
+			// waiting for its registration id, handed over once.
+			app.MapGet("gcm/{registrationId}", (string registrationId) =>
 			{
-				call.Store.Pushes.Remove(call.Route("registrationId"), out var waiting);
-				return waiting ?? new List<Dictionary<string, string>>();
-			}, open: true);
+				List<Dictionary<string, string>> waiting;
+				lock (store.Pushes)
+				{
+					store.Pushes.Remove(registrationId, out waiting);
+				}
+				return Results.Text(NorneRix.Communication.JsonHelper.ToJson(waiting ?? new List<Dictionary<string, string>>()), "application/json");
+			});
 			app.MapFallback(context =>
 			{
 				Call.WriteError(context, new ApiError(404, "No such endpoint"));

@@ -235,16 +235,21 @@ namespace NorneRix.Server
 		{
 			foreach (var device in Devices.Values.OfType<DeviceAndroid>().Where(d => d.CustomerId == customerId))
 			{
-				if (!Pushes.TryGetValue(device.Token, out var waiting))
-				{
-					Pushes[device.Token] = waiting = new List<Dictionary<string, string>>();
-				}
-				waiting.Add(new Dictionary<string, string>
+				var message = new Dictionary<string, string>
 				{
 					{ key, id },
 					{ PushNotificationKeys.CustomerId, fromId },
 					{ "notification", JsonHelper.ToJson(new Dictionary<string, string> { { "title", title }, { "body", text } }) },
-				});
+				};
+				// GCM holds them apart from the backend's data (under their own lock).
+				lock (Pushes)
+				{
+					if (!Pushes.TryGetValue(device.Token, out var waiting))
+					{
+						Pushes[device.Token] = waiting = new List<Dictionary<string, string>>();
+					}
+					waiting.Add(message);
+				}
 			}
 		}
 
@@ -378,7 +383,7 @@ namespace NorneRix.Server
 			{
 				if (Told.Add((member.CustomerId, bet.Id)))
 				{
-					Push(member.CustomerId, PushNotificationKeys.BetId, bet.Id, bet.CustomerId, "New challenge", maker + " challenged you: " + bet.Title?.Text);
+					Push(member.CustomerId, PushNotificationKeys.BetId, bet.Id, bet.CustomerId, "New challenge", maker + " challenged you");
 				}
 			}
 		}

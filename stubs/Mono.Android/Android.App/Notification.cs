@@ -2,7 +2,7 @@
 // PendingIntentFlags (android.app): a notification in the status bar, what a tap on it starts, and
 // the manager that shows it. The manager keeps the notifications showing, by id (a new one with the
 // same id takes the place of the old; an app may notify from any thread); Tap does what a tap on one
-// does: sends its content intent (the notification goes when it auto-cancels).
+// does: sends its content intent (the notification goes when it auto-cancels); Dismiss, a swipe.
 using System.Collections.Generic;
 using Android.Content;
 using Android.Runtime;
@@ -58,6 +58,13 @@ namespace Android.App
 					shown.Remove (id);
 			}
 			notification.ContentIntent?.Send ();
+		}
+
+		// What swiping one away does.
+		public static void Dismiss (int id)
+		{
+			lock (shown)
+				shown.Remove (id);
 		}
 	}
 

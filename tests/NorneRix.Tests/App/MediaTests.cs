@@ -127,7 +127,7 @@ namespace NorneRix.Tests.App
 			{
 				Send(ann, title);
 			}
-			var text = invitation ? "Ann Pusher challenged you: " + title : "Ann Pusher sent you a message";
+			var text = invitation ? "Ann Pusher challenged you" : "Ann Pusher sent you a message";
 			phone.Until(() => Screen.Contains("Notification: " + (invitation ? "New challenge: " : "New message: ") + text));
 
 			phone.Do("tap " + text);

@@ -95,11 +95,15 @@ namespace NorneRix.Tests.App
 		}
 
 		/// <summary>
-		/// The app in front, past the tutorial, with no modal page over its root or main page, and
-		/// signed in or at its root page.
+		/// The app in front with no notification showing (swiped away), past the tutorial, with no
+		/// modal page over its root or main page, and signed in or at its root page.
 		/// </summary>
 		void InFront()
 		{
+			foreach (var id in NotificationManager.Shown.Keys)
+			{
+				NotificationManager.Dismiss(id);
+			}
 			if (ActivityHost.IsAway)
 			{
 				Do("tap NorneRix");

@@ -59,7 +59,7 @@ namespace AndroidLauncher
 		}
 
 		readonly Assembly app = typeof (AppMain).Assembly;
-		readonly MediaStore media = new MediaStore ();
+		readonly Android.Provider.MediaStoreProvider media = new Android.Provider.MediaStoreProvider ();
 
 		// How long the app must stay quiet to have settled, and the most an input waits for it.
 		public TimeSpan Quiet { get; set; } = TimeSpan.FromMilliseconds (500);
@@ -532,33 +532,6 @@ namespace AndroidLauncher
 			}
 			var result = output ?? media.Add (asked == "photo" ? "images/media" : "video/media", path);
 			return () => ActivityHost.ReturnToApp (Result.Ok, new Intent ().PutExtra (Xamarin.Media.MediaPicker.ExtraMediaFile, result));
-		}
-
-		// The phone's media store (Android's "media" content provider): the photos and videos
-		// picked from the gallery, each under its content URI, with its file in the _data column.
-		sealed class MediaStore : Android.Content.ContentProvider
-		{
-			readonly List<KeyValuePair<string, string>> files = new List<KeyValuePair<string, string>> ();
-
-			public Android.Net.Uri Add (string table, string path)
-			{
-				lock (files) {
-					files.Add (new KeyValuePair<string, string> (table, path));
-					return Android.Net.Uri.Parse ("content://media/external/" + table + "/" + files.Count);
-				}
-			}
-
-			// The rows of a table, or the one row that the URI names.
-			public override ICursor Query (Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder)
-			{
-				var asked = new Uri (uri.ToString ()).AbsolutePath.Trim ('/');
-				var cursor = new MatrixCursor (new[] { Android.Provider.MediaStore.MediaColumns.Data });
-				lock (files)
-					for (int i = 0; i < files.Count; i++)
-						if (asked == "external/" + files [i].Key || asked == "external/" + files [i].Key + "/" + (i + 1))
-							cursor.AddRow (new object[] { files [i].Value });
-				return cursor;
-			}
 		}
 	}
 }

@@ -75,25 +75,33 @@ namespace NorneRix.Tests.App
 			}
 		}
 
-		/// <summary>A video picked from the gallery goes to the recorder to be converted.</summary>
+		/// <summary>A video picked from the gallery is converted and posted as the challenge's video.</summary>
 		[Fact]
 		public void ImportVideoFromGallery()
 		{
 			AtNewsFeed();
-			phone.Do("tap newsfeed_plus_icon", "type Name your Challenge = Juggle " + NewId(), "tap image");
+			var title = "Juggle " + NewId();
+			phone.Do("tap newsfeed_plus_icon", "type Name your Challenge = " + title, "tap VideoThumbnailRenderer");
 			Assert.Equal("Outside the app: android.intent.action.GET_CONTENT video/*", phone.Phone.Screen()[0]);
 			var clip = Path.Combine(Path.GetTempPath(), "gallery-" + NewId() + ".mp4");
 			TestMedia.MakeClip(clip);
 			try
 			{
 				phone.Do("ok " + clip);
+				Assert.IsType<CreateChallengePage>(phone.Phone.CurrentPage);
 
-				var recorder = Find<FormsVideoRecorder>(phone.Phone.CurrentPage);
-				Assert.Equal((clip, true), (recorder.VideoFilePath, recorder.TransformVideo));
+				phone.Do("tap 1 week", "tap Post Challenge");
+				Assert.Contains("Label: Your challenge is posted", phone.Phone.Screen());
+				phone.Do("tap OK");
+				var store = phone.Backend.Store;
+				lock (store)
+				{
+					var bet = store.Bets.Values.Single(b => b.Title.Text == title);
+					Assert.NotEmpty(store.Uploads[bet.Title.ResourceId].Values.SelectMany(c => c));
+				}
 			}
 			finally
 			{
-				phone.OnMain(() => AndroidHUD.AndHUD.Shared.Dismiss());
 				File.Delete(clip);
 			}
 		}

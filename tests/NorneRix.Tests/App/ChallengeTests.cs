@@ -302,14 +302,14 @@ namespace NorneRix.Tests.App
 			var player = Find<HyperMediaPlayer>(page);
 			Assert.IsType<HlsTextureView>(Assert.IsType<HyperMediaPlayerRenderer>(Platform.GetRenderer(player)).Control);
 
-			phone.Do("tap ContentView in " + title);
+			phone.Do("tap video in " + title);
 			var clock = System.Diagnostics.Stopwatch.StartNew();
 			phone.Do("");
 
 			Assert.InRange(clock.Elapsed, TimeSpan.Zero, TimeSpan.FromSeconds(5));
 			Assert.Equal(HyperMediaPlayerState.Playing, player.CurrentPlayerState);
 			Assert.True(player.Position > TimeSpan.Zero);
-			phone.Do("tap ContentView in " + title);
+			phone.Do("tap video in " + title);
 		}
 
 		#region Helpers
@@ -377,10 +377,11 @@ namespace NorneRix.Tests.App
 			}
 		}
 
+		/// <summary>A 3-second video: long enough to be seen playing across inputs.</summary>
 		static readonly Lazy<byte[]> Clip = new Lazy<byte[]>(() =>
 		{
 			var path = Path.Combine(Path.GetTempPath(), "challenge-" + NewId() + ".mp4");
-			TestMedia.MakeClip(path);
+			TestMedia.MakeClip(path, seconds: 3);
 			var data = File.ReadAllBytes(path);
 			File.Delete(path);
 			return data;

@@ -13,12 +13,12 @@ namespace NorneRix.Tests.Sdk
 	/// </summary>
 	static class TestMedia
 	{
-		// A one-second 640x360 MP4 (test pattern, silence) whose track says it is turned by the
-		// rotation, as a phone camera's file does: the track header's matrix (a, b, c, d) =
+		// A 640x360 MP4 (test pattern, silence), one second long unless asked, whose track says it is
+		// turned by the rotation, as a phone camera's file does: the track header's matrix (a, b, c, d) =
 		// (cos, sin, -sin, cos) in 16.16 fixed point.
-		public static void MakeClip (string path, int rotation = 0)
+		public static void MakeClip (string path, int rotation = 0, int seconds = 1)
 		{
-			Ffmpeg (null, "-f", "lavfi", "-i", "testsrc=duration=1:size=640x360:rate=30", "-f", "lavfi", "-i", "anullsrc", "-t", "1",
+			Ffmpeg (null, "-f", "lavfi", "-i", "testsrc=duration=" + seconds + ":size=640x360:rate=30", "-f", "lavfi", "-i", "anullsrc", "-t", seconds.ToString (),
 				"-pix_fmt", "yuv420p", "-movflags", "+faststart", path);
 			var data = File.ReadAllBytes (path);
 			int tkhd = data.AsSpan ().IndexOf (Encoding.ASCII.GetBytes ("tkhd"));

@@ -13,7 +13,11 @@ namespace NorneRix.App
 	{
 		public InvitePage(){
 			Title = "Invite Friends";
-			ToolbarItems.Add (new ToolbarItem ("Done", null, () => OnDone?.Invoke ()));
+			ToolbarItems.Add (new ToolbarItem ("Done", null, () => {
+				var handler = OnDone;
+				if (handler != null)
+					handler ();
+			}));
 		}
 		/// <summary>
 		/// Raised by whoever completes the invite flow; listeners may be none.

@@ -3,7 +3,7 @@ namespace NorneRix.App
 	using NorneRix.Framework;
 	using NorneRix.DataObjects;
 	using Xamarin.Forms;
-	using Device = Xamarin.Forms.Device;
+	using Device = Xamarin.Forms.Device; // GlobalUsings' alias does not reach past the usings inside this namespace (NorneRix.DataObjects has a Device too)
 	using System;
 	using NORDEMEX.SDK.Mobile.Shared.Controls;
 	using NORDEMEX.Infrastructure.HyperMedia;

@@ -4,7 +4,7 @@
 // id (kept for the run, per package), which GCM hands back as its REGISTRATION broadcast; a
 // message is a RECEIVE broadcast with the message's extras (ActivityHost.SendBroadcast). The app's
 // receiver hands each GCM intent to its push service, which keeps the registration id and calls
-// OnRegistered, OnUnRegistered, OnMessage or OnError. GcmConnection plays the phone's connection to
+// OnRegistered, OnMessage or OnError. GcmConnection plays the phone's connection to
 // GCM, whose server side the backend stand-in plays.
 using System;
 using System.Collections.Generic;
@@ -24,7 +24,6 @@ namespace PushSharp.Client
 		public const string IntentFromGcmMessage = "com.google.android.c2dm.intent.RECEIVE";
 		public const string ExtraRegistrationId = "registration_id";
 		public const string ExtraError = "error";
-		public const string ExtraUnregistered = "unregistered";
 
 		static readonly Dictionary<string, string> registrationIds = new Dictionary<string, string> ();
 
@@ -76,11 +75,6 @@ namespace PushSharp.Client
 				throw new ArgumentException ("No sender ids");
 			var registrationId = "APA91b" + Guid.NewGuid ().ToString ("N") + Guid.NewGuid ().ToString ("N");
 			ActivityHost.SendBroadcast (new Intent (IntentFromGcmRegistrationCallback).PutExtra (ExtraRegistrationId, registrationId));
-		}
-
-		public static void UnRegister (Context context)
-		{
-			ActivityHost.SendBroadcast (new Intent (IntentFromGcmRegistrationCallback).PutExtra (ExtraUnregistered, context.PackageName));
 		}
 	}
 
@@ -160,10 +154,6 @@ namespace PushSharp.Client
 			if (!string.IsNullOrEmpty (registrationId)) {
 				PushClient.SetRegistrationId (this, registrationId);
 				OnRegistered (this, registrationId);
-			} else if (intent.GetStringExtra (PushClient.ExtraUnregistered) != null) {
-				var old = PushClient.GetRegistrationId (this);
-				PushClient.SetRegistrationId (this, string.Empty);
-				OnUnRegistered (this, old);
 			} else if (error == "SERVICE_NOT_AVAILABLE") {
 				OnRecoverableError (this, error);
 			} else if (error != null) {

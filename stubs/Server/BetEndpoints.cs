@@ -176,11 +176,7 @@ namespace NorneRix.Server
 			// Sets a team: the maker may set anyone on it, others only join or leave themselves.
 			api.Put("bet/{betId}/team", call =>
 			{
-				var s = call.Store;
-				var me = call.Me.Id;
-				var bet = s.BetOf(call.Route("betId"));
-				var team = call.Json<BetTeam>();
-				var now = DateTime.UtcNow;
+				var (s, me, bet, team, now) = Sent<BetTeam>(call);
 				if (bet.CustomerId != me && team.Members.Any(m => m.CustomerId != me))
 				{
 					throw ApiError.Forbidden("Only the bet maker may set other members");
@@ -241,11 +237,7 @@ namespace NorneRix.Server
 			// A response of the caller to the bet: a new one, or their own one again by Id.
 			api.Put("bet/{betId}/response", call =>
 			{
-				var s = call.Store;
-				var me = call.Me.Id;
-				var bet = s.BetOf(call.Route("betId"));
-				var response = call.Json<BetResponse>();
-				var now = DateTime.UtcNow;
+				var (s, me, bet, response, now) = Sent<BetResponse>(call);
 				if (response.Id != null && s.Responses.TryGetValue(response.Id, out var old))
 				{
 					if (old.CustomerId != me || old.BetId != bet.Id) throw ApiError.Forbidden("Not your response to this bet");
@@ -374,6 +366,13 @@ namespace NorneRix.Server
 			bet.Teams = bet.Teams ?? new List<BetTeam>();
 			Store.Stamp(bet.Title, now);
 			Store.Stamp(bet.Terms, now);
+		}
+
+		// What the caller puts on the route's bet: the store, the caller's id, the bet, the body and the time.
+		static (Store, string, Bet, T, DateTime) Sent<T>(Call call)
+		{
+			var s = call.Store;
+			return (s, call.Me.Id, s.BetOf(call.Route("betId")), call.Json<T>(), DateTime.UtcNow);
 		}
 
 		static Bet MakersBet(Call call)

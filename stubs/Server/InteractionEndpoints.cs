@@ -69,38 +69,12 @@ namespace NorneRix.Server
 			#region Posts
 			api.Post("bet/response/{id}/post", call =>
 			{
-				var s = call.Store;
-				var response = s.ResponseOf(call.Route("id"));
-				var post = call.Json<BetResponsePost>();
-				var now = DateTime.UtcNow;
-				post.Id = Store.NewId();
-				post.BetResponseId = response.Id;
-				post.BetId = response.BetId;
-				post.CustomerId = call.Me.Id;
-				post.Customer = null;
-				post.Created = post.LastUpdated = now;
-				Store.Stamp(post.Content, now);
-				s.Posts.Add(post);
-				return s.ShowPost(post, true);
+				var response = call.Store.ResponseOf(call.Route("id"));
+				return AddPost(call, response.BetId, response.Id);
 			});
 
 			// A comment on the bet itself: it has no response.
-			api.Post("bet/{id}/post", call =>
-			{
-				var s = call.Store;
-				var bet = s.BetOf(call.Route("id"));
-				var post = call.Json<BetResponsePost>();
-				var now = DateTime.UtcNow;
-				post.Id = Store.NewId();
-				post.BetResponseId = null;
-				post.BetId = bet.Id;
-				post.CustomerId = call.Me.Id;
-				post.Customer = null;
-				post.Created = post.LastUpdated = now;
-				Store.Stamp(post.Content, now);
-				s.Posts.Add(post);
-				return s.ShowPost(post, true);
-			});
+			api.Post("bet/{id}/post", call => AddPost(call, call.Store.BetOf(call.Route("id")).Id, null));
 
 			// The comments of a bet are those on it and on its responses.
 			api.Get("bet/{id}/post", call =>
@@ -197,6 +171,23 @@ namespace NorneRix.Server
 				}).ToList();
 				return page;
 			});
+		}
+
+		// The caller's comment (the body) on the bet, or on one of its responses.
+		static BetResponsePost AddPost(Call call, string betId, string responseId)
+		{
+			var s = call.Store;
+			var post = call.Json<BetResponsePost>();
+			var now = DateTime.UtcNow;
+			post.Id = Store.NewId();
+			post.BetResponseId = responseId;
+			post.BetId = betId;
+			post.CustomerId = call.Me.Id;
+			post.Customer = null;
+			post.Created = post.LastUpdated = now;
+			Store.Stamp(post.Content, now);
+			s.Posts.Add(post);
+			return s.ShowPost(post, true);
 		}
 
 		static PagedResult<T> Shown<T>(Call call, PagedResult<T> page) where T : BetPost

@@ -25,10 +25,6 @@ namespace Xamarin.Media
 			this.context = context;
 		}
 
-		public bool IsCameraAvailable {
-			get { return true; }
-		}
-
 		public Intent GetTakePhotoUI (StoreCameraMediaOptions options)
 		{
 			var folder = Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.MyPictures), options.Directory ?? string.Empty);

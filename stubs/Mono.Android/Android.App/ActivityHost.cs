@@ -73,11 +73,6 @@ namespace Android.App
 			}
 		}
 
-		// The app's task, bottom to top.
-		public static IReadOnlyList<Activity> Activities {
-			get { return task.AsReadOnly (); }
-		}
-
 		public static Activity CurrentActivity {
 			get { return task.Count == 0 ? null : task [task.Count - 1]; }
 		}

@@ -24,15 +24,6 @@ namespace Android.App
 		public string Message { get; private set; }
 		public View View { get; private set; }
 
-		// The texts of the buttons shown (positive, negative), in that order.
-		public IEnumerable<string> ButtonTexts {
-			get {
-				foreach (var type in new[] { DialogButtonType.Positive, DialogButtonType.Negative })
-					if (buttons.ContainsKey (type))
-						yield return buttons [type].Key;
-			}
-		}
-
 		// The user presses the button of that text.
 		public void Click (string buttonText)
 		{

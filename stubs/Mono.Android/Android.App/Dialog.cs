@@ -29,8 +29,6 @@ namespace Android.App
 
 		public event EventHandler CancelEvent;
 
-		public event EventHandler DismissEvent;
-
 		public void SetContentView (View view)
 		{
 			Window.SetContentView (view);
@@ -58,7 +56,6 @@ namespace Android.App
 				return;
 			((Activity) Context).Dialogs.Remove (this);
 			IsShowing = false;
-			DismissEvent?.Invoke (this, EventArgs.Empty);
 		}
 
 		public virtual void Cancel ()

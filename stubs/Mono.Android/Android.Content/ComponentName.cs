@@ -14,9 +14,5 @@ namespace Android.Content
 		}
 
 		public Type Type { get; private set; }
-
-		public string ClassName {
-			get { return Type?.FullName; }
-		}
 	}
 }

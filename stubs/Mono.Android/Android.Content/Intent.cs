@@ -123,11 +123,6 @@ namespace Android.Content
 			get { return extras == null ? null : new Bundle (extras); }
 		}
 
-		public bool HasExtra (string name)
-		{
-			return extras != null && extras.ContainsKey (name);
-		}
-
 		Bundle Put {
 			get { return extras ?? (extras = new Bundle ()); }
 		}
@@ -147,9 +142,6 @@ namespace Android.Content
 
 		public string GetStringExtra (string name) { return extras?.GetString (name); }
 		public string[] GetStringArrayExtra (string name) { return extras?.GetStringArray (name); }
-		public int GetIntExtra (string name, int defaultValue) { return extras == null ? defaultValue : extras.GetInt (name, defaultValue); }
-		public long GetLongExtra (string name, long defaultValue) { return extras == null ? defaultValue : extras.GetLong (name, defaultValue); }
-		public bool GetBooleanExtra (string name, bool defaultValue) { return extras == null ? defaultValue : extras.GetBoolean (name, defaultValue); }
 		public IParcelable GetParcelableExtra (string name) { return extras?.GetParcelable (name); }
 
 		// The system's "choose an app" request for the target intent, under that title.

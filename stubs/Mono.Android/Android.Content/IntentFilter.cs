@@ -30,11 +30,6 @@ namespace Android.Content
 			categories.Add (category);
 		}
 
-		public bool HasAction (string action)
-		{
-			return actions.Contains (action);
-		}
-
 		// As Android matches: the intent's action is one of the filter's, and each of its categories too.
 		internal bool Matches (Intent intent)
 		{

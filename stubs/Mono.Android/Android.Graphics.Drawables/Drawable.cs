@@ -3,7 +3,6 @@
 // view state. Nothing draws here; a drawable keeps its bounds, colour or bitmap, tiling, colour
 // filter and states.
 using System.Collections.Generic;
-using System.Linq;
 using Android.Graphics;
 using Android.Runtime;
 
@@ -120,7 +119,7 @@ namespace Android.Graphics.Drawables
 		}
 	}
 
-	// Drawables by view state: the first whose states (a negative id: that state off) all hold.
+	// Drawables by view state, in the order added (a negative id: that state off).
 	[Register ("android/graphics/drawable/StateListDrawable", DoNotGenerateAcw = true)]
 	public class StateListDrawable : Drawable
 	{
@@ -133,14 +132,6 @@ namespace Android.Graphics.Drawables
 		public void AddState (int[] stateSet, Drawable drawable)
 		{
 			states.Add (new KeyValuePair<int[], Drawable> (stateSet, drawable));
-		}
-
-		public Drawable GetDrawableForState (int[] viewState)
-		{
-			foreach (var state in states)
-				if (state.Key.All (s => s < 0 ? !viewState.Contains (-s) : viewState.Contains (s)))
-					return state.Value;
-			return null;
 		}
 	}
 }

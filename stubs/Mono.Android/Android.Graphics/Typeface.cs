@@ -11,7 +11,6 @@ namespace Android.Graphics
 	public class Typeface : Java.Lang.Object
 	{
 		public static readonly Typeface Default = new Typeface ("sans-serif", TypefaceStyle.Normal);
-		public static readonly Typeface DefaultBold = new Typeface ("sans-serif", TypefaceStyle.Bold);
 
 		Typeface (string familyName, TypefaceStyle style)
 		{
@@ -21,10 +20,6 @@ namespace Android.Graphics
 
 		public string FamilyName { get; private set; }
 		public TypefaceStyle Style { get; private set; }
-
-		public bool IsBold {
-			get { return (Style & TypefaceStyle.Bold) != 0; }
-		}
 
 		public static Typeface Create (string familyName, TypefaceStyle style)
 		{

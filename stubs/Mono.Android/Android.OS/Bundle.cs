@@ -20,28 +20,9 @@ namespace Android.OS
 			values = new Dictionary<string, object> (b.values);
 		}
 
-		public int Size ()
-		{
-			return values.Count;
-		}
-
-		public bool IsEmpty {
-			get { return values.Count == 0; }
-		}
-
 		public ICollection<string> KeySet ()
 		{
 			return new List<string> (values.Keys);
-		}
-
-		public bool ContainsKey (string key)
-		{
-			return values.ContainsKey (key);
-		}
-
-		public void Remove (string key)
-		{
-			values.Remove (key);
 		}
 
 		public void PutAll (Bundle bundle)
@@ -73,11 +54,7 @@ namespace Android.OS
 		public void PutParcelable (string key, IParcelable value) { values [key] = value; }
 
 		public string GetString (string key) { return Get<string> (key, null); }
-		public string GetString (string key, string defaultValue) { return Get (key, defaultValue); }
 		public string[] GetStringArray (string key) { return Get<string[]> (key, null); }
-		public int GetInt (string key, int defaultValue = 0) { return Get (key, defaultValue); }
-		public long GetLong (string key, long defaultValue = 0) { return Get (key, defaultValue); }
-		public bool GetBoolean (string key, bool defaultValue = false) { return Get (key, defaultValue); }
 		public IParcelable GetParcelable (string key) { return Get<IParcelable> (key, null); }
 	}
 }

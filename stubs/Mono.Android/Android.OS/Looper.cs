@@ -3,7 +3,7 @@
 // the thread that pumps it (the main thread). Its SynchronizationContext (Application's
 // SynchronizationContext in Xamarin) posts to the queue and is installed on that thread, so `await`
 // continuations and TaskScheduler.FromCurrentSynchronizationContext() run on the main thread.
-// Whoever plays the phone pumps it: Loop() until Quit(), or Pump()/RunUntil()/RunUntilIdle().
+// Whoever plays the phone pumps it: RunUntil() or RunUntilIdle().
 // An exception thrown by a callback comes out of the pumping call, as an uncaught one would stop
 // the app on Android.
 using System;
@@ -35,7 +35,6 @@ namespace Android.OS
 		readonly List<Entry> queue = new List<Entry> ();
 		readonly LooperSynchronizationContext context;
 		long seq;
-		bool quit;
 		Thread thread;
 		Entry running;
 
@@ -111,7 +110,7 @@ namespace Android.OS
 						queue.RemoveAt (0);
 						return entry;
 					}
-					if (quit || now >= until)
+					if (now >= until)
 						return null;
 					var wait = until - now;
 					if (queue.Count > 0)
@@ -138,20 +137,6 @@ namespace Android.OS
 		{
 			if (!IsCurrentThread || SynchronizationContext.Current != context)
 				PrepareMainLooper ();
-			quit = false;
-		}
-
-		// Runs the callbacks that are due now (and those they post for now); returns how many ran.
-		public int Pump ()
-		{
-			Bind ();
-			int count = 0;
-			Entry entry;
-			while ((entry = Next (0)) != null) {
-				Run (entry);
-				count++;
-			}
-			return count;
 		}
 
 		// Pumps, waiting for callbacks as they come due, until the condition holds (checked after each
@@ -197,26 +182,6 @@ namespace Android.OS
 		static bool Again (Entry entry)
 		{
 			return entry.Owner != null && entry.Owner == entry.Cause.Owner && entry.Token == entry.Cause.Token;
-		}
-
-		// Runs the calling thread's looper until Quit.
-		public static void Loop ()
-		{
-			var looper = MyLooper () ?? throw new Java.Lang.RuntimeException ("No Looper; Looper.prepare() wasn't called on this thread.");
-			looper.Bind ();
-			while (!looper.quit) {
-				var entry = looper.Next (int.MaxValue);
-				if (entry != null)
-					looper.Run (entry);
-			}
-		}
-
-		public void Quit ()
-		{
-			lock (queue) {
-				quit = true;
-				Monitor.PulseAll (queue);
-			}
 		}
 
 		sealed class LooperSynchronizationContext : SynchronizationContext

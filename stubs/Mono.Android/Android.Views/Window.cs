@@ -34,11 +34,6 @@ namespace Android.Views
 			Attributes.Flags |= flags;
 		}
 
-		public void ClearFlags (WindowManagerFlags flags)
-		{
-			Attributes.Flags &= ~flags;
-		}
-
 		public void SetSoftInputMode (SoftInput mode)
 		{
 			Attributes.SoftInputMode = mode;

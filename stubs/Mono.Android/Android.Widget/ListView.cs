@@ -87,16 +87,8 @@ namespace Android.Widget
 
 		public int FirstVisiblePosition { get; protected set; }
 
-		public event EventHandler<ItemClickEventArgs> ItemClick;
-
-		public bool PerformItemClick (View view, int position, long id)
-		{
-			var handler = ItemClick;
-			if (handler == null)
-				return false;
-			handler (this, new ItemClickEventArgs (this, view, position, id));
-			return true;
-		}
+		// Nothing here taps a native list's rows: the event is never raised.
+		public event EventHandler<ItemClickEventArgs> ItemClick { add { } remove { } }
 
 		public class ItemClickEventArgs : EventArgs
 		{

@@ -69,12 +69,6 @@ namespace Android.Widget
 			{
 				return rules.ContainsKey (verb);
 			}
-
-			public int GetRule (LayoutRules verb)
-			{
-				int anchor;
-				return rules.TryGetValue (verb, out anchor) ? anchor : 0;
-			}
 		}
 	}
 

@@ -43,11 +43,6 @@ namespace Java.Lang
 			this.value = value;
 		}
 
-		public bool BooleanValue ()
-		{
-			return value;
-		}
-
 		public static implicit operator bool (Boolean value)
 		{
 			return value.value;

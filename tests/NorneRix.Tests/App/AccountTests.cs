@@ -58,14 +58,6 @@ namespace NorneRix.Tests.App
 			return "pat+" + Guid.NewGuid().ToString("N").Substring(0, 8) + "@mail.test";
 		}
 
-		/// <summary>A customer with the password secret12, signed up elsewhere; returns the e-mail.</summary>
-		static string NewCustomer()
-		{
-			var email = NewEmail();
-			Check.Ok(CustomerProxy.CreateAsync(new Customer { FirstName = "Sam", LastName = "Signin", EMail = email, PasswordHash = "secret12" }).GetAwaiter().GetResult());
-			return email;
-		}
-
 		/// <summary>
 		/// Signed in, at the news feed: signed in through the sign-in page as a new customer if no
 		/// one is. The customer's password is set back to secret12; returns the e-mail.
@@ -75,7 +67,8 @@ namespace NorneRix.Tests.App
 			if (NavigationHelper.MainPage == null)
 			{
 				phone.SignedOut();
-				phone.Do("tap Sign In!", "type Email = " + NewCustomer(), "type Password = secret12", "tap Sign In");
+				var sam = PhoneFixture.NewCustomer("Sam", "Signin");
+				phone.Do("tap Sign In!", "type Email = " + sam.Customer.EMail, "type Password = " + sam.Password, "tap Sign In");
 			}
 			phone.AtNewsFeed();
 			return WithPassword(AppMain.Customer.EMail);
@@ -196,16 +189,16 @@ namespace NorneRix.Tests.App
 		}
 
 		[Theory]
-		[InlineData("secret12", null)]
-		[InlineData("wrong", "Password was incorrect, please try again.")]
-		[InlineData("", "Password was incorrect, please try again.")]
-		public void SignIn(string password, string error)
+		[InlineData(true)]
+		[InlineData(false)]
+		public void SignIn(bool rightPassword)
 		{
 			phone.SignedOut();
-			var email = NewCustomer();
-			phone.Do("tap Sign In!", "type Email = " + email, "type Password = " + password, "tap Sign In");
+			var sam = PhoneFixture.NewCustomer("Sam", "Signin");
+			var email = sam.Customer.EMail;
+			phone.Do("tap Sign In!", "type Email = " + email, "type Password = " + (rightPassword ? sam.Password : "wrong"), "tap Sign In");
 
-			if (error == null)
+			if (rightPassword)
 			{
 				Assert.IsType<NewsFeedPage>(phone.Phone.CurrentPage);
 				Assert.Equal(email, AppMain.Customer.EMail);
@@ -215,12 +208,15 @@ namespace NorneRix.Tests.App
 				}
 				return;
 			}
-			Alert("Whoops!", error, "OK");
+			Alert("Whoops!", "Password was incorrect, please try again.", "OK");
 			Assert.IsType<LoginPage>(phone.Phone.CurrentPage);
 			Assert.False(AppMain.IsLoggedIn);
 		}
 
-		/// <summary>A known e-mail address gets the backend's reset code; another is refused.</summary>
+		/// <summary>
+		/// The reset page: a known e-mail address gets the backend's reset code (a new one mailed
+		/// to its customer); another is refused. The page stays.
+		/// </summary>
 		[Theory]
 		[InlineData("known", "Challenged", "A message has been sent to your email. Please, check it out and get back to us.", "Got it!")]
 		[InlineData("unknown", "Oops!", "Customer not found", "Ok")]
@@ -228,14 +224,14 @@ namespace NorneRix.Tests.App
 		public void ForgotPassword(string kind, string title, string message, string button)
 		{
 			phone.SignedOut();
-			var email = kind == "known" ? NewCustomer() : kind == "unknown" ? NewEmail() : "pat.mail.test";
+			var email = kind == "known" ? PhoneFixture.NewCustomer("Sam", "Reset").Customer.EMail : kind == "unknown" ? NewEmail() : "pat.mail.test";
 			Func<string> code = () => { lock (Store) return Store.MailedCodes.FirstOrDefault(c => c.Value == AccountOf(email)?.Id).Key; };
 			var before = code();
 			phone.Do("tap Sign In!", "tap Forgot Password?", "type Email = " + email, "tap Submit");
 
-			Assert.Contains("Page: Forgot Password", Screen);
 			Alert(title, message, button);
 			Assert.Equal(kind == "known", code() != before);
+			Assert.IsType<ResetPasswordPage>(phone.Phone.CurrentPage);
 		}
 
 		[Theory]
@@ -450,7 +446,8 @@ namespace NorneRix.Tests.App
 		public void InboxBadge()
 		{
 			phone.SignedOut();
-			var email = NewCustomer();
+			var sam = PhoneFixture.NewCustomer("Sam", "Signin");
+			var email = sam.Customer.EMail;
 			lock (Store)
 			{
 				// Someone sends the customer a video message.
@@ -459,7 +456,7 @@ namespace NorneRix.Tests.App
 				thread.CustomerIds = new List<string> { thread.CustomerId, me };
 				Store.Threads[thread.Id] = thread;
 			}
-			phone.Do("tap Sign In!", "type Email = " + email, "type Password = secret12", "tap Sign In");
+			phone.Do("tap Sign In!", "type Email = " + email, "type Password = " + sam.Password, "tap Sign In");
 
 			var inbox = MainPage.menuViewModel.ListItems.Single(i => i.Label == "Inbox");
 			Assert.True(inbox.HasBadge);

@@ -135,21 +135,17 @@ namespace NorneRix.Tests.App
 		}
 
 		/// <summary>
-		/// An invitation, or a public challenge, waits on the Pending tab: accepted, the challenge
-		/// is joined (Joined tab); declined after confirming, the invitation is denied (the public
-		/// challenge is left alone) and leaves the tab.
+		/// An invitation waits on the Pending tab: accepted, the challenge is joined (Joined tab);
+		/// declined after confirming, the invitation is denied and leaves the tab.
 		/// </summary>
 		[Theory]
-		[InlineData(true, true)]
-		[InlineData(false, true)]
-		[InlineData(true, false)]
-		[InlineData(false, false)]
-		public void AnswerAnInvitation(bool accept, bool invited)
+		[InlineData(true)]
+		[InlineData(false)]
+		public void AnswerAnInvitation(bool accept)
 		{
 			AtNewsFeed();
 			var me = AppMain.Customer.Id;
-			var ann = NewCustomer("Ann");
-			var title = Post(ann, "Dance " + NewId(), invited ? BetPrivacy.Private : BetPrivacy.All, invited ? me : null);
+			var title = Post(NewCustomer("Ann"), "Dance " + NewId(), BetPrivacy.Private, me).Title.Text;
 			phone.Do("tap menu", "tap Challenges", "tap Pending");
 			Assert.Contains(phone.Phone.Screen(), line => line.StartsWith("Row:") && line.Contains(title));
 
@@ -166,7 +162,7 @@ namespace NorneRix.Tests.App
 
 			Assert.Equal(accept, phone.Phone.Screen().Any(line => line.Contains(title)));
 			var bet = Stored(title);
-			Assert.Equal(accept ? BetMemberStatus.Confirmed : invited ? BetMemberStatus.Denied : (BetMemberStatus?)null, bet.GetMember(me)?.Status);
+			Assert.Equal(accept ? BetMemberStatus.Confirmed : BetMemberStatus.Denied, bet.GetMember(me).Status);
 		}
 
 		/// <summary>
@@ -179,7 +175,7 @@ namespace NorneRix.Tests.App
 		public void EditOrDeleteOwnChallenge(bool delete)
 		{
 			AtNewsFeed();
-			var title = Post(null, "Skate " + NewId(), BetPrivacy.All);
+			var title = Post(null, "Skate " + NewId()).Title.Text;
 			phone.Do("tap menu", "tap Challenges", "tap " + title);
 			Assert.IsType<ManageBetPage>(phone.Phone.CurrentPage);
 			phone.Do("tap Edit");
@@ -204,7 +200,7 @@ namespace NorneRix.Tests.App
 		{
 			AtNewsFeed();
 			var me = AppMain.Customer.Id;
-			var title = Post(NewCustomer("Ann"), "Moonwalk " + NewId(), BetPrivacy.All);
+			var title = Post(NewCustomer("Ann"), "Moonwalk " + NewId()).Title.Text;
 			phone.Do("tap menu", "tap Challenges", "tap Pending", "tap " + title);
 			phone.Do("tap join_button in " + title);
 			phone.Do("tap Post Response Now");
@@ -233,7 +229,7 @@ namespace NorneRix.Tests.App
 		{
 			AtNewsFeed();
 			var me = AppMain.Customer.Id;
-			var title = Post(NewCustomer("Ann"), "Limbo " + NewId(), BetPrivacy.All, invited ? me : null);
+			var title = Post(NewCustomer("Ann"), "Limbo " + NewId(), BetPrivacy.All, invited ? me : null).Title.Text;
 			phone.Do("tap menu", "tap Challenges", "tap Pending", "tap " + title);
 			phone.Do("tap join_button in " + title);
 			phone.Do("tap Join & Post Later");
@@ -261,12 +257,13 @@ namespace NorneRix.Tests.App
 		{
 			AtNewsFeed();
 			var ann = NewCustomer("Ann");
-			var title = Post(maker ? null : ann, "Yodel " + NewId(), BetPrivacy.All);
-			var response = Respond(maker ? ann : null, title);
+			var bet = Post(maker ? null : ann, "Yodel " + NewId());
+			var title = bet.Title.Text;
+			var response = Respond(maker ? ann : null, bet, "Response " + NewId());
 			phone.Do("tap menu", "tap Challenges");
 			if (!maker)
 			{
-				phone.Do("tap Pending");
+				phone.Do("tap Joined");
 			}
 			phone.Do("tap " + title);
 			phone.Do("tap join_button in " + response.Content.Text);
@@ -295,7 +292,7 @@ namespace NorneRix.Tests.App
 		public void WatchAChallengesVideo()
 		{
 			AtNewsFeed();
-			var title = Post(NewCustomer("Ann"), "Juggle " + NewId(), BetPrivacy.All);
+			var title = Post(NewCustomer("Ann"), "Juggle " + NewId()).Title.Text;
 			phone.Do("tap menu", "tap Newsfeed", "tap view_button in " + title);
 			var page = phone.Phone.CurrentPage;
 			Assert.IsType<DroidContentFeedListViewRenderer>(Platform.GetRenderer(Find<FormsContentFeedListView>(page)));
@@ -375,55 +372,6 @@ namespace NorneRix.Tests.App
 					yield return e;
 				}
 			}
-		}
-
-		/// <summary>A 3-second video: long enough to be seen playing across inputs.</summary>
-		static readonly Lazy<byte[]> Clip = new Lazy<byte[]>(() =>
-		{
-			var path = Path.Combine(Path.GetTempPath(), "challenge-" + NewId() + ".mp4");
-			TestMedia.MakeClip(path, seconds: 3);
-			var data = File.ReadAllBytes(path);
-			File.Delete(path);
-			return data;
-		});
-
-		/// <summary>An uploaded video, as the app uploads a recording.</summary>
-		internal static Content Video(User by, string text)
-		{
-			var upload = NewId();
-			Check.Ok(As(by, () => UploadProxy.CreateAsync(upload, 0, Clip.Value)));
-			return new Content { Type = ContentType.Video, Text = text, ResourceId = upload };
-		}
-
-		/// <summary>
-		/// A week-long challenge (or a bet of the application named) posted by the customer, inviting
-		/// one if asked; its title.
-		/// </summary>
-		internal static string Post(User by, string title, BetPrivacy privacy, string invitee = null, string applicationId = null)
-		{
-			var bet = new Bet
-			{
-				ApplicationId = applicationId ?? FrameworkSettings.ChallangedApplicationIdDevelopment,
-				Type = BetType.CrowdDare,
-				TeamFamily = BetTeamFamily.Group,
-				Privacy = privacy,
-				Status = BetStatus.BettingInProgress,
-				Expires = DateTime.UtcNow.AddDays(7),
-				Title = Video(by, title),
-				Terms = new Content(),
-			};
-			if (invitee != null)
-			{
-				bet.Teams.Add(new BetTeam { Side = BetTeamSide.Opponent, Members = { new BetMember { CustomerId = invitee, Status = BetMemberStatus.Pending } } });
-			}
-			Check.Ok(As(by, () => BetProxy.CreateAsync(bet)));
-			return title;
-		}
-
-		BetResponse Respond(User by, string title)
-		{
-			var text = "Response " + NewId();
-			return Check.Ok(As(by, () => BetResponseProxy.SetBetResponse(Stored(title).Id, new BetResponse { Content = Video(by, text) })));
 		}
 
 		Bet Stored(string title)

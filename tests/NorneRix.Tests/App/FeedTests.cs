@@ -25,39 +25,6 @@ namespace NorneRix.Tests.App
 
 		Store Store { get { return phone.Backend.Store; } }
 
-		/// <summary>A public challenge with its video, as the app posts it.</summary>
-		static Bet Challenge(User maker, string title)
-		{
-			return As(maker, async () => Check.Ok(await BetProxy.CreateAsync(new Bet
-			{
-				ApplicationId = FrameworkSettings.ChallangedApplicationIdDevelopment,
-				Type = BetType.CrowdDare,
-				TeamFamily = BetTeamFamily.Group,
-				Privacy = BetPrivacy.All,
-				Status = BetStatus.BettingInProgress,
-				Expires = DateTime.UtcNow.AddDays(7),
-				Title = Video(title),
-			})));
-		}
-
-		static Content Video(string text)
-		{
-			var id = NewId();
-			return new Content { Type = ContentType.Video, Text = text, ResourceId = id, HlsUrl = "http://127.0.0.1:9/" + id + ".m3u8", ThumbnailUrl = "http://127.0.0.1:9/" + id + ".jpg" };
-		}
-
-		/// <summary>Joins the challenge and responds with a video, as the app does.</summary>
-		static BetResponse Respond(User who, Bet bet, string text)
-		{
-			return As(who, async () =>
-			{
-				var team = new BetTeam { BetId = bet.Id, Side = BetTeamSide.Opponent };
-				team.Members.Add(new BetMember { CustomerId = who.Id, Status = BetMemberStatus.Confirmed });
-				Check.Ok(await BetTeamProxy.SetTeamAsync(bet.Id, team));
-				return Check.Ok(await BetResponseProxy.SetBetResponse(bet.Id, new BetResponse { Label = BetResponseLabel.Attempt, Content = Video(text) }));
-			});
-		}
-
 		/// <summary>The news feed, loaded again.</summary>
 		void AtFeed()
 		{
@@ -82,11 +49,12 @@ namespace NorneRix.Tests.App
 			return phone.Phone.Screen().FirstOrDefault(l => l.Contains(text));
 		}
 
-		/// <summary>The challenge's page, which lists its responses, opened from its row on the feed.</summary>
+		/// <summary>The challenge's page, which lists its responses, opened by the view button of its row on the feed.</summary>
 		void AtChallenge(string title)
 		{
 			phone.Do("tap view_button in " + title);
 			Assert.IsType<ManageBetPage>(phone.Phone.CurrentPage);
+			Assert.Equal(title, phone.Phone.CurrentPage.Title);
 		}
 
 		T Stored<T>(Func<Store, T> read)
@@ -102,7 +70,7 @@ namespace NorneRix.Tests.App
 		{
 			var olga = NewCustomer("Olga", "Other");
 			var title = "Juggle three pears " + NewId();
-			Challenge(olga, title);
+			Post(olga, title);
 
 			AtFeed();
 
@@ -116,7 +84,7 @@ namespace NorneRix.Tests.App
 		{
 			AtFeed();
 			var title = "Spin a plate " + NewId();
-			Challenge(NewCustomer("Olga", "Since"), title);
+			Post(NewCustomer("Olga", "Since"), title);
 			Assert.Null(Line(title));
 			// The rows just read fetch the page after them; a pull while it loads is dropped.
 			phone.Phone.Settle();
@@ -133,7 +101,7 @@ namespace NorneRix.Tests.App
 			var tag = NewId();
 			for (int i = 0; i <= 20; i++)
 			{
-				Challenge(olga, "Page " + i + " " + tag);
+				Post(olga, "Page " + i + " " + tag);
 			}
 
 			AtFeed();
@@ -154,7 +122,7 @@ namespace NorneRix.Tests.App
 			var olga = NewCustomer("Olga", "Searcher");
 			var tag = NewId();
 			var title = "Balance a spoon " + tag;
-			Challenge(olga, title);
+			Post(olga, title);
 			phone.AtNewsFeed();
 			phone.Do("tap channeldetailview_search_icon", "type Search Criteria = " + (matches ? "spoon " + tag : "fork " + tag), "enter Search Criteria");
 
@@ -177,7 +145,7 @@ namespace NorneRix.Tests.App
 		{
 			var olga = NewCustomer("Olga", "Followed");
 			var title = "Stack ten cups " + NewId();
-			Challenge(olga, title);
+			Post(olga, title);
 			AtFeed();
 
 			phone.Do("tap Olga Followed in " + title, "tap Follow");
@@ -199,8 +167,8 @@ namespace NorneRix.Tests.App
 			var olga = NewCustomer("Olga", "Tabs");
 			var quinn = NewCustomer("Quinn", "Maker");
 			var tag = NewId();
-			var hers = Challenge(olga, "Hop on one leg " + tag);
-			var his = Challenge(quinn, "Whistle a tune " + tag);
+			var hers = Post(olga, "Hop on one leg " + tag);
+			var his = Post(quinn, "Whistle a tune " + tag);
 			Respond(olga, his, "My whistle " + tag);
 			AtFeed();
 
@@ -259,7 +227,7 @@ namespace NorneRix.Tests.App
 			As(sam, () => FollowerProxy.FollowCustomerAsync(olga.Id));
 			As(olga, () => FollowerProxy.FollowCustomerAsync(rita.Id));
 			var title = "Clap twice " + tag;
-			Challenge(olga, title);
+			Post(olga, title);
 			AtFeed();
 			phone.Do("tap Olga Social in " + title);
 
@@ -280,7 +248,7 @@ namespace NorneRix.Tests.App
 			var olga = NewCustomer("Olga", "Commented");
 			var sam = NewCustomer("Sam", "Commenter");
 			var title = "Spin a plate " + NewId();
-			var bet = Challenge(olga, title);
+			var bet = Post(olga, title);
 			As(sam, () => PostProxy.CreateAsync(new BetPost { BetId = bet.Id, Content = new Content { Type = ContentType.Text, Text = "First!" } }));
 			AtFeed();
 
@@ -308,7 +276,7 @@ namespace NorneRix.Tests.App
 			var olga = NewCustomer("Olga", "Challenger");
 			var quinn = NewCustomer("Quinn", "Responder");
 			var sam = NewCustomer("Sam", "Critic");
-			var bet = Challenge(olga, "Walk backwards " + NewId());
+			var bet = Post(olga, "Walk backwards " + NewId());
 			var response = Respond(quinn, bet, "Backwards walk");
 			As(sam, () => PostProxy.CreateAsync(new BetResponsePost { BetResponseId = response.Id, Content = new Content { Type = ContentType.Text, Text = "Wobbly" } }));
 			AtFeed();
@@ -335,7 +303,7 @@ namespace NorneRix.Tests.App
 			var olga = NewCustomer("Olga", "Liked");
 			var quinn = NewCustomer("Quinn", "Liked");
 			var title = "Touch your nose " + NewId();
-			var bet = Challenge(olga, title);
+			var bet = Post(olga, title);
 			var response = Respond(quinn, bet, "Nose touched");
 			AtFeed();
 			if (what == "response")
@@ -362,7 +330,7 @@ namespace NorneRix.Tests.App
 			var olga = NewCustomer("Olga", "Flagged");
 			var quinn = NewCustomer("Quinn", "Flagged");
 			var title = "Shout loudly " + NewId();
-			var bet = Challenge(olga, title);
+			var bet = Post(olga, title);
 			var response = Respond(quinn, bet, "Loud shout");
 			AtFeed();
 			if (what == "challenge")
@@ -392,7 +360,7 @@ namespace NorneRix.Tests.App
 			var olga = NewCustomer("Olga", "Shared");
 			var quinn = NewCustomer("Quinn", "Shared");
 			var title = "Wink slowly " + NewId();
-			var bet = Challenge(olga, title);
+			var bet = Post(olga, title);
 			Respond(quinn, bet, "Slow wink");
 			AtFeed();
 			if (what == "challenge")
@@ -418,7 +386,7 @@ namespace NorneRix.Tests.App
 		{
 			var olga = NewCustomer("Olga", "Sheets");
 			var title = "Hum a song " + NewId();
-			Challenge(olga, title);
+			Post(olga, title);
 			AtFeed();
 			if (where == "Profile")
 				phone.Do("tap Olga Sheets in " + title);
@@ -439,20 +407,6 @@ namespace NorneRix.Tests.App
 			Assert.Equal(title, phone.Phone.CurrentPage.Title);
 		}
 
-		[Fact]
-		public void ViewButtonOpensTheChallenge()
-		{
-			var olga = NewCustomer("Olga", "Viewed");
-			var title = "Snap your fingers " + NewId();
-			var bet = Challenge(olga, title);
-			AtFeed();
-
-			phone.Do("tap view_button in " + title);
-
-			Assert.IsType<ManageBetPage>(phone.Phone.CurrentPage);
-			Assert.Equal(title, phone.Phone.CurrentPage.Title);
-		}
-
 		/// <summary>
 		/// The rows that appear count impressions, pushed when the app goes to sleep; the hits of
 		/// the challenges just used are fetched again while the feed shows.
@@ -462,7 +416,7 @@ namespace NorneRix.Tests.App
 		{
 			var olga = NewCustomer("Olga", "Hit");
 			var title = "Count to five " + NewId();
-			var bet = Challenge(olga, title);
+			var bet = Post(olga, title);
 			AtFeed();
 			Assert.NotNull(Line(title));
 

@@ -31,7 +31,7 @@ namespace NorneRix.Tests.App
 		string OnFeed(string title, string applicationId = null)
 		{
 			phone.AtNewsFeed();
-			ChallengeTests.Post(NewCustomer("Olga", "Video"), title, BetPrivacy.All, applicationId: applicationId);
+			Post(NewCustomer("Olga", "Video"), title, applicationId: applicationId);
 			phone.Do("tap menu", "tap Newsfeed");
 			return Row(title);
 		}
@@ -40,7 +40,7 @@ namespace NorneRix.Tests.App
 		static void Send(User from, string text)
 		{
 			var to = AppMain.Customer.Id;
-			var video = ChallengeTests.Video(from, text);
+			var video = Video(from, text);
 			As(from, async () =>
 			{
 				var thread = Check.Ok(await MessageProxy.CreateAsync(new MessageThread { CustomerIds = new List<string> { from.Id, to } }));
@@ -121,7 +121,7 @@ namespace NorneRix.Tests.App
 			var title = "Juggle " + NewId();
 			if (invitation)
 			{
-				ChallengeTests.Post(ann, title, BetPrivacy.Private, AppMain.Customer.Id);
+				Post(ann, title, BetPrivacy.Private, AppMain.Customer.Id);
 			}
 			else
 			{

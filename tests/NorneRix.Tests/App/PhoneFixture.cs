@@ -1,13 +1,16 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Android.App;
 using Android.OS;
 using Phone = AndroidLauncher.Phone;
 using NorneRix.App;
+using NorneRix.DataObjects;
 using NorneRix.Framework;
 using NorneRix.Proxies;
 using NorneRix.Tests.Backend;
+using NorneRix.Tests.Sdk;
 using Xunit;
 
 namespace NorneRix.Tests.App
@@ -65,6 +68,56 @@ namespace NorneRix.Tests.App
 		public static User NewCustomer(string firstName, string lastName = "Tester")
 		{
 			return As(null, () => User.SignUpAsync(firstName, lastName));
+		}
+
+		/// <summary>A 3-second video: long enough to be seen playing across inputs.</summary>
+		static readonly Lazy<byte[]> Clip = new Lazy<byte[]>(() =>
+		{
+			var path = Path.Combine(Path.GetTempPath(), "challenge-" + NewId() + ".mp4");
+			TestMedia.MakeClip(path, seconds: 3);
+			var data = File.ReadAllBytes(path);
+			File.Delete(path);
+			return data;
+		});
+
+		/// <summary>An uploaded video, as the app uploads a recording.</summary>
+		public static Content Video(User by, string text)
+		{
+			var upload = NewId();
+			Check.Ok(As(by, () => UploadProxy.CreateAsync(upload, 0, Clip.Value)));
+			return new Content { Type = ContentType.Video, Text = text, ResourceId = upload };
+		}
+
+		/// <summary>
+		/// A week-long challenge with its video (or a bet of the application named), posted by the
+		/// customer (null: the app's own), inviting one if asked.
+		/// </summary>
+		public static Bet Post(User by, string title, BetPrivacy privacy = BetPrivacy.All, string invitee = null, string applicationId = null)
+		{
+			var bet = new Bet
+			{
+				ApplicationId = applicationId ?? FrameworkSettings.ChallangedApplicationIdDevelopment,
+				Type = BetType.CrowdDare,
+				TeamFamily = BetTeamFamily.Group,
+				Privacy = privacy,
+				Status = BetStatus.BettingInProgress,
+				Expires = DateTime.UtcNow.AddDays(7),
+				Title = Video(by, title),
+				Terms = new Content(),
+			};
+			if (invitee != null)
+			{
+				bet.Teams.Add(new BetTeam { Side = BetTeamSide.Opponent, Members = { new BetMember { CustomerId = invitee, Status = BetMemberStatus.Pending } } });
+			}
+			return Check.Ok(As(by, () => BetProxy.CreateAsync(bet)));
+		}
+
+		/// <summary>The customer (null: the app's own) joins the challenge and responds with a video, as the app does.</summary>
+		public static BetResponse Respond(User by, Bet bet, string text)
+		{
+			var team = new BetTeam { BetId = bet.Id, Side = BetTeamSide.Opponent, Members = { new BetMember { CustomerId = by?.Id ?? AppMain.Customer.Id, Status = BetMemberStatus.Confirmed } } };
+			Check.Ok(As(by, () => BetTeamProxy.SetTeamAsync(bet.Id, team)));
+			return Check.Ok(As(by, () => BetResponseProxy.SetBetResponse(bet.Id, new BetResponse { Label = BetResponseLabel.Attempt, Content = Video(by, text) })));
 		}
 
 		/// <summary>Carries out the user's commands; each must be possible.</summary>

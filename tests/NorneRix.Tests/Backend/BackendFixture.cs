@@ -51,32 +51,13 @@ namespace NorneRix.Tests.Backend
 			ProxySettings.BaseUri = BaseUri;
 			// The app's directory ends in '/', which gives paths with "//".
 			ProxySettings.Directory = "2.0.9/api/";
-			ProxySettings.HitsServiceBaseUri = BaseUri;
-			ProxySettings.HitsDirectory = "hits/api";
-			ProxySettings.Timeout = 30;
-			ProxySettings.RetryCount = 2;
-			ProxySettings.BetIncludeOptions = new List<string> { "EdgeData", "BetMaker" };
-			ProxySettings.BetResponseIncludeOptions = new List<string> { "EdgeData", "Customers" };
-			ProxySettings.BetTeamIncludeOptions = new List<string>();
-			ProxySettings.LikeIncludeOptions = new List<string>();
-			ProxySettings.NewsFeedStoryIncludeOptions = new List<string> { "EdgeData" };
-			ProxySettings.PostIncludeOptions = new List<string> { "Customers" };
-			ProxySettings.VoteIncludeOptions = new List<string>();
+			ProxySettings.BetIncludeOptions = new List<string> { "EdgeData" };
 		}
 
 		public async Task DisposeAsync()
 		{
 			await App.StopAsync();
 			await App.DisposeAsync();
-		}
-
-		/// <summary>The code the server "mailed" to the customer.</summary>
-		public string MailedCode(string customerId)
-		{
-			lock (Store)
-			{
-				return Store.MailedCodes.Single(c => c.Value == customerId).Key;
-			}
 		}
 	}
 

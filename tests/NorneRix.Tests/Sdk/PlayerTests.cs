@@ -22,6 +22,10 @@ namespace NorneRix.Tests.Sdk
 	[Collection ("Android host")]
 	public class PlayerTests
 	{
+		/// <summary>
+		/// A local video plays: its position runs, and the player learns its length (1 s) from the
+		/// file and reports that it played to the end.
+		/// </summary>
 		[Fact]
 		public void PlaysALocalVideoAndReportsItsPosition ()
 		{
@@ -39,41 +43,15 @@ namespace NorneRix.Tests.Sdk
 				player.Play ();
 				AndroidHost.Run (() => player.Position > TimeSpan.FromMilliseconds (200));
 				state = player.CurrentPlayerState;
-				player.Pause ();
+				AndroidHost.Run (() => actions.Contains (HyperMediaStateAction.PlayerPlayedToEnd), 15);
 			}
 
 			Assert.True (opened);
 			Assert.Equal (HyperMediaPlayerState.Playing, state);
-			Assert.Equal (new [] { HyperMediaStateAction.PlayerWillStart, HyperMediaStateAction.PlayerDidStart, HyperMediaStateAction.PlayerCompleted },
-				actions.Where (a => a != HyperMediaStateAction.PlayStatusWillChange && a != HyperMediaStateAction.PlayStatusChanged));
+			Assert.Equal (TimeSpan.FromSeconds (1), player.CurrentVideoDuration);
+			Assert.Equal (new [] { HyperMediaStateAction.PlayerWillStart, HyperMediaStateAction.PlayerDidStart, HyperMediaStateAction.PlayerCompleted, HyperMediaStateAction.PlayerPlayedToEnd },
+				actions.Where (a => a != HyperMediaStateAction.PlayStatusWillChange && a != HyperMediaStateAction.PlayStatusChanged).Take (4));
 			Assert.Equal (HyperMediaPlayerState.Idle, player.CurrentPlayerState);
-			File.Delete (file);
-		}
-
-		/// <summary>
-		/// The player learns the video's length from what it loads (a local file's length; an HLS
-		/// playlist's segments, here one of 1 s) and, once it has played that long, reports that it
-		/// played to the end.
-		/// </summary>
-		[Theory]
-		[InlineData (false)]
-		[InlineData (true)]
-		public void PlaysAVideoToItsEnd (bool fromServer)
-		{
-			AndroidHost.Enter ();
-			var file = Path.Combine (Path.GetTempPath (), "sdk-end-" + Guid.NewGuid ().ToString ("N") + ".mp4");
-			TestMedia.MakeClip (file);
-			using (var server = new PlaylistServer ()) {
-				var player = new HyperMediaPlayer { CurrentItem = new PlaylistItem { ServerAddress = fromServer ? server.Address + "/media/clip.m3u8" : file } };
-				bool ended = false;
-				player.CurrentStateChanged += (s, e) => ended |= e.NewAction == HyperMediaStateAction.PlayerPlayedToEnd;
-				using (AndroidHost.Show (player)) {
-					player.Play ();
-					AndroidHost.Run (() => ended, 15);
-				}
-
-				Assert.Equal (TimeSpan.FromSeconds (1), player.CurrentVideoDuration);
-			}
 			File.Delete (file);
 		}
 

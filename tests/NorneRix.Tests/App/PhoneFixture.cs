@@ -30,11 +30,14 @@ namespace NorneRix.Tests.App
 
 		public BackendFixture Backend { get; } = new BackendFixture();
 		public Phone Phone { get; } = new Phone();
+		/// <summary>The page the app showed first, at its first launch on the fresh phone.</summary>
+		public Xamarin.Forms.Page FirstPage { get; }
 
 		PhoneFixture()
 		{
 			Task.Run(Backend.InitializeAsync).GetAwaiter().GetResult();
 			Phone.Start(new Uri(Backend.BaseUri));
+			FirstPage = Phone.CurrentPage;
 		}
 
 		/// <summary>A short tag that makes a name, title or id unique.</summary>

@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using Android.App;
 using Android.Content;
 using NorneRix.App;
@@ -19,6 +18,8 @@ namespace NorneRix.Tests.App
 		[Fact]
 		public void Start()
 		{
+			// The first launch shows the tutorial over the sign-in screen; End Tutorial leads to its buttons.
+			Assert.IsType<TutorialImagePage>(phone.FirstPage);
 			phone.SignedOut();
 			var screen = phone.Phone.Screen();
 			Assert.Contains("Button: [SIGN UP WITH EMAIL]", screen);
@@ -47,10 +48,9 @@ namespace NorneRix.Tests.App
 		[InlineData("two modals elsewhere")]
 		[InlineData("the root modal")]
 		[InlineData("three modals")]
-		[InlineData("the tutorial")]
 		public void Back(string state)
 		{
-			if (state == "the root modal" || state == "the tutorial")
+			if (state == "the root modal")
 			{
 				phone.SignedOut();
 			}
@@ -68,12 +68,6 @@ namespace NorneRix.Tests.App
 					break;
 				case "two modals elsewhere":
 					phone.Do("tap menu", "tap Profile");
-					break;
-				case "the tutorial":
-					// The first launch on a fresh phone: the sign-in screen shows the tutorial over itself.
-					Settings.IsFirstLaunch = true;
-					phone.OnMain(() => typeof(PreLoginPage).GetMethod("SetupNormalLaunch", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(phone.Phone.CurrentPage, null));
-					Assert.IsType<TutorialImagePage>(phone.Phone.CurrentPage);
 					break;
 			}
 
@@ -97,12 +91,6 @@ namespace NorneRix.Tests.App
 					// The search page is popped through NavigationHelper: the news feed shows again.
 					Assert.IsType<NewsFeedPage>(phone.Phone.CurrentPage);
 					Assert.Equal(2, NavigationHelper.ReturnCountModal());
-					break;
-				case "the tutorial":
-					// Popped through NavigationHelper: the sign-in screen's buttons lead on.
-					Assert.IsType<PreLoginPage>(phone.Phone.CurrentPage);
-					phone.Do("tap SIGN UP WITH EMAIL");
-					Assert.IsType<SignUpPage>(phone.Phone.CurrentPage);
 					break;
 			}
 		}

@@ -426,8 +426,10 @@ namespace AndroidLauncher
 			var target = touched;
 			Add (items, "Label", text, target == null ? (Action) null : () => target.PerformClick ());
 			var group = view as Android.Views.ViewGroup;
+			// The renderers inside it show with their own views.
 			for (int i = 0; group != null && i < group.ChildCount; i++)
-				Native (group.GetChildAt (i), items, touched, element);
+				if (!(group.GetChildAt (i) is IVisualElementRenderer))
+					Native (group.GetChildAt (i), items, touched, element);
 		}
 
 		// A list or table row: one line of its texts (buttons in brackets); a touch on a text in it

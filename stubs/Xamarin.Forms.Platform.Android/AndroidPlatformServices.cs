@@ -1,7 +1,7 @@
 // Stands in for Xamarin.Forms' Android platform's AndroidPlatformServices: what Forms core asks of
 // the platform. The main thread is the main looper's: BeginInvokeOnMainThread posts to it, timers
-// and the animation ticker (a frame every 16 ms) run on it. Sizes are Android's text sizes; there
-// are no native views to measure here. The app's storage is AppStore; a URI opens through an
+// and the animation ticker (a frame every 16 ms) run on it. Sizes are Android's text sizes; a view's
+// native size is what its renderer measures. The app's storage is AppStore; a URI opens through an
 // ACTION_VIEW intent, as on the phone.
 using System;
 using System.IO;
@@ -96,10 +96,16 @@ namespace Xamarin.Forms.Platform.Android
 			return Color.Default;
 		}
 
-		// No element has a native view to measure.
+		// The size the view's renderer wants for its native view (unconstrained), in dp.
 		public SizeRequest GetNativeSize (VisualElement view, double widthConstraint, double heightConstraint)
 		{
-			return new SizeRequest (Size.Zero);
+			var native = Platform.GetRenderer (view)?.View;
+			if (native == null)
+				return new SizeRequest (Size.Zero);
+			int unspecified = global::Android.Views.View.MeasureSpec.MakeMeasureSpec (0, global::Android.Views.MeasureSpecMode.Unspecified);
+			native.Measure (unspecified, unspecified);
+			var density = native.Resources.DisplayMetrics.Density;
+			return new SizeRequest (new Size (native.MeasuredWidth / density, native.MeasuredHeight / density));
 		}
 
 		public async Task<Stream> GetStreamAsync (Uri uri, CancellationToken cancellationToken)

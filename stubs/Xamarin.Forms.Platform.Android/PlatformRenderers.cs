@@ -28,9 +28,11 @@ namespace Xamarin.Forms.Platform.Android
 			return (IVisualElementRenderer) element.GetValue (RendererProperty);
 		}
 
+		// As in Xamarin.Forms, a view with a renderer takes part in layout.
 		public static void SetRenderer (VisualElement element, IVisualElementRenderer value)
 		{
 			element.SetValue (RendererProperty, value);
+			element.IsPlatformEnabled = value != null;
 		}
 
 		// Brings the renderers up to date with the views on screen: those that left lose theirs,
@@ -59,11 +61,16 @@ namespace Xamarin.Forms.Platform.Android
 					foreach (var view in before.Where (v => !onScreen.Contains (v)))
 						Unrender (view);
 					foreach (var view in views.Where (v => !before.Contains (v))) {
-						var renderer = Registrar.Registered.GetHandlerForObject<IVisualElementRenderer> (view, activity);
-						if (renderer == null)
-							continue;
+						var renderer = Registrar.Registered.GetHandlerForObject<IVisualElementRenderer> (view, activity) ?? new DefaultRenderer (activity);
 						SetRenderer (view, renderer);
 						renderer.SetElement (view);
+						// As Android's packager does: in the renderer of the view around it (in its
+						// page or cell), at the view's bounds, which it follows.
+						var holder = view.Parent as VisualElement;
+						if (holder != null && !(holder is Page) && GetRenderer (holder)?.View is global::Android.Views.ViewGroup group)
+							group.AddView (renderer.View);
+						view.PropertyChanged += OnBoundsChanged;
+						Place (view);
 					}
 				} while (renderAgain);
 			} finally {
@@ -71,13 +78,39 @@ namespace Xamarin.Forms.Platform.Android
 			}
 		}
 
-		static void Unrender (VisualElement view)
+		void Unrender (VisualElement view)
 		{
 			var renderer = GetRenderer (view);
 			if (renderer == null)
 				return;
+			view.PropertyChanged -= OnBoundsChanged;
+			(renderer.View.Parent as global::Android.Views.ViewGroup)?.RemoveView (renderer.View);
 			SetRenderer (view, null);
 			renderer.Dispose ();
+		}
+
+		void OnBoundsChanged (object sender, System.ComponentModel.PropertyChangedEventArgs e)
+		{
+			if (e.PropertyName == "X" || e.PropertyName == "Y" || e.PropertyName == "Width" || e.PropertyName == "Height")
+				Place ((VisualElement) sender);
+		}
+
+		// The renderer's native view at the view's bounds in pixels (in its page, or in the renderer
+		// holding it), then the renderers inside it at theirs.
+		void Place (VisualElement view)
+		{
+			var native = GetRenderer (view)?.View;
+			if (native == null || view.Width < 0 || view.Height < 0)
+				return;
+			double x = view.X, y = view.Y, density = activity.Resources.DisplayMetrics.Density;
+			for (var e = view.Parent as VisualElement; e != null && !(e is Page) && GetRenderer (e)?.View != native.Parent; e = e.Parent as VisualElement) {
+				x += e.X;
+				y += e.Y;
+			}
+			native.Layout ((int) (x * density), (int) (y * density), (int) ((x + view.Width) * density), (int) ((y + view.Height) * density));
+			for (int i = 0; native is global::Android.Views.ViewGroup group && i < group.ChildCount; i++)
+				if (group.GetChildAt (i) is IVisualElementRenderer inside)
+					Place (inside.Element);
 		}
 
 		// The views inside the element that show with it, in screen order.

@@ -18,6 +18,17 @@ namespace Xamarin.Forms.Platform.Android
 
 		public TNativeView Control { get; private set; }
 
+		// The renderer is as big as its control wants to be.
+		protected override void OnMeasure (int widthMeasureSpec, int heightMeasureSpec)
+		{
+			if (Control == null) {
+				base.OnMeasure (widthMeasureSpec, heightMeasureSpec);
+				return;
+			}
+			Control.Measure (widthMeasureSpec, heightMeasureSpec);
+			SetMeasuredDimension (Control.MeasuredWidth, Control.MeasuredHeight);
+		}
+
 		protected void SetNativeControl (TNativeView control)
 		{
 			if (Control != null)

@@ -80,4 +80,13 @@ namespace Xamarin.Forms.Platform.Android
 			base.Dispose (disposing);
 		}
 	}
+
+	// The renderer of a view that has none of its own (a layout, a content view): it holds the
+	// renderers of the views inside it.
+	public class DefaultRenderer : VisualElementRenderer<VisualElement>
+	{
+		public DefaultRenderer (Context context) : base (context)
+		{
+		}
+	}
 }

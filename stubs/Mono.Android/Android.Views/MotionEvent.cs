@@ -1,5 +1,6 @@
 // Stands in for Mono.Android's Android.Views.MotionEvent (android.view.MotionEvent): one touch event
-// of one pointer, at a point in the receiving view's coordinates and on the screen.
+// of one pointer or more, at points in the receiving view's coordinates (the first also on the
+// screen).
 using System;
 using Android.Runtime;
 
@@ -8,23 +9,41 @@ namespace Android.Views
 	[Register ("android/view/MotionEvent", DoNotGenerateAcw = true)]
 	public sealed class MotionEvent : Java.Lang.Object
 	{
-		float x, y;
+		readonly int[] ids;
+		readonly float[] xs, ys;
 
-		MotionEvent (long downTime, long eventTime, MotionEventActions action, float x, float y)
+		MotionEvent (long downTime, long eventTime, MotionEventActions action, int[] ids, float[] xs, float[] ys)
 		{
 			DownTime = downTime;
 			EventTime = eventTime;
 			Action = action;
-			this.x = x;
-			this.y = y;
-			RawX = x;
-			RawY = y;
+			this.ids = ids;
+			this.xs = xs;
+			this.ys = ys;
+			RawX = xs [0];
+			RawY = ys [0];
 		}
 
 		// A new event; x and y are screen (and window) coordinates until a view offsets them.
 		public static MotionEvent Obtain (long downTime, long eventTime, MotionEventActions action, float x, float y, int metaState)
 		{
-			return new MotionEvent (downTime, eventTime, action, x, y);
+			return new MotionEvent (downTime, eventTime, action, new[] { 0 }, new[] { x }, new[] { y });
+		}
+
+		// An event of several pointers (fingers); a pointer's index in the action bits is the one
+		// that went down or up.
+		public static MotionEvent Obtain (long downTime, long eventTime, MotionEventActions action, int pointerCount, int[] pointerIds, PointerCoords[] pointerCoords,
+			int metaState, float xPrecision, float yPrecision, int deviceId, Edge edgeFlags, InputSourceType source, MotionEventFlags flags)
+		{
+			var ids = new int[pointerCount];
+			var xs = new float[pointerCount];
+			var ys = new float[pointerCount];
+			for (int i = 0; i < pointerCount; i++) {
+				ids [i] = pointerIds [i];
+				xs [i] = pointerCoords [i].X;
+				ys [i] = pointerCoords [i].Y;
+			}
+			return new MotionEvent (downTime, eventTime, action, ids, xs, ys);
 		}
 
 		public long DownTime { get; private set; }
@@ -37,23 +56,37 @@ namespace Android.Views
 			get { return (MotionEventActions) ((int) Action & (int) MotionEventActions.Mask); }
 		}
 
+		public int ActionIndex {
+			get { return ((int) Action & (int) MotionEventActions.PointerIndexMask) >> (int) MotionEventActions.PointerIndexShift; }
+		}
+
 		public int PointerCount {
-			get { return 1; }
+			get { return ids.Length; }
 		}
 
 		public int GetPointerId (int pointerIndex)
 		{
-			return pointerIndex;
+			return ids [pointerIndex];
 		}
 
 		public float GetX ()
 		{
-			return x;
+			return xs [0];
 		}
 
 		public float GetY ()
 		{
-			return y;
+			return ys [0];
+		}
+
+		public float GetX (int pointerIndex)
+		{
+			return xs [pointerIndex];
+		}
+
+		public float GetY (int pointerIndex)
+		{
+			return ys [pointerIndex];
 		}
 
 		public float RawX { get; private set; }
@@ -61,9 +94,33 @@ namespace Android.Views
 
 		public void OffsetLocation (float deltaX, float deltaY)
 		{
-			x += deltaX;
-			y += deltaY;
+			for (int i = 0; i < ids.Length; i++) {
+				xs [i] += deltaX;
+				ys [i] += deltaY;
+			}
 		}
+
+		[Register ("android/view/MotionEvent$PointerCoords", DoNotGenerateAcw = true)]
+		public sealed class PointerCoords : Java.Lang.Object
+		{
+			public float X { get; set; }
+			public float Y { get; set; }
+		}
+	}
+
+	public enum Edge
+	{
+		Top = 1,
+	}
+
+	public enum InputSourceType
+	{
+		Touchscreen = 4098,
+	}
+
+	public enum MotionEventFlags
+	{
+		WindowIsObscured = 1,
 	}
 
 	public enum MotionEventActions
@@ -76,5 +133,7 @@ namespace Android.Views
 		PointerDown = 5,
 		PointerUp = 6,
 		Mask = 255,
+		PointerIndexMask = 65280,
+		PointerIndexShift = 8,
 	}
 }

@@ -114,25 +114,44 @@ namespace Android.Views
 			return false;
 		}
 
+		// The child that took the touch's Down, which gets the rest of the gesture.
+		View touchTarget;
+
 		// Unless the group intercepts it, a touch goes to the topmost visible child under it (in
-		// that child's coordinates); a touch no child takes is the group's own.
+		// that child's coordinates) that takes its Down, and the rest of the gesture to that child
+		// wherever the finger goes; a touch no child takes is the group's own.
 		public override bool DispatchTouchEvent (MotionEvent e)
 		{
-			if (!OnInterceptTouchEvent (e)) {
-				float ownX = e.GetX (), ownY = e.GetY ();
-				for (int i = children.Count - 1; i >= 0; i--) {
+			var action = e.ActionMasked;
+			if (action == MotionEventActions.Down)
+				touchTarget = null;
+			if (OnInterceptTouchEvent (e))
+				touchTarget = null;
+			else if (action == MotionEventActions.Down) {
+				for (int i = children.Count - 1; i >= 0 && touchTarget == null; i--) {
 					var child = children [i];
-					float x = ownX + ScrollX - child.Left, y = ownY + ScrollY - child.Top;
-					if (child.Visibility != ViewStates.Visible || x < 0 || y < 0 || x >= child.Width || y >= child.Height)
-						continue;
-					e.OffsetLocation (x - ownX, y - ownY);
-					bool handled = child.DispatchTouchEvent (e);
-					e.OffsetLocation (ownX - e.GetX (), ownY - e.GetY ());
-					if (handled)
-						return true;
+					float x = e.GetX () + ScrollX - child.Left, y = e.GetY () + ScrollY - child.Top;
+					if (child.Visibility == ViewStates.Visible && x >= 0 && y >= 0 && x < child.Width && y < child.Height && DispatchTo (child, e))
+						touchTarget = child;
 				}
+				if (touchTarget != null)
+					return true;
+			} else if (touchTarget != null) {
+				var child = touchTarget;
+				if (action == MotionEventActions.Up || action == MotionEventActions.Cancel)
+					touchTarget = null;
+				return DispatchTo (child, e);
 			}
 			return base.DispatchTouchEvent (e);
+		}
+
+		bool DispatchTo (View child, MotionEvent e)
+		{
+			float dx = ScrollX - child.Left, dy = ScrollY - child.Top;
+			e.OffsetLocation (dx, dy);
+			bool handled = child.DispatchTouchEvent (e);
+			e.OffsetLocation (-dx, -dy);
+			return handled;
 		}
 
 		public virtual bool OnInterceptTouchEvent (MotionEvent ev)

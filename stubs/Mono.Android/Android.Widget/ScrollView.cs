@@ -1,7 +1,9 @@
 // Stands in for Mono.Android's Android.Widget.ScrollView (android.widget.ScrollView): a frame whose
-// one child scrolls vertically; a smooth scroll lands at once, as nothing animates here.
+// one child scrolls vertically as a finger drags it; a smooth scroll lands at once, as nothing
+// animates here.
 using Android.Content;
 using Android.Runtime;
+using Android.Views;
 
 namespace Android.Widget
 {
@@ -20,6 +22,20 @@ namespace Android.Widget
 			var child = GetChildAt (0);
 			int maxY = child == null ? 0 : System.Math.Max (0, child.Height - Height);
 			base.ScrollTo (x, System.Math.Max (0, System.Math.Min (maxY, y)));
+		}
+
+		float downY;
+		int downScrollY;
+
+		public override bool OnTouchEvent (MotionEvent e)
+		{
+			if (e.Action == MotionEventActions.Down) {
+				downY = e.GetY ();
+				downScrollY = ScrollY;
+			} else if (e.Action == MotionEventActions.Move) {
+				ScrollTo (0, downScrollY + (int) (downY - e.GetY ()));
+			}
+			return true;
 		}
 
 		public void SmoothScrollTo (int x, int y)

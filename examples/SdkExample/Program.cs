@@ -95,7 +95,11 @@ namespace SdkExample
 			var scrolled = Platform.GetRenderer (pages).View;
 			Console.WriteLine ("Page shown: " + (scrolled.ScrollY / scrolled.Height + 1) + " of 3");
 			Drag (swipes, 0.9, 0.5, 0.1, 0.5);
-			Pinch (zoom, 0.1, 0.2);
+			// A pinch: a second finger goes down, the two move twice as far apart, and lift.
+			var second = (MotionEventActions) (1 << (int) MotionEventActions.PointerIndexShift);
+			(double, double)[] near = { (0.45, 0.5), (0.55, 0.5) }, far = { (0.4, 0.5), (0.6, 0.5) };
+			Touch (zoom, (MotionEventActions.Down, near.Take (1).ToArray ()), (MotionEventActions.PointerDown | second, near), (MotionEventActions.Move, far),
+				(MotionEventActions.PointerUp | second, far), (MotionEventActions.Up, far.Take (1).ToArray ()));
 			Console.WriteLine ("Zoom: " + zoom.ZoomFactor);
 
 			// The convert and upload job, and the HLS proxy serving its result.
@@ -121,21 +125,6 @@ namespace SdkExample
 			return 0;
 		}
 
-		// Two fingers put down on the view at its middle, that far apart (a fraction of its width),
-		// moved to the other distance and lifted.
-		static void Pinch (VisualElement view, double from, double to)
-		{
-			var native = Platform.GetRenderer (view).View;
-			long down = System.Environment.TickCount64;
-			var steps = new[] { (MotionEventActions.Down, from, 1), (MotionEventActions.PointerDown | (MotionEventActions) (1 << 8), from, 2),
-				(MotionEventActions.Move, to, 2), (MotionEventActions.PointerUp | (MotionEventActions) (1 << 8), to, 2), (MotionEventActions.Up, to, 1) };
-			foreach (var (action, apart, count) in steps) {
-				var at = new[] { -apart / 2, apart / 2 }.Select (dx => new MotionEvent.PointerCoords { X = (float) ((0.5 + dx) * native.Width), Y = native.Height / 2f }).ToArray ();
-				native.DispatchTouchEvent (MotionEvent.Obtain (down, down += 50, action, count, new[] { 0, 1 }, at, 0, 1, 1, 0, 0, InputSourceType.Touchscreen, 0));
-				Settle ();
-			}
-		}
-
 		static Page Show (Page page)
 		{
 			Xamarin.Forms.Application.Current.MainPage = page;
@@ -159,16 +148,23 @@ namespace SdkExample
 			return new[] { element }.Concat (((IElementController) element).LogicalChildren.SelectMany (All));
 		}
 
-		// A finger put down on the view, moved and lifted (at fractions of its size), as the
-		// window hands it to the view's native view.
+		// A finger put down on the view, moved and lifted (at fractions of its size).
 		static void Drag (VisualElement view, double fromX, double fromY, double toX, double toY)
+		{
+			Touch (view, (MotionEventActions.Down, new[] { (fromX, fromY) }), (MotionEventActions.Move, new[] { (toX, toY) }), (MotionEventActions.Up, new[] { (toX, toY) }));
+		}
+
+		// Touch events of one finger or more (at fractions of the view's size), handed to the view's
+		// native view as the window hands them: at points on the screen, offset into the view.
+		static void Touch (VisualElement view, params (MotionEventActions action, (double x, double y)[] fingers)[] steps)
 		{
 			var native = Platform.GetRenderer (view).View;
 			var at = new int[2];
 			native.GetLocationOnScreen (at);
 			long down = System.Environment.TickCount64;
-			foreach (var (action, x, y) in new[] { (MotionEventActions.Down, fromX, fromY), (MotionEventActions.Move, toX, toY), (MotionEventActions.Up, toX, toY) }) {
-				var e = MotionEvent.Obtain (down, down += 50, action, at [0] + (float) (x * native.Width), at [1] + (float) (y * native.Height), 0);
+			foreach (var (action, fingers) in steps) {
+				var points = fingers.Select (f => new MotionEvent.PointerCoords { X = at [0] + (float) (f.x * native.Width), Y = at [1] + (float) (f.y * native.Height) }).ToArray ();
+				var e = MotionEvent.Obtain (down, down += 50, action, points.Length, new[] { 0, 1 }, points, 0, 1, 1, 0, 0, InputSourceType.Touchscreen, 0);
 				e.OffsetLocation (-at [0], -at [1]);
 				native.DispatchTouchEvent (e);
 				Settle ();

@@ -4,8 +4,11 @@
 // type (the Forms Registrar, whatever assembly registered it), made with the activity and handed
 // the view, when it comes on screen: before its page appears, or as it is added to a page on
 // screen (the page's DescendantAdded; a list's rows once its items have changed). The renderer is
-// disposed when its view leaves the screen (its page leaves, it is removed). GetRenderer reads a
-// view's renderer, an attached property of the view, as on Android.
+// disposed when its view leaves the screen (its page leaves, it is removed). A view with no
+// registered renderer gets a DefaultRenderer; as Android's packager does, a renderer's native view
+// goes into the renderer of the view around it, laid out at the view's bounds as they change, and a
+// view with a renderer takes part in Forms layout. GetRenderer reads a view's renderer, an attached
+// property of the view, as on Android.
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;

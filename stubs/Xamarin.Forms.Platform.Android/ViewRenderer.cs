@@ -1,6 +1,6 @@
 // Stands in for Xamarin.Forms.Platform.Android.ViewRenderer<TView, TNativeView> and ViewRenderer:
 // a renderer that shows its Forms view through one native Android view, its Control, set with
-// SetNativeControl (which puts it in the renderer, in place of the one before).
+// SetNativeControl (which puts it in the renderer, in place of the one before), and measured as it.
 using Android.Content;
 
 namespace Xamarin.Forms.Platform.Android

@@ -64,6 +64,9 @@ namespace NorneRix.App
                             ListView.ItemTemplate = new DataTemplate (CreateEmptyCell);
                             profileDataVM.Data.Add(new BetVM(BetType.Normal));
                         } else {
+                            // The new rows first: the old ones may hold the placeholder, which the
+                            // bet cell can't show.
+                            ListView.ItemsSource = profileDataVM.Data;
                             ListView.ItemTemplate = new DataTemplate (createCell);
                         }
                         ListView.ItemsSource = profileDataVM.Data;

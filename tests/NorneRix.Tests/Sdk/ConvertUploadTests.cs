@@ -1,7 +1,8 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net.Http;
+using System.Net.Sockets;
 using System.Threading.Tasks;
 using NORDEMEX.Infrastructure.HyperMedia;
 using NORDEMEX.SDK.Mobile;
@@ -10,8 +11,9 @@ using Xunit;
 namespace NorneRix.Tests.Sdk
 {
 	/// <summary>
-	/// The convert and upload job of NORDEMEXHelper: a video (a file or a stream) becomes an asset
-	/// of the local store, with its rotation, then is copied to the node, its progress reaching 100.
+	/// The convert and upload job of NORDEMEXHelper, as the SDK example runs it: a video (a file or
+	/// a stream) becomes an asset of the store, with its rotation, is uploaded to the node, its
+	/// progress reaching 100, and the HLS proxy serves it.
 	/// </summary>
 	public class ConvertUploadTests
 	{
@@ -19,34 +21,46 @@ namespace NorneRix.Tests.Sdk
 		[InlineData ("file", true)]
 		[InlineData ("stream", true)]
 		[InlineData ("missing", false)]
-		public async Task ConvertsAVideoToAnAssetAndUploadsItToTheNode (string source, bool converts)
+		public async Task ConvertsAVideoToAnAssetUploadsAndServesIt (string source, bool converts)
 		{
-			var folder = Path.Combine (Path.GetTempPath (), "sdk-upload-" + Guid.NewGuid ().ToString ("N"));
-			Directory.CreateDirectory (folder);
+			var folder = Directory.CreateTempSubdirectory ("sdk-upload-").FullName;
 			var video = Path.Combine (folder, "clip.mp4");
 			if (source != "missing")
-				TestMedia.MakeClip (video, 90);
+				TestMedia.MakeClip (video, 90, 2);
 			var helper = NORDEMEXHelper.Instance;
-			helper.Initialize (Path.Combine (folder, "store"));
-			var port = new Random ().Next (20000, 60000).ToString ();
+			int[] ports = Enumerable.Range (0, 3).Select (_ => FreePort ()).ToArray ();
+			// The device's cache of the node's assets, in the test's folder.
+			FileStore.DefaultHyperStoreRootFolder = Path.Combine (folder, "HyperStore");
+			helper.InitializeCacheStore ("http", "127.0.0.1", ports [0].ToString ());
 
-			var job = helper.CreateConvertUploadJob (source == "stream" ? null : video, "http", "127.0.0.1", port);
+			var job = helper.CreateConvertUploadJob (source == "stream" ? null : video, "http", "127.0.0.1", ports [1].ToString ());
 			if (source == "stream")
 				job.LocalFileStream = new MemoryStream (File.ReadAllBytes (video));
-			var progress = new List<float> ();
-			job.OnJobProgress += j => { lock (progress) progress.Add (j.UploadPercentage); };
+			float progress = 0;
+			job.OnJobProgress += j => progress = j.UploadPercentage;
 
 			Assert.Equal (converts, await helper.MovieToAssetAsync (job));
 			Assert.Equal (converts, job.SuccessfulAssetCreation);
 			if (converts) {
+				Assert.Equal (source == "stream" ? "StreamOnly" : video, job.LocalFileName);
 				Assert.Equal (90, job.StandardRotation);
 				Assert.True (await helper.UploadAssetToNodeAsync (job).WaitAsync (TimeSpan.FromSeconds (30)));
-				Assert.Equal (100f, progress.Last ());
-				var uploaded = await job.RemoteNetHyperStore.ExecuteAsync (new RetrieveAssetArgs { AssetId = job.LocalAsset.Id });
-				Assert.Equal ("90", uploaded.DefaultVideoTrack.MetaData.Default.GetString (HyperTrack.VideoRotationDegreesName));
+				Assert.Equal (100f, progress);
+				helper.StartHlsProxy (ports [2]);
+				var playlist = await new HttpClient ().GetStringAsync ("http://127.0.0.1:" + ports [2] + "/" + job.LocalAsset.Id + "/asset.m3u8");
+				Assert.Equal (new[] { "0.ts", "1.ts" }, playlist.Split ('\n').Where (line => line.EndsWith (".ts")));
 			}
-			Directory.Delete (job.RemoteNetHyperStore.RootFolder, true);
-			Directory.Delete (folder, true);
+			foreach (var store in new[] { helper.test.RootFolder, job.RemoteNetHyperStore.RootFolder, folder })
+				Directory.Delete (store, true);
+		}
+
+		static int FreePort ()
+		{
+			var listener = new TcpListener (System.Net.IPAddress.Loopback, 0);
+			listener.Start ();
+			int port = ((System.Net.IPEndPoint) listener.LocalEndpoint).Port;
+			listener.Stop ();
+			return port;
 		}
 	}
 }

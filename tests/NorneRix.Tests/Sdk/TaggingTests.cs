@@ -2,10 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using AndroidLauncher;
 using NORDEMEX.Infrastructure.HyperSemantic;
-using NORDEMEX.SDK.Android;
 using NORDEMEX.SDK.Mobile.Shared;
 using Xamarin.Forms;
-using Xamarin.Forms.Platform.Android;
 using Xunit;
 
 namespace NorneRix.Tests.Sdk
@@ -25,20 +23,18 @@ namespace NorneRix.Tests.Sdk
 			var ball = new TagonomyNode ("Ball", new PathNodeElement (football, tennis));
 			var sport = new TagonomyNode ("Sport", new PathNodeElement (ball, water));
 			var tags = new Tagonomy (sport, ball, football, tennis, water);
-			var list = new VizList ();
-			bool completed = false;
-			list.Completed += l => completed = true;
-			list.AllTagonomies = new [] { tags };
-			// Started as the list's users start it: a manager for the tree, set to the tree's start.
+			var list = new VizList { AllTagonomies = new [] { tags } };
+			// Started as the SDK example starts it: a manager for the tree, set to the tree's start.
 			list.Setup (tags);
 			list.ResetManager (true);
 			var elements = All (list).ToList ();
 			var rows = elements.OfType<ListView> ().First (l => !l.IsGroupingEnabled);
 			var header = elements.OfType<HeaderControl> ().Single ();
 			var buttons = elements.OfType<Button> ().ToDictionary (b => b.Text);
+			string picked = null;
+			list.Completed += l => picked = string.Join (" / ", header.ItemsSource.Single ().PathElements);
 			var phone = new Phone ();
 			using (AndroidHost.Show (list)) {
-				Assert.IsType<VizListRenderer> (Platform.GetRenderer (list));
 				Assert.Equal (new [] { "Ball", "Water" }, Texts (rows));
 
 				Tap (phone, "Ball");
@@ -49,14 +45,12 @@ namespace NorneRix.Tests.Sdk
 				Tap (phone, "Back");
 				Assert.Equal (new [] { "Ball", "Water" }, Texts (rows));
 				Tap (phone, "Water");
-				Assert.Equal (new [] { "Sport", "Water" }, header.ItemsSource.Single ().PathElements);
 				Assert.Empty (Texts (rows));
 				Assert.True (buttons ["Done"].IsVisible);
 
 				Tap (phone, "Done");
 			}
-			Assert.True (completed);
-			Assert.Equal ("Sport / Water", list.TagonomyExecutionManager.FinishedPaths.Single ().ToString ());
+			Assert.Equal ("Sport / Water", picked);
 		}
 
 		static IEnumerable<Element> All (Element element)

@@ -98,19 +98,15 @@ namespace Xamarin.Forms.Platform.Android
 				Place ((VisualElement) sender);
 		}
 
-		// The renderer's native view at the view's bounds in pixels (in its page, or in the renderer
-		// holding it), then the renderers inside it at theirs.
+		// The renderer's native view at the view's bounds in pixels (in its page or cell, or in the
+		// renderer holding it), then the renderers inside it at theirs.
 		void Place (VisualElement view)
 		{
 			var native = GetRenderer (view)?.View;
 			if (native == null || view.Width < 0 || view.Height < 0)
 				return;
-			double x = view.X, y = view.Y, density = activity.Resources.DisplayMetrics.Density;
-			for (var e = view.Parent as VisualElement; e != null && !(e is Page) && GetRenderer (e)?.View != native.Parent; e = e.Parent as VisualElement) {
-				x += e.X;
-				y += e.Y;
-			}
-			native.Layout ((int) (x * density), (int) (y * density), (int) ((x + view.Width) * density), (int) ((y + view.Height) * density));
+			var density = activity.Resources.DisplayMetrics.Density;
+			native.Layout ((int) (view.X * density), (int) (view.Y * density), (int) ((view.X + view.Width) * density), (int) ((view.Y + view.Height) * density));
 			for (int i = 0; native is global::Android.Views.ViewGroup group && i < group.ChildCount; i++)
 				if (group.GetChildAt (i) is IVisualElementRenderer inside)
 					Place (inside.Element);

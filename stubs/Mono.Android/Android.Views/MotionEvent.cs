@@ -56,10 +56,6 @@ namespace Android.Views
 			get { return (MotionEventActions) ((int) Action & (int) MotionEventActions.Mask); }
 		}
 
-		public int ActionIndex {
-			get { return ((int) Action & (int) MotionEventActions.PointerIndexMask) >> (int) MotionEventActions.PointerIndexShift; }
-		}
-
 		public int PointerCount {
 			get { return ids.Length; }
 		}
@@ -110,7 +106,6 @@ namespace Android.Views
 
 	public enum Edge
 	{
-		Top = 1,
 	}
 
 	public enum InputSourceType
@@ -120,7 +115,6 @@ namespace Android.Views
 
 	public enum MotionEventFlags
 	{
-		WindowIsObscured = 1,
 	}
 
 	public enum MotionEventActions
@@ -133,7 +127,6 @@ namespace Android.Views
 		PointerDown = 5,
 		PointerUp = 6,
 		Mask = 255,
-		PointerIndexMask = 65280,
 		PointerIndexShift = 8,
 	}
 }

@@ -19,11 +19,10 @@ namespace Android.Views
 			this.listener = listener;
 		}
 
-		public float CurrentSpan { get; private set; }
-		public float PreviousSpan { get; private set; }
+		float currentSpan, previousSpan;
 
 		public float ScaleFactor {
-			get { return PreviousSpan > 0 ? CurrentSpan / PreviousSpan : 1; }
+			get { return previousSpan > 0 ? currentSpan / previousSpan : 1; }
 		}
 
 		public bool OnTouchEvent (MotionEvent e)
@@ -44,12 +43,12 @@ namespace Android.Views
 			}
 			for (int i = 0; i < e.PointerCount; i++)
 				span += (float) Math.Sqrt (Math.Pow (e.GetX (i) - focusX, 2) + Math.Pow (e.GetY (i) - focusY, 2)) * 2 / e.PointerCount;
-			CurrentSpan = span;
+			currentSpan = span;
 			if (!inProgress) {
-				PreviousSpan = span;
+				previousSpan = span;
 				inProgress = listener.OnScaleBegin (this);
 			} else if (action == MotionEventActions.Move && listener.OnScale (this)) {
-				PreviousSpan = span;
+				previousSpan = span;
 			}
 			return true;
 		}

@@ -4,8 +4,11 @@
 // type (the Forms Registrar, whatever assembly registered it), made with the activity and handed
 // the view, when it comes on screen: before its page appears, or as it is added to a page on
 // screen (the page's DescendantAdded; a list's rows once its items have changed). The renderer is
-// disposed when its view leaves the screen (its page leaves, it is removed). GetRenderer reads a
-// view's renderer, an attached property of the view, as on Android.
+// disposed when its view leaves the screen (its page leaves, it is removed). A view with no
+// registered renderer gets a DefaultRenderer; as Android's packager does, a renderer's native view
+// goes into the renderer of the view around it, laid out at the view's bounds as they change, and a
+// view with a renderer takes part in Forms layout. GetRenderer reads a view's renderer, an attached
+// property of the view, as on Android.
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
@@ -28,9 +31,11 @@ namespace Xamarin.Forms.Platform.Android
 			return (IVisualElementRenderer) element.GetValue (RendererProperty);
 		}
 
+		// As in Xamarin.Forms, a view with a renderer takes part in layout.
 		public static void SetRenderer (VisualElement element, IVisualElementRenderer value)
 		{
 			element.SetValue (RendererProperty, value);
+			element.IsPlatformEnabled = value != null;
 		}
 
 		// Brings the renderers up to date with the views on screen: those that left lose theirs,
@@ -59,11 +64,16 @@ namespace Xamarin.Forms.Platform.Android
 					foreach (var view in before.Where (v => !onScreen.Contains (v)))
 						Unrender (view);
 					foreach (var view in views.Where (v => !before.Contains (v))) {
-						var renderer = Registrar.Registered.GetHandlerForObject<IVisualElementRenderer> (view, activity);
-						if (renderer == null)
-							continue;
+						var renderer = Registrar.Registered.GetHandlerForObject<IVisualElementRenderer> (view, activity) ?? new DefaultRenderer (activity);
 						SetRenderer (view, renderer);
 						renderer.SetElement (view);
+						// As Android's packager does: in the renderer of the view around it (in its
+						// page or cell), at the view's bounds, which it follows.
+						var holder = view.Parent as VisualElement;
+						if (holder != null && !(holder is Page) && GetRenderer (holder)?.View is global::Android.Views.ViewGroup group)
+							group.AddView (renderer.View);
+						view.PropertyChanged += OnBoundsChanged;
+						Place (view);
 					}
 				} while (renderAgain);
 			} finally {
@@ -71,13 +81,35 @@ namespace Xamarin.Forms.Platform.Android
 			}
 		}
 
-		static void Unrender (VisualElement view)
+		void Unrender (VisualElement view)
 		{
 			var renderer = GetRenderer (view);
 			if (renderer == null)
 				return;
+			view.PropertyChanged -= OnBoundsChanged;
+			(renderer.View.Parent as global::Android.Views.ViewGroup)?.RemoveView (renderer.View);
 			SetRenderer (view, null);
 			renderer.Dispose ();
+		}
+
+		void OnBoundsChanged (object sender, System.ComponentModel.PropertyChangedEventArgs e)
+		{
+			if (e.PropertyName == "X" || e.PropertyName == "Y" || e.PropertyName == "Width" || e.PropertyName == "Height")
+				Place ((VisualElement) sender);
+		}
+
+		// The renderer's native view at the view's bounds in pixels (in its page or cell, or in the
+		// renderer holding it), then the renderers inside it at theirs.
+		void Place (VisualElement view)
+		{
+			var native = GetRenderer (view)?.View;
+			if (native == null || view.Width < 0 || view.Height < 0)
+				return;
+			var density = activity.Resources.DisplayMetrics.Density;
+			native.Layout ((int) (view.X * density), (int) (view.Y * density), (int) ((view.X + view.Width) * density), (int) ((view.Y + view.Height) * density));
+			for (int i = 0; native is global::Android.Views.ViewGroup group && i < group.ChildCount; i++)
+				if (group.GetChildAt (i) is IVisualElementRenderer inside)
+					Place (inside.Element);
 		}
 
 		// The views inside the element that show with it, in screen order.

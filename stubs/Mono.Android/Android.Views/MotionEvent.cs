@@ -24,12 +24,6 @@ namespace Android.Views
 			RawY = ys [0];
 		}
 
-		// A new event; x and y are screen (and window) coordinates until a view offsets them.
-		public static MotionEvent Obtain (long downTime, long eventTime, MotionEventActions action, float x, float y, int metaState)
-		{
-			return new MotionEvent (downTime, eventTime, action, new[] { 0 }, new[] { x }, new[] { y });
-		}
-
 		// An event of several pointers (fingers); a pointer's index in the action bits is the one
 		// that went down or up.
 		public static MotionEvent Obtain (long downTime, long eventTime, MotionEventActions action, int pointerCount, int[] pointerIds, PointerCoords[] pointerCoords,

@@ -375,7 +375,8 @@ namespace Android.Views
 			remove { click -= value; }
 		}
 		public event EventHandler<TouchEventArgs> Touch;
-		public event EventHandler<GenericMotionEventArgs> GenericMotion;
+		// Generic motion (a mouse, a joystick) never comes from the phone's touchscreen: the event is never raised.
+		public event EventHandler<GenericMotionEventArgs> GenericMotion { add { } remove { } }
 
 		// The touch listeners hear the event first; one that handles it keeps it from OnTouchEvent.
 		public virtual bool DispatchTouchEvent (MotionEvent e)
@@ -407,16 +408,6 @@ namespace Android.Views
 				return false;
 			click (this, EventArgs.Empty);
 			return true;
-		}
-
-		public bool DispatchGenericMotionEvent (MotionEvent e)
-		{
-			var genericMotion = GenericMotion;
-			if (genericMotion == null)
-				return false;
-			var args = new GenericMotionEventArgs (true, e);
-			genericMotion (this, args);
-			return args.Handled;
 		}
 
 		public class TouchEventArgs : EventArgs

@@ -24,16 +24,6 @@ namespace NORDEMEX.Controls.SL
 			Change(container, element, VizNotification.Types.ItemRemoved, list => list.Remove(element));
 		}
 
-		public void BringToFront(VizContainer container, VizElement element)
-		{
-			Change(container, element, VizNotification.Types.BroughtToFront, list => { list.Remove(element); list.Add(element); });
-		}
-
-		public void SendToBack(VizContainer container, VizElement element)
-		{
-			Change(container, element, VizNotification.Types.SentToBack, list => { list.Remove(element); list.Insert(0, element); });
-		}
-
 		void Change(VizContainer container, VizElement element, VizNotification.Types type, System.Action<List<VizElement>> change)
 		{
 			var list = new List<VizElement>(container.Elements);

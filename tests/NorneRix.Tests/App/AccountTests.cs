@@ -166,6 +166,8 @@ namespace NorneRix.Tests.App
 			ComeBackWithPhoto(400, 300);
 			phone.Do("type What's your name? = Pia Photo", "tap Done",
 				"type Email = " + email, "type Password = secret12", "type Confirm Password = secret12", "tap Done");
+			// The photo's upload may outlast the quiet that ends an input: the user waits out its "Loading...".
+			phone.Until(() => AndHUD.Shared.CurrentDialog == null);
 
 			Assert.IsType<NewsFeedPage>(phone.Phone.CurrentPage);
 			var account = AccountOf(email);
@@ -183,6 +185,7 @@ namespace NorneRix.Tests.App
 			phone.Do("tap Edit", "tap Camera Roll");
 			Assert.Equal("Outside the app: android.intent.action.GET_CONTENT image/*", Screen[0]);
 			ComeBackWithPhoto(300, 400, 6);
+			phone.Until(() => AndHUD.Shared.CurrentDialog == null);
 
 			Assert.True(AvatarUpload(email)?.Length > 0, "No avatar");
 			Assert.Contains("Image: [" + AccountOf(email).Customer.Avatar.GenerateUrl(sizeInDp: 80) + "]", Screen);

@@ -33,6 +33,9 @@ namespace NorneRix.Tests.Backend
 
 		public async Task InitializeAsync()
 		{
+			// The tests and the phone's main thread block pool threads while they wait; the in-process
+			// server must not wait for the pool to grow to answer the app.
+			System.Threading.ThreadPool.SetMinThreads(32, 32);
 			App = Program.Build(new[] { "--urls", "http://127.0.0.1:0" });
 			App.Use((context, next) =>
 			{

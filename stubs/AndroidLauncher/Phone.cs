@@ -164,11 +164,8 @@ namespace AndroidLauncher
 			}
 			if (act == null)
 				return false;
-			OnMain (() => {
-				act ();
-				GcmConnection.Receive ();
-				Looper.MainLooper.RunUntilIdle (Quiet, Timeout);
-			});
+			OnMain (act);
+			Settle ();
 			return true;
 		}
 

@@ -54,6 +54,13 @@ namespace NorneRix.App
 				return ValidationResult.Invalid("Please enter a valid email address.");
 			return ValidationResult.Valid;
 		}
+
+		public static ValidationResult ValidateCode(string code)
+		{
+			if (string.IsNullOrWhiteSpace(code))
+				return ValidationResult.Invalid("Please enter the code from your email.");
+			return ValidationResult.Valid;
+		}
 	}
 
 	/// <summary>

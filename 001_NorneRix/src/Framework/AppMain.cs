@@ -393,14 +393,26 @@ namespace NorneRix.Framework
 
 		private static void HandleForgotPasswordPickedUp (object sender, EventArgs args)
 		{
-			var forgotPasswordPage = new NorneRix.App.ResetPasswordPage ();
+			var forgotPasswordPage = new NorneRix.App.ForgotPasswordPage ();
 			forgotPasswordPage.Title = "Forgot Password";
+			forgotPasswordPage.OnLogIn += HandleForgotPasswordSmsLogIn;
 
 			NavigationHelper.PushAsync (forgotPasswordPage);
 		}
 
-		private static void HandleForgotPasswordSmsLogIn (object sender, LogInEventArgs args)
+		private static async void HandleForgotPasswordSmsLogIn (object sender, LogInEventArgs args)
 		{
+			var validation = Validator.ValidateEmail (args.Username);
+			if (validation.IsValid)
+				validation = Validator.ValidateCode (args.Password);
+			if (!validation.IsValid) {
+				ShowInvalidInput (validation.Message);
+				return;
+			}
+
+			Code = args.Password;
+			var response = await MembershipProxy.LogInWithCodeAsync (args.Username, Code);
+			HandleForgotPasswordEmailLoggedIn (response, null);
 		}
 
 		public static async void HandleForgotPasswordEmailLoggedIn (Response<string> response, object asyncState)

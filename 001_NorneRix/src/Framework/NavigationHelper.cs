@@ -368,7 +368,8 @@ namespace NorneRix.Framework
                 lastModalPage = Navigation.ModalStack[Navigation.ModalStack.Count - 1];
             }
 
-            if (Navigation.ModalStack.Count > 0)
+            // On Android the root page counts as the first modal.
+            if (Navigation.ModalStack.Count > 1)
             {
                 await Navigation.PopModalAsync();
             }

@@ -217,24 +217,39 @@ namespace NorneRix.Tests.App
 		}
 
 		/// <summary>
-		/// The reset page: a known e-mail address gets the backend's reset code (a new one mailed
-		/// to its customer); another is refused. The page stays.
+		/// Forgot Password: the code page asks the reset page for a code (a bad or unknown e-mail is
+		/// refused, Ann's gets one mailed); a blank code is refused, a wrong one goes back to the
+		/// sign-in screen, the mailed one sets a new password that then signs Ann in.
 		/// </summary>
-		[Theory]
-		[InlineData("known", "Challenged", "A message has been sent to your email. Please, check it out and get back to us.", "Got it!")]
-		[InlineData("unknown", "Oops!", "Customer not found", "Ok")]
-		[InlineData("invalid", "Oops!", "Please enter a valid email address.", "Got it!")]
-		public void ForgotPassword(string kind, string title, string message, string button)
+		[Fact]
+		public void ForgotPassword()
 		{
 			phone.SignedOut();
-			var email = kind == "known" ? PhoneFixture.NewCustomer("Sam", "Reset").Customer.EMail : kind == "unknown" ? NewEmail() : "pat.mail.test";
-			Func<string> code = () => { lock (Store) return Store.MailedCodes.FirstOrDefault(c => c.Value == AccountOf(email)?.Id).Key; };
-			var before = code();
-			phone.Do("tap Sign In!", "tap Forgot Password?", "type Email = " + email, "tap Submit");
+			var ann = PhoneFixture.NewCustomer("Ann", "Reset");
+			var email = ann.Customer.EMail;
+			phone.Do("tap Sign In!", "tap Forgot Password?");
+			Assert.IsType<ForgotPasswordPage>(phone.Phone.CurrentPage);
+			phone.Do("tap Get a Code", "type Email = pat.mail.test", "tap Submit");
+			Alert("Oops!", "Please enter a valid email address.", "Got it!");
+			phone.Do("type Email = " + NewEmail(), "tap Submit");
+			Alert("Oops!", "Customer not found", "Ok");
+			phone.Do("type Email = " + email, "tap Submit");
+			Alert("Challenged", "A message has been sent to your email. Please, check it out and get back to us.", "Got it!");
+			string code;
+			lock (Store) code = Store.MailedCodes.Single(c => c.Value == AccountOf(email).Id).Key;
 
-			Alert(title, message, button);
-			Assert.Equal(kind == "known", code() != before);
-			Assert.IsType<ResetPasswordPage>(phone.Phone.CurrentPage);
+			phone.Do("back", "type Email = " + email, "tap Sign In");
+			Alert("Oops!", "Please enter the code from your email.", "Got it!");
+			phone.Do("type Code = x" + code, "tap Sign In");
+			Assert.IsType<PreLoginPage>(phone.Phone.CurrentPage);
+			phone.Do("tap Sign In!", "tap Forgot Password?", "type Email = " + email, "type Code = " + code, "tap Sign In",
+				"type New password = newpass1", "type Confirm new password = newpass1", "tap Save");
+			Assert.IsType<NewsFeedPage>(phone.Phone.CurrentPage);
+
+			phone.Do("tap menu", "tap Settings", "tap Log Out", "tap Yes", "tap Sign In!", "type Email = " + email, "type Password = " + ann.Password, "tap Sign In");
+			Alert("Whoops!", "Password was incorrect, please try again.", "OK");
+			phone.Do("type Password = newpass1", "tap Sign In");
+			Assert.Equal(email, AppMain.Customer.EMail);
 		}
 
 		[Theory]

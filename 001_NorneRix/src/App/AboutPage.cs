@@ -19,6 +19,8 @@ namespace NorneRix.App
 		/// </summary>
 		protected override void OnDisappearing ()
 		{
+			if (web == null)
+				return;
 			web.Unfocus();
 			web.Source = string.Empty;
 			web = null;

@@ -502,7 +502,7 @@ namespace NorneRix.App
                     new Setter { Property = Label.FontSizeProperty, Value = 14 }
 				}
 			};
-			ProfileFirstNameLabel = new Style(typeof(Entry))
+			ProfileFirstNameLabel = new Style(typeof(Label))
 			{
 				BaseResourceKey = AppFontRegular,
 				Setters = {
@@ -739,7 +739,7 @@ namespace NorneRix.App
 					new Setter{Property=Button.FontSizeProperty, Value=17},
 				}
 			};
-			ResponsesHeaderTitleStyle = new Style(typeof(Button))
+			ResponsesHeaderTitleStyle = new Style(typeof(Label))
 			{
 				BaseResourceKey = AppFontFamilyMedium,
 				Setters = {

@@ -132,6 +132,9 @@ namespace NorneRix.App
 				return;
 			}
 			
+			if (betVM != null)
+				betVM.NewsfeedItem.PropertyChanged -= BetVM_NewsfeedItem_PropertyChanged;
+
 			betVM = BindingContext as BetVM;
 
 			if (betVM == null)

@@ -21,6 +21,7 @@ namespace NorneRix.App
         private Image facebookImage;
         private ToolbarItem DeleteToolbarItem;
 	    private Grid PlayerGrid;
+	    private bool startPlaybackAfterLayout;
 
         #endregion
 
@@ -49,6 +50,16 @@ namespace NorneRix.App
             SizeChanged -= HandleSizeChanged;
 
             Layout();
+
+            if (startPlaybackAfterLayout)
+            {
+                startPlaybackAfterLayout = false;
+                if (ViewModel.VideoContent != null)
+                {
+                    player.VideoContent = ViewModel.VideoContent;
+                }
+                player.StartPlayback();
+            }
 
 			 // Bindings must follow Layout(), since every control referenced here is created there
 			 // and is null until then. They resolve against the view model set as BindingContext
@@ -93,13 +104,18 @@ namespace NorneRix.App
 
         /// <summary>
         /// OnAppearing can run before the first size change has built the layout, in which case
-        /// player is still null; playback depends on that ordering.
+        /// player is still null; playback is then started once the layout has been built.
         /// </summary>
         protected override void OnAppearing(){
 			 base.OnAppearing();
 			 // Private creation is switched off every time the page appears, not only the first
 			 // time.
 			 ViewModel.CanCreatePrivate = false;
+			 if (player == null)
+			 {
+			     startPlaybackAfterLayout = true;
+			     return;
+			 }
 		     // Video content is only assigned when present, so a null value leaves whatever the
 		     // player already holds and playback still starts.
 		     if (ViewModel.VideoContent != null)

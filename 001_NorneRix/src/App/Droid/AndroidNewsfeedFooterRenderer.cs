@@ -144,8 +144,8 @@ namespace NorneRix.App.Droid
         ViewText.Visibility = ViewStates.Visible;
         Separator4.Visibility = ViewStates.Visible;
       } else {
-        // Calling ToLower on a null ActionButtonText throws here.
-        var isViewVisible = Element.ActionButtonText.ToLower() == "picker winner";
+        // A null ActionButtonText is treated as empty text here.
+        var isViewVisible = (Element.ActionButtonText ?? string.Empty).ToLower() == "picker winner";
         ViewButton.Visibility = isViewVisible ? ViewStates.Invisible : ViewStates.Gone;
         ViewText.Visibility = isViewVisible ? ViewStates.Invisible : ViewStates.Gone;
         Separator4.Visibility = isViewVisible ? ViewStates.Invisible : ViewStates.Gone;
@@ -398,7 +398,7 @@ namespace NorneRix.App.Droid
     protected virtual void SetActionButtonVisible()
     {
       if (Element.ActionButtonVisible) {
-        if (Element.ActionButtonText.ToLower() != "picker winner") {
+        if ((Element.ActionButtonText ?? string.Empty).ToLower() != "picker winner") {
           Separator1.Visibility = ViewStates.Visible;
           Separator2.Visibility = ViewStates.Visible;
         }

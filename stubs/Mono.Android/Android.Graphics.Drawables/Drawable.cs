@@ -44,6 +44,12 @@ namespace Android.Graphics.Drawables
 			ColorFilter = new PorterDuffColorFilter (color, mode);
 		}
 
+		// No drawable shares its state with another here, so each is already its own copy.
+		public Drawable Mutate ()
+		{
+			return this;
+		}
+
 		public virtual void Draw (Canvas canvas)
 		{
 		}

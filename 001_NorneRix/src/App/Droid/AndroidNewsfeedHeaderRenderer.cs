@@ -253,6 +253,7 @@ namespace NorneRix.App.Droid
 				// Badge colour is chosen by case-insensitive text: "trending" is green, "winner"
 				// is orange, anything else is blue. The container background must be a
 				// GradientDrawable, or the cast gives null and SetColor throws.
+				BadgeContainer.Background.Mutate ();
 				if (Element.Badge.ToLower () == "trending") {
 
 					(BadgeContainer.Background as Android.Graphics.Drawables.GradientDrawable).SetColor (Xamarin.Forms.Color.FromHex ("#069e76").ToAndroid ().ToArgb ());

@@ -63,12 +63,14 @@ namespace NorneRix.App.Droid
 
 		private void CheckEnableBottomRight()
 		{
-			// Only disables the button. Re-enabling relies on SetButtomRightType having reset
-			// Enabled to true.
+			// Disables and dims the button when the flag is false, and restores it otherwise.
 			if (!Element.BottomRightButtonIsEnabled) {
 				
 				Control.BottomRightButton.Alpha = 0.5f;
 				Control.BottomRightButton.Enabled = false;
+			} else {
+				Control.BottomRightButton.Alpha = 1;
+				Control.BottomRightButton.Enabled = true;
 			}
 		}
 		/// <summary>
@@ -166,6 +168,7 @@ namespace NorneRix.App.Droid
 			} else if (e.PropertyName == NewsfeedVideoOverlays.BottomRightButtonEnabledProperty.PropertyName) {
 
 				SetButtomRightType ();
+				CheckEnableBottomRight ();
 
 			} else if (e.PropertyName == NewsfeedVideoOverlays.BottomRightButtonIsEnabledProperty.PropertyName) {
 
@@ -194,7 +197,7 @@ namespace NorneRix.App.Droid
 			if (Element.IsHeaderView) {
 				Control.TopLeftButton.Alpha = 0.5f;
 				Control.TopLeftButton.Enabled = false;
-			} else {
+			} else if (Element.BottomRightButtonEnabled) {
 				Control.TopLeftButton.Alpha = 1;
 				Control.TopLeftButton.Enabled = true;
 			}
@@ -244,16 +247,16 @@ namespace NorneRix.App.Droid
 			using (Resources.GetDrawable (Resource.Drawable.bet_div))
 			{
 				// Both sides come from Height, so the grid is square. Each button is a quarter of
-				// the height, with a 4 px gap across the centre. Example: with Height 400, the
-				// top-left button spans (98,98)-(198,198).
+				// the height, with a 4 px gap across the centre. Example: with Width and Height 400,
+				// the top-left button spans (98,98)-(198,198).
 				int w = Height;
 				int h = Height;
 
-				TopLeftButton.Layout ((w / 2) - 2 - (w/4), ( h / 2) - 2 - (h/4), (w / 2) - 2, (h / 2) - 2);
-				TopRightButton.Layout ((w / 2) + 2, (h / 2) - 2 - (h/4), (w / 2) + 2 + (w/4), (h / 2) - 2);
+				TopLeftButton.Layout ((Width / 2) - 2 - (w/4), ( h / 2) - 2 - (h/4), (Width / 2) - 2, (h / 2) - 2);
+				TopRightButton.Layout ((Width / 2) + 2, (h / 2) - 2 - (h/4), (Width / 2) + 2 + (w/4), (h / 2) - 2);
 
-				BottomLeftButton.Layout ((w / 2) - 2 - (w/4),(h / 2) + 2 , (w / 2) - 2 ,  (h / 2) + 2 + (h/4)  );
-				BottomRightButton.Layout ((w / 2) + 2,(h / 2) + 2, (w / 2) + 2 + (w/4) ,  (h / 2) + 2 + (h/4)  );
+				BottomLeftButton.Layout ((Width / 2) - 2 - (w/4),(h / 2) + 2 , (Width / 2) - 2 ,  (h / 2) + 2 + (h/4)  );
+				BottomRightButton.Layout ((Width / 2) + 2,(h / 2) + 2, (Width / 2) + 2 + (w/4) ,  (h / 2) + 2 + (h/4)  );
 
 				// The top padding of every button is half of the top-left width, which pushes the
 				// label to the lower half, below the icon. On the first pass the width can still

@@ -143,8 +143,10 @@ namespace NorneRix.App.Droid
 				canvas.DrawCircle (x+radius, radius, circleRadius, paint);
 			}
 
-			var w = new Android.Views.View (Xamarin.Forms.Forms.Context);
-			SetNativeControl (w);
+			if (Control == null) {
+				var w = new Android.Views.View (Xamarin.Forms.Forms.Context);
+				SetNativeControl (w);
+			}
 		}
 
 		protected override bool DrawChild (Canvas canvas, Android.Views.View child, long drawingTime)

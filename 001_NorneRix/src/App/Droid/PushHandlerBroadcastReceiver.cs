@@ -83,7 +83,8 @@ public class PushHandlerService : PushHandlerServiceBase
             }
         }
 
-        // Expects a "notification" extra holding JSON with title and body fields.
+        // Title and body come from the "notification" extra (JSON); a message without it still
+        // gets a notification, without title or text.
         NotificationInfo ni = new NotificationInfo(intent.Extras);
         createNotification(context, key, betID, ni.notification.title, ni.notification.body);
         return;
@@ -96,7 +97,7 @@ public class PushHandlerService : PushHandlerServiceBase
         {
             B = bundle.GetString("B");
             C = bundle.GetString("C");
-            notification = JsonConvert.DeserializeObject <NotificationData>(bundle.GetString("notification"));
+            notification = JsonConvert.DeserializeObject <NotificationData>(bundle.GetString("notification") ?? "{}");
             collapse_key = bundle.GetString("collapse_key");
         }
 

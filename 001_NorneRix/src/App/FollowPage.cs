@@ -131,7 +131,9 @@ namespace NorneRix.App
 		{
 			base.OnAppearing();
 			System.Console.WriteLine("appearing");
-			Attach();
+			if (searchVM != null && ListView != null) {
+				Attach();
+			}
 		}
 
 		protected override void OnDisappearing()

@@ -305,6 +305,7 @@ namespace NorneRix.App
             // appearances do not add duplicate handlers.
             BackGroundPlayer.CurrentStateChanged += BackGroundPlayer_CurrentStateChanged;
             BackGroundPlayer.PositionChanged += BackGroundPlayer_PositionChanged;
+            var version = ++appearanceVersion;
 
             var statusBarService = DependencyService.Get<IStatusBarService>();
 
@@ -321,6 +322,7 @@ namespace NorneRix.App
                     // Android waits 3 seconds before loading the video. The page and its fallback
                     // image show first.
                     await Task.Delay(3000);
+                    if (version != appearanceVersion) return;
                 }
 
                 // Load, seek and play are spaced by fixed 100 ms delays rather than awaited
@@ -331,9 +333,12 @@ namespace NorneRix.App
                 BackGroundPlayer.SeekTo(LastKnowPosition);
 
                 await Task.Delay(100);
+                if (version != appearanceVersion) return;
                 BackGroundPlayer.Play();
             }
         }
+
+        int appearanceVersion;
 
        /// <summary>
        /// This is static, so every ResetPasswordPage shares one position and a newly shown page
@@ -348,6 +353,7 @@ namespace NorneRix.App
         {
             // Pausing here leaves LastKnowPosition at the point where the video stopped, for the
             // next appearance to seek to.
+            appearanceVersion++;
             BackGroundPlayer.Pause();
             BackGroundPlayer.CurrentStateChanged -= BackGroundPlayer_CurrentStateChanged; ;
             BackGroundPlayer.PositionChanged -= BackGroundPlayer_PositionChanged;

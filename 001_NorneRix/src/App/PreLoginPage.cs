@@ -210,6 +210,9 @@ namespace NorneRix.App
 
                 if (Device.OS == TargetPlatform.Android)
                     await Task.Delay(3000);
+                // Set again if the page was left during the delay.
+                if (this.restartVideoOnAppearing)
+                    return;
                 
                 // A fresh item may pick a different random clip, yet the old position is still
                 // sought, so the seek can land in another video.
@@ -222,6 +225,8 @@ namespace NorneRix.App
 
 				// Once more for good measure
 				await Task.Delay(100);
+				if (this.restartVideoOnAppearing)
+					return;
 				BackGroundPlayer.Play();
             }
 		}

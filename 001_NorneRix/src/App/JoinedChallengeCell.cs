@@ -17,6 +17,7 @@ namespace NorneRix.App
         Image verified;
 		string days;
         Button status;
+        EventHandler statusClicked;
 
         public JoinedChallengeCell ()
 		{
@@ -179,7 +180,7 @@ namespace NorneRix.App
             thumbImageView.Url = bet?.Bet?.Title?.ThumbnailUrl;
             expiresLabel.Text = bet.Helpers.EndingText;
             creator.Text = bet?.Bet?.Customer?.Name;
-            verified.IsVisible = bet.Bet.Customer.Verified;
+            verified.IsVisible = bet?.Bet?.Customer?.Verified ?? false;
             // Approved and Completed bets get the unselected look; every other status gets the
             // selected look.
             if (bet.Bet.Status== BetStatus.Approved ||  bet.Bet.Status == BetStatus.Completed )
@@ -207,10 +208,13 @@ namespace NorneRix.App
             }
 			// The handler captures the bet bound at this moment, so a tap opens the management
 			// page for that bet.
-			status.Clicked += async (sender, e) => {
+			if (statusClicked != null)
+				status.Clicked -= statusClicked;
+			statusClicked = async (sender, e) => {
 				var page = new ManageBetPage(bet);
                 await NavigationHelper.SetDetailPageAsync(page, NavTransitionStyle.Push);
             };
+			status.Clicked += statusClicked;
         }
     }
 }

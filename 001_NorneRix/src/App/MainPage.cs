@@ -239,7 +239,7 @@ namespace NorneRix.App
 						
 						Detail = new StyledNavigationPage (page); 
 
-						if (content != null)
+						if (content != null && content != page)
 						{
 							// Cleared only after Detail has been replaced, so the old page's views
 							// are let go once it is no longer shown.

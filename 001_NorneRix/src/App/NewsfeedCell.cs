@@ -48,18 +48,25 @@ namespace NorneRix.App
 
 			player = new NewsfeedItemPlayer (WidthRequest, false);
 
-			// Each rebuild adds another handler to the static event, which keeps every earlier
-			// handler referenced as well.
-			ScreenReceiver.OnScreenLock += () => {
-				player.PausePlayback();
-			};
+			// The cell keeps a single handler on the static event, replaced on each rebuild.
+			ScreenReceiver.OnScreenLock -= HandleScreenLock;
+			ScreenReceiver.OnScreenLock += HandleScreenLock;
 
 			View = player;
+		}
+
+		private void HandleScreenLock()
+		{
+			if (player != null)
+				player.PausePlayback();
 		}
 
 		protected override void OnAppearing ()
 		{
 			base.OnAppearing ();
+
+			ScreenReceiver.OnScreenLock -= HandleScreenLock;
+			ScreenReceiver.OnScreenLock += HandleScreenLock;
 
 			var bo = BindingContext as BetVM;
 
@@ -72,6 +79,7 @@ namespace NorneRix.App
         protected override void OnDisappearing ()
 		{
 			base.OnDisappearing ();
+			ScreenReceiver.OnScreenLock -= HandleScreenLock;
 		}
 
 	}

@@ -66,9 +66,9 @@ namespace NorneRix.App
         /// </summary>
         public bool IsHeaderView { get; set; }
 
-        public static readonly BindableProperty HitsCountTextProperty = BindableProperty.Create<NewsfeedFooter,
+        public static readonly BindableProperty HitsCountTextProperty = BindableProperty.Create<NewsfeedHeader,
                                                                                        string> (
-            p => p.ChallengedStatusText,
+            p => p.HitsCountText,
             string.Empty,
             BindingMode.OneWay);
 

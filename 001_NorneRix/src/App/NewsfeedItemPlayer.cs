@@ -112,10 +112,13 @@ namespace NorneRix.App
 			}
 
 			// Unhooked before the null check so a cleared context leaves no state handler
-			// attached; formsVideoPlayer must still exist, so this throws after HackDisappearing.
-			formsVideoPlayer.CurrentStateChanged -= FormsVideoPlayer_CurrentStateChanged;
+			// attached; skipped when HackDisappearing has already removed the player.
+			if (formsVideoPlayer != null) {
+				formsVideoPlayer.CurrentStateChanged -= FormsVideoPlayer_CurrentStateChanged;
+			}
 
-			if (BindingContext == null) {
+			// After HackDisappearing there is no player left to bind.
+			if (BindingContext == null || formsVideoPlayer == null) {
 				base.OnBindingContextChanged ();
 				return;
 			}
@@ -144,6 +147,7 @@ namespace NorneRix.App
 			// Same remove-then-add so repeated bindings never double the ContentVM handler.
 			betVM.NewsfeedItem.PropertyChanged -= BetVM_NewsfeedItem_PropertyChanged;
 			betVM.NewsfeedItem.PropertyChanged += BetVM_NewsfeedItem_PropertyChanged;
+			bindedBetVM = betVM;
 
 			// Rebuilds the tap gesture in case Disappearing cleared it.
 			Appearing ();
@@ -360,8 +364,8 @@ namespace NorneRix.App
 		}
 
 		/// <summary>
-		/// After this formsVideoPlayer is null, so Disappearing, StartStopPlayer and a later
-		/// binding change would throw.
+		/// After this formsVideoPlayer is null, so Disappearing and StartStopPlayer would throw; a
+		/// later binding change binds nothing.
 		/// </summary>
 		public void HackDisappearing()
 		{

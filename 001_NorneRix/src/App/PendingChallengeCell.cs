@@ -224,7 +224,7 @@ namespace NorneRix.App {
             // The lambda reads cellData when the button is tapped, not when it is built. A reused
             // cell therefore passes whichever item it currently shows.
             btAccept.Command = new Command (() => {
-                acceptCommand.Execute (cellData);
+                acceptCommand?.Execute (cellData);
             });
 
             btDeny = new Button {
@@ -241,7 +241,7 @@ namespace NorneRix.App {
 
             // Same as accept: the current cellData is read on each tap.
             btDeny.Command = new Command (() => {
-                denyCommand.Execute (cellData);
+                denyCommand?.Execute (cellData);
             });
 
             return new StackLayout {
@@ -282,7 +282,7 @@ namespace NorneRix.App {
             creator.Text = cellData?.Bet?.Customer?.Name;
 
             // Shows the badge only for a verified sender.
-            verified.IsVisible = cellData.Bet.Customer.Verified;
+            verified.IsVisible = cellData?.Bet?.Customer?.Verified == true;
         }
     }
 }

@@ -144,7 +144,8 @@ namespace NorneRix.App
 		protected override void OnAppearing()
 		{
 			base.OnAppearing();
-			Attach();
+			if (searchVM != null)
+				Attach();
 		}
 
 		protected override void OnDisappearing()

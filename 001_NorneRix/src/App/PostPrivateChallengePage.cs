@@ -18,6 +18,8 @@ namespace NorneRix.App
     {
 		Page previousPage;
         CreateChallengeViewModel _viewModel;
+        bool detached;
+        bool couldCreatePrivate;
 
         #region ViewSetup
         public PostPrivateChallengePage()
@@ -67,6 +69,7 @@ namespace NorneRix.App
                 }
 
                 _viewModel = value;
+                detached = false;
                 // The paging view model is switched to the followers list before the page binds to
                 // it.
                 _viewModel.FollowersViewPagingVM.IsFriendSelected = true;
@@ -104,6 +107,22 @@ namespace NorneRix.App
             FriendContactList.EndRefresh();
         }
 
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            if (detached && ViewModel != null)
+            {
+                detached = false;
+                previousPage = ViewModel.Page;
+                ViewModel.Page = this;
+                ViewModel.CanCreatePrivate = couldCreatePrivate;
+                ViewModel.FollowersViewPagingVM.OnUIRefreshed += ViewModel_FollowersViewPagingVM_OnUIRefreshed;
+                ViewModel.FollowersViewPagingVM.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(ViewModel_FollowersViewPagingVM_PropertyChanged);
+                FriendContactList.ItemAppearing += ViewModel.FollowersViewPagingVM.HandleItemAppearing;
+                FriendContactList.ItemsSource = ViewModel.FollowersViewPagingVM.Data;
+            }
+        }
+
         protected override void OnDisappearing()
         {
             base.OnDisappearing();
@@ -115,6 +134,8 @@ namespace NorneRix.App
         /// </summary>
         private void Detatch()
         {
+			detached = true;
+			couldCreatePrivate = ViewModel.CanCreatePrivate;
 			ViewModel.Page = previousPage;
 			ViewModel.CanCreatePrivate = false;
             ViewModel.FollowersViewPagingVM.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(ViewModel_FollowersViewPagingVM_PropertyChanged);

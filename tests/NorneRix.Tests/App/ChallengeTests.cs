@@ -106,8 +106,14 @@ namespace NorneRix.Tests.App
 			}
 		}
 
-		[Fact]
-		public void PostPrivateChallengeToAPickedFollower()
+		/// <summary>
+		/// The follower is picked and invited on the invite page, also after an invitation's
+		/// notification has opened its challenge over the page and Back has come back to it.
+		/// </summary>
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void PostPrivateChallengeToAPickedFollower(bool notified)
 		{
 			AtNewsFeed();
 			var fan = NewCustomer("Fay" + NewId());
@@ -118,6 +124,13 @@ namespace NorneRix.Tests.App
 
 			phone.Do("tap off", "tap Next");
 			Assert.IsType<PostPrivateChallengePage>(phone.Phone.CurrentPage);
+			if (notified)
+			{
+				Post(NewCustomer("Ann", "Notifier"), "Juggle " + NewId(), BetPrivacy.Private, AppMain.Customer.Id);
+				phone.Until(() => phone.Phone.Screen().Contains("Notification: New challenge: Ann Notifier challenged you"));
+				phone.Do("tap Ann Notifier challenged you", "back");
+				Assert.IsType<PostPrivateChallengePage>(phone.Phone.CurrentPage);
+			}
 			phone.Do("tap " + fan.Customer.FirstName);
 			Assert.Contains("Label: " + fan.Customer.Name, phone.Phone.Screen());
 			phone.Do("tap Post Challenge & Send Invites");

@@ -301,7 +301,8 @@ namespace NorneRix.App
 					NavigationHelper.PopModalAsync();
 					// BackGroundPlayer can still be null if the tutorial ends before ShowCommand
 					// has created it.
-					BackGroundPlayer.Play();
+					if (BackGroundPlayer != null)
+						BackGroundPlayer.Play();
 				})
 			}, true);
         }

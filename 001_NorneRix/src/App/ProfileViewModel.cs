@@ -294,15 +294,19 @@ namespace NorneRix.App
 			// unchanged value.
 			if (Validator.ValidateEmail (this.Email).IsValid != false) 
 			{
+				string oldEmail = AppMain.Customer.EMail;
 				AppMain.Customer.EMail = this.Email;
 				Customer cus = AppMain.Customer;
 				Response<Customer> response = await CustomerProxy.UpdateAsync(cus);
 
-				// On failure the HUD is hidden and the page stays open, but no message is shown to
-				// the user.
+				// On failure the stored address is restored (and shown), the HUD is hidden, the
+				// backend response is reported and the page stays open.
 				if (!response.IsSuccessStatusCode)
 				{
+					AppMain.Customer.EMail = oldEmail;
+					this.Email = oldEmail;
 					hudService.HideHud ();
+					AppMain.HandleBackendResponse (response.Meta);
 					return;
 				}
 				AppMain.Customer.EMail = response.Result.EMail;
@@ -323,12 +327,14 @@ namespace NorneRix.App
 			IHudService hudService = DependencyService.Get<IHudService>();
 			hudService.ShowHud("Loading...");
 
+			string oldLink = AppMain.Customer.Link;
 			AppMain.Customer.Link = this.Website;
 			Customer cus = AppMain.Customer;
 			Response<Customer> response = await CustomerProxy.UpdateAsync(cus);
 
 			if (!response.IsSuccessStatusCode)
 			{
+				AppMain.Customer.Link = oldLink;
 				hudService.HideHud ();
 				return;
 			}
@@ -386,9 +392,11 @@ namespace NorneRix.App
 			}
 
 
-			// AppMain.Customer is changed before the update call, so it keeps the new values even
-			// when the backend rejects them. CustomerViewModel.Customer is only updated from the
+			// AppMain.Customer is changed before the update call and restored when the backend
+			// rejects the new values. CustomerViewModel.Customer is only updated from the
 			// server result.
+			string storedFirstname = AppMain.Customer.FirstName;
+			string storedLastname = AppMain.Customer.LastName;
 			AppMain.Customer.FirstName = FirstName;
 			AppMain.Customer.LastName = LastName;
 			Customer cus = AppMain.Customer;
@@ -396,6 +404,8 @@ namespace NorneRix.App
 
 			if (!response.IsSuccessStatusCode)
 			{
+				AppMain.Customer.FirstName = storedFirstname;
+				AppMain.Customer.LastName = storedLastname;
 				hudService.HideHud ();
 				return;
 			}
@@ -429,9 +439,10 @@ namespace NorneRix.App
 				if (!responseUpload.IsSuccessStatusCode) {
 					EventLogHelper.ProxyFailedWarning ("UploadProxy.CreateAsync", responseUpload);
 					AppMain.HandleBackendResponse (responseUpload.Meta);
-					// This method is async void, so these exceptions are not observed by the
-					// FromFile setter. They also skip HideHud, which leaves the HUD showing.
-					throw new Exception ();
+					// This method is async void, so a failure hides the HUD and stops here
+					// instead of throwing to the FromFile setter.
+					hudService.HideHud ();
+					return;
 				}
 
 				var pp = new NorneRix.DataObjects.Photo();
@@ -447,7 +458,8 @@ namespace NorneRix.App
 				
 					AppMain.HandleBackendResponse (photoResponse.Meta);
 
-					throw new Exception ();
+					hudService.HideHud ();
+					return;
 
 				}
 
@@ -464,7 +476,8 @@ namespace NorneRix.App
 					EventLogHelper.ProxyFailedWarning ("CustomerProxy.UpdateAsync", response);
 
 					AppMain.HandleBackendResponse (response.Meta);
-					throw new Exception ();
+					hudService.HideHud ();
+					return;
 
 				}
 				CustomerViewModel.Customer.Avatar = response.Result.Avatar;

@@ -406,15 +406,30 @@ namespace NorneRix.Tests.App
 			}
 		}
 
-		[Fact]
-		public void EditEmailRejects()
+		/// <summary>
+		/// The app refuses what is not an e-mail address, the server one that another account has
+		/// (its answer shows, and the page stays); the customer keeps their address.
+		/// </summary>
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void EditEmailRejects(bool taken)
 		{
 			var email = AtEditProfile();
 			int updates = Requests("PUT customer/{id}");
-			phone.Do("tap " + email, "type Email = pat.mail.test", "tap Save");
+			phone.Do("tap " + email, "type Email = " + (taken ? PhoneFixture.NewCustomer("Olga").Customer.EMail : "pat.mail.test"), "tap Save");
 
-			Alert("Error", "Please input vaild email address", "OK");
-			Assert.Equal(updates, Requests("PUT customer/{id}"));
+			if (taken)
+			{
+				Alert("Oops!", "This e-mail address is already registered", "Ok");
+				Assert.IsType<ChangeEmailPage>(phone.Phone.CurrentPage);
+				phone.Do("back");
+			}
+			else
+			{
+				Alert("Error", "Please input vaild email address", "OK");
+				Assert.Equal(updates, Requests("PUT customer/{id}"));
+			}
 			Assert.Equal(email, AppMain.Customer.EMail);
 			Assert.Contains("Label: " + email, Screen);
 		}

@@ -123,6 +123,8 @@ namespace NorneRix.App
 			set { SetValue(WinnerClickedActionProperty, value); }
 		}
 
+		private ContentViewModel _subscribedViewModel;
+
 		/// <summary>
 		/// Listens for "ShowPrize" changes on a content view model; any other context is left
 		/// unwatched.
@@ -132,6 +134,9 @@ namespace NorneRix.App
 			base.OnBindingContextChanged();
 
             var vm = BindingContext as ContentViewModel;
+            if (_subscribedViewModel != null && _subscribedViewModel != vm)
+                _subscribedViewModel.PropertyChanged -= vm_propertychanmged;
+            _subscribedViewModel = vm;
             if (vm != null)
             {
                 // Removing before adding keeps a single subscription when the same view model is
@@ -148,9 +153,10 @@ namespace NorneRix.App
 	    {
             if(e.PropertyName == "ShowPrize")
             {
-                // Reads the current context at event time, which may differ from the sender if the
-                // context has changed since subscribing.
+                // Reads the current context at event time and ignores the change if it differs
+                // from the sender.
                 var vm = BindingContext as ContentViewModel;
+                if (vm == null || !ReferenceEquals(vm, sender)) return;
                 var showPrize = vm.ShowPrize;
                 // With a prize, the action button reads "Prizes", runs the prize tap command and
                 // turns white.

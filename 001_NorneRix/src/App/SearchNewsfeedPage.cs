@@ -144,6 +144,10 @@ namespace NorneRix.App
 		protected override void OnAppearing()
 		{
 			base.OnAppearing ();
+			if (searchVM == null)
+			{
+				return;
+			}
 			Attach ();
 			entry.Focus ();
 		}

@@ -293,8 +293,11 @@ namespace NorneRix.App.VideoRecorder
 				});
 				ToolGrid.Children.Add(recordButton, 1, 0);
 
-				// CameraButtons and the two icons are fields. After Disable then Enable, they are
-				// added again and get more tap recognizers.
+				// CameraButtons and the two icons are fields that outlive a rebuild, so their old
+				// children and tap recognizers are removed first.
+				CameraButtons.Children.Clear();
+				flashCameraButton.GestureRecognizers.Clear();
+				flipCameraButton.GestureRecognizers.Clear();
 				CameraButtons.Children.Add(flashCameraButton);
 				flashCameraButton.GestureRecognizers.Add(new TapGestureRecognizer()
 				{
@@ -410,9 +413,8 @@ namespace NorneRix.App.VideoRecorder
 		void HandleOnRecordingProgress(object sender, VideoRecorderEventArgs e)
 		{
 			// Fraction of the time limit used so far, e.g. 15 s of a 30 s limit gives 0.5, so the
-			// bar spans half the control's width. A zero limit divides to infinity or NaN, which
-			// is why the auto-stop check below tests for TimeSpan.Zero.
-			double percentComplete = e.VideoLength.TotalMilliseconds / MaxRecordDuration.TotalMilliseconds;
+			// bar spans half the control's width. A zero limit keeps the bar at zero width.
+			double percentComplete = MaxRecordDuration == TimeSpan.Zero ? 0 : e.VideoLength.TotalMilliseconds / MaxRecordDuration.TotalMilliseconds;
 			double progressBarWidth = Width * percentComplete;
 
 			// The bounds are kept in a field so HandleOnRecordingWillStop can lay the bar out

@@ -19,6 +19,7 @@ namespace NorneRix.App
             bool IsCurrentUser;
             bool pagingVMRefreshing;
             bool profileRefreshing;
+            bool isShown;
             ActivityIndicator indicator;
             CircleImage profileImage;
             Label lblUser;
@@ -48,7 +49,7 @@ namespace NorneRix.App
                 // other's flag.
                 this.profileDataVM.OnUIRefreshed += (s,e)=>{
                     pagingVMRefreshing = false;
-                    if(!profileRefreshing){
+                    if(!profileRefreshing && ListView != null){
                         ListView.EndRefresh ();
                     }
                 };
@@ -57,7 +58,7 @@ namespace NorneRix.App
                     // The list is created only on the first SizeChanged, so a Data change that
                     // arrives before the first layout has no ListView to update; the identity
                     // check skips reassigning the same collection.
-                    if (e.PropertyName == "Data" && ListView.ItemsSource != profileDataVM.Data) {
+                    if (e.PropertyName == "Data" && ListView != null && ListView.ItemsSource != profileDataVM.Data) {
                         // An empty result still needs one row so the empty-state cell is shown; a
                         // placeholder BetVM is added and the template is switched to render it.
                         if (profileDataVM.Data.Count == 0) {
@@ -106,6 +107,10 @@ namespace NorneRix.App
                 }
                 this.ListView.ItemsSource = profileDataVM.Data;
                 this.ListView.ItemAppearing += profileDataVM.HandleItemAppearing;
+                if (isShown) {
+                    this.ListView.ItemTapped += HandleListViewItemTapped;
+                    this.ListView.ShouldAutoPlayVideos = true;
+                }
                 // Both flags are raised before either refresh starts, so the paging callback
                 // cannot end the spinner while the customer refresh is still running.
                 this.ListView.RefreshCommand = new Command (async()=>{
@@ -169,13 +174,16 @@ namespace NorneRix.App
             
             /// <summary>
             /// The tap handler is attached here and removed in OnDisappearing so it is never
-            /// attached twice. ListView is set in HandleSizeChanged, so this assumes the first size
-            /// change happened before the page appears.
+            /// attached twice. ListView is set in HandleSizeChanged, which attaches the handler
+            /// itself if the page appeared before the first size change.
             /// </summary>
             protected override void OnAppearing ()
             {
-                ListView.ItemTapped += HandleListViewItemTapped;
-                ListView.ShouldAutoPlayVideos = true;
+                isShown = true;
+                if (ListView != null) {
+                    ListView.ItemTapped += HandleListViewItemTapped;
+                    ListView.ShouldAutoPlayVideos = true;
+                }
                 // The values are copied in directly as well as through the bindings, so the header
                 // reflects the view model on every return to the page.
                 this.profileImage.Source = profileViewModel.AvatarSource;
@@ -191,8 +199,11 @@ namespace NorneRix.App
 
             protected override void OnDisappearing ()
             {
-                ListView.ItemTapped -= HandleListViewItemTapped;
-                ListView.ShouldAutoPlayVideos = false;
+                isShown = false;
+                if (ListView != null) {
+                    ListView.ItemTapped -= HandleListViewItemTapped;
+                    ListView.ShouldAutoPlayVideos = false;
+                }
 
                 base.OnDisappearing ();
             }
@@ -312,15 +323,17 @@ namespace NorneRix.App
                 nameSL.Children.Add (verified);
             
                 var followersLabel = new FormsLabel (){VerticalOptions = LayoutOptions.Center, HorizontalOptions = LayoutOptions.EndAndExpand,HeightRequest=25,YAlign=TextAlignment.Center};
-                // The hud covers the follow call and is hidden after the await; if Follow throws,
-                // HideHud is not reached.
+                // The hud covers the follow call and is hidden after the await, whether or not
+                // Follow throws.
                 btFollow.Command = new Command (async (parameter) => {            
                     var hudService = DependencyService.Get<IHudService>();
                     hudService.ShowHud("Loading...");
                
-                    await profileViewModel.CustomerViewModel.Follow();
-
-                    hudService.HideHud();
+                    try {
+                        await profileViewModel.CustomerViewModel.Follow();
+                    } finally {
+                        hudService.HideHud();
+                    }
 
                 });
 

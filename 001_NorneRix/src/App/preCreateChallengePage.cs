@@ -64,6 +64,8 @@ namespace NorneRix.App
 			videoRecorder.nameChallangeEntry.SetBinding (Entry.TextProperty, "Title", BindingMode.TwoWay);
 			// The name cannot be edited when the view model reports CanDelete.
 			videoRecorder.nameChallangeEntry.IsEnabled = !ViewModel.CanDelete;
+
+			Attach();
 		}
 		
 		#region Overrides

@@ -244,6 +244,10 @@ namespace NorneRix.Framework
 				var getCustomerResponse = await CustomerProxy.GetAsync ();
 				if (!getCustomerResponse.IsSuccessStatusCode) {
 					EventLogHelper.ProxyFailedWarning ("CustomerProxy.GetAsync", getCustomerResponse);
+					Token = null;
+					response = new Response<string> ();
+					response.Message = getCustomerResponse.Message;
+					response.IsSuccessStatusCode = false;
 				}
 
 				if (getCustomerResponse.IsSuccessStatusCode) {
@@ -1038,7 +1042,15 @@ namespace NorneRix.Framework
 		}
 
 		public static void ShowMessage(string title, string message, string buttonText, Action dismissed) {
-			ShowMessage(title, message, buttonText, null, dismissed);
+			Device.BeginInvokeOnMainThread(() => {
+				var alertDisplayTask = AlertPage.DisplayAlert(title, message, buttonText);
+				alertDisplayTask.LogOnFaulted();
+				alertDisplayTask.ContinueWith(t => {
+					if(dismissed != null) {
+						dismissed();
+					}
+				}, CancellationToken.None, TaskContinuationOptions.OnlyOnRanToCompletion, TaskScheduler.FromCurrentSynchronizationContext()).LogOnFaulted();
+			});
 		}
 
 		/// <summary>

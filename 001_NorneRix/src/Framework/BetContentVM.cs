@@ -52,7 +52,7 @@ namespace NorneRix.Framework
 			}
 			// Swaps in the bet's own Customer instance when the ids match, so the title creator
 			// and the bet share one object.
-			if (TitleVideoContentVM.Creator.Id == betVM.Bet.Customer.Id) TitleVideoContentVM.Creator = betVM.Bet.Customer;
+			if (betVM.Bet.Customer != null && TitleVideoContentVM.Creator.Id == betVM.Bet.Customer.Id) TitleVideoContentVM.Creator = betVM.Bet.Customer;
 			OnPropertyChanged("Title");
 			OnPropertyChanged("Terms");
 			OnPropertyChanged("RemainingAttemptsText");

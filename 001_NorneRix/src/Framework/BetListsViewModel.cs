@@ -326,7 +326,7 @@ namespace NorneRix.Framework
                             NewsfeedBets.Move(curIndex, trendingLimmitInList);
                         //If this has been made a normal bet, but is still in the wrong spot
                         else if (curIndex < trendingLimmitInList && !betVM.NewsfeedItem.IsSponsored && !betVM.NewsfeedItem.IsTrending)
-                            NewsfeedBets.Move(curIndex, trendingLimmitInList);
+                            NewsfeedBets.Move(curIndex, trendingLimmitInList - 1);
                     }
                 }
             }

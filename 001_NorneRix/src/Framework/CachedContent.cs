@@ -57,8 +57,8 @@ namespace NorneRix.Framework
                 Context.Add(kv.Key, kv.Value);
             }
             this.Rotation = cloneFromContent.Rotation;
-            // Url is taken from HlsUrl, so a video whose HlsUrl is blank fails the check below.
-            Url = cloneFromContent.HlsUrl;
+            // A video whose Url is blank fails the check below.
+            Url = cloneFromContent.Url;
             ThumbnailUrl = cloneFromContent.ThumbnailUrl;
             HlsUrl = cloneFromContent.HlsUrl;
             try {

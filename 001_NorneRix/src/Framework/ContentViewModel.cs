@@ -963,6 +963,8 @@ namespace NorneRix.Framework
 		{
 			// A fresh BetVM is built from the bet, and the join call finishes before navigation
 			// starts.
+			if (responseBetVM == null)
+				return;
 			BetVM newBetVM = new BetVM(responseBetVM.Bet);
 			await newBetVM.RalviBex.JoinChallengeAsync();
 
@@ -998,6 +1000,8 @@ namespace NorneRix.Framework
 
 		async void TapSocialShareMethod()
 		{
+			if (response == null)
+				return;
 			Console.WriteLine("response share : http://video.contoso.example/response/video/"+response.Id);
 			ISocialShare shareService = DependencyService.Get<ISocialShare>();
 			await shareService.ShareAsync(response.Content.Text, "http://video.contoso.example/response/video/" + response.Id, SocialShareFilter.None);

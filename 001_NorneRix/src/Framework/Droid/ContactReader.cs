@@ -77,14 +77,13 @@ namespace NorneRix.Framework.Droid
                     if (sortString == null)
                         builder.Append("lookup");
 
-                    // Gives "LIMIT skip,take", "LIMIT skip" or "LIMIT take"; for example Skip 10
+                    // Gives "LIMIT skip,take", "LIMIT skip,-1" or "LIMIT take"; for example Skip 10
                     // and Take 5 give " LIMIT 10,5".
                     builder.Append(" LIMIT ");
                     if (translator.Skip > 0)
                     {
                         builder.Append(translator.Skip);
-                        if (translator.Take > 0)
-                            builder.Append(",");
+                        builder.Append(translator.Take > 0 ? "," : ",-1");
                     }
                     if (translator.Take > 0)
                         builder.Append(translator.Take);

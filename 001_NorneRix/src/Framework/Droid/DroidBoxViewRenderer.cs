@@ -34,8 +34,8 @@ namespace NorneRix.Framework.Droid
 
 			var element = Element as FormsBoxView;
 
-			// Skips drawing when the fill is transparent or there is no width yet.
-			if (element.Color == Xamarin.Forms.Color.Transparent || element.Width == 0) {
+			// Skips drawing when the border is transparent, has no width, or there is no width yet.
+			if (element.BorderColor == Xamarin.Forms.Color.Transparent || element.BorderWidth == 0 || element.Width == 0) {
 				return;
 			}
 

@@ -82,6 +82,10 @@ namespace NorneRix.Framework.Droid
             {
                 width = (int)Context.ToPixels(formsEditor.WidthRequest);
             }
+            if (width <= 0)
+            {
+                width = Context.Resources.DisplayMetrics.WidthPixels;
+            }
             // If the control has not been laid out yet, its width is 0 and WidthRequest is used
             // instead. With AtMost for the width and Unspecified for the height, the measured
             // height is the full height of the wrapped text.

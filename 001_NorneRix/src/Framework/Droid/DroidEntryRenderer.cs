@@ -154,8 +154,10 @@ namespace NorneRix.Framework.Droid
                 InputMethodManager manager = Control.Context.GetSystemService(Context.InputMethodService) as InputMethodManager;
                 // ShowSoftInput alone may be ignored when the view has only just gained focus, so
                 // ToggleSoftInput is called as a second attempt to open the keyboard.
-                manager.ShowSoftInput(Control, ShowFlags.Forced);
-                manager.ToggleSoftInput(ShowFlags.Forced, HideSoftInputFlags.ImplicitOnly);
+                if (!manager.ShowSoftInput(Control, ShowFlags.Forced))
+                {
+                    manager.ToggleSoftInput(ShowFlags.Forced, HideSoftInputFlags.ImplicitOnly);
+                }
             });
         }
     }

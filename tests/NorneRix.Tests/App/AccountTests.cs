@@ -332,10 +332,12 @@ namespace NorneRix.Tests.App
 
 		/// <summary>
 		/// Facebook's requests dialog, through which the app invites Facebook friends to a challenge:
-		/// the invite is done once the user has sent it there.
+		/// the invite is done once the user has sent it there, or cancelled it.
 		/// </summary>
-		[Fact]
-		public void InviteToChallengeThroughFacebook()
+		[Theory]
+		[InlineData("ok")]
+		[InlineData("back")]
+		public void InviteToChallengeThroughFacebook(string answer)
 		{
 			SignedIn();
 			System.Threading.Tasks.Task invite = null;
@@ -343,7 +345,7 @@ namespace NorneRix.Tests.App
 				new Dictionary<string, string> { { "team0", AppSettings.BitlyLink }, { "team1", AppSettings.BitlyLink } }));
 			Assert.Equal("Outside the app: " + Xamarin.Facebook.Widget.WebDialog.ActionRequests, Screen[0]);
 			Assert.False(invite.IsCompleted);
-			phone.Do("ok");
+			phone.Do(answer);
 			Assert.True(invite.IsCompletedSuccessfully);
 			Assert.IsType<NewsFeedPage>(phone.Phone.CurrentPage);
 		}

@@ -211,11 +211,11 @@ namespace NorneRix.Framework.Droid
                         cancelled = true;
                     }
                 }
-                // A cancel only logs the event and never completes the invite task, so anyone
-                // awaiting it keeps waiting.
+                // A cancel logs the event and completes the invite task with false.
                 if (cancelled)
                 {
                     EventLogHelper.Log (Events.NewBetInviteFacebookFriendsCanceled);
+                    inviteDialogTaskCompletionSource.SetResult (false);
                 }
                 else if (!string.IsNullOrEmpty (result))
                 {

@@ -96,6 +96,10 @@ namespace NorneRix.Framework.Droid
         private void setBitmap(Bitmap bitmap)
         {
             setBitmapToImage(bitmap);
+            if (DefaultImage != null)
+            {
+                DefaultImage.Alpha = 0;
+            }
             if (_progressBar != null)
             {
                 HideProgressBar();

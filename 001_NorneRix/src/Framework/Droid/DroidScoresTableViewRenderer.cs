@@ -350,9 +350,15 @@ namespace NorneRix.Framework.Droid
         {
 			GridLayout theGrid = (GridLayout) (periodsScrollView.GetChildAt (0));
 
-			// Only columns at or past the current count are created. Existing cells are kept and
-			// only their text is replaced. For example, going from 3 to 5 periods adds 2 columns
-			// of 3 cells each.
+			// Cells in columns past the new count are removed. Only columns at or past the current
+			// count are created. Other existing cells are kept and only their text is replaced.
+			// For example, going from 3 to 5 periods adds 2 columns of 3 cells each.
+			for (int i = theGrid.ChildCount - 1 ; i >= 0 ; i --) {
+				ExtendedTextView cell = theGrid.GetChildAt (i) as ExtendedTextView;
+				if (cell != null && cell.Column >= Element.Periods.Count) {
+					theGrid.RemoveViewAt (i);
+				}
+			}
 			int currentColumn = theGrid.ColumnCount;
 			theGrid.ColumnCount = Element.Periods.Count;
 			for (int columnId = currentColumn ; columnId < Element.Periods.Count ; columnId ++) {

@@ -107,12 +107,12 @@ namespace NorneRix.Framework.Droid
 					+ formsElement.TextMargins.Top + formsElement.TextMargins.Bottom);
 			textView.SetMinimumHeight((int)context.ToPixels(height));
 
-			// Each side of padding combines the content margin and the text margin.
+			// Each side of padding combines the background image inset and the text margin.
 			var padding = new Thickness(
-				formsElement.ContentMargins.Left + formsElement.TextMargins.Left,
-				formsElement.ContentMargins.Top + formsElement.TextMargins.Top,
-				formsElement.ContentMargins.Right + formsElement.TextMargins.Right,
-				formsElement.ContentMargins.Bottom + formsElement.TextMargins.Bottom);
+				formsElement.BackgroundImageInsets.Left + formsElement.TextMargins.Left,
+				formsElement.BackgroundImageInsets.Top + formsElement.TextMargins.Top,
+				formsElement.BackgroundImageInsets.Right + formsElement.TextMargins.Right,
+				formsElement.BackgroundImageInsets.Bottom + formsElement.TextMargins.Bottom);
 			var titleLayout = new FrameLayout(context);
 			titleLayout.Id = TitleLayoutId;
 			SetPaddings(titleLayout, padding, context);

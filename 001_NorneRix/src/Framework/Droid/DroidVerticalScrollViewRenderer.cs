@@ -31,6 +31,9 @@ namespace NorneRix.Framework.Droid
 				if (children is HorizontalScrollView)
 				{
 					var realLayout = children.GetChildAt(0);
+					children.RemoveView(realLayout);
+					// A scroll view hosts one direct child only, so the emptied wrapper goes first.
+					ViewGroup.RemoveViewAt(0);
 					// Lifts the wrapped content to be a direct child of this scroll view.
 					ViewGroup.AddView(realLayout);
 				}

@@ -39,6 +39,10 @@ namespace NorneRix.Framework
 
             lock (cacheLock)
             {
+                // Runs again under the lock in case a sync or logout cleared the dictionaries
+                // since the call above; the lock is re-entrant.
+                LazyInit();
+
                 if (betHits.ContainsKey(betId))
                 {
                     td = betHits[betId];
@@ -94,6 +98,8 @@ namespace NorneRix.Framework
 
             lock(cacheLock)
             {
+                LazyInit();
+
                 if (responseHits.ContainsKey(responseId))
                 {
                     td = responseHits[responseId];
@@ -213,6 +219,12 @@ namespace NorneRix.Framework
 
                     betHits = null;
                     responseHits = null;
+                }
+
+                // A logout or another sync may have taken them since the check above.
+                if (betHitsToSync == null)
+                {
+                    return;
                 }
 
                 // Both collections are sent in parallel only when both are non-empty; when both

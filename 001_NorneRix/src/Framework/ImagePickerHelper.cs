@@ -44,9 +44,13 @@ namespace NorneRix.Framework
             var bytes = new byte[file.Source.Length];
             try
             {
-                // A single ReadAsync call is expected to fill the whole buffer. The cast to int
+                // ReadAsync is called until the whole buffer is filled. The cast to int
                 // means an image over about 2 GB cannot be read.
-                await file.Source.ReadAsync(bytes, 0, (int)file.Source.Length);
+                int total = 0, read;
+                while (total < bytes.Length && (read = await file.Source.ReadAsync(bytes, total, (int)file.Source.Length - total)) > 0)
+                    total += read;
+                if (total < bytes.Length)
+                    return null;
             }
             catch (Exception)
             {                

@@ -91,9 +91,9 @@ namespace NorneRix.Framework
                 AnimSurface.AnimFadeTo(1));
             await AnimSurface.Wait(750);
             failedLabel.FadeAndRemoveView();
-            // Assumes the header label was created by the page logic; it stays null if the fetch
-            // threw.
-            headerLabel.FadeAndRemoveView();
+            // The header label stays null if the page logic threw before creating it.
+            if (headerLabel != null)
+                headerLabel.FadeAndRemoveView();
         }
 
         // Final Page when chosing which team we believe In
@@ -105,7 +105,8 @@ namespace NorneRix.Framework
             await endLabel.FlyInFromBottom(); 
             await AnimSurface.Wait(750);
             endLabel.FadeAndRemoveView();
-            headerLabel.FadeAndRemoveView();
+            if (headerLabel != null)
+                headerLabel.FadeAndRemoveView();
             var resultLabel = AnimSurface.GetBetMakerTitle("The BetMaker:");
             var resultValue = betVM.Helpers.DidBetMakerWin
                 ? AnimSurface.GetBetMakerOutcome(" SUCCESS", true, false)

@@ -173,7 +173,8 @@ namespace NorneRix.Framework
                 tipLabel.FadeAndRemoveView();
 
                 // Remove header label.
-                await this.headerLabel.FadeAndRemoveView();
+                if (this.headerLabel != null)
+                    await this.headerLabel.FadeAndRemoveView();
                 this.headerLabel = null;
                 return;
             }
@@ -226,7 +227,8 @@ namespace NorneRix.Framework
             tipLabel.FadeAndRemoveView();
 
             // Remove header label.
-            this.headerLabel.FadeAndRemoveView();
+            if (this.headerLabel != null)
+                this.headerLabel.FadeAndRemoveView();
             this.headerLabel = null;
         }
 
@@ -271,7 +273,8 @@ namespace NorneRix.Framework
 
             button.FadeAndRemoveView();
             label.FadeAndRemoveView();
-            this.headerLabel.FadeAndRemoveView();
+            if (this.headerLabel != null)
+                this.headerLabel.FadeAndRemoveView();
             this.headerLabel = null;
         }
 

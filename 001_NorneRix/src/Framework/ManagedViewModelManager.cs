@@ -18,7 +18,7 @@ namespace NorneRix.Framework {
         /// Every view model listed here is reset and refreshed after login and is then refreshed
         /// again every five seconds.
         /// </summary>
-        private static readonly ManagedViewModel[] allLiveDataTypes = new ManagedViewModel[0];
+        private static readonly ManagedViewModel[] allLiveDataTypes = new ManagedViewModel[] { SportEventsViewModel, NewsfeedViewModel, TitleViewModel, OpponentsViewModel, BetListsViewModel };
 
         /// <summary>
         /// Clears only the bet lists and Badges. The contact, suggestion and sport-event lists are

@@ -354,7 +354,7 @@ namespace NorneRix.Framework
                 lastModalPage = Navigation.ModalStack[Navigation.ModalStack.Count - 1];
             }
 
-            if(navigationStack.Count > 0)
+            if(navigationStack.Count > 0 && (lastModalPage == null || lastModalPage == navigationStack.Peek()))
             {
                 // PopModalAsync: the popped modal's waiters are released, but only after the
                 // platform pop finishes, and only if a modal was found.

@@ -71,6 +71,11 @@ namespace NorneRix.Framework
             // This registers the overlay with the bound item so the feed can drive its animations
             // later. The binding context is expected to be a BetVM.
             var VM = BindingContext as BetVM;
+            if (VM == null)
+            {
+                return;
+            }
+
             VM.NewsfeedItem.NewsfeedAnimatedSurface = this;
         }
 

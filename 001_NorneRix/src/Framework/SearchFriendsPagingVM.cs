@@ -137,8 +137,11 @@ namespace NorneRix.Framework
                     return null;
                 }
 
-                // Unlike the other branches, Items is not checked for null here, so a null list
-                // would throw.
+                // As in the other branches, a null or empty list yields an empty page.
+                if (customersResponse.Result.Items == null || customersResponse.Result.Items.Count == 0) {
+                    return items;
+                }
+
                 foreach (var customerLight in customersResponse.Result.Items) {
                     var customer = new CustomerViewModel (customerLight);
                     items.Add (customer);

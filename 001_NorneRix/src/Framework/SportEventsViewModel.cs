@@ -176,7 +176,7 @@ namespace NorneRix.Framework
                     DisplaySportEvents(freshSport.Title);
                 }
                 // The UI refresh only fires for newly added leagues while the page is in the
-                // foreground; per-event changes rely on ObservableCollection notifications.
+                // foreground; per-event changes reach the shown list through DisplaySportEvents.
                 if (this.RefreshUICommand != null && IsInForground)
                 {
                     this.RefreshUICommand.Execute(null);
@@ -204,6 +204,11 @@ namespace NorneRix.Framework
                     {
                         existingSport.Events.Remove(existingGame);
                     }
+                }
+                //keep the displayed list in step with the league shown
+                if (existingSport.Title == this.CurrentSportEventsTitle)
+                {
+                    DisplaySportEvents(this.CurrentSportEventsTitle);
                 }
             }
         }

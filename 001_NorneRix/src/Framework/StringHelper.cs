@@ -17,13 +17,11 @@ namespace NorneRix.Framework
             if (string.IsNullOrWhiteSpace(query))
                 return dictionary;
 
-            // The whole string is unescaped before splitting, so an encoded & or = splits like a
-            // literal one.
-            var unescapedValue = Uri.UnescapeDataString(query);
+            // The string is split before unescaping, so an encoded & or = stays part of its
+            // key or value.
+            var pairs = query.Split('&');
 
-            var unescapedPairs = unescapedValue.Split('&');
-
-            foreach (var pair in unescapedPairs)
+            foreach (var pair in pairs)
             {
                 var splitPair = pair.Split('=');
 
@@ -31,7 +29,7 @@ namespace NorneRix.Framework
                 if (splitPair.Length < 2)
                     continue;
 
-                dictionary.Add(splitPair[0], splitPair[1]);
+                dictionary[Uri.UnescapeDataString(splitPair[0])] = Uri.UnescapeDataString(splitPair[1]);
             }
 
             return dictionary;

@@ -131,11 +131,13 @@ namespace NORDEMEX.SDK.Android
             //Orientation the same as the camera
             if (FormsRecorder.Camera == CameraDevice.Front)
             {
-                // Front-camera clips get a filter only when rotation is 0; otherwise VideoFilter
-                // stays unset.
+                // Front-camera clips get a transpose only when rotation is 0; otherwise they are
+                // only scaled and cropped.
                 if (strRotation == 0)
                     videoOut.VideoFilter = Convert.ToInt32(strWidth) > Convert.ToInt32(strHeight) ?
                     "scale=-1:480,crop=480:480 , transpose=2" : "scale=-1:480,crop=480:480 , transpose=1";
+                else
+                    videoOut.VideoFilter = "scale=-1:480,crop=480:480";
             }
             else
             {

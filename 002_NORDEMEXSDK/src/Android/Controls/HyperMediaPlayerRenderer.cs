@@ -48,7 +48,7 @@ namespace NORDEMEX.SDK.Android.Controls
             base.OnElementChanged(e);
 
             // With no element there is nothing to bind, so no native view is created.
-            if (Element == null) { return; }
+            if (Element == null && Control == null) { return; }
 
             // The native view is created only once and is then reused when the renderer is given a
             // new element.
@@ -59,7 +59,7 @@ namespace NORDEMEX.SDK.Android.Controls
 
             if (e.OldElement != null)
             {
-                e.NewElement.HandleOnElmentAdded -= NewElement_HandleOnElmentAdded;
+                e.OldElement.HandleOnElmentAdded -= NewElement_HandleOnElmentAdded;
 
                 if ((object)e.NewElement == null)
                 {
@@ -105,9 +105,8 @@ namespace NORDEMEX.SDK.Android.Controls
             }
             else if (e.PropertyName == HyperMediaPlayer.DisableAudioProperty.PropertyName)
             {
-                // Any change of this property mutes, whatever its new value. Sound comes back only
-                // through a later Volume change.
-                cachedHlsPlayerView.UpdateVolume(0f);
+                // Muted while audio is disabled, otherwise the element's volume is restored.
+                cachedHlsPlayerView.UpdateVolume(Element.DisableAudio ? 0f : Element.Volume);
             }
             else if (e.PropertyName == HyperMediaPlayer.IsRemoteConnectedProperty.PropertyName)
             {

@@ -120,8 +120,11 @@ namespace NORDEMEX.SDK.Android.Controls.VideoRecorder
                 float radius = diameter1 - outerCircleGap;
                 canvas.DrawCircle(squareRecLeftRightMargin + diameter1, diameter1, radius, ovalPaint); 
             }
-            View view = new View(Forms.Context);
-            SetNativeControl(view);
+            if (Control == null)
+            {
+                View view = new View(Forms.Context);
+                SetNativeControl(view);
+            }
         }
 
         protected override bool DrawChild(Canvas canvas, View child, long drawingTime)

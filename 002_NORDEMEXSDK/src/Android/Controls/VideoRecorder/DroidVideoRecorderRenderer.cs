@@ -83,6 +83,14 @@ namespace NORDEMEX.SDK.Android.Controls.VideoRecorder
             }
             else if (visibility == ViewStates.Visible)
             {
+                if (this.Recorder != null)
+                {
+                    if (this.Recorder.NeedCameraRelease)
+                    {
+                        this.Recorder.ReleaseCamera();
+                    }
+                    this.Recorder.CleanUp();
+                }
                 this.CreateRecorder();
             }
         }

@@ -78,7 +78,7 @@ namespace NORDEMEX.SDK.Android.ExoPlayerHls
             LastReportedPlaybackState = STATE_IDLE;
             RendererBuildingState = RENDERER_BUILDING_STATE_IDLE;
             // Every entry starts at 0, which selects the first track of each type.
-            SelectedTracks = new int[RENDERER_COUNT];
+            SelectedTracks = new int[Math.Max(RENDERER_COUNT, TYPE_TEXT + 1)];
         }
 
         #region AudioCapabilitiesReceiver.Listener

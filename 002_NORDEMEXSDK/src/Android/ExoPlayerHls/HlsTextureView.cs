@@ -372,6 +372,14 @@ namespace NORDEMEX.SDK.Android.ExoPlayerHls
         public void OnError (Exception e)
         {
             Console.WriteLine (e.Message);
+            if (tcs != null)
+            {
+                // The awaiting attach sees a new guid and drops its result: the content did not open.
+                concurrentGuid = Guid.NewGuid ().ToString ();
+                tcs.TrySetResult (false);
+                tcs = null;
+            }
+            FormsPlayer.SendMediaFailed ();
         }
 
         #endregion
@@ -601,12 +609,11 @@ namespace NORDEMEX.SDK.Android.ExoPlayerHls
 
 		/// <summary>
 		/// Moves the matching entry to the back, making it the last to be recycled. Entries are
-		/// matched by AssetId of their content, not by view. This needs CachedContent to be set on
-		/// both views.
+		/// matched by view.
 		/// </summary>
 		static void FlagAsRecentlyUsed(HlsTextureView playerView)
 		{
-			var item = cache.FirstOrDefault (i => i.PlayerView.CachedContent.AssetId == playerView.CachedContent.AssetId);
+			var item = cache.FirstOrDefault (i => i.PlayerView == playerView);
 			if (item== null)
 			{
 				return;
@@ -683,7 +690,7 @@ namespace NORDEMEX.SDK.Android.ExoPlayerHls
                 // item's full path. It must match what GetPlayList produced for that item.
                 var stringmessageSource = player.RendererBuilder is HlsRendererBuilder ? (player.RendererBuilder as HlsRendererBuilder).Url : player.RendererBuilder is DefaultRendererBuilder ? (player.RendererBuilder as DefaultRendererBuilder).VideoDir : string.Empty;
 
-                var element = FormsPlayer.Playlist.Items.Where (i =>
+                var element = FormsPlayer.Playlist?.Items.Where (i =>
                 {
                     var fullPath = i.GetFullPath();
                     return fullPath == stringmessageSource;
@@ -695,6 +702,7 @@ namespace NORDEMEX.SDK.Android.ExoPlayerHls
                 if (element == null)
                 {
                     FormsPlayer.SendCurrentStateChanged (HyperMediaStateAction.PlayerPlayedToEnd);
+                    IsMovingToNextItem = false;
                     return;
                 }
 
@@ -807,6 +815,7 @@ namespace NORDEMEX.SDK.Android.ExoPlayerHls
                 var mediaSource = GetPlayList (new Playlist { Items = new PlaylistItem[]{ NextItem } });
 
                 FormsPlayer.CurrentItem = NextItem;
+                CachedContent = NextItem;
                 this.player.LoadPlaylist (mediaSource.FirstOrDefault ());
 
                 // A switched item always starts from 0, whatever its StartTimeMilliseconds.
@@ -1253,15 +1262,16 @@ namespace NORDEMEX.SDK.Android.ExoPlayerHls
 
 				// The clip starts at StartTimeMilliseconds, or 0 when unset.
 				PlayPosition = CachedContent.StartTimeMilliseconds != null ? Convert.ToInt64(CachedContent.StartTimeMilliseconds.Value) : 0;
+				shouldRestartOnPlay = false;
 				player.SeekTo (PlayPosition);
 
 				player.Prepare ();
 
-				// Waits for Ready, or for the false result that recycle or remove sends.
+				// Waits for Ready, or for the false result that recycle, remove or an error sends.
 				await PreparePlayer();
 
-				// The result is dropped if the player was removed or a newer attach started while
-				// preparing.
+				// The result is dropped if the player was removed, the load failed or a newer
+				// attach started while preparing.
 				if (StateMachine.CurrentState == PlayerState.NoPlayer || cachedContentGuid != concurrentGuid)
 				{
 					return;

@@ -22,6 +22,11 @@ namespace NORDEMEX.SDK.Android
         {
 
 
+            if (p0 != 0)
+            {
+                _recorder.RecordingDidStop(new VideoRecorderEventArgs() { Success = false });
+                return;
+            }
             var filepath = Path.Combine(global::Android.OS.Environment.ExternalStorageDirectory.AbsolutePath, "Test.mp4");
             if (File.Exists(filepath))
             {
@@ -87,6 +92,12 @@ namespace NORDEMEX.SDK.Android
             if (File.Exists(filepath))
             {
                 File.Delete(filepath);
+            }
+
+            if (p0 != 0)
+            {
+                _recorder.RecordingDidStop(new VideoRecorderEventArgs() { Success = false });
+                return;
             }
 
             droidvideorecorder.VideoList.Add(_moviePath);

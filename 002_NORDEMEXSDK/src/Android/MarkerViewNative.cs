@@ -389,9 +389,10 @@ namespace NORDEMEX.SDK.Android
 
 				int finalWidth = maxWidth;
 				int finalHeight = maxHeight;
-				// For a wide box the height is fixed and the width follows the ratio, otherwise
-				// the width is fixed. For example a 100x50 box with a 1:1 image gives 50x50.
-				if (ratioMax > 1) finalWidth = (int) (maxHeight * ratioBitmap);
+				// For a box wider than the image the height is fixed and the width follows the
+				// ratio, otherwise the width is fixed. For example a 100x50 box with a 1:1 image
+				// gives 50x50.
+				if (ratioMax > ratioBitmap) finalWidth = (int) (maxHeight * ratioBitmap);
 				else finalHeight = (int) (maxWidth / ratioBitmap);
 				image = global::Android.Graphics.Bitmap.CreateScaledBitmap(image, finalWidth, finalHeight, true);
 				return image;

@@ -42,6 +42,8 @@ namespace NORDEMEX.SDK.Android
 			}
 
 			var slider = e.NewElement;
+			if (slider == null)
+				return;
 
 			min = slider.Minimum;
 			max = slider.Maximum;
@@ -76,11 +78,13 @@ namespace NORDEMEX.SDK.Android
 				case "Maximum":
 					{
 						max = slider.Maximum;	
+						Value = slider.Value;
 					}
 					break;
 				case "Minimum":
 					{
 						min = slider.Minimum;	
+						Value = slider.Value;
 					}
 					break;
 				case "Value":

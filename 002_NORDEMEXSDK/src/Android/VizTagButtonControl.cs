@@ -43,7 +43,7 @@ namespace NORDEMEX.SDK.Android
 
             var button = View as global::Android.Widget.Button;
 
-            button.Background.SetColorFilter(color, PorterDuff.Mode.Xor);
+            button.Background.SetColorFilter(color, PorterDuff.Mode.Multiply);
             // Shows a random number from 0 to 999, since Random.Next() is never negative.
             button.Text = "" + r.Next() % 1000;
             button.TextAlignment = TextAlignment.Center;

@@ -268,7 +268,7 @@ namespace NORDEMEX.SDK.Android
         {
             if (e.PropertyName == VizTag.DataSourceProperty.PropertyName)
             {
-                SetDataSource(Element.DataSource);
+                SetDataSource(Element.DataSource ?? new VizCanvas());
             }
             else if (e.PropertyName == VizTag.EditModeProperty.PropertyName)
             {

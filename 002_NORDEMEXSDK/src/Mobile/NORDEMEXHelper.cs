@@ -332,7 +332,7 @@ namespace NORDEMEX.SDK.Mobile
 
         /// <summary>
         /// Builds a job whose synchronizer copies from the local HyperStore to the given server.
-        /// Any exception yields an empty job with no remote store or synchronizer.
+        /// Any exception is logged and passed on to the caller.
         /// </summary>
         public NORDEMEXConvertUploadJob CreateConvertUploadJob(string localMovieFileName, string inProtocol, string inServer, string inPort)
         {
@@ -375,9 +375,9 @@ namespace NORDEMEX.SDK.Mobile
             }
             catch (Exception exc0)
             {
+                Logger.Instance.Info("CreateConvertUploadJob failed {0}", exc0.ToString());
+                throw;
             }
-
-            return new NORDEMEXConvertUploadJob();
         }
 
         /// <summary>

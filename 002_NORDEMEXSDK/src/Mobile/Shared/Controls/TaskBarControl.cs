@@ -89,7 +89,8 @@ namespace NORDEMEX.SDK.Mobile.Shared.Controls
 
 		private void RecreateGrid()
 		{
-			var tasksCount = Math.Max (vm.TaskCount, kMinTaskSlots);
+			var taskCount = vm != null ? vm.TaskCount : 0;
+			var tasksCount = Math.Max (taskCount, kMinTaskSlots);
 			var columnCount = grid.ColumnDefinitions.Count;
 			// Removes surplus slots from the end. Removing at index tasksCount on every pass keeps
 			// children and columns aligned.
@@ -117,9 +118,11 @@ namespace NORDEMEX.SDK.Mobile.Shared.Controls
 
 			// Real slots are coloured by state first, and then the padding slots are overwritten
 			// with maroon.
-			UpdateTasksColors ();
+			if (vm != null) {
+				UpdateTasksColors ();
+			}
 
-			for (var i = vm.TaskCount; i < tasksCount; i++) {
+			for (var i = taskCount; i < tasksCount; i++) {
 				var indicator = grid.Children[i] as BoxView;
 
 				indicator.Color = Color.Maroon;

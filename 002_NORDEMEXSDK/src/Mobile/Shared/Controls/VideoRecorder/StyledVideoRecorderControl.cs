@@ -156,6 +156,7 @@ namespace NORDEMEX.SDK.Mobile.Shared.Controls.VideoRecorder
                     Command = new Command(FlashCamera)
                 };
 
+                this.flashCameraButton.GestureRecognizers.Clear();
                 this.flashCameraButton.GestureRecognizers.Add(switchFlashCamera);
 
                 var switchCamera = new TapGestureRecognizer
@@ -163,6 +164,7 @@ namespace NORDEMEX.SDK.Mobile.Shared.Controls.VideoRecorder
                     Command = new Command(FlipCameraDirection)
                 };
 
+                this.flipCameraButton.GestureRecognizers.Clear();
                 this.flipCameraButton.GestureRecognizers.Add(switchCamera);
 
                 var cameraToolBar = new StackLayout
@@ -239,9 +241,9 @@ namespace NORDEMEX.SDK.Mobile.Shared.Controls.VideoRecorder
         void HandleOnRecordingProgress(object sender, VideoRecorderEventArgs e)
         {
             // Fraction of the maximum length recorded so far; with a 30 s maximum, 15 s of video
-            // gives 0.5 and a bar half as wide as the control. A zero MaxRecordDuration divides by
-            // zero and yields infinity or NaN.
-            var percentage = e.VideoLength.TotalMilliseconds / this.MaxRecordDuration.TotalMilliseconds;
+            // gives 0.5 and a bar half as wide as the control. A zero MaxRecordDuration keeps the
+            // bar at zero width.
+            var percentage = this.MaxRecordDuration == TimeSpan.Zero ? 0 : e.VideoLength.TotalMilliseconds / this.MaxRecordDuration.TotalMilliseconds;
             var width = this.Width * percentage;
 
             // Bounds are read back from the bar so only the width changes; Layout sets them

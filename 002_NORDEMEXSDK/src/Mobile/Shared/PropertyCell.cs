@@ -39,7 +39,7 @@ namespace NORDEMEX.SDK.Mobile.Shared
 
 			var nextArrowResourcePath = rn.FormatResourceName(string.Format("{0}VizList_arrow.png", basePath));
 			var nextArrowResource = ImageSource.FromResource(nextArrowResourcePath);
-			var nextPageImage = new Image { Source = "VizList_arrow.png" };
+			var nextPageImage = new Image { Source = nextArrowResource };
 			nextPageImage.SetBinding (Image.IsVisibleProperty, "IsPathPending", BindingMode.Default, null);
 
 			ContentView view = new ContentView { 

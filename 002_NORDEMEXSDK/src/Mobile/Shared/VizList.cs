@@ -251,6 +251,7 @@ namespace NORDEMEX.SDK.Mobile.Shared
             };
             mainGrid.Children.Add(headerControl);
             mainGrid.Children.Add(panelsLayout);
+            mainGrid.Children.Add(buttonClose);
             Content = mainGrid;
         }
 
@@ -569,7 +570,7 @@ namespace NORDEMEX.SDK.Mobile.Shared
             }
 
             // Apply new tag option items
-            if (tagonomyItems.Select(it => it.Node.Id).SequenceEqual(listViewTagonomyItems.Select(it => it.Node.Id)))
+            if (tagonomyItems.Select(it => it.Node?.Id).SequenceEqual(listViewTagonomyItems.Select(it => it.Node?.Id)))
             {
                 // When the option ids are the same and in the same order, only rows whose
                 // background or check icons changed are replaced. Unchanged rows keep their

@@ -472,6 +472,7 @@ namespace NorneRix.Proxies
                         var responseModel = JsonHelper.ToItem<ServerRedirectResponse>(responseString);
                         if (!string.IsNullOrWhiteSpace(responseModel.BaseUri))
                         {
+                            client.Dispose();
                             client = GetClient(responseModel.BaseUri);
                         }
 
@@ -487,9 +488,16 @@ namespace NorneRix.Proxies
                 {
                     doRetry = true;
                 }
+                catch
+                {
+                    client.Dispose();
+                    throw;
+                }
 
                 i++;
             }
+
+            client.Dispose();
 
             if (response == null)
             {

@@ -458,10 +458,9 @@ namespace NorneRix.Proxies
                 throw new ArgumentException("sortOrder");
             }
 
-            // This overload passes null as the include list instead of the ProxySettings default
-            // used by the other three default overloads. The private method does not check
-            // include, so null goes straight to GetParams.
-            return await DoGetBetResponseVotesDownAsync(responseId, pageNumber, pageSize, sortOrder, null, token);
+            // This overload passes the ProxySettings default as the include list, as the other
+            // three default overloads do.
+            return await DoGetBetResponseVotesDownAsync(responseId, pageNumber, pageSize, sortOrder, ProxySettings.VoteIncludeOptions, token);
         }
 
         /// <summary>
@@ -484,8 +483,8 @@ namespace NorneRix.Proxies
                 throw new ArgumentException("sortOrder");
             }
 
-            // An empty or null list throws here. The only way to pass null to the private method
-            // is through the overload without an include parameter.
+            // An empty or null list throws here. The overload without an include parameter
+            // passes the ProxySettings default instead.
             if (include == null || !include.Any())
             {
                 throw new ArgumentException("include");

@@ -851,10 +851,9 @@ namespace Xamarin.Exoplayer.Chunk
 			if (id_ctor_Lcom_google_android_exoplayer_chunk_ChunkSource_Lcom_google_android_exoplayer_LoadControl_ILandroid_os_Handler_Lcom_google_android_exoplayer_chunk_ChunkSampleSource_EventListener_II == IntPtr.Zero)
 				id_ctor_Lcom_google_android_exoplayer_chunk_ChunkSource_Lcom_google_android_exoplayer_LoadControl_ILandroid_os_Handler_Lcom_google_android_exoplayer_chunk_ChunkSampleSource_EventListener_II = JNIEnv.GetMethodID (class_ref, "<init>", "(Lcom/google/android/exoplayer/chunk/ChunkSource;Lcom/google/android/exoplayer/LoadControl;ILandroid/os/Handler;Lcom/google/android/exoplayer/chunk/ChunkSampleSource$EventListener;II)V");
 			SetHandle (
-					global::Android.Runtime.JNIEnv.StartCreateInstance (GetType (), "(Lcom/google/android/exoplayer/chunk/ChunkSource;Lcom/google/android/exoplayer/LoadControl;ILandroid/os/Handler;Lcom/google/android/exoplayer/chunk/ChunkSampleSource$EventListener;II)V", new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3), new JValue (p4), new JValue (p5), new JValue (p6)),
+					global::Android.Runtime.JNIEnv.StartCreateInstance (class_ref, id_ctor_Lcom_google_android_exoplayer_chunk_ChunkSource_Lcom_google_android_exoplayer_LoadControl_ILandroid_os_Handler_Lcom_google_android_exoplayer_chunk_ChunkSampleSource_EventListener_II, new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3), new JValue (p4), new JValue (p5), new JValue (p6)),
 			JniHandleOwnership.TransferLocalRef);
-			JNIEnv.CallVoidMethod  (Handle, id_ctor_Lcom_google_android_exoplayer_chunk_ChunkSource_Lcom_google_android_exoplayer_LoadControl_ILandroid_os_Handler_Lcom_google_android_exoplayer_chunk_ChunkSampleSource_EventListener_II, new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3), new JValue (p4), new JValue (p5), new JValue (p6));
-			global::Android.Runtime.JNIEnv.FinishCreateInstance (Handle, "(Lcom/google/android/exoplayer/chunk/ChunkSource;Lcom/google/android/exoplayer/LoadControl;ILandroid/os/Handler;Lcom/google/android/exoplayer/chunk/ChunkSampleSource$EventListener;II)V", new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3), new JValue (p4), new JValue (p5), new JValue (p6));
+			global::Android.Runtime.JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor_Lcom_google_android_exoplayer_chunk_ChunkSource_Lcom_google_android_exoplayer_LoadControl_ILandroid_os_Handler_Lcom_google_android_exoplayer_chunk_ChunkSampleSource_EventListener_II, new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3), new JValue (p4), new JValue (p5), new JValue (p6));
 		}
 
 		private static IntPtr id_ctor_Lcom_google_android_exoplayer_chunk_ChunkSource_Lcom_google_android_exoplayer_LoadControl_ILandroid_os_Handler_Lcom_google_android_exoplayer_chunk_ChunkSampleSource_EventListener_I;
@@ -876,10 +875,9 @@ namespace Xamarin.Exoplayer.Chunk
 			if (id_ctor_Lcom_google_android_exoplayer_chunk_ChunkSource_Lcom_google_android_exoplayer_LoadControl_ILandroid_os_Handler_Lcom_google_android_exoplayer_chunk_ChunkSampleSource_EventListener_I == IntPtr.Zero)
 				id_ctor_Lcom_google_android_exoplayer_chunk_ChunkSource_Lcom_google_android_exoplayer_LoadControl_ILandroid_os_Handler_Lcom_google_android_exoplayer_chunk_ChunkSampleSource_EventListener_I = JNIEnv.GetMethodID (class_ref, "<init>", "(Lcom/google/android/exoplayer/chunk/ChunkSource;Lcom/google/android/exoplayer/LoadControl;ILandroid/os/Handler;Lcom/google/android/exoplayer/chunk/ChunkSampleSource$EventListener;I)V");
 			SetHandle (
-					global::Android.Runtime.JNIEnv.StartCreateInstance (GetType (), "(Lcom/google/android/exoplayer/chunk/ChunkSource;Lcom/google/android/exoplayer/LoadControl;ILandroid/os/Handler;Lcom/google/android/exoplayer/chunk/ChunkSampleSource$EventListener;I)V", new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3), new JValue (p4), new JValue (p5)),
+					global::Android.Runtime.JNIEnv.StartCreateInstance (class_ref, id_ctor_Lcom_google_android_exoplayer_chunk_ChunkSource_Lcom_google_android_exoplayer_LoadControl_ILandroid_os_Handler_Lcom_google_android_exoplayer_chunk_ChunkSampleSource_EventListener_I, new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3), new JValue (p4), new JValue (p5)),
 			JniHandleOwnership.TransferLocalRef);
-			JNIEnv.CallVoidMethod  (Handle, id_ctor_Lcom_google_android_exoplayer_chunk_ChunkSource_Lcom_google_android_exoplayer_LoadControl_ILandroid_os_Handler_Lcom_google_android_exoplayer_chunk_ChunkSampleSource_EventListener_I, new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3), new JValue (p4), new JValue (p5));
-			global::Android.Runtime.JNIEnv.FinishCreateInstance (Handle, "(Lcom/google/android/exoplayer/chunk/ChunkSource;Lcom/google/android/exoplayer/LoadControl;ILandroid/os/Handler;Lcom/google/android/exoplayer/chunk/ChunkSampleSource$EventListener;I)V", new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3), new JValue (p4), new JValue (p5));
+			global::Android.Runtime.JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor_Lcom_google_android_exoplayer_chunk_ChunkSource_Lcom_google_android_exoplayer_LoadControl_ILandroid_os_Handler_Lcom_google_android_exoplayer_chunk_ChunkSampleSource_EventListener_I, new JValue (p0), new JValue (p1), new JValue (p2), new JValue (p3), new JValue (p4), new JValue (p5));
 		}
 
 		private static IntPtr id_ctor_Lcom_google_android_exoplayer_chunk_ChunkSource_Lcom_google_android_exoplayer_LoadControl_I;
@@ -900,10 +898,9 @@ namespace Xamarin.Exoplayer.Chunk
 			if (id_ctor_Lcom_google_android_exoplayer_chunk_ChunkSource_Lcom_google_android_exoplayer_LoadControl_I == IntPtr.Zero)
 				id_ctor_Lcom_google_android_exoplayer_chunk_ChunkSource_Lcom_google_android_exoplayer_LoadControl_I = JNIEnv.GetMethodID (class_ref, "<init>", "(Lcom/google/android/exoplayer/chunk/ChunkSource;Lcom/google/android/exoplayer/LoadControl;I)V");
 			SetHandle (
-					global::Android.Runtime.JNIEnv.StartCreateInstance (GetType (), "(Lcom/google/android/exoplayer/chunk/ChunkSource;Lcom/google/android/exoplayer/LoadControl;I)V", new JValue (p0), new JValue (p1), new JValue (p2)),
+					global::Android.Runtime.JNIEnv.StartCreateInstance (class_ref, id_ctor_Lcom_google_android_exoplayer_chunk_ChunkSource_Lcom_google_android_exoplayer_LoadControl_I, new JValue (p0), new JValue (p1), new JValue (p2)),
 			JniHandleOwnership.TransferLocalRef);
-			JNIEnv.CallVoidMethod  (Handle, id_ctor_Lcom_google_android_exoplayer_chunk_ChunkSource_Lcom_google_android_exoplayer_LoadControl_I, new JValue (p0), new JValue (p1), new JValue (p2));
-			global::Android.Runtime.JNIEnv.FinishCreateInstance (Handle, "(Lcom/google/android/exoplayer/chunk/ChunkSource;Lcom/google/android/exoplayer/LoadControl;I)V", new JValue (p0), new JValue (p1), new JValue (p2));
+			global::Android.Runtime.JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor_Lcom_google_android_exoplayer_chunk_ChunkSource_Lcom_google_android_exoplayer_LoadControl_I, new JValue (p0), new JValue (p1), new JValue (p2));
 		}
 
 		static IntPtr id_usToMs_J;

@@ -24,8 +24,8 @@ namespace Xamarin.Exoplayer.Chunk {
 		
 		protected override global::System.Type ThresholdType { get { return typeof (DataChunk); } }
 		
-		public override bool IsLoadCanceled {
-			[Register ("isLoadCanceled", "()Z", "GetIsLoadCanceledHandler")]
+		public sealed override bool IsLoadCanceled {
+			[Register ("isLoadCanceled", "()Z", "")]
 			get {
 				// The method ID is looked up on first use and cached in a static field for later
 				// calls.

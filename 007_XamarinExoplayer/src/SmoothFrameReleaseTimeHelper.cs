@@ -43,7 +43,7 @@ namespace Xamarin.Exoplayer
 			const string __id = "(FZ)V";
 
 			if (id_ctor_FZ == IntPtr.Zero)
-				id_ctor_FZ = JNIEnv.GetMethodID (class_ref, ".ctor", "(FZ)V");
+				id_ctor_FZ = JNIEnv.GetMethodID (class_ref, "<init>", "(FZ)V");
 			// A managed subclass must be built through StartCreateInstance and
 			// FinishCreateInstance so the Java peer is made for the subclass and not for this
 			// exact class.

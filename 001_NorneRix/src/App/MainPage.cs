@@ -89,8 +89,7 @@ namespace NorneRix.App
 			var cts = new CancellationTokenSource ();
 			cts.CancelAfter (10000);
 
-			var messageThreadsTask = MessageProxy.GetMessageThreadsAsync (0, 1, "Created DESC", new List<string> { "Messages" }, cts.Token);
-			var messageThreadsResp = await messageThreadsTask;
+			var messageThreadsResp = await MessageProxy.GetMessageThreadsAsync (0, 1, "Created DESC", new List<string> { "Messages" }, cts.Token);
 			if (!messageThreadsResp.IsSuccessStatusCode)
 			{
 				EventLogHelper.ProxyFailedWarning ("MessageProxy.GetMessageThreadsAsync", messageThreadsResp, "Inbox check failed");

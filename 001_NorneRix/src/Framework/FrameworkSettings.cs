@@ -90,7 +90,7 @@ namespace NorneRix.Framework
 			// bet to the refresh pool. doHitLog is set but never read here.
 			bool increment = false;
 			bool preserveInCache = false;
-			bool autoRefreshHits = true;;
+			bool autoRefreshHits = true;
 			bool doHitLog = false;
 			switch (hitType)
 			{
@@ -220,8 +220,7 @@ namespace NorneRix.Framework
 					foreach (var item in localCopyPool) {
 						betIdList.Add(item.Bet.Id);
 					}
-					var fetchTask = HitProxy.GetBetHitsAsync(betIdList);
-					var response = await fetchTask;
+					var response = await HitProxy.GetBetHitsAsync(betIdList);
 					if(!response.IsSuccessStatusCode)
 					{
 						EventLogHelper.ProxyFailedWarning("HitProxy.GetBetHitsAsync", response);
@@ -294,8 +293,7 @@ namespace NorneRix.Framework
 
 				if(betVM.Helpers.IsUserInInvitededState)
 				{
-					var fetchAcceptTask = BetProxy.AcceptAsync (betVM.Bet.Id);
-					var response = await fetchAcceptTask;
+					var response = await BetProxy.AcceptAsync (betVM.Bet.Id);
 					if(!response.IsSuccessStatusCode)
 					{
 						EventLogHelper.ProxyFailedWarning("BetProxy.AcceptAsync", response, betVM.Bet.Id);
@@ -318,8 +316,7 @@ namespace NorneRix.Framework
 						CustomerId = AppMain.Customer.Id,
 						Status = BetMemberStatus.Confirmed
 					});
-					var fetchTask = BetTeamProxy.SetTeamAsync (betVM.Bet.Id, team);
-					var response2 = await fetchTask;
+					var response2 = await BetTeamProxy.SetTeamAsync (betVM.Bet.Id, team);
 					
 					if (!response2.IsSuccessStatusCode)
 					{
@@ -331,8 +328,7 @@ namespace NorneRix.Framework
 				
 					// After joining, the bet is reloaded from the server so that its membership
 					// state matches; if that fails, the local bet is left unchanged.
-					var fetchBetTask2 = BetProxy.GetAsync (betVM.Bet.Id);
-					var response3 = await fetchBetTask2;
+					var response3 = await BetProxy.GetAsync (betVM.Bet.Id);
 					
 					if (!response3.IsSuccessStatusCode)
 					{
@@ -363,8 +359,7 @@ namespace NorneRix.Framework
 				Content = content,
 			};
 
-			var fetchTask = BetResponseProxy.SetBetResponse (betVM.Bet.Id, response);
-			var response2 = await fetchTask;
+			var response2 = await BetResponseProxy.SetBetResponse (betVM.Bet.Id, response);
 			
 			if (!response2.IsSuccessStatusCode)
 			{

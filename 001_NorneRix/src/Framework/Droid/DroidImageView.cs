@@ -116,9 +116,9 @@ namespace NorneRix.Framework.Droid
                         setBitmapToImage(bitmap);
                         // The image fades from transparent to opaque over 300ms while the default
                         // view fades out alongside.
-                        urlImage.Alpha = (float)0.0;
+                        urlImage.Alpha = 0f;
                         urlImage.Animate()
-                        .Alpha((float)1.0)
+                        .Alpha(1f)
                         .SetDuration(300)
                         .SetInterpolator(new Android.Views.Animations.DecelerateInterpolator())
                         .SetListener(null);
@@ -126,7 +126,7 @@ namespace NorneRix.Framework.Droid
                         if (DefaultImage != null)
                         {
                             DefaultImage.Animate()
-                                .Alpha((float)0.0)
+                                .Alpha(0f)
                                 .SetDuration(300)
                                 .SetInterpolator(new Android.Views.Animations.DecelerateInterpolator())
                                 .SetListener(null);

@@ -115,8 +115,8 @@ namespace NORDEMEX.SDK.Android.Controls.VideoRecorder
                 float squareRecLeftRightMargin = (Control.Width-120) / 2;
 
                 var canvasWidth = (float)Math.Min(Control.Width, Control.Height);
-                float outerCircleGap = canvasWidth / (float)11;
-                float diameter1 = canvasWidth / (float)2;
+                float outerCircleGap = canvasWidth / 11;
+                float diameter1 = canvasWidth / 2;
                 float radius = diameter1 - outerCircleGap;
                 canvas.DrawCircle(squareRecLeftRightMargin + diameter1, diameter1, radius, ovalPaint); 
             }

@@ -508,7 +508,8 @@ namespace NorneRix.Tests.App
 			SignedIn();
 			phone.Do("tap menu", "tap Settings", "tap Tell A Friend", "tap " + row);
 
-			Assert.Matches("-> android.intent.action.SEND text/plain " + (subject == null ? "" : "subject: \"" + subject + "\" ") + "text: \"http://www.app.example\"$", Screen[0]);
+			Assert.EndsWith("-> android.intent.action.SEND text/plain " + (subject == null ? "" : "subject: \"" + subject + "\" ")
+				+ "text: \"\n Download iOS: " + AppSettings.AppStoreLink + "\n\n Download Android: " + AppSettings.GooglePlayLink + " http://www.app.example\"", Screen[0]);
 			var chooser = CameBackFrom();
 			Assert.IsType<TallAFriendPage>(phone.Phone.CurrentPage);
 			Assert.Equal(Intent.ActionChooser, chooser.Action);

@@ -373,7 +373,8 @@ namespace NorneRix.Tests.App
 				phone.Do("tap details_button in Slow wink", "tap Share Response");
 			}
 
-			Assert.Matches("^Outside the app: android.intent.action.CHOOSER .*-> android.intent.action.SEND .*text: \"http://www.app.example\"$", phone.Phone.Screen()[0]);
+			Assert.Matches("^Outside the app: android.intent.action.CHOOSER .*-> android.intent.action.SEND ", phone.Phone.Screen()[0]);
+			Assert.EndsWith("text: \"" + (what == "challenge" ? title : "Slow wink") + " http://www.app.example\"", phone.Phone.Screen()[0]);
 			phone.Do("back");
 			Assert.IsType(what == "challenge" ? typeof(NewsFeedPage) : typeof(ManageBetPage), phone.Phone.CurrentPage);
 		}

@@ -25,8 +25,8 @@ namespace NorneRix.Framework.Droid
 
         public Task ShareAsync(string message, string videoUrl, SocialShareFilter filter = SocialShareFilter.None)
         {
-            // Facebook and Default share the video link when one is given; every other filter
-            // shares the fixed link with a subject.
+            // Facebook and Default share the message with the video link when one is given;
+            // every other filter shares it with the fixed link and a subject.
             if (filter == SocialShareFilter.Facebook || filter == SocialShareFilter.Default)
             {
                 return Task.Run(() =>
@@ -35,11 +35,11 @@ namespace NorneRix.Framework.Droid
                     myIntent.SetType("text/plain");
                     if (!string.IsNullOrEmpty(videoUrl))
                     {
-                        myIntent.PutExtra(Intent.ExtraText, videoUrl);
+                        myIntent.PutExtra(Intent.ExtraText, message + " " + videoUrl);
                     }
                     else
                     {
-                        myIntent.PutExtra(Intent.ExtraText, "http://www.app.example");
+                        myIntent.PutExtra(Intent.ExtraText, message + " http://www.app.example");
                     }
                     // The intent is built on a worker thread, but the chooser must start from the
                     // UI thread.
@@ -56,7 +56,7 @@ namespace NorneRix.Framework.Droid
                     Intent myIntent = new Intent(Intent.ActionSend);
                     myIntent.SetType("text/plain");
                     myIntent.PutExtra(Intent.ExtraSubject, "Checkout the Challenge App!");
-                    myIntent.PutExtra(Intent.ExtraText, "http://www.app.example");
+                    myIntent.PutExtra(Intent.ExtraText, message + " http://www.app.example");
                     Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
                     {
                         Forms.Context.StartActivity(Intent.CreateChooser(myIntent, "Choose an App"));

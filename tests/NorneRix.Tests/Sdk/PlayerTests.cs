@@ -56,6 +56,42 @@ namespace NorneRix.Tests.Sdk
 		}
 
 		/// <summary>
+		/// Stop or PlayPause pauses a playing video where it is, and Play or PlayPause then plays it
+		/// on to the end.
+		/// </summary>
+		[Theory]
+		[InlineData ("Stop")]
+		[InlineData ("PlayPause")]
+		public void PausesAndPlaysOn (string pause)
+		{
+			AndroidHost.Enter ();
+			var file = Path.Combine (Path.GetTempPath (), "sdk-pause-" + Guid.NewGuid ().ToString ("N") + ".mp4");
+			TestMedia.MakeClip (file, seconds: 2);
+			var player = new HyperMediaPlayer { CurrentItem = new PlaylistItem { ServerAddress = file } };
+			bool ended = false;
+			player.CurrentStateChanged += (s, e) => ended |= e.NewAction == HyperMediaStateAction.PlayerPlayedToEnd;
+			using (AndroidHost.Show (player)) {
+				player.Play ();
+				AndroidHost.Run (() => player.Position > TimeSpan.FromMilliseconds (200));
+				if (pause == "Stop")
+					player.Stop ();
+				else
+					player.PlayPause ();
+				AndroidHost.Pump (TimeSpan.FromMilliseconds (300));
+				var held = player.Position;
+				AndroidHost.Pump (TimeSpan.FromMilliseconds (500));
+				Assert.Equal (held, player.Position);
+
+				if (pause == "Stop")
+					player.Play ();
+				else
+					player.PlayPause ();
+				AndroidHost.Run (() => ended, 15);
+			}
+			File.Delete (file);
+		}
+
+		/// <summary>
 		/// The address the player loads: a playlist or MP4 address as it is, else the HLS
 		/// playlist of the asset (or of its track, limited to fragments) under the server's /hls.
 		/// An MP4 is read by the extractor (for its length: this one is not there, so its length is

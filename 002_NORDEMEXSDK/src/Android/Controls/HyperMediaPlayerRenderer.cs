@@ -130,7 +130,10 @@ namespace NORDEMEX.SDK.Android.Controls
                         cachedHlsPlayerView.Play();
                         break;
                     case PlayerStateAction.PlayPause:
-                        cachedHlsPlayerView.Play();
+                        if (Element.CurrentPlayerState == HyperMediaPlayerState.Playing)
+                            cachedHlsPlayerView.Pause();
+                        else
+                            cachedHlsPlayerView.Play();
                         break;
                     case PlayerStateAction.Stop:
                         cachedHlsPlayerView.Stop();

@@ -1316,8 +1316,8 @@ namespace NORDEMEX.SDK.Android.ExoPlayerHls
         }
 
         /// <summary>
-        /// Pauses the player and polling directly without a state-machine command, so the state
-        /// machine does not change.
+        /// Pauses the player and polling directly, then fires Pause so the state machine leaves
+        /// Playing and a later Play resumes.
         /// </summary>
         public void Stop()
         {
@@ -1328,6 +1328,7 @@ namespace NORDEMEX.SDK.Android.ExoPlayerHls
                 player.PlayerControl.Pause();
                 PlayPosition = player.Player.CurrentPosition;
             }
+            FireAndTrack(PlayerCommand.Pause);
         }
 
         public void SeekTo(TimeSpan position)

@@ -65,7 +65,6 @@ namespace NorneRix.DataObjects
 		Proposed = 27,
 		RefundAccepted = 28,
 		Refunded = 29,
-		Victory = 30,
 		WaitingForAccept = 31,
 		WaitingForOthers = 32,
 		Won = 33

@@ -231,7 +231,7 @@ namespace NorneRix.Framework
 				var nowTime = DateTime.UtcNow;
 				if (betVM.Helpers.IsBetClosed)
 				{
-					if (betVM.Bet.Status == BetStatus.Victory) return "Ended";
+					if (betVM.Bet.Status == BetStatus.Closed) return "Ended";
 					if (IsUserBetCreator) return "Select Winner";
 					return "Winner Pending";
 				}

@@ -124,7 +124,7 @@ namespace NorneRix.Framework
                     }
 
                     break;
-                case BetStatus.Created:
+                case BetStatus.Closed:
                     if (betVM.Helpers.IsUserOnTeamOpponent || betVM.Helpers.IsUserOnTeamBetMaker)
                     {
                         if (betVM.Helpers.IsUserOnTeamWon)

@@ -208,6 +208,24 @@ namespace NorneRix.Tests.App
 			Assert.Equal(!delete, phone.Phone.Screen().Any(line => line.Contains(title)));
 		}
 
+		/// <summary>
+		/// Once the maker's team is picked as the winner, the challenge is closed: My Challenges
+		/// reads "Ended" for it, and its page tells the maker they won.
+		/// </summary>
+		[Fact]
+		public void WonChallengeEnds()
+		{
+			AtNewsFeed();
+			var title = Post(null, "Whistle " + NewId()).Title.Text;
+			var makers = Stored(title).GetTeamBySide(BetTeamSide.BetMaker).Id;
+			Check.Ok(As(null, () => BetTeamProxy.SetWinnerAsync(makers)));
+			phone.Do("tap menu", "tap Challenges");
+
+			Assert.Contains(phone.Phone.Screen(), line => line.StartsWith("Row:") && line.Contains(title) && line.Contains("Ended"));
+			phone.Do("tap " + title);
+			Assert.Equal("You won!", ((BetVM)phone.Phone.CurrentPage.BindingContext).ManageBetPageVM.StatusBarText);
+		}
+
 		[Fact]
 		public void JoinAChallengeAndRespond()
 		{

@@ -115,6 +115,11 @@ namespace Android.Hardware
 			CheckOpen ();
 		}
 
+		public void Lock ()
+		{
+			CheckOpen ();
+		}
+
 		public void Release ()
 		{
 			if (released)

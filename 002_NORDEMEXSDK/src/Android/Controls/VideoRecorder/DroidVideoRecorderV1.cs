@@ -373,6 +373,18 @@ namespace NORDEMEX.SDK.Android.Controls.VideoRecorder
             catch (Exception ex)
             {
                 System.Console.WriteLine(ex.Message);
+                // A take that did not start stops its timer, frees its recorder and locks the
+                // camera again.
+                if (recordingTime != null)
+                    recordingTime.Stop();
+                if (Recorder != null)
+                {
+                    Recorder.Reset();
+                    Recorder.Release();
+                    this.Recorder = null;
+                }
+                if (Camera != null)
+                    Camera.Lock();
             }
         }
         private static object previousTimerIsRunningLock = new object();
@@ -393,12 +405,18 @@ namespace NORDEMEX.SDK.Android.Controls.VideoRecorder
             {
                 
 				recordingTime.Stop();
-                // Stop, Reset and Release must run in this order; Recorder is then null until the
-                // next LoadRecorder.
-                Recorder.Stop();
-                Recorder.Reset();
-                Recorder.Release();
-                this.Recorder = null;
+                // Stop, Reset and Release must run in this order, the last two also when Stop
+                // throws; Recorder is then null until the next LoadRecorder.
+                try
+                {
+                    Recorder.Stop();
+                }
+                finally
+                {
+                    Recorder.Reset();
+                    Recorder.Release();
+                    this.Recorder = null;
+                }
                 var path = Path.Combine(System.IO.Path.GetTempPath(),_videoContent_Temp + ".mp4");
                 // Only clips that stopped without an exception are queued for composing.
                 PathList.Add(path);

@@ -384,13 +384,16 @@ namespace NorneRix.App.Droid
                             MediaFile file = null;
                             try
                             {
-                                file = await data.GetMediaFileExtraAsync(Xamarin.Forms.Forms.Context).ConfigureAwait(false);
+                                file = await data.GetMediaFileExtraAsync(Xamarin.Forms.Forms.Context);
                             }
                             catch (Exception ex)
                             {
                                 Console.WriteLine(ex.Message);
                             }
 
+                            // The continuation below may have handled the file during the await.
+                            if (!string.IsNullOrEmpty(imagePath))
+                                return;
                             if (file != null)
                                 imagePath = file.Path;
                         }
@@ -444,9 +447,9 @@ namespace NorneRix.App.Droid
                     metriever.SetDataSource(t.Result.Path);
 
                     String value = metriever.ExtractMetadata(Android.Media.MetadataKey.Duration);
-                    // Repeats the duration query until it returns a value; a file without duration
-                    // metadata keeps this loop running forever on the UI thread.
-                    while (value == null)
+                    // Asks once more when the first query returns no value; a file without duration
+                    // metadata then keeps a duration of 0.
+                    if (value == null)
                     {
                         value = metriever.ExtractMetadata(Android.Media.MetadataKey.Duration);
                     }

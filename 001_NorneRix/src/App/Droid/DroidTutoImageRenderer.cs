@@ -51,10 +51,10 @@ namespace NorneRix.App.Droid
 
 		protected override void OnLayout(bool changed, int l, int t, int r, int b)
 		{
-			// The matrix is recomputed on every layout pass so that it follows size changes of the
-			// view.
-			recomputeImgMatrix();
+			// The matrix is recomputed on every layout pass, after the base layout has sized the
+			// control, so that it follows size changes of the view.
 			base.OnLayout (changed, l, t, r , b);
+			recomputeImgMatrix();
 		}
 
 		protected override void Dispose (bool disposing)

@@ -165,7 +165,7 @@ namespace NorneRix.Framework.Droid
                 this.Control.SetOnScrollListener(this.ContentOffsetHandler);
             }
 
-            if (e.OldElement != null && this.Control != null && observeringContentOffset)
+            if (e.OldElement != null && e.NewElement == null && this.Control != null && observeringContentOffset)
             {
                 observeringContentOffset = false;
                 this.Control.SetOnScrollListener(null);

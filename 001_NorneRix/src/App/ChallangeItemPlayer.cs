@@ -113,8 +113,9 @@ namespace NorneRix.App
 
 		protected override void OnBindingContextChanged()
 		{
-			// detach event from the current BindingContext
-			if (BindingContext == null)
+			// detach event from the current BindingContext; a context of another type is one that
+			// the cell hands on to another player
+			if (!(BindingContext is BetVM))
 			{
 				formsVideoPlayer.CurrentStateChanged -= FormsVideoPlayer_CurrentStateChanged;
 				betVM.NewsfeedItem.PropertyChanged -= BetVM_NewsfeedItem_PropertyChanged;

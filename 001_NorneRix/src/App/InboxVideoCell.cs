@@ -122,12 +122,13 @@ namespace NorneRix.App
 		}
 
 		/// <summary>
-		/// Null means the cell is being recycled or torn down: the player handler is detached and
-		/// the content is cleared before the base call.
+		/// Null, or a context of another type that the cell hands on to another player, means the
+		/// cell is being recycled or torn down: the player handler is detached and the content is
+		/// cleared before the base call.
 		/// </summary>
 		protected override void OnBindingContextChanged ()
 		{
-			if (this.BindingContext == null) 
+			if (!(this.BindingContext is VideoReplyViewModel)) 
 			{
 				formsVideoPlayer.CurrentStateChanged -=FormsVideoPlayer_CurrentStateChanged;
 				formsVideoPlayer.Stop ();

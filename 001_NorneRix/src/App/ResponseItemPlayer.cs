@@ -119,9 +119,10 @@ namespace NorneRix.App
 
         protected override void OnBindingContextChanged ()
         {
-            // A null context means the cell is being released. The state handler is detached first
-            // so a stopping or unloading player cannot log hits against the old view model.
-            if (BindingContext == null) {
+            // A null context, or one of another type that the cell hands on to another player,
+            // means the cell is being released. The state handler is detached first so a stopping
+            // or unloading player cannot log hits against the old view model.
+            if (!(BindingContext is ContentViewModel)) {
                 formsVideoPlayer.CurrentStateChanged -= FormsVideoPlayer_CurrentStateChanged;
                 formsVideoPlayer.Stop ();
                 VideoContent = null;
@@ -134,8 +135,8 @@ namespace NorneRix.App
             contentVM = BindingContext as ContentViewModel;
 
             if (contentVM == null) {
-                // Any other context type fails loudly instead of leaving contentVM null, because
-                // the state handler and the replay command call it without a null check.
+                // Fails loudly instead of leaving contentVM null, because the state handler and
+                // the replay command call it without a null check.
                 throw new ArgumentException ("ResponseItemPlayer only supports ContentViewModel");
             }
 

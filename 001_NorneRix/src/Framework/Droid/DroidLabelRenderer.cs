@@ -31,9 +31,8 @@ namespace NorneRix.Framework.Droid
 			{
 				FormsLabel extendedLabel = e.NewElement as FormsLabel;
 				
-				// A blur radius of 0 makes Android remove the shadow layer, so the offset and
-				// colour have no visible effect here.
-				Control.SetShadowLayer(0, (float)extendedLabel.ShadowOffset.Width, (float)extendedLabel.ShadowOffset.Height, extendedLabel.ShadowColor.ToAndroid());
+				// The blur radius is 1, as a radius of 0 makes Android remove the shadow layer.
+				Control.SetShadowLayer(1, (float)extendedLabel.ShadowOffset.Width, (float)extendedLabel.ShadowOffset.Height, extendedLabel.ShadowColor.ToAndroid());
                 // Removing the font padding and the view padding makes the text line up with the
                 // Forms layout bounds.
                 Control.SetIncludeFontPadding(false);
